@@ -1,0 +1,7 @@
+namespace MeldeTra.Web.Extensions
+{
+    public interface IEventHandlerFactory
+    {
+        void AttachHandler(Events events);
+    }
+}

@@ -1,0 +1,11 @@
+namespace MeldeTra.Web.Spreadsheet
+{
+    interface ICssClass
+    {
+        string CssClass
+        {
+            get;
+            set;
+        }
+    }
+}

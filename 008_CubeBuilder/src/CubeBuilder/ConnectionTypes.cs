@@ -1,0 +1,4 @@
+namespace CubeBuilder
+{
+    public enum ConnectionTypes { MSSQL, MSAccess, Text, Excel, Oracle, OLEDB, ODBC, CSVStream ,None };
+}

@@ -1,0 +1,5 @@
+using System.Runtime.InteropServices;
+namespace Access;
+
+[ComVisible(false)]
+public delegate void _BoundObjectFrameEvents_MouseUpEventHandler([In][Out] ref short Button, [In][Out] ref short Shift, [In][Out] ref float X, [In][Out] ref float Y);

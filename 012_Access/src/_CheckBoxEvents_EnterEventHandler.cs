@@ -1,0 +1,5 @@
+using System.Runtime.InteropServices;
+namespace Access;
+
+[ComVisible(false)]
+public delegate void _CheckBoxEvents_EnterEventHandler();

@@ -1,0 +1,7 @@
+namespace Access
+{
+    using System.Runtime.InteropServices;
+
+    [ComVisible(false)]
+    public delegate void _CheckBoxInOptionEvents_LostFocusEventHandler();
+}

@@ -1,0 +1,166 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace OlapControls
+{
+    public class NonDataObjectsControl : UserControl
+    {
+        public NonDataObjectsControl()
+        {
+            InitializeComponent();
+
+            colors_[(int)NonDataObjectColor.BorderOuter] = Color.Black;
+            colors_[(int)NonDataObjectColor.BorderInner] = Color.Brown;
+            colors_[(int)NonDataObjectColor.Background] = Color.White;
+            colors_[(int)NonDataObjectColor.Grid] = Color.Fuchsia;
+            colors_[(int)NonDataObjectColor.FrontBox] = Color.Blue;
+            colors_[(int)NonDataObjectColor.FrontFur] = Color.DarkGray;
+            colors_[(int)NonDataObjectColor.PlotArea] = Color.LightPink;
+            colors_[(int)NonDataObjectColor.BackGrid] = Color.Green;
+        }
+
+        public void SetColor(NonDataObjectColor index, Color color)
+        {
+            colors_[(int)index] = color;
+            Refresh();
+        }
+
+        public Color GetColor(int index)
+        {
+            return colors_[index];
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // ScaleCtl
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Name = "ScaleCtl";
+            this.Size = new System.Drawing.Size(205, 106);
+            this.Load += new System.EventHandler(this.UserControl1_Load);
+            this.ResumeLayout(false);
+        }
+        private System.ComponentModel.IContainer components = null;
+
+
+        private void UserControl1_Load(object sender, EventArgs e)
+        {
+
+        }
+
+        private int borderTop_ = 10;
+        public int BorderTop
+        {
+            get { return borderTop_; }
+            set { borderTop_ = value; }
+        }
+        private int borderLeft_ = 15;
+        public int BorderLeft
+        {
+            get { return borderLeft_; }
+            set { borderLeft_ = value; }
+        }
+        private int borderBottom_ = 10;
+        public int BorderBottom
+        {
+            get { return borderBottom_; }
+            set { borderBottom_ = value; }
+        }
+        private int borderRight_ = 65;
+        public int BorderRight
+        {
+            get { return borderRight_; }
+            set { borderRight_ = value; }
+        }
+        public Rectangle BorderRect
+        {
+            get
+            {
+                return new Rectangle(BorderLeft, BorderTop,
+                  this.Width - BorderLeft - BorderRight,
+                  this.Height - BorderTop - BorderBottom);
+
+            }
+        }
+
+        Color[] colors_ = new Color[10];
+        int ToDpiInt(int i)
+        {
+            return (int)Math.Round(i * CreateGraphics().DpiX / 96);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+
+            Pen pen = new Pen(Color.Black);
+            Pen p = Pens.DarkGray;
+
+            e.Graphics.FillRectangle(new SolidBrush(
+              colors_[(int)NonDataObjectColor.Background]
+              ), new Rectangle(0, 0, Width, Height));
+
+            float wi = 1.0f;
+            if (e.Graphics.DpiX > 96)
+                wi = 2.0f;
+
+            e.Graphics.DrawRectangle(new Pen(colors_[(int)NonDataObjectColor.BorderInner], wi), new Rectangle(1, 1, Width - 2, Height - 2));
+
+            e.Graphics.FillRectangle(new SolidBrush(colors_[(int)NonDataObjectColor.PlotArea]), BorderRect);
+
+            int nSteps = 8;
+            Pen gridPen = new Pen(colors_[(int)NonDataObjectColor.Grid]);
+
+            {
+                for (int i = 1; i < nSteps; i++)
+                    e.Graphics.DrawLine( gridPen, BorderRect.Left + i * BorderRect.Width / nSteps, BorderRect.Top, BorderRect.Left + i * BorderRect.Width / nSteps, BorderRect.Height + BorderRect.Top);
+            }
+            nSteps = 6;
+
+            {
+                for (int i = 1; i < nSteps; i++)
+                    e.Graphics.DrawLine(gridPen, BorderRect.Left, BorderRect.Top + i * BorderRect.Height / nSteps, BorderRect.Left + BorderRect.Width, BorderRect.Top + i * BorderRect.Height / nSteps);
+            }
+
+            {
+                for (int i = 0; i <= nSteps; i++)
+                {
+                    Pen pb = new Pen(colors_[(int)NonDataObjectColor.BorderOuter], 2f);
+                    if (i == 0)
+                        e.Graphics.DrawLine(pb, BorderRect.Left - 6, BorderRect.Top + i * BorderRect.Height / nSteps + 1, BorderRect.Left, BorderRect.Top + i * BorderRect.Height / nSteps + 1);
+                    else
+                        e.Graphics.DrawLine(pb, BorderRect.Left - 6, BorderRect.Top + i * BorderRect.Height / nSteps, BorderRect.Left, BorderRect.Top + i * BorderRect.Height / nSteps);
+                }
+            }
+
+            e.Graphics.DrawRectangle(new Pen(colors_[(int)NonDataObjectColor.BackGrid]), BorderRect);
+            e.Graphics.DrawLine(new Pen(colors_[(int)NonDataObjectColor.BorderOuter], 2f), BorderRect.Left, BorderRect.Top, BorderRect.Left, BorderRect.Top + BorderRect.Height);
+            e.Graphics.DrawLine(new Pen(colors_[(int)NonDataObjectColor.BorderOuter], 2f), BorderRect.Left - 1, BorderRect.Top + BorderRect.Height, BorderRect.Left + BorderRect.Width, BorderRect.Top + BorderRect.Height);
+
+            Rectangle rRect = new Rectangle(BorderRect.Left + BorderRect.Width + 5,
+              BorderRect.Top + ToDpiInt(8), Width - BorderRect.Width - 10 - BorderRect.Left, ToDpiInt(41));
+
+            e.Graphics.FillRectangle(new SolidBrush(colors_[(int)NonDataObjectColor.FrontFur]), rRect);
+            e.Graphics.DrawRectangle(new Pen(colors_[(int)NonDataObjectColor.FrontBox]), rRect);
+            e.Graphics.FillRectangle(Brushes.Gray, new Rectangle(rRect.Left + 5, rRect.Top + ToDpiInt(8), 8, ToDpiInt(10)));
+            e.Graphics.FillRectangle(Brushes.Gray, new Rectangle(rRect.Left + 5, rRect.Top + ToDpiInt(23), 8, ToDpiInt(10)));
+            e.Graphics.DrawString("Item1", new Font("Arial", 7.0f), Brushes.Gray, rRect.Left + 15, rRect.Top + ToDpiInt(8));
+            e.Graphics.DrawString("Item2", new Font("Arial", 7.0f), Brushes.Gray, rRect.Left + 15, rRect.Top + ToDpiInt(23));
+
+        }
+    }
+}
