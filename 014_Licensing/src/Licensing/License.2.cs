@@ -9,7 +9,12 @@ namespace Licensing
         MicroCharts,
         ChartTamer,
         JaldeRix,
-        EldaRex
+        EldaRex,
+        LansaNo,
+        // names of the other version's callers: 001 cube designer, 005 web viewer, 006 installer of the add-in
+        BVD = JaldeRix,
+        MeldeTra = EldaRex,
+        JaldeRix_Excel = LansaNo
     }
 
     public enum LicenceType
@@ -36,6 +41,18 @@ namespace Licensing
         JaldeRixDesigner,
         JaldeRixRuntime,
         EldaRexProfessional,
-        EldaRexPremium
+        EldaRexPremium,
+        // states the other version's callers (001, 005, 006) test; Trial and TrialPeriodRunningOut are a valid trial
+        Unknown,
+        Valid,
+        Tester,
+        PersonalEdition,
+        Concurrent_User,
+        Global,
+        Development,
+        MeldeTra,
+        Test = Tester,
+        Trial = TrialLicenseValid,
+        TrialPeriodRunningOut = TrialLicenseValid
     }
 }

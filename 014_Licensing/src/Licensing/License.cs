@@ -84,6 +84,11 @@ namespace Licensing
 
                 _productRegistryName = @"HKEY_CURRENT_USER\Software\Contoso Labs\Trial";
             }
+            else if (_LicenseProductType == LicenseProductType.LansaNo)
+            {
+                this._LicenseSettings.BenefitAdvisorUserId = "LansaNo";
+                this._LicenseSettings.ProductName = "LansaNo";
+            }
 
             this._LicenseSettings.TrialDaysAllowed = 30;
             this._LicenseSettings.FreeDownloadDaysAllowed = 5;
