@@ -62,7 +62,8 @@ namespace OfficePickers.ColorPicker
 		{
 			NoButton,
 			Label,
-			Button
+			Button,
+			None = NoButton
 		}
 
 		/// <summary>

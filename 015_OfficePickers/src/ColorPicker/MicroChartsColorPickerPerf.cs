@@ -1,8 +1,8 @@
 /*
  * Owner-drawn combo box that shows a single item: the current colour as a swatch with its palette
  * name or [R,G,B] text. The native list is replaced by a tabbed colour picker popup, opened when
- * the reflected CBN_DROPDOWN notification arrives. The popup is created lazily by the
- * TabbedColorPicker getter. Until then every property reads and writes local fields and the five
+ * the reflected CBN_DROPDOWN notification arrives (under Mono, when DropDown is raised). The
+ * popup is created lazily by the TabbedColorPicker getter. Until then every property reads and writes local fields and the five
  * local palettes; on creation those stored values are replayed into the popup, and from then on
  * the properties forward to it. Colours travel as long codes: 1 to 56 select a standard palette
  * entry, 100 and up are PickerColor RGB codes, and -1 means none or the extension button.
@@ -388,7 +388,7 @@ namespace OfficePickers.ColorPicker
             }
 
             // only excel standard colors
-            if (colorLong <= 56)
+            if (colorLong >= 1 && colorLong <= 56)
             {
                 // Codes 1 to 56 are palette positions: code 1 picks colors[0][0] and code 56 picks
                 // colors[0][55]. This branch ignores Mode.
@@ -448,7 +448,8 @@ namespace OfficePickers.ColorPicker
                 }
             }
 
-            // Codes 57 to 99, and custom colours that found no free slot, end here.
+            // Codes below 1 (but -1 for the button), 57 to 99, and custom colours that found no
+            // free slot end here.
             return -1;
         }
 
@@ -950,6 +951,19 @@ namespace OfficePickers.ColorPicker
                 }
             }
             base.WndProc(ref m);
+        }
+
+        /// <summary>
+        /// Mono raises DropDown without sending the reflected CBN_DROPDOWN, so the popup is shown
+        /// from here as well; on Windows WndProc has already taken the message and this is not
+        /// reached.
+        /// </summary>
+        protected override void OnDropDown(EventArgs e)
+        {
+            base.OnDropDown(e);
+            ShowDropDown();
+            // Mono's own (1-pixel) list would keep the mouse grab and swallow the next click.
+            this.BeginInvoke(new MethodInvoker(() => this.DroppedDown = false));
         }
         #endregion
 

@@ -16,6 +16,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using OfficePickers.Util;
+using OlapControls;
 using Gdi = System.Drawing.Imaging;
 
 namespace OfficePickers.ColorPicker
@@ -1407,7 +1408,7 @@ namespace OfficePickers.ColorPicker
 			// column 2 begins at 8 + 2·25 = 58. Ellipse mode fills an ellipse over the band.
 			Rectangle rect = new Rectangle(this.GetLeftBorder() + (this.buttonSize_.Width + this.columnPadding_) * col, this.GetTopBorder(),
 															this.buttonSize_.Width,
-															(this.buttonSize_.Height + this.rowPadding_) * this.columns_);
+															(this.buttonSize_.Height + this.rowPadding_) * this.rows_);
 			if (this.buttonMode_ == ButtonModeType.Rectangle)
 				graphics.FillRectangle(brush, rect);
 			else
@@ -1463,7 +1464,7 @@ namespace OfficePickers.ColorPicker
 		{
 			Rectangle rect = new Rectangle(this.GetLeftBorder() + (this.buttonSize_.Width + this.columnPadding_) * col, this.GetTopBorder(),
 															this.buttonSize_.Width,
-															(this.buttonSize_.Height + this.rowPadding_) * this.columns_);
+															(this.buttonSize_.Height + this.rowPadding_) * this.rows_);
 
 			if (this.buttonMode_ == ButtonModeType.Rectangle)
 				graphics.DrawRectangle(pen, rect);
@@ -2006,19 +2007,23 @@ namespace OfficePickers.ColorPicker
 		public enum ButtonModeType
 		{
 			Rectangle,
-			Ellipse
+			Ellipse,
+			Navigation = Rectangle
 		}
 
 		/// <summary>
 		/// Single selects one swatch, Row whole rows, Column whole columns, and SingleOrRow either
-		/// a swatch or a row through its marker.
+		/// a swatch or a row through its marker. None and Index are the names the chart dialogs use
+		/// for Single and SingleOrRow.
 		/// </summary>
 		public enum SelectionModeType
 		{
 			Single,
 			Row,
 			Column,
-			SingleOrRow
+			SingleOrRow,
+			None = Single,
+			Index = SingleOrRow
 		}
 
 		#endregion
