@@ -5,6 +5,7 @@ using System.Drawing.Text;
 using System.Drawing.Imaging;
 using System.Collections.Generic;
 using BraneTia.Functions;
+using BulletGraphTypeType = BraneTia.BulletGraphRenderer.BulletGraphTypeType;
 
 namespace BraneTia.Drawing
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-
+using ValueRangeType = BraneTia.SparkFormattedRenderer.ValueRangeType;
 
 namespace BraneTia.Drawing
 {
@@ -149,7 +149,7 @@ namespace BraneTia.Drawing
             if (values_ == null || values_.Length == 0) return;
             base.Draw(g);
             if (ImageSettings.GetInstance().LicenseExpired()) return;
-            this.PlotAreaHeight = this.FixedPlotAreaHeight - 1;
+            if (this.FixedPlotAreaHeight > 0) this.PlotAreaHeight = this.FixedPlotAreaHeight - 1;
 
             if (this.referencefontSize_ == 0)
             {

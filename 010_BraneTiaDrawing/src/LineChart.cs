@@ -362,6 +362,10 @@ namespace BraneTia.Drawing
             {
                 NullableDoubleArrayToDoubleArray(nullableValues_, out values_, true);
             }
+            else if (nullableValues_ == null)
+            {
+                nullableValues_ = Array.ConvertAll(values_, value => (System.Nullable<double>)value);
+            }
 
             if (referenceValue_ == null)
             {
@@ -499,7 +503,7 @@ namespace BraneTia.Drawing
             Int32 axisPeriodDistance = axisPeriod_;
             if (scaleFactor_ > 0)
                 axisPeriodDistance = axisPeriod_ * (Int32)scaleFactor_;
-            else
+            else if (scaleFactor_ <= -1)
                 axisPeriodDistance = axisPeriod_ / (Int32)(-scaleFactor_);
             bool axisDrawn = false;
 

@@ -324,8 +324,8 @@ namespace BraneTia.Drawing
 
             }
 
-            //Settings for Custom NormalBand
-            if (normalBandColor != Color.Empty && normalBandTye_ == BraneTiaenderer.NormalBandTypeValues.Custom)
+            //Settings for the standard deviation normal band
+            if (normalBandColor != Color.Empty && normalBandTye_ == BraneTiaenderer.NormalBandTypeValues.StandardDeviation)
             {
                 y = Stat.Average(Common.NullableDoubleArrayToDouble(this.nullableValues_));
                 z = Stat.StandardDeviation(Common.NullableDoubleArrayToDouble(this.nullableValues_));

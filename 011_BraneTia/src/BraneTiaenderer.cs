@@ -5,10 +5,11 @@ namespace BraneTia
 {
 	public class BraneTiaenderer : SparkFormattedRenderer
 	{
-		public enum LineTypeValues	{Points, Lines, PointsAndLines}
-		public enum NormalBandTypeValues {StandardDeviation, Custom}
-		public enum ReferenceLineTypeValues {Average, Custom}
-		public enum MissingValueHandlingType {NotPlotted, Zero, Interpolated}
+		// the numbers are those of the formula parameters; the other names are the aliases that the
+		// image charts, dialogs and functions use (ReferenceLineTypeValues is the base class's)
+		public enum LineTypeValues	{Points = 0, None = 0, Point = 0, Lines = 1, Solid = 1, Line = 1, PointsAndLines = 2, Area = 2, LineDots = 2}
+		public enum NormalBandTypeValues {StandardDeviation = 0, Stats = 0, LowerStandardDeviationOfSeries = 0, Custom = 1, Values = 1, LowerValue = 1, None = 2}
+		public enum MissingValueHandlingType {NotPlotted = 0, DoNotPlot = 0, IgnoreValue = 0, Empty = 0, Interpolated = 1, InterpretValues = 1, InterpolateValue = 1, Interpolate = 1, Zero = 2, UseZeros = 2, ZeroValue = 2}
 		public enum PeriodUnitType {None, First, Second, Both}
 
 		private double min_, max_, low_, high_,span_;

@@ -243,9 +243,9 @@ namespace BraneTia
 
 		public enum BulletGraphTypeType
 		{
-			PerformanceBar=0,
-			PerformanceDot=1,
-			BarChart=2
+			PerformanceBar=0, Bullet50=0, Vertical=0,
+			PerformanceDot=1, Horizontal=1,
+			BarChart=2, StandardGauge=2
 		}
 
 		private struct SegmentType

@@ -82,7 +82,7 @@ namespace BraneTia
         /// </summary>
         /// <param name="colorInt"></param>
         /// <returns></returns>
-        private System.Drawing.Color IntToRGB(Int32 colorInt)
+        public System.Drawing.Color IntToRGB(Int32 colorInt)
         {
             // if negative it is empty, autocolor,etc
             if (colorInt < 0) return System.Drawing.Color.Empty;

@@ -5,8 +5,8 @@ namespace BraneTia
     /// </summary>
     public enum CenterMarkType
     {
-        Cross,
-        Dot,
+        Cross = 0, Symbol = 0,
+        Dot = 1, Circle = 1,
         High,
         Low
     }
@@ -16,9 +16,9 @@ namespace BraneTia
     /// </summary>
     public enum BoxPlotType
     {
-        Value3Line,
-        Value3Box,
-        Value4Box,
-        Value5Box
+        Value3Line = 0, Whisker = 0,
+        Value3Box = 1, Box = 1,
+        Value4Box = 2, BoxAndWhisker = 2,
+        Value5Box = 3
     }
 }

@@ -272,7 +272,7 @@ namespace BraneTia
             if (_boxPlotType != BoxPlotType.Value4Box)
             {
                 min = Math.Min(min, centerMark);
-                max = Math.Max(max, CenterMark);
+                max = Math.Max(max, centerMark);
             }
 
             // if values are equal 

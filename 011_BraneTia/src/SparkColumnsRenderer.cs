@@ -8,15 +8,7 @@ namespace BraneTia
 	/// </summary>
 	public class SparkColumnsRenderer : SparkFormattedRenderer
 	{
-		#region ReferenceLine type enum
-
-		public enum ReferenceLineTypeValues
-		{
-			Average = 0,
-			Custom = 1
-		};
-
-		#endregion
+		// ReferenceLineTypeValues is the base class's, shared with BraneTiaenderer
 
 		private const int Resolution = 40;
 		private const int CodeOffset = 58000;

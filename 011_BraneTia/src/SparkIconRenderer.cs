@@ -13,8 +13,9 @@ namespace BraneTia
 
         public enum OperatorType
         {
-            GreaterThan,
-            GreaterThanOrEqual
+            GreaterThan = 0, greaterThan = 0,
+            // the dialogs offer ">" and ">="; LessThan is their name for the second
+            GreaterThanOrEqual = 1, greaterThanOrEqual = 1, LessThan = 1
         }
 
         private static Dictionary<string, char> dicIconCodes = new Dictionary<string, char>();
@@ -106,7 +107,7 @@ namespace BraneTia
                 chartString_ = dicIconCodes[icons[0]].ToString();
                 if (colors[0] != -1)
                 {
-                    formatterList.Add(new StringFormatter(0, 1, colors[0], ChartFontName));
+                    formatterList.Add(new StringFormatter(1, 1, colors[0], ChartFontName));
                 }
             }
             else if (rangeCount == 2 || ((operators[0] == OperatorType.GreaterThanOrEqual && value < borders[0] || operators[0] == OperatorType.GreaterThan && value <= borders[0]) &&
@@ -115,7 +116,7 @@ namespace BraneTia
                 chartString_ = dicIconCodes[icons[1]].ToString();
                 if (colors[1] != -1)
                 {
-                    formatterList.Add(new StringFormatter(0, 1, colors[1], ChartFontName));
+                    formatterList.Add(new StringFormatter(1, 1, colors[1], ChartFontName));
                 }
             }
             else if (rangeCount == 3 || ((operators[1] == OperatorType.GreaterThanOrEqual && value < borders[1] || operators[1] == OperatorType.GreaterThan && value <= borders[1]) &&
@@ -124,7 +125,7 @@ namespace BraneTia
                 chartString_ = dicIconCodes[icons[2]].ToString();
                 if (colors[2] != -1)
                 {
-                    formatterList.Add(new StringFormatter(0, 1, colors[2], ChartFontName));
+                    formatterList.Add(new StringFormatter(1, 1, colors[2], ChartFontName));
                 }
             }
             else if (rangeCount == 4 || ((operators[2] == OperatorType.GreaterThanOrEqual && value < borders[2] || operators[2] == OperatorType.GreaterThan && value <= borders[2]) &&
@@ -133,7 +134,7 @@ namespace BraneTia
                 chartString_ = dicIconCodes[icons[3]].ToString();
                 if (colors[3] != -1)
                 {
-                    formatterList.Add(new StringFormatter(0, 1, colors[3], ChartFontName));
+                    formatterList.Add(new StringFormatter(1, 1, colors[3], ChartFontName));
                 }
             }
             else
@@ -141,7 +142,7 @@ namespace BraneTia
                 chartString_ = dicIconCodes[icons[4]].ToString();
                 if (colors[4] != -1)
                 {
-                    formatterList.Add(new StringFormatter(0, 1, colors[4], ChartFontName));
+                    formatterList.Add(new StringFormatter(1, 1, colors[4], ChartFontName));
                 }
             }
             chartString_ += '\uED01'.ToString();			

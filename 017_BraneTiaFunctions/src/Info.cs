@@ -1,7 +1,5 @@
 using System;
 using BraneTia.Drawing;
-using SparkImager;
-using SparkRenderer;
 using System.Drawing;
 
 
@@ -52,7 +50,7 @@ namespace BraneTia.Functions
 
             if (hasPoints)
             {
-                lChart.lineType_ = SparkRenderer.BraneTiaenderer.LineTypeValues.LineDots;
+                lChart.lineType_ = BraneTiaenderer.LineTypeValues.LineDots;
             }
             lChart.AutoSize = true;
 

@@ -1,5 +1,4 @@
 using System;
-using SparkRenderer;
 
 namespace BraneTia.Functions
 {

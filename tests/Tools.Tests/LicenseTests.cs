@@ -12,7 +12,7 @@ namespace Tools.Tests
         public LicenseTests()
         {
             // test.runsettings gives the test host a HOME of its own, so the registry below is the tests' alone
-            Assert.Equal("/tmp/meldetra-tools-tests-home", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
+            Assert.Equal("/tmp/meldetra-tests-home", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
             Registry.CurrentUser.DeleteSubKeyTree(@"Software\Contoso Labs", false);
         }
 
