@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 
 using global::JaldeRix;
-using global::JaldeRix.Properties;
 using CubeBuilder;
 
 using ActiveDatabaseSoftware.ActiveQueryBuilder;
@@ -83,11 +82,12 @@ namespace JaldeRix
         {
             if ((Global.MRUList.Count < 4) && (Global.MRUList.IndexOf(fileName) < 0))
             {
-                Global.MRUList.Add(fileName);
+                Global.MRUList.Insert(0, fileName);
                 UpdateMRUItemsInMenu();
                 return;
             }
-            for (int i = Global.MRUList.Count - 1; i > 0; i--)
+            int listed = Global.MRUList.IndexOf(fileName);
+            for (int i = listed < 0 ? Global.MRUList.Count - 1 : listed; i > 0; i--)
             {
                 Global.MRUList[i] = Global.MRUList[i - 1];
             }
@@ -375,12 +375,12 @@ namespace JaldeRix
                             dimNode = destinationNode.Parent;
                         // create new dimension
                         TreeNode newDimNode = new TreeNode();
-                        CubeDimension newDim = new CubeDimension(cubeLevel.Name, cubeLevel.FieldName, CubeDimension.eDimensionType.Standart);
-                        if (cubeLevel.LevelType != CubeLevel.eLevelType.String)
-                            newDim.DimensionType = CubeDimension.eDimensionType.Parent;
+                        CubeDimension newDim = new CubeDimension(cubeLevel.Name, cubeLevel.FieldName, CubeDimension.eDimensionType.Regular);
+                        if (cubeLevel.LevelType != CubeLevel.eLevelType.Regular)
+                            newDim.DimensionType = CubeDimension.eDimensionType.Time;
                         newDimNode.Tag = newDim;
                         newDimNode.Text = cubeLevel.Name;
-                        if (newDim.DimensionType == CubeDimension.eDimensionType.Parent)
+                        if (newDim.DimensionType == CubeDimension.eDimensionType.Time)
                         {
                             newDimNode.ImageKey = "TimeDimension.png";
                             newDimNode.SelectedImageKey = "TimeDimension.png";
@@ -702,7 +702,7 @@ namespace JaldeRix
         {
             string measureName = measureField + " (Count)";
             CubeMeasure cubeMeasure = new CubeMeasure(measureName, measureField);
-            cubeMeasure.AggregationFunction = CubeMeasure.eAggregationFunction.Count;
+            cubeMeasure.AggregationFunction = CubeMeasure.eAggregationFunction.COUNT;
             TreeNode measures = treeViewCubeStructure.Nodes[0].Nodes[1];
             TreeNode newMeasureNode = new TreeNode();
             newMeasureNode.Text = measureName;

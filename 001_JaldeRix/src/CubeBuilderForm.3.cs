@@ -40,7 +40,7 @@ namespace JaldeRix
             CubeMeasure exp = new CubeMeasure(description, memberName);
             if (!dataColumn.DataType.IsValueType || dataColumn.DataType == typeof(DateTime))
             {
-                exp.AggregationFunction = CubeMeasure.eAggregationFunction.Count;
+                exp.AggregationFunction = CubeMeasure.eAggregationFunction.COUNT;
                 exp.FormatString = "#,##0";
             }
             else
@@ -58,7 +58,7 @@ namespace JaldeRix
         private void AddNewDimension(TreeNode parentNode, Infragistics.Win.UltraWinTree.UltraTreeNode fieldItem)
         {
             TreeNode dimNode = new TreeNode();
-            CubeDimension dim = new CubeDimension(fieldItem.Text, fieldItem.Text, CubeDimension.eDimensionType.Standard);
+            CubeDimension dim = new CubeDimension(fieldItem.Text, fieldItem.Text, CubeDimension.eDimensionType.Regular);
             dimNode.Tag = dim;
             dimNode.Text = fieldItem.Text;
             dimNode.ImageKey = "dimension.png";
@@ -158,7 +158,7 @@ namespace JaldeRix
                 case "single":
                     return "#,##0";
                 case "uint16":
-                    return "Short";
+                    return "#,##0";
                 case "uint32":
                     return "#,##0";
                 case "uint64":
@@ -544,7 +544,7 @@ namespace JaldeRix
 
                 switch (m_cubeProject.ConnectionInfo.ConnectionType)
                 {
-                    case ConnectionTypes.SQLServerTransaction:
+                    case ConnectionTypes.MSSQL:
                         queryBuilder.SyntaxProvider = new MSSQLSyntaxProvider();
                         queryBuilder.MetadataProvider = new MSSQLMetadataProvider();
                         ((MSSQLMetadataProvider)queryBuilder.MetadataProvider).Connection = new SqlConnection(m_cubeProject.ConnectionInfo.ConnectionString);
@@ -569,7 +569,7 @@ namespace JaldeRix
                         queryBuilder.MetadataProvider = new OracleMetadataProvider();
                         ((OracleMetadataProvider)queryBuilder.MetadataProvider).Connection = new OracleConnection(m_cubeProject.ConnectionInfo.ConnectionString);
                         break;
-                    case ConnectionTypes.Sybase:
+                    case ConnectionTypes.Text:
                         queryBuilder.SyntaxProvider = new SQL92SyntaxProvider();
                         queryBuilder.MetadataProvider = new OLEDBMetadataProvider();
                         ((OLEDBMetadataProvider)queryBuilder.MetadataProvider).Connection = new OleDbConnection(m_cubeProject.ConnectionInfo.ConnectionString);

@@ -183,12 +183,12 @@ namespace JaldeRix
 
 							}
 
-							if (aCubeProperty.PropertyType == CubeProperty.ePropertyType.KeyOnly)
+							if (aCubeProperty.PropertyType == CubeProperty.ePropertyType.Key)
 							{
 								propertyNode.ImageKey = "PropertyKey.png";
 								propertyNode.SelectedImageKey = "PropertyKey.png";
 							}
-							else if (aCubeProperty.PropertyType == CubeProperty.ePropertyType.ParentOnly)
+							else if (aCubeProperty.PropertyType == CubeProperty.ePropertyType.Parent)
 							{
 								propertyNode.ImageKey = "PropertyParent.png";
 								propertyNode.SelectedImageKey = "PropertyParent.png";
@@ -613,12 +613,12 @@ namespace JaldeRix
 
 		public void NewProject()
 		{
-			NewProject(ConnectionTypes.MicrosoftSQLServer);
+			NewProject(ConnectionTypes.MSSQL);
 		}
 
 		public void NewProject(ConnectionTypes connectionType)
 		{
-			if (connectionType == ConnectionTypes.MicrosoftSQLServerSQLDatawarehouse)
+			if (connectionType == ConnectionTypes.None)
 				return;
 
 			using (CreateNewProjectForm form = new CreateNewProjectForm())
@@ -679,6 +679,7 @@ namespace JaldeRix
 							MessageBoxDefaultButton.Button1,
 							Infragistics.Win.DefaultableBoolean.False,
 							new Infragistics.Win.UltraMessageBox.HelpInfo(string.Empty));
+						this.ultraMessageBoxManager1.ShowMessageBox(msgBoxInfo);
 					}
 					finally
 					{

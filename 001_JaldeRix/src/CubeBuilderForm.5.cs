@@ -32,10 +32,10 @@ namespace JaldeRix {
                 if (f.ShowDialog() == DialogResult.OK) {
                     treeViewCubeStructure.SelectedNode.Tag = f.Dimension;
                     treeViewCubeStructure.SelectedNode.Text = f.Dimension.Name;
-                    if (f.Dimension.DimensionType == CubeDimension.eDimensionType.TimeDimension) {
+                    if (f.Dimension.DimensionType == CubeDimension.eDimensionType.Time) {
                         treeViewCubeStructure.SelectedNode.ImageKey = "TimeDimension.png";
                         treeViewCubeStructure.SelectedNode.SelectedImageKey = "TimeDimension.png";
-                    } else if (f.Dimension.DimensionType == CubeDimension.eDimensionType.BinDimension) {
+                    } else if (f.Dimension.DimensionType == CubeDimension.eDimensionType.Bin) {
                         treeViewCubeStructure.SelectedNode.ImageKey = "BinDimension.png";
                         treeViewCubeStructure.SelectedNode.SelectedImageKey = "BinDimension.png";
                     } else {
@@ -57,7 +57,7 @@ namespace JaldeRix {
                 if (dimension == null)
                     dimension = treeViewCubeStructure.SelectedNode.Parent.Parent.Tag as CubeDimension;
                 CubeLevelForm f = new CubeLevelForm();
-                f.IsParentChildDimension = (dimension.DimensionType == CubeDimension.eDimensionType.ParentChildDimension);
+                f.IsParentChildDimension = (dimension.DimensionType == CubeDimension.eDimensionType.ParentChild);
                 f.Level = treeViewCubeStructure.SelectedNode.Tag as CubeLevel;
                 f.DataTable = m_QueryTable;
                 if (f.ShowDialog() == DialogResult.OK) {
@@ -81,10 +81,10 @@ namespace JaldeRix {
                 if (f.ShowDialog() == DialogResult.OK) {
                     treeViewCubeStructure.SelectedNode.Tag = f.Property;
                     treeViewCubeStructure.SelectedNode.Text = f.Property.Name;
-                    if (f.Property.PropertyType == CubeProperty.ePropertyType.KeyProperty) {
+                    if (f.Property.PropertyType == CubeProperty.ePropertyType.Key) {
                         treeViewCubeStructure.SelectedNode.ImageKey = "PropertyKey.png";
                         treeViewCubeStructure.SelectedNode.SelectedImageKey = "PropertyKey.png";
-                    } else if (f.Property.PropertyType == CubeProperty.ePropertyType.ParentProperty) {
+                    } else if (f.Property.PropertyType == CubeProperty.ePropertyType.Parent) {
                         treeViewCubeStructure.SelectedNode.ImageKey = "PropertyParent.png";
                         treeViewCubeStructure.SelectedNode.SelectedImageKey = "PropertyParent.png";
                     } else {

@@ -10,6 +10,7 @@ using Microsoft.Win32;
 using Microsoft.AnalysisServices.AdomdClient;
 
 using ActiveDatabaseSoftware.ActiveQueryBuilder;
+using ActiveDatabaseSoftware.ActiveQueryBuilder.View;
 
 using Infragistics.Shared;
 using Infragistics.Win;
@@ -324,7 +325,7 @@ namespace JaldeRix
 
 		private void AddCalculatedStringColumn(string expression)
 		{
-			CubeBuilder.CalculatedColumn calculatedColumn = new CubeBuilder.CalculatedColumn("", CubeBuilder.CalculatedColumn.eCalculatedColumnFieldType.String, expression);
+			CubeBuilder.CalculatedColumn calculatedColumn = new CubeBuilder.CalculatedColumn("", CubeBuilder.CalculatedColumn.eCalculatedColumnFieldType.Text, expression);
 			CubeBuilder.ColumnFormulaEditorForm columnFormulaEditorForm = new CubeBuilder.ColumnFormulaEditorForm();
 			columnFormulaEditorForm.CalculatedColumn = calculatedColumn;
 			columnFormulaEditorForm.DataTable = m_QueryTable;

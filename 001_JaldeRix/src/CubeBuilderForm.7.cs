@@ -192,8 +192,8 @@ namespace JaldeRix
                         string binDimensionName = createBinDimensionForm.BinDimensionName;
                         int binSize = createBinDimensionForm.BinSize;
                         string format = createBinDimensionForm.BinNumberFormat;
-                        string min = createBinDimensionForm.Min;
-                        string max = createBinDimensionForm.Max;
+                        double min = createBinDimensionForm.Min;
+                        double max = createBinDimensionForm.Max;
                         CeateBinDimension(createBinDimensionForm.BinField, binDimensionName, binSize, format, min, max);
 
                         CubeProjectChanged();
@@ -273,7 +273,7 @@ namespace JaldeRix
                     bool isTimeDimensionsExists = false;
                     foreach (CubeDimension cubeDimension in m_cubeProject.CubeDimensionList)
                     {
-                        if (cubeDimension.DimensionType == CubeDimension.eDimensionType.eTimeDimension)
+                        if (cubeDimension.DimensionType == CubeDimension.eDimensionType.Time)
                         {
                             isTimeDimensionsExists = true;
                             break;
@@ -303,15 +303,15 @@ namespace JaldeRix
                             string calculationFieldName = "TimeCalculationField";
                             string displayFolder = "";
                             AddNewCalculatedColumn(ref calculationFieldName, ref displayFolder,
-                                CalculatedColumn.eCalculatedColumnFieldType.eCalculationMember, "\"Value\"", "");
+                                CalculatedColumn.eCalculatedColumnFieldType.Text, "\"Value\"", "");
 
                             // Process the cumulative dataset
                             ProcessTransformationForQueryDataset();
 
                             // Create a new dimension
                             CubeDimension cubeDimension = new CubeDimension(createTimeForm.CalculationDimensionName,
-                                calculationFieldName, CubeDimension.eDimensionType.eStandardDimension);
-                            cubeDimension.DimensionType = CubeDimension.eDimensionType.eCalculationDimenstion;
+                                calculationFieldName, CubeDimension.eDimensionType.Regular);
+                            cubeDimension.DimensionType = CubeDimension.eDimensionType.Calculation;
                             cubeDimension.HasAllMember = false;
 
                             TreeNodeCollection treeNodeColection = treeViewCubeStructure.Nodes[0].Nodes[0].Nodes;
@@ -330,7 +330,7 @@ namespace JaldeRix
 
                             // Add a single level for the dimension
                             CubeLevel cubeDimensionLevel = new CubeLevel(createTimeForm.CalculationDimensionName,
-                                    calculationFieldName, CubeLevel.eLevelType.eDimensionLevel);
+                                    calculationFieldName, CubeLevel.eLevelType.Regular);
                             cubeDimension.Levels.Add(cubeDimensionLevel);
 
                             TreeNode levelTreeNode = new TreeNode();

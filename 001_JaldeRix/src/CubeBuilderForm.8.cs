@@ -25,7 +25,7 @@ namespace JaldeRix
             dimension.Levels.Add( cubeLevel );
             if ( sortField != "" )
             {
-                cubeLevel.SortByOption = CubeBuilder.CubeLevel.eSortByOption.bySortField;
+                cubeLevel.SortByOption = CubeBuilder.CubeLevel.eSortByOption.SortByKey;
             }
 
             TreeNode newLevelNode = new TreeNode();
@@ -38,7 +38,7 @@ namespace JaldeRix
             // Add a property for the key field
             if ( sortField != "" )
             {
-                CubeProperty cubeProperty = new CubeProperty( sortField, sortField, CubeBuilder.CubeProperty.ePropertyType.ptString );
+                CubeProperty cubeProperty = new CubeProperty( sortField, sortField, CubeBuilder.CubeProperty.ePropertyType.Key );
                 cubeLevel.Properties.Add( cubeProperty );
                 TreeNode newPropertyNode = new TreeNode();
                 newPropertyNode.Text = cubeProperty.Name;
@@ -63,7 +63,7 @@ namespace JaldeRix
             if ( sortField != "" )
             {
                 // Set the SortByOption to specified sort field
-                cubeLevel.SortByOption = CubeBuilder.CubeLevel.eSortByOption.bySpecifiedField;
+                cubeLevel.SortByOption = CubeBuilder.CubeLevel.eSortByOption.SortByProperty;
                 // Set the sort field name for the level
                 cubeLevel.SortPropertyName = sortField;
             }
@@ -78,7 +78,7 @@ namespace JaldeRix
             // Add a property for the key field
             if ( sortField != "" )
             {
-                CubeProperty cubeProperty = new CubeProperty( sortField, sortField, CubeBuilder.CubeProperty.ePropertyType.ptNumeric );
+                CubeProperty cubeProperty = new CubeProperty( sortField, sortField, CubeBuilder.CubeProperty.ePropertyType.Regular );
                 cubeLevel.Properties.Add( cubeProperty );
                 TreeNode newPropertyNode = new TreeNode();
                 newPropertyNode.Text = cubeProperty.Name;
@@ -689,7 +689,6 @@ namespace JaldeRix
                                         treeViewCubeStructure.SelectedNode = levelNode;
                                         return;
                                     }
-                                    cubeLevel.Properties.Clear();
                                     foreach ( TreeNode propertyNode in levelNode.Nodes )
                                     {
                                         if ( propertyNode.Text != DRAG_NEW_PROPERTY_TEXT )
@@ -713,7 +712,6 @@ namespace JaldeRix
                                 treeViewCubeStructure.SelectedNode = childNode;
                                 return;
                             }
-                            cubeLevel.Properties.Clear();
                             foreach ( TreeNode propertyNode in childNode.Nodes )
                             {
                                 if ( propertyNode.Text != DRAG_NEW_PROPERTY_TEXT )

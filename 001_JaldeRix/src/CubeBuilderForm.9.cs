@@ -10,7 +10,6 @@ using ActiveDatabaseSoftware.ODBCMetadataProvider;
 using ActiveDatabaseSoftware.OracleMetadataProvider;
 using ActiveDatabaseSoftware.ActiveQueryBuilder;
 using CubeBuilder;
-using Misc;
 using System.Data.OleDb;
 using System.Data.Odbc;
 using System.Data.OracleClient;
@@ -75,6 +74,11 @@ namespace JaldeRix
                         if (this.DialogResult != System.Windows.Forms.DialogResult.Ignore)
                             this.DialogResult = DialogResult.OK;
                     }
+                    else
+                    {
+                        // the host saves on OK and Ignore only
+                        this.DialogResult = DialogResult.Abort;
+                    }
                 }
                 else
                 {
@@ -96,7 +100,7 @@ namespace JaldeRix
                 }
                 else if (d == System.Windows.Forms.DialogResult.Yes)
                 {
-                    if (File.Exists(m_cubeProject.CubeFile))
+                    if (m_currectProjectFile != "")
                     {
                         SaveProject();
                     }

@@ -110,9 +110,15 @@ namespace JaldeRix
             Measure,
             DummyMeasure,
             MeasureAggregate,
-            CubeObject
+            CubeTree
         };
         private eDragSource m_dragSource = eDragSource.FieldList;
+
+        // index of the fixed child nodes under the cube node of treeViewCubeStructure
+        private enum eCubeNodeType { DimensionNode = 0, MeasuresNode = 1 };
+
+        // the licence read in Load (ReadLicenseType)
+        private static Licensing.LicenceType m_licenseType = Licensing.LicenceType.NoLicense;
 
         private const string DRAG_NEW_DIMENSION_TEXT = "<Drag New Dimension>";
         private const string DRAG_NEW_LEVEL_TEXT = "<Drag New Level>";

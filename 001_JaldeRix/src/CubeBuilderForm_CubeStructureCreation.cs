@@ -52,7 +52,7 @@ namespace JaldeRix
 
                         foreach (CubeLevel timeLevel in timeDimension.Levels)
                         {
-                            if (timeLevel.LevelType == CubeLevel.eLevelType.Year)
+                            if (timeLevel.LevelType == CubeLevel.eLevelType.YEAR)
                             {
                                 lastPeriodLevelName = timeLevel.Name;
                                 break;
@@ -90,7 +90,7 @@ namespace JaldeRix
 
                         foreach (CubeLevel timeLevel in timeDimension.Levels)
                         {
-                            if (timeLevel.LevelType == CubeLevel.eLevelType.Quarter)
+                            if (timeLevel.LevelType == CubeLevel.eLevelType.QUARTER)
                             {
                                 lastPeriodLevelName = timeLevel.Name;
                                 break;
@@ -130,7 +130,7 @@ namespace JaldeRix
 
                         foreach (CubeLevel timeLevel in timeDimension.Levels)
                         {
-                            if (timeLevel.LevelType == CubeLevel.eLevelType.Month)
+                            if (timeLevel.LevelType == CubeLevel.eLevelType.MONTH)
                             {
                                 lastPeriodLevelName = timeLevel.Name;
                                 break;
@@ -180,7 +180,7 @@ namespace JaldeRix
 
                         foreach (CubeLevel timeLevel in timeDimension.Levels)
                         {
-                            if (timeLevel.LevelType == CubeLevel.eLevelType.Week)
+                            if (timeLevel.LevelType == CubeLevel.eLevelType.WEEK)
                             {
                                 lastPeriodLevelName = timeLevel.Name;
                                 break;
@@ -229,7 +229,7 @@ namespace JaldeRix
 
                         foreach (CubeLevel timeLevel in timeDimension.Levels)
                         {
-                            if (timeLevel.LevelType == CubeLevel.eLevelType.Day)
+                            if (timeLevel.LevelType == CubeLevel.eLevelType.DAY)
                             {
                                 lastPeriodLevelName = timeLevel.Name;
                                 break;
@@ -318,10 +318,10 @@ namespace JaldeRix
 
             binSortFieldNameFormula = string.Format(binSortFieldCalculation, binField, binSize, listSeparator, numberFormat);
 
-            AddNewCalculatedColumn(ref binFieldName, CalculatedColumn.eCalculatedColumnFieldType.ftString, binFieldNameFormula);
-            AddNewCalculatedColumn(ref binSortFieldName, CalculatedColumn.eCalculatedColumnFieldType.ftNumeric, binSortFieldNameFormula);
+            AddNewCalculatedColumn(ref binFieldName, CalculatedColumn.eCalculatedColumnFieldType.Text, binFieldNameFormula);
+            AddNewCalculatedColumn(ref binSortFieldName, CalculatedColumn.eCalculatedColumnFieldType.Numeric, binSortFieldNameFormula);
 
-            AddNewLevel2(treeNode, cubeDimension, binFieldName, binFieldName, binSortFieldName, CubeLevel.eLevelType.Generic);
+            AddNewLevel2(treeNode, cubeDimension, binFieldName, binFieldName, binSortFieldName, CubeLevel.eLevelType.Regular);
 
             AddNewCountMeasure(binField);
 
@@ -382,72 +382,72 @@ namespace JaldeRix
             if (((int) timeLevels & (int) CreateTimeDimensionForm.eTimeLevels.tlYear) == (int) CreateTimeDimensionForm.eTimeLevels.tlYear)
             {
                 levelFieldName = "YearName"; sortName = "";
-                AddNewCalculatedColumn(ref levelFieldName, ref sortName, CalculatedColumn.eCalculatedColumnFieldType.ftString, yearFormula, "");
-                AddNewLevel(treeNode, cubeDimension, dateTimeInfo.YearLevelName, levelFieldName, sortName, CubeLevel.eLevelType.Year);
+                AddNewCalculatedColumn(ref levelFieldName, ref sortName, CalculatedColumn.eCalculatedColumnFieldType.Text, yearFormula, "");
+                AddNewLevel(treeNode, cubeDimension, dateTimeInfo.YearLevelName, levelFieldName, sortName, CubeLevel.eLevelType.YEAR);
                 ProcessTransformationForQueryDataset();
             }
 
             if (((int)timeLevels & (int)CreateTimeDimensionForm.eTimeLevels.tlHalfYearNameNoYear) == (int)CreateTimeDimensionForm.eTimeLevels.tlHalfYearNameNoYear)
             {
                 levelFieldName = "HalfYearName"; sortName = "";
-                AddNewCalculatedColumn(ref levelFieldName, ref sortName, CalculatedColumn.eCalculatedColumnFieldType.ftString, halfYearFormula, "");
-                AddNewLevel(treeNode, cubeDimension, dateTimeInfo.HalfYearLevelName, levelFieldName, sortName, CubeLevel.eLevelType.Generic);
+                AddNewCalculatedColumn(ref levelFieldName, ref sortName, CalculatedColumn.eCalculatedColumnFieldType.Text, halfYearFormula, "");
+                AddNewLevel(treeNode, cubeDimension, dateTimeInfo.HalfYearLevelName, levelFieldName, sortName, CubeLevel.eLevelType.Regular);
             }
 
             if (((int)timeLevels & (int)CreateTimeDimensionForm.eTimeLevels.tlHalfYearAndYearName) == (int)CreateTimeDimensionForm.eTimeLevels.tlHalfYearAndYearName)
             {
                 levelFieldName = "HalfYearName"; sortName = "";
-                AddNewCalculatedColumn(ref levelFieldName, ref sortName, CalculatedColumn.eCalculatedColumnFieldType.ftString, halfYearFormula + "&\" \"&" + yearFormula, "");
-                AddNewLevel(treeNode, cubeDimension, dateTimeInfo.HalfYearLevelName, levelFieldName, sortName, CubeLevel.eLevelType.Generic);
+                AddNewCalculatedColumn(ref levelFieldName, ref sortName, CalculatedColumn.eCalculatedColumnFieldType.Text, halfYearFormula + "&\" \"&" + yearFormula, "");
+                AddNewLevel(treeNode, cubeDimension, dateTimeInfo.HalfYearLevelName, levelFieldName, sortName, CubeLevel.eLevelType.Regular);
             }
 
             if (((int)timeLevels & (int)CreateTimeDimensionForm.eTimeLevels.tlQuarterNameNoYear) == (int)CreateTimeDimensionForm.eTimeLevels.tlQuarterNameNoYear)
             {
                 levelFieldName = "QuarterName"; sortName = "";
-                AddNewCalculatedColumn(ref levelFieldName, ref sortName, CalculatedColumn.eCalculatedColumnFieldType.ftString, quarterFormula, "");
-                AddNewLevel(treeNode, cubeDimension, dateTimeInfo.QuarterLevelName, levelFieldName, sortName, CubeLevel.eLevelType.Quarter);
+                AddNewCalculatedColumn(ref levelFieldName, ref sortName, CalculatedColumn.eCalculatedColumnFieldType.Text, quarterFormula, "");
+                AddNewLevel(treeNode, cubeDimension, dateTimeInfo.QuarterLevelName, levelFieldName, sortName, CubeLevel.eLevelType.QUARTER);
             }
 
             if (((int)timeLevels & (int)CreateTimeDimensionForm.eTimeLevels.tlQuarterAndYearName) == (int)CreateTimeDimensionForm.eTimeLevels.tlQuarterAndYearName)
             {
                 levelFieldName = "QuarterName"; sortName = "";
-                AddNewCalculatedColumn(ref levelFieldName, ref sortName, CalculatedColumn.eCalculatedColumnFieldType.ftString, quarterFormula + "&\" \"&" + yearFormula, "");
-                AddNewLevel(treeNode, cubeDimension, dateTimeInfo.QuarterLevelName, levelFieldName, sortName, CubeLevel.eLevelType.Quarter);
+                AddNewCalculatedColumn(ref levelFieldName, ref sortName, CalculatedColumn.eCalculatedColumnFieldType.Text, quarterFormula + "&\" \"&" + yearFormula, "");
+                AddNewLevel(treeNode, cubeDimension, dateTimeInfo.QuarterLevelName, levelFieldName, sortName, CubeLevel.eLevelType.QUARTER);
             }
 
             if (((int)timeLevels & (int)CreateTimeDimensionForm.eTimeLevels.tlMonthNameNoYear) == (int)CreateTimeDimensionForm.eTimeLevels.tlMonthNameNoYear)
             {
                 levelFieldName = "MonthName"; sortName = "MonthKey";
-                AddNewCalculatedColumn(ref levelFieldName, ref sortName, CalculatedColumn.eCalculatedColumnFieldType.ftString, monthFormula, String.Format("TEXT([{0}]{1}\"mm\")", dateField, listSeparator));
-                AddNewLevel(treeNode, cubeDimension, dateTimeInfo.MonthLevelName, levelFieldName, sortName, CubeLevel.eLevelType.Month);
+                AddNewCalculatedColumn(ref levelFieldName, ref sortName, CalculatedColumn.eCalculatedColumnFieldType.Text, monthFormula, String.Format("TEXT([{0}]{1}\"mm\")", dateField, listSeparator));
+                AddNewLevel(treeNode, cubeDimension, dateTimeInfo.MonthLevelName, levelFieldName, sortName, CubeLevel.eLevelType.MONTH);
             }
 
             if (((int)timeLevels & (int)CreateTimeDimensionForm.eTimeLevels.tlMonthAndYearName) == (int)CreateTimeDimensionForm.eTimeLevels.tlMonthAndYearName)
             {
                 levelFieldName = "MonthName"; sortName = "MonthKey";
-                AddNewCalculatedColumn(ref levelFieldName, ref sortName, CalculatedColumn.eCalculatedColumnFieldType.ftString, monthFormula + "&\" \"&" + yearFormula, String.Format("TEXT([{0}]{1}\"mm\")", dateField, listSeparator));
-                AddNewLevel(treeNode, cubeDimension, dateTimeInfo.MonthLevelName, levelFieldName, sortName, CubeLevel.eLevelType.Month);
+                AddNewCalculatedColumn(ref levelFieldName, ref sortName, CalculatedColumn.eCalculatedColumnFieldType.Text, monthFormula + "&\" \"&" + yearFormula, String.Format("TEXT([{0}]{1}\"mm\")", dateField, listSeparator));
+                AddNewLevel(treeNode, cubeDimension, dateTimeInfo.MonthLevelName, levelFieldName, sortName, CubeLevel.eLevelType.MONTH);
             }
 
             if (((int)timeLevels & (int)CreateTimeDimensionForm.eTimeLevels.tlWeekNameNoYear) == (int)CreateTimeDimensionForm.eTimeLevels.tlWeekNameNoYear)
             {
                 levelFieldName = "WeekName"; sortName = "WeekNameKey";
-                AddNewCalculatedColumn(ref levelFieldName, ref sortName, CalculatedColumn.eCalculatedColumnFieldType.ftString, weekFormula, String.Format("WEEKNUM([{0}])", dateField));
-                AddNewLevel(treeNode, cubeDimension, dateTimeInfo.WeekLevelName, levelFieldName, sortName, CubeLevel.eLevelType.Week);
+                AddNewCalculatedColumn(ref levelFieldName, ref sortName, CalculatedColumn.eCalculatedColumnFieldType.Text, weekFormula, String.Format("WEEKNUM([{0}])", dateField));
+                AddNewLevel(treeNode, cubeDimension, dateTimeInfo.WeekLevelName, levelFieldName, sortName, CubeLevel.eLevelType.WEEK);
             }
 
             if (((int)timeLevels & (int)CreateTimeDimensionForm.eTimeLevels.tlWeekAndYearName) == (int)CreateTimeDimensionForm.eTimeLevels.tlWeekAndYearName)
             {
                 levelFieldName = "WeekName"; sortName = "WeekNameKey";
-                AddNewCalculatedColumn(ref levelFieldName, ref sortName, CalculatedColumn.eCalculatedColumnFieldType.ftString, weekFormula + "&\" \"&" + yearFormula, String.Format("WEEKNUM([{0}])", dateField));
-                AddNewLevel(treeNode, cubeDimension, dateTimeInfo.WeekLevelName, levelFieldName, sortName, CubeLevel.eLevelType.Week);
+                AddNewCalculatedColumn(ref levelFieldName, ref sortName, CalculatedColumn.eCalculatedColumnFieldType.Text, weekFormula + "&\" \"&" + yearFormula, String.Format("WEEKNUM([{0}])", dateField));
+                AddNewLevel(treeNode, cubeDimension, dateTimeInfo.WeekLevelName, levelFieldName, sortName, CubeLevel.eLevelType.WEEK);
             }
 
             if (((int)timeLevels & (int)CreateTimeDimensionForm.eTimeLevels.tlDay) == (int)CreateTimeDimensionForm.eTimeLevels.tlDay)
             {
                 levelFieldName = "Date"; sortName = "DateKey";
-                AddNewCalculatedColumn(ref levelFieldName, ref sortName, CalculatedColumn.eCalculatedColumnFieldType.ftString, dateFormula, string.Format("TEXT([{0}]{1}\"0\")", dateField, listSeparator));
-                AddNewLevel(treeNode, cubeDimension, dateTimeInfo.DateLevelName, levelFieldName, sortName, CubeLevel.eLevelType.Day);
+                AddNewCalculatedColumn(ref levelFieldName, ref sortName, CalculatedColumn.eCalculatedColumnFieldType.Text, dateFormula, string.Format("TEXT([{0}]{1}\"0\")", dateField, listSeparator));
+                AddNewLevel(treeNode, cubeDimension, dateTimeInfo.DateLevelName, levelFieldName, sortName, CubeLevel.eLevelType.DAY);
             }
 
             ProcessTransformationForQueryDataset();

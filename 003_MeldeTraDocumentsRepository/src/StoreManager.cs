@@ -29,7 +29,8 @@ namespace MeldeTra.Documents.Repository
 
 
             _db = new DBHelper(_connectionString, provider);
-            
+            // a fresh store gets the schema shipped beside this assembly
+            _db.EnsureSchema(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(new Uri(typeof(StoreManager).Assembly.CodeBase).LocalPath), "Repository.sql"));
         }
 
         private static string EscapeSql(string value)
@@ -48,6 +49,11 @@ namespace MeldeTra.Documents.Repository
             string reference2 = dt["Reference2"].ToString();
 
             RepositoryObject obj;
+            // a child already held in the shared tree is handed back, not added a second time
+            if (Root != null && _objects.TryGetValue(id, out obj) && obj.Parent == Root)
+            {
+                return obj;
+            }
 
             if ((type == ObjectType.Folder) || (type == ObjectType.Workbook) || (type == ObjectType.CubeProject))
             {
@@ -100,8 +106,7 @@ namespace MeldeTra.Documents.Repository
         
         internal void SetObjects(Dictionary<string, RepositoryObject> objects)
         {
-            
-            LoadObjectTree(); 
+            _objects = objects;
         }
 
         public RepositoryContainer LoadObjectTree(IPrincipal user)
@@ -209,7 +214,7 @@ namespace MeldeTra.Documents.Repository
             {
                 _secMan.Init(user);
 
-                RepositoryContainer c = LoadObject(repositoryId) as RepositoryContainer;
+                RepositoryObject c = LoadObject(repositoryId);
                 
                 List<string> paths = new List<string>();
                 List<string> noPermssions = new List<string>();
@@ -498,6 +503,10 @@ namespace MeldeTra.Documents.Repository
                 }
                 
                 
+            }
+            if (Path.StartsWith("Root/"))
+            {
+                Path = Path.Substring(5);
             }
 
             return Path;

@@ -61,8 +61,9 @@ namespace MeldeTra.Documents.Repository
         {
             // User is split on the backslash: the part before it is passed as the account domain
             // and the part after it as the user name; an empty server name targets the local
-            // machine.
-            TaskService ts = new TaskService("", User.Split('\\')[1], User.Split('\\')[0], Password, true);
+            // machine. Without a user the local scheduler is used as the current account.
+            TaskService ts = string.IsNullOrEmpty(User) ? new TaskService()
+                : new TaskService("", User.Split('\\')[1], User.Split('\\')[0], Password, false);
 
             TaskFolder tf = ts.RootFolder;
             tf.DeleteTask(TaskId);
@@ -74,7 +75,7 @@ namespace MeldeTra.Documents.Repository
             TaskService ts;
             if (!string.IsNullOrEmpty(User))
             {
-                ts = new TaskService("", User.Split('\\')[1], User.Split('\\')[0], Password, true);
+                ts = new TaskService("", User.Split('\\')[1], User.Split('\\')[0], Password, false);
             }
             else
             {

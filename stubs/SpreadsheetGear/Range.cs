@@ -357,7 +357,7 @@ namespace SpreadsheetGear
             }
         }
 
-        public void Select() { Sheet.WindowInfo.RangeSelection = this; Sheet.Select(); }
+        public void Select() { Sheet.WindowInfo.RangeSelection = this; Sheet.WindowInfo.ActiveCell = this[0, 0]; Sheet.Select(); }
         public void Activate() { Sheet.WindowInfo.ActiveCell = this[0, 0]; Select(); }
 
         public override bool Equals(object obj)
@@ -374,7 +374,7 @@ namespace SpreadsheetGear
         private IRange m_selection, m_active;
         internal IWorksheetWindowInfo(IWorksheet sheet) { m_sheet = sheet; }
 
-        public double Zoom { get { return m_sheet.Ws.View.ZoomScale <= 0 ? 100 : m_sheet.Ws.View.ZoomScale; } set { m_sheet.Ws.View.ZoomScale = (int)value; } }
+        public int Zoom { get { return m_sheet.Ws.View.ZoomScale <= 0 ? 100 : m_sheet.Ws.View.ZoomScale; } set { m_sheet.Ws.View.ZoomScale = value; } }
         public bool DisplayGridlines { get { return m_sheet.Ws.View.ShowGridLines; } set { m_sheet.Ws.View.ShowGridLines = value; } }
         public bool DisplayHeadings { get { return m_sheet.Ws.View.ShowHeaders; } set { m_sheet.Ws.View.ShowHeaders = value; } }
         public int ScrollRow { get; set; }

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Infragistics.WebUI.UltraWebNavigator;
 using Microsoft.AnalysisServices.AdomdClient;
 using OlapControls;
 
@@ -194,7 +193,6 @@ namespace MeldeTra.Web.Controls
                 switch (lHierarchy.Origin)
                 {
                     case MdHierarchy.eHierarchyOrigin.AttributeHierarchy: imgName = "Hierarchy.png"; break;
-                    case MdHierarchy.eHierarchyOrigin.PrimaryKeyOfDimensionHierarchy: imgName = "AttributeHierarchy.png"; break;
                     case MdHierarchy.eHierarchyOrigin.ParentChildHierarchy: imgName = "ParentChild.png"; break;
                     case MdHierarchy.eHierarchyOrigin.AttributeKeyHierarchy: imgName = "AttributeKey.png"; break;
                     default: imgName = "AttributeHierarchy.png"; break;

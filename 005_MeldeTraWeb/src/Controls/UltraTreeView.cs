@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Infragistics.WebUI.UltraWebNavigator;
 using JsonExSerializer;
 
 namespace MeldeTra.Web.Controls
@@ -20,7 +19,7 @@ namespace MeldeTra.Web.Controls
         public UltraTreeNode(UltraTreeNode parent)
         {
             _parent = parent;
-            _nodes = new TreeNodesCollection(_parent);
+            _nodes = new TreeNodesCollection(this);
         }
 
         private Override _override = new Override();

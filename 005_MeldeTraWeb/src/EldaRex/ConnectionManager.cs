@@ -49,6 +49,7 @@ namespace EldaRex
         {
             // verify license
             License lic = new License(LicenseProductType.MeldeTra);
+            _hostname = hostname;
             lic.HostName = hostname;
             _license = lic.verifyLicense2();
             _expirationDate = lic.ExpireDate;

@@ -7,7 +7,6 @@ using SpreadsheetGear;
 using OlapControls;
 using System.Drawing.Drawing2D;
 using BraneTia.Drawing;
-using MeldeTra.Documents.Net.Cube;
 using MeldeTra.Documents.Spreadsheet;
 using MeldeTra.Web.Renderer;
 using MeldeTra.Web.Spreadsheet;
@@ -321,12 +320,13 @@ namespace MeldeTra.Web.Render
                                 link = new Link(srcCell.Hyperlinks[0].Address, LinkType.DoubleClick, new string[] { }, new string[] { });
                                 link = new Link(srcCell.Hyperlinks[0].SubAddress, LinkType.DoubleClick, new string[] { }, new string[] { });
                                 
-                                // convert to hyperlink
-                                hyperlinkText = srcCell.Hyperlinks[0].Address;
-                                
                                 _sheet.LinkFormulas.Add(xlRow, xlCol, link);
                             }
                         }
+
+                        // convert to hyperlink (on every render: the link is only added once)
+                        if (srcCell.Hyperlinks.Count > 0 && string.IsNullOrEmpty(srcCell.Hyperlinks[0].SubAddress) && !string.IsNullOrEmpty(srcCell.Hyperlinks[0].Address))
+                            hyperlinkText = srcCell.Hyperlinks[0].Address;
 
                         if (srcCell.HasFormula && srcCell.Formula.ToLower().StartsWith("=hyperlink("))
                         {
@@ -792,7 +792,7 @@ namespace MeldeTra.Web.Render
             {
                 if (cell.HorizontalAlignment == HAlign.Left || cell.HorizontalAlignment == HAlign.Right)
                 {
-                    PaddingStyle = string.Format("padding-{0}:{1}px;)",Padding, ((indentLevel * cell.IndentLevel) + 2));
+                    PaddingStyle = string.Format("padding-{0}:{1}px;",Padding, ((indentLevel * cell.IndentLevel) + 2));
                     Class = string.Empty;
                 }
             }
@@ -1115,7 +1115,7 @@ namespace MeldeTra.Web.Render
             {
                 string baseImageString = GetImageBase64String(bmp);
 
-                result = string.Format("<img style='width:{1}px;height={2}px;' src='data:image/png;base64,{3}'/>", "", width, height, baseImageString);
+                result = string.Format("<img style='width:{1}px;height:{2}px;' src='data:image/png;base64,{3}'/>", "", width, height, baseImageString);
 
             }
             else
@@ -1131,7 +1131,7 @@ namespace MeldeTra.Web.Render
                 }
                 else
                 {
-                    result = string.Format("<img style='width:{1}px;height={2}px;' src='..\\Tmp\\{0}'/>", fileName + ".png", width, height);
+                    result = string.Format("<img style='width:{1}px;height:{2}px;' src='..\\Tmp\\{0}'/>", fileName + ".png", width, height);
                 }
 
                 
@@ -1247,6 +1247,7 @@ namespace MeldeTra.Web.Render
                              {
                                  // or serve the image through the image page
                                  string url = "Images.aspx?d=" + _sheet.Book.Id + "&s=" + _sheet.Worksheet.Index + "&fn=" + fileName;
+                                 _sheet._Bitmaps[fileName] = bmp;
                                  mci.ImageUrl = url;
                              }
                           
@@ -1299,7 +1300,7 @@ namespace MeldeTra.Web.Render
             {
                 if (!string.IsNullOrEmpty(mci.ImageString))
                 {
-                    result = string.Format("<img style='width:{1}px;height={2}px;' src='data:image/png;base64,{3}'/>", mci.ImageUrl, mci.Size.Width, mci.Size.Height, mci.ImageString);
+                    result = string.Format("<img style='width:{1}px;height:{2}px;' src='data:image/png;base64,{3}'/>", mci.ImageUrl, mci.Size.Width, mci.Size.Height, mci.ImageString);
                 }
                 else
                 {
@@ -1318,11 +1319,11 @@ namespace MeldeTra.Web.Render
 					{
 						 if (!mci.ImageUrl.StartsWith("Image"))
 						 {
-							 result = string.Format("<img style='width:{1}px;height={2}px;' src='..\\Tmp\\{0}'/>",mci.ImageUrl,mci.Size.Width,mci.Size.Height);	
+							 result = string.Format("<img style='width:{1}px;height:{2}px;' src='..\\Tmp\\{0}'/>",mci.ImageUrl,mci.Size.Width,mci.Size.Height);	
 						 }
 						 else
 						 {
-							 result = string.Format("<img style='width:{1}px;height={2}px;' src='{0}'/>",mci.ImageUrl,mci.Size.Width,mci.Size.Height);	
+							 result = string.Format("<img style='width:{1}px;height:{2}px;' src='{0}'/>",mci.ImageUrl,mci.Size.Width,mci.Size.Height);	
 						 }
 					}
                 }

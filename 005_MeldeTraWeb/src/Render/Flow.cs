@@ -65,7 +65,7 @@ namespace MeldeTra.Web.Render
             {
                 for (int i = fromBlock; i <= toBlock; i++)
                 {
-                    render.Append(_blocks[i]);
+                    render.Append(_blocks[i].Render());
                 }
             }
 

@@ -50,7 +50,7 @@ namespace MeldeTra.Web.Renderer
             }
         }
    
-        static void WriteFontStyleAttributes(StringBuilder writer, IFont font, bool FromConditionalFormat) 
+        internal static void WriteFontStyleAttributes(StringBuilder writer, IFont font, bool FromConditionalFormat) 
         {
             if (font.BoldDefined && font.Bold) 
             {
@@ -126,7 +126,7 @@ namespace MeldeTra.Web.Renderer
         }
         
             
-        static void WriteFillStyleAttributes(StringBuilder writer, IInterior interior) {
+        internal static void WriteFillStyleAttributes(StringBuilder writer, IInterior interior) {
             if (interior.ColorDefined) {
                 string Temp = ColorTranslator.ToHtml(interior.Color);
                 if (Temp[0] == '#')
@@ -134,7 +134,7 @@ namespace MeldeTra.Web.Renderer
             }
         }
 
-        static void WriteBordersStyleAttributes(StringBuilder writer, IBorders borders) 
+        internal static void WriteBordersStyleAttributes(StringBuilder writer, IBorders borders) 
         {
             if (BordersAreIdentical(borders)) 
             {

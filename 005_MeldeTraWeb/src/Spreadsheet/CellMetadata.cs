@@ -1,4 +1,3 @@
-using MeldeTra.Documents.Commentary;
 using MeldeTra.Documents.Spreadsheet;
 using MeldeTra.Documents.Publisher;
 

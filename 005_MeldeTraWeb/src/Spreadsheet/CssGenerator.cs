@@ -5,8 +5,6 @@ using SpreadsheetGear;
 using System.Diagnostics;
 using System.Drawing;
 using MeldeTra.Web;
-using MeldeTra.Web.SparkChart;
-using MeldeTra.Web.SpreadsheetFunctions.ChartArea;
 using MeldeTra.Web.SpreadsheetFunctions.MicroChartFunctions;
 using MeldeTra.Documents.Spreadsheet ;
 
@@ -77,9 +75,9 @@ namespace MeldeTra.Web.Spreadsheet
         {
             Stopwatch t = new Stopwatch();
         t.Start();
-            for (int i = range.Row; i < range.RowCount; i++)
+            for (int i = range.Row; i < range.Row + range.RowCount; i++)
             {
-                for (int j = range.Column; j < range.ColumnCount; j++)
+                for (int j = range.Column; j < range.Column + range.ColumnCount; j++)
                 {
                     CellStyle cs = new CellStyle(sheet.Worksheet.Cells[i, j], sheet);
                     string style = cs.GetStyle();

@@ -231,8 +231,8 @@ namespace MeldeTra.Web.Spreadsheet
                         }
                         if (cell.Column + rightSize >= m_range.Column + m_range.ColumnCount)
                         {
-                            m_webSheet.MergeRange = new MergeRange(m_range.Column, m_range.Row, m_range.Column + cell.Column + rightSize, m_range.RowCount - 1);
-                            m_range = m_workSheet.Cells[m_range.Row, m_range.Column, m_range.Row + m_range.RowCount - 1, m_range.Column + cell.Column + rightSize];
+                            m_webSheet.MergeRange = new MergeRange(m_range.Column, m_range.Row, cell.Column + rightSize - m_range.Column, m_range.RowCount - 1);
+                            m_range = m_workSheet.Cells[m_range.Row, m_range.Column, m_range.Row + m_range.RowCount - 1, cell.Column + rightSize];
                         }
                     }
                 }

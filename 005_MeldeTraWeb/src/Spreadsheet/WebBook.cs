@@ -10,13 +10,9 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.Caching;
-using Infragistics.WebUI.UltraWebNavigator;
 
 using SpreadsheetGear;
 using OlapControls;
-using OlapControls.Split;
-using SparkFx.Shapes;
-using SparkFx.Shapes.Serialization;
 using CubeBuilder;
 using System.Collections.Concurrent;
 
@@ -129,6 +125,10 @@ namespace MeldeTra.Web.Spreadsheet
             ReadBook(path, cultureInfo);
             InitBook();
             SetupBook();
+            if (string.IsNullOrEmpty(Id))
+            {
+                _id = GetID();
+            }
         }
         public Webbook(byte[] content, WorkbookSettings settings, List<OlapControls.MDConnection> connections, CubeProject cubeProject, CultureInfo cultureInfo, bool initialzeBook)
         {
@@ -331,7 +331,7 @@ namespace MeldeTra.Web.Spreadsheet
                     {
                         if (BaseConfig.GetAccount(BaseConfig.AccountType.AnalysisServices) != null)
                         {
-                            EldaRex.Forms.Config.Credentials account = BaseConfig.GetAccount(BaseConfig.AccountType.AnalysisServices);
+                            MeldeTra.Web.Credentials account = BaseConfig.GetAccount(BaseConfig.AccountType.AnalysisServices);
                             dbConnectionStringBuilder.Add("user id", account.Domain + "\\" + account.Name);
                             dbConnectionStringBuilder.Add("password", account.Password);
 
@@ -382,7 +382,7 @@ namespace MeldeTra.Web.Spreadsheet
             {
                 try
                 {
-                        if (SSGStorage.LongNameExits(WorkBook, "PivotTables"))
+                        if (SSGStorage.LongNameExits(wb, "PivotTables"))
                         {
                             SSGStorage.GetLongNameAsObject(wb, "PivotTables", ref obj);
                         }
@@ -667,7 +667,7 @@ namespace MeldeTra.Web.Spreadsheet
             object obj = new List<OlapControls.MDConnection>();
             try
             {
-                if (SSGStorage.LongNameExits(WorkBook, "Connections"))
+                if (SSGStorage.LongNameExits(workbook, "Connections"))
                 {
                     SSGStorage.GetLongNameAsObject(workbook, "Connections", ref obj);
                 }

@@ -9,7 +9,6 @@ using MeldeTra.Documents.Publisher;
 using MeldeTra.Documents.Spreadsheet;
 using MeldeTra.Web.Extensions;
 using MeldeTra.Web.SpreadsheetFunctions.MicroChartFunctions;
-using Infragistics.WebUI.UltraWebNavigator;
 using Microsoft.AnalysisServices.AdomdClient;
 using JsonExSerializer;
 using SpreadsheetGear;
@@ -402,7 +401,6 @@ namespace MeldeTra.Web.Spreadsheet
 
             List<WebImage> cl = new List<WebImage>();
 
-            onlyDynamic = false;
             foreach (IShape shape in this.Worksheet.Shapes)
             {
                 if ((shape.Type == ShapeType.Chart || shape.Type == ShapeType.Picture || shape.Type == ShapeType.Line || shape.Type == ShapeType.AutoShape))

@@ -12,6 +12,7 @@ using MeldeTra.Web.SpreadsheetFunctions.MicroChartFunctions;
 
 using System.Drawing;
 using System.Drawing.Imaging;
+using ValueType = SpreadsheetGear.ValueType;
 
 using MeldeTra.Web.SpreadsheetFunctions;
 
@@ -129,6 +130,7 @@ namespace MeldeTra.Web.SpreadsheetFunctions
             m_MDX.Renderer = m_MicroChartRenderer;
             m_MeldeTraInfo.Renderer = m_MicroChartRenderer;
             m_RowVisible.Renderer = m_MicroChartRenderer;
+            m_ColumnVisible.Renderer = m_MicroChartRenderer;
 
             m_MicroChartRenderer.FuncRuntime = this;
 

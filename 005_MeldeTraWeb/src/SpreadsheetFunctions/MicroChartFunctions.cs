@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using EldaRex;
 using CubeFormulas;
-using BraneTia.BraneTiaenderer;
+using static BraneTia.BraneTiaenderer;
+using static BraneTia.SparkFormattedRenderer;
 using SpreadsheetGear;
 using SpreadsheetGear.CustomFunctions;
-using OlapControlReport;
-using SparkImager.Resource;
 
 namespace MeldeTra.Web.SpreadsheetFunctions
 {
@@ -356,7 +355,7 @@ namespace MeldeTra.Web.SpreadsheetFunctions.MicroChartFunctions
             {
                 for (int i = 0; i < readingd.Length; i++)
                 {
-                    for (int j = 0; j < readingd[0].Length; j++)
+                    for (int j = 0; j < readingd[i].Length; j++)
                     {
                         if (readingd[i][j].HasValue)
                         {
@@ -1135,10 +1134,10 @@ namespace MeldeTra.Web.SpreadsheetFunctions.MicroChartFunctions
 
                         break;
                     case "license":
-                        result.Text = ConnectionManager.Instance.ShowInfo();
+                        result.Text = EldaRex.ConnectionManager.Instance.ShowInfo();
                         break;
                     case "concurrentusers":
-                        result.Text = ConnectionManager.Instance.ConcurrentUsers().ToString();
+                        result.Text = EldaRex.ConnectionManager.Instance.ConcurrentUsers().ToString();
                         break;
                     default:
                         result.Text = "#Args";

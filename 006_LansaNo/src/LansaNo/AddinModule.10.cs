@@ -11,7 +11,6 @@ using System.IO.Packaging;
 using Excel = Microsoft.Office.Interop.Excel;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win;
-using MeldeTra.Helpers;
 using CubeBuilder;
 using System.CodeDom;
 using System.CodeDom.Compiler;
@@ -20,7 +19,6 @@ using MeldeTra.Tools;
 using JaldeRix;
 using OlapControls;
 using System.Xml.XPath;
-using SparkRenderer;
 
 namespace LansaNo
 {

@@ -5,32 +5,16 @@ namespace LansaNo {
     using System.Collections.Generic;
     using AddinExpress.XL;
     using AddinExpress.MSO;
+    using Excel = Microsoft.Office.Interop.Excel;
     
 
     /// <summary>
     ///   Represents the Add-in Express module class.
     /// </summary>
-    [System.Runtime.InteropServices.GuidAttribute("FCA6F315-D2CC-4595-8756-4125F084F144")]
-    [System.Runtime.InteropServices.ProgId("LansaNo.AddinModule")]
     public partial class AddinModule : AddinExpress.MSO.ADXAddinModule {
-        private AddinExpress.MSO.ADXRibbonButton adxRibbonButtonAutomaticallyUpdateReportOnLayoutChange;
-        private AddinExpress.XL.ADXExcelTaskPanesManager adxExcelTaskPanesManager;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemShowMemberCaptionWithFullPath;
-        private AddinExpress.MSO.ADXRibbonEditBox adxRibbonEditBoxPivotTableName;
-        private System.Windows.Forms.Timer timerSetChartHandlers;
         
         #region Designer Generated
 
-        /// <summary>
-        ///   Excel.NET host-application interface
-        /// </summary>
-        /// <value>Excel application</value>
-        /// <returns>Excel application</returns>
-        public Excel._Application ExcelApp {
-            get {
-                return ((Excel._Application)(this.HostApp));
-            }
-        }
         private void adxRibbonButtonShowVerticalGridlines_OnClick(object sender, AddinExpress.MSO.IRibbonControl control, bool pressed) {
 			using (new ExcelUILanguageHelper()) {
     			CmdShowVerticalGridlines();
@@ -566,6 +550,16 @@ namespace LansaNo {
             }
         }
 
+        private void SetChartHandlers(Excel.Chart chart) {
+            Excel.ChartEvents_Event chartEvents = chart;
+            chartEvents.Select -= AddinModule_ChartSelect;
+            chartEvents.Select += AddinModule_ChartSelect;
+            chartEvents.BeforeDoubleClick -= AddinModule_BeforeDoubleClick;
+            chartEvents.BeforeDoubleClick += AddinModule_BeforeDoubleClick;
+            chartEvents.Activate -= AddinModule_ChartActivate;
+            chartEvents.Activate += AddinModule_ChartActivate;
+        }
+
         private void HandleChartSelect() {
             if (m_chartHandersEnabled && ExcelApp.ActiveChart != null) {
                 using (new ExcelUILanguageHelper()) {
@@ -747,16 +741,5 @@ namespace LansaNo {
             this.FillCubeProjectsCombo();
         }
         #endregion
-        
-        
-        private OlapControls.PivotTableControlSettings m_activePivotTableSettings;
-        private OlapControls.PivotTableControlSettings m_clipboardPivotTableSettings;
-        private int m_workbookNamesCount = 0;
-        private List<OlapControls.PivotTableControlSettings> m_pivotTableList;
-        private OlapControls.WorkbookSettings m_workbookSettings;
-        private bool m_disableExcelEvents;
-        private bool m_chartHandersEnabled;
-        private bool m_isWorkbookOpening = false;
-        private bool m_hasValidLicense;
     }
 }

@@ -16,7 +16,7 @@ using AddinExpress.XL;
 using Excel = Microsoft.Office.Interop.Excel;
 using Infragistics.Win.UltraWinToolbars;
 
-using BraneTia.UnhandledExceptionManager;
+using UnhandledExceptionManager;
 
 using CubeBuilder;
 using OlapControls;
@@ -526,7 +526,7 @@ namespace LansaNo
         private void WriteWorkbookConnectionsToWorkbook(Excel.Workbook workbook)
         {
             // exit function in case we are working with a excel 2003 file format since this does not support connection objects
-            if (!IsInExcl8CompatibilityMode(workbook))
+            if (IsInExcl8CompatibilityMode(workbook))
                 return;
 
             object oWorkbook = null;

@@ -9,11 +9,9 @@ using OlapControls;
 using Microsoft.AnalysisServices.AdomdClient;
 using System.Windows.Forms;
 using System.Drawing;
-using CubeBuilder.Common;
+using Excel = Microsoft.Office.Interop.Excel;
 using System.Xml.Serialization;
 using Licensing;
-using MeldeTra.Tools.Security;
-using ADXWizards;
 
 namespace LansaNo
 {
@@ -139,7 +137,7 @@ namespace LansaNo
         adxRibbonButtonShowDrillDownIndicators.Pressed = m_activePivotTableSettings.ShowDrillDownIndicators;
       }
 
-      if (activePivotTableIsSelected && (!m_activePivotTableSettings.ConnectionName.StartsWith("( Embedded Cube Project")))
+      if (activePivotTableIsSelected && (!m_activePivotTableSettings.ConnectionName.StartsWith("(Embedded Cube Project")))
       {
         adxRibbonButtonConnectionProperties.Enabled = true;
       }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using AddinExpress.Extensions;
 using AddinExpress.MSO;
 using AddinExpress.XL;
 using Infragistics.Win.UltraWinToolbars;

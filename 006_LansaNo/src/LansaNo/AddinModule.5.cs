@@ -8,7 +8,6 @@ using System.Reflection;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Xml.XPath;
-using AddinExpress.Extensions;
 using AddinExpress.MSO;
 using AddinExpress.XL;
 using Excel = Microsoft.Office.Interop.Excel;
@@ -18,7 +17,6 @@ using Microsoft.AnalysisServices.AdomdClient;
 using Infragistics.Win.UltraWinToolbars;
 using CubeBuilder;
 using OlapControls;
-using MeldeTra.Utilities.ExcelUtilities;
 
 namespace LansaNo
 {

@@ -7,8 +7,6 @@ using Microsoft.AnalysisServices.AdomdClient;
 using AddinExpress.MSO;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using MeldeTra.Cubes.OlapPivotTable;
-using MeldeTra.Cubes;
 
 namespace LansaNo
 {
@@ -60,7 +58,7 @@ namespace LansaNo
 							{
 								Excel.PivotTable ExcelPivotTable = (Excel.PivotTable)worksheet.PivotTables(i + 1);
 								if (PivotTableHelper.GetConnectionName(ExcelPivotTable) != setting.ConnectionName)
-									break;
+									continue;
 
 								for (int j = 0; j < ExcelPivotTable.PivotFields(Type.Missing).Count; j++)
 								{
@@ -475,7 +473,7 @@ namespace LansaNo
 						{
 							Excel.PivotTable ExcelPivotTable = (Excel.PivotTable)worksheet.PivotTables(i + 1);
 							if (PivotTableHelper.GetConnectionName(ExcelPivotTable) != setting.ConnectionName)
-								break;
+								continue;
 
 							for (int j = 0; j < ExcelPivotTable.PivotFields(Type.Missing).Count; j++)
 							{

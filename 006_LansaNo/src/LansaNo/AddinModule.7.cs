@@ -9,10 +9,10 @@ using AddinExpress.MSO;
 using AddinExpress.XL;
 
 using ButtonControls;
-using ColorControls;
-using LicenseEngine;
 using Microsoft.Win32;
-using Excel;
+using Microsoft.Office.Interop.Excel;
+using Excel = Microsoft.Office.Interop.Excel;
+using Office = Microsoft.Office.Core;
 
 using Microsoft.AnalysisServices.AdomdClient;
 
@@ -21,7 +21,6 @@ using OlapControls;
 
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
-using MeldeTra.Cubes;
 
 namespace LansaNo
 {
@@ -78,7 +77,7 @@ namespace LansaNo
 							}
 							catch(Exception ex)
 							{
-								errorList.AddError(ex.Message,"Edit the workbook to correct the problem.");
+								errorList.AddError(ex.Message + "|" + worksheet.Name + "|-1","Edit the workbook to correct the problem.");
 
 								result = true;
 							}
@@ -121,7 +120,7 @@ namespace LansaNo
 								}
 								catch(Exception ex)
 								{
-									errorList.AddError(ex.Message,"Edit the workbook to correct the problem.");
+									errorList.AddError(ex.Message + "|" + worksheet.Name + "|-1","Edit the workbook to correct the problem.");
 
 									result = true;
 								}

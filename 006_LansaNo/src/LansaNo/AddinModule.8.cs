@@ -8,6 +8,8 @@ using System.Reflection;
 using System.Security;
 using AddinExpress.XL;
 using AddinExpress.MSO;
+using Excel = Microsoft.Office.Interop.Excel;
+using Office = Microsoft.Office.Core;
 
 using JaldeRix;
 using CubeBuilder;
@@ -184,7 +186,7 @@ namespace LansaNo
                     return true;
                 }
 
-                if (!FileInUse(cubeProject.CubeFile))
+                if (FileInUse(cubeProject.CubeFile))
                 {
                     return false;
                 }

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using AddinExpress.XL;
 using AddinExpress.MSO;
 using OlapControls;
-using MeldeTra.Tools.OlapHelpers;
 using LansaNo.Properties;
 using CubeBuilder;
 using System.IO;
@@ -16,9 +15,7 @@ using System.Drawing;
 using MeldeTra.Tools.WindowsHooks;
 using MeldeTra;
 using MeldeTra.Tools.ExcelHooks;
-using MeldeTra.Tools.ExcelTools;
 using System.Diagnostics;
-using OlapControls.Tools;
 
 namespace LansaNo
 {

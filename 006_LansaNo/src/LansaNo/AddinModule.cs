@@ -6,28 +6,20 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using AddinExpress.MSO;
 using AddinExpress.XL;
-using MeldeTra.Excel;
 using MeldeTra.Tools.ExcelHooks;
-using JaldeRix.DomainObjects;
 using EXCEL = Microsoft.Office.Interop.Excel;
 using System.Threading;
 using System.Drawing.Printing;
 using Microsoft.AnalysisServices.AdomdClient;
-using JaldeRix.Library;
 using Infragistics.Win.UltraWinEditors;
 using Microsoft.AnalysisServices;
 using OlapControls;
 using Infragistics.Win.UltraWinToolbars;
 using JaldeRix;
 using Licensing;
-using SparkRenderer;
 using CubeBuilder;
-using AddinExpress.XL.Internal;
 using Microsoft.Win32;
 using Infragistics.Win;
-using JaldeRix.Library.Extensions;
-using JaldeRix.OlapControls.Extensions;
-using JaldeRix.OlapControls.Extensions.Excel;
 
 namespace LansaNo {
     [ProgId("LansaNo.AddinModule")]

@@ -215,21 +215,21 @@ namespace OlapControls
 
         public override void FormatVAlignment(int row1, int column1, int row2, int column2, TextSettings.eVAlign vAlignment)
         {
-            if (vAlignment == TextSettings.eVAlign.xlVAlignTop)
+            if (vAlignment == TextSettings.eVAlign.Top)
                 m_worksheet.get_Range(m_worksheet.Cells[row1 + 1, column1 + 1], m_worksheet.Cells[row2 + 1, column2 + 1]).VerticalAlignment = Excel.XlVAlign.xlVAlignTop;
-            else if (vAlignment == TextSettings.eVAlign.xlVAlignCenter)
+            else if (vAlignment == TextSettings.eVAlign.Center)
                 m_worksheet.get_Range(m_worksheet.Cells[row1 + 1, column1 + 1], m_worksheet.Cells[row2 + 1, column2 + 1]).VerticalAlignment = Excel.XlVAlign.xlVAlignCenter;
-            else if (vAlignment == TextSettings.eVAlign.xlVAlignBottom)
+            else if (vAlignment == TextSettings.eVAlign.Bottom)
                 m_worksheet.get_Range(m_worksheet.Cells[row1 + 1, column1 + 1], m_worksheet.Cells[row2 + 1, column2 + 1]).VerticalAlignment = Excel.XlVAlign.xlVAlignBottom;
         }
 
         public override void FormatHAlignment(int row1, int column1, int row2, int column2, TextSettings.eHAlign hAlignment)
         {
-            if (hAlignment == TextSettings.eHAlign.xlHAlignLeft)
+            if (hAlignment == TextSettings.eHAlign.Left)
                 m_worksheet.get_Range(m_worksheet.Cells[row1 + 1, column1 + 1], m_worksheet.Cells[row2 + 1, column2 + 1]).HorizontalAlignment = Excel.XlHAlign.xlHAlignLeft;
-            else if (hAlignment == TextSettings.eHAlign.xlHAlignCenter)
+            else if (hAlignment == TextSettings.eHAlign.Center)
                 m_worksheet.get_Range(m_worksheet.Cells[row1 + 1, column1 + 1], m_worksheet.Cells[row2 + 1, column2 + 1]).HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
-            else if (hAlignment == TextSettings.eHAlign.xlHAlignRight)
+            else if (hAlignment == TextSettings.eHAlign.Right)
                 m_worksheet.get_Range(m_worksheet.Cells[row1 + 1, column1 + 1], m_worksheet.Cells[row2 + 1, column2 + 1]).HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
         }
 
@@ -735,7 +735,7 @@ namespace OlapControls
 
             string[] arr = data_clone.Split('#');
 
-            if (m_settings.ChartType == ChartType.xlColumnStacked || m_settings.ChartType == ChartType.xlBarStacked)
+            if (m_settings.ChartType == ChartType.ColumnStacked || m_settings.ChartType == ChartType.BarStacked)
             {
                 base.GetMinMaxStackedColumn(data_clone, ref yAxisMin, ref yAxisMax);
             }
@@ -754,13 +754,13 @@ namespace OlapControls
                 else
                     serie.Name = sName;
 
-                if (m_settings.ChartType == ChartType.xlScatterLines || m_settings.ChartType == ChartType.xlScatterMarkers)
+                if (m_settings.ChartType == ChartType.Scatter || m_settings.ChartType == ChartType.Bubble)
                 {
                     base.GetMinMaxXY(seriedata, ref xAxisMin, ref xAxisMax, ref yAxisMin, ref yAxisMax);
                 }
                 else
                 {
-                    if (m_settings.ChartType != ChartType.xlColumnStacked && m_settings.ChartType != ChartType.xlBarStacked)
+                    if (m_settings.ChartType != ChartType.ColumnStacked && m_settings.ChartType != ChartType.BarStacked)
                     {
                         base.GetMinMax(seriedata, ref yAxisMin, ref yAxisMax);
                     }
@@ -772,7 +772,7 @@ namespace OlapControls
                 string colorValueString = "";
 
 
-                if (m_settings.ChartType == ChartType.xlScatterLines)
+                if (m_settings.ChartType == ChartType.Scatter)
                 {
                     string[] positions = seriedata.Split('|');
 
@@ -798,7 +798,7 @@ namespace OlapControls
                     if (m_settings.QueryHasValueColorLegend)
                         colorValueString = colorValueString.Substring(0, colorValueString.Length - 1);
                 }
-                else if (m_settings.ChartType == ChartType.xlScatterMarkers)
+                else if (m_settings.ChartType == ChartType.Bubble)
                 {
                     string[] positions = seriedata.Split('|');
 
@@ -867,28 +867,28 @@ namespace OlapControls
 
                 switch (m_settings.ChartType)
                 {
-                    case ChartType.xlBarStacked:
+                    case ChartType.BarStacked:
                         serie.ChartType = Excel.XlChartType.xlBarStacked;
                         break;
-                    case ChartType.xlColumnStacked:
+                    case ChartType.ColumnStacked:
                         serie.ChartType = Excel.XlChartType.xlColumnStacked;
                         break;
-                    case ChartType.xlScatterMarkers:
+                    case ChartType.Bubble:
                         serie.ChartType = Excel.XlChartType.xlBubble;
                         break;
-                    case ChartType.xlBarClustered:
+                    case ChartType.Bar:
                         serie.ChartType = Excel.XlChartType.xlBarClustered;
                         break;
-                    case ChartType.xlColumnClustered:
+                    case ChartType.Column:
                         serie.ChartType = Excel.XlChartType.xlColumnClustered;
                         break;
-                    case ChartType.xlLine:
+                    case ChartType.Line:
                         serie.ChartType = Excel.XlChartType.xlLine;
                         break;
-                    case ChartType.xlLineMarkers:
+                    case ChartType.LinePoints:
                         serie.ChartType = Excel.XlChartType.xlLineMarkers;
                         break;
-                    case ChartType.xlScatterLines:
+                    case ChartType.Scatter:
                         serie.ChartType = Excel.XlChartType.xlXYScatter;
                         break;
                 }
@@ -898,7 +898,7 @@ namespace OlapControls
                     throw new System.Exception("MDX Error in the dataset of the dataseries");
                 }
 
-                if (m_settings.ChartType == ChartType.xlScatterMarkers)
+                if (m_settings.ChartType == ChartType.Bubble)
                 {
                     if (xvalueString.Length >= 8192 || valueString.Length >= 8192 || bubbleValueString.Length >= 8192)
                     {
@@ -909,7 +909,7 @@ namespace OlapControls
                     serie.XValues = "{" + xvalueString + "}";
                     serie.Values = "{" + valueString + "}";
                 }
-                else if (m_settings.ChartType == ChartType.xlScatterLines)
+                else if (m_settings.ChartType == ChartType.Scatter)
                 {
                     if (xvalueString.Length >= 8192 || valueString.Length >= 8192)
                     {
@@ -983,7 +983,7 @@ namespace OlapControls
 
                 if (m_settings.ShowDataLabels)
                 {
-                    if (m_settings.ChartType == ChartType.xlScatterMarkers || m_settings.ChartType == ChartType.xlScatterLines)
+                    if (m_settings.ChartType == ChartType.Bubble || m_settings.ChartType == ChartType.Scatter)
                     {
                         string[] arr6 = categoryData.Split(s[0]);
 
@@ -1670,11 +1670,11 @@ namespace OlapControls
                 SetChartScalesAndFormatAxis(chart, row, col);
 
 
-                if (m_settings.ChartType == ChartType.xlScatterLines)
+                if (m_settings.ChartType == ChartType.Scatter)
                 {
                     FormatScatterChart(chart);
                 }
-                else if (m_settings.ChartType == ChartType.xlScatterMarkers)
+                else if (m_settings.ChartType == ChartType.Bubble)
                 {
                     FormatBubbleChart(chart);
                 }
@@ -1848,9 +1848,9 @@ namespace OlapControls
                 {
                     if (m_settings.QueryHasValueColorLegend)
                     {
-                        for (int iPos = 0; iPos < ((Excel.Points)((Excel.Series)chart.SeriesCollection(1)).Points(System.Type.Missing)).Count; iPos++)
+                        for (int iPos = 0; iPos < ((Excel.Points)series.Points(System.Type.Missing)).Count; iPos++)
                         {
-                            Excel.Point point = (Excel.Point)((Excel.Series)chart.SeriesCollection(1)).Points((iPos + 1));
+                            Excel.Point point = (Excel.Point)series.Points((iPos + 1));
                             int stdColor = GetValueScaleLegendColorRBGFromPointTag(point);
                             point.Interior.Color = stdColor;
                         }
@@ -1862,14 +1862,14 @@ namespace OlapControls
                 FormatDataLabels(series, seriesFormatSettings);
             }
 
-            if (m_settings.ChartType == ChartType.xlBarClustered || m_settings.ChartType == ChartType.xlBarStacked)
+            if (m_settings.ChartType == ChartType.Bar || m_settings.ChartType == ChartType.BarStacked)
             {
                 if (m_settings.IsDistributionChart)
                     ((Excel.ChartGroup)chart.ChartGroups(1)).GapWidth = 0;
                 else
                     ((Excel.ChartGroup)chart.ChartGroups(1)).GapWidth = (int)m_settings.ChartFormatSetttings.GapWidth;
             }
-            if (m_settings.ChartType == ChartType.xlColumnClustered || m_settings.ChartType == ChartType.xlColumnStacked)
+            if (m_settings.ChartType == ChartType.Column || m_settings.ChartType == ChartType.ColumnStacked)
             {
                 if (m_settings.IsDistributionChart)
                     ((Excel.ChartGroup)chart.ChartGroups(1)).GapWidth = 0;
@@ -1934,7 +1934,7 @@ namespace OlapControls
                         SetColorIndex(series.Border, seriesFormatSettings.ValidLineColor);
                     }
 
-                    if (seriesFormatSettings.MarkerStyle == SeriesFormatSettings.eMarkerStyle.Should_Be_Shown)
+                    if (seriesFormatSettings.MarkerStyle == SeriesFormatSettings.eMarkerStyle.Circle)
                     {
                         series.MarkerSize = seriesFormatSettings.MarkerSize;
 
@@ -1944,14 +1944,14 @@ namespace OlapControls
                 }
                 else
                 {
-                    for (int iPos = 0; iPos < ((Excel.Points)((Excel.Series)chart.SeriesCollection(1)).Points(System.Type.Missing)).Count; iPos++)
+                    for (int iPos = 0; iPos < ((Excel.Points)series.Points(System.Type.Missing)).Count; iPos++)
                     {
-                        Excel.Point point = (Excel.Point)((Excel.Series)chart.SeriesCollection(1)).Points((iPos + 1));
+                        Excel.Point point = (Excel.Point)series.Points((iPos + 1));
                         int stdColor = GetValueScaleLegendColorRBGFromPointTag(point);
 
 
                         point.Border.Color = stdColor;
-                        if (seriesFormatSettings.MarkerStyle == SeriesFormatSettings.eMarkerStyle.Should_Be_Shown)
+                        if (seriesFormatSettings.MarkerStyle == SeriesFormatSettings.eMarkerStyle.Circle)
                         {
                             point.MarkerSize = seriesFormatSettings.MarkerSize;
                             if (seriesFormatSettings.MarkerBackgroundColor == -1)
@@ -1977,7 +1977,7 @@ namespace OlapControls
                     series.Border.ColorIndex = Excel.XlColorIndex.xlColorIndexNone;
                 }
 
-                if (seriesFormatSettings.MarkerStyle == SeriesFormatSettings.eMarkerStyle.Should_Be_Shown)
+                if (seriesFormatSettings.MarkerStyle == SeriesFormatSettings.eMarkerStyle.Circle)
                 {
                     series.MarkerStyle = Excel.XlMarkerStyle.xlMarkerStyleCircle;
                     series.MarkerSize = seriesFormatSettings.MarkerSize;
@@ -2010,9 +2010,9 @@ namespace OlapControls
 
                 if (m_settings.QueryHasValueColorLegend)
                 {
-                    for (int iPos = 0; iPos < ((Excel.Points)((Excel.Series)chart.SeriesCollection(1)).Points(System.Type.Missing)).Count; iPos++)
+                    for (int iPos = 0; iPos < ((Excel.Points)series.Points(System.Type.Missing)).Count; iPos++)
                     {
-                        Excel.Point point = (Excel.Point)((Excel.Series)chart.SeriesCollection(1)).Points((iPos + 1));
+                        Excel.Point point = (Excel.Point)series.Points((iPos + 1));
                         int stdColor = GetValueScaleLegendColorRBGFromPointTag(point);
 
                         if (seriesFormatSettings.PointBorderVisible)
@@ -2087,7 +2087,7 @@ namespace OlapControls
                     series.Border.ColorIndex = Excel.XlColorIndex.xlColorIndexNone;
                 }
 
-                if (seriesFormatSettings.ScatterMarkerStyle == SeriesFormatSettings.eMarkerStyle.Should_Be_Shown)
+                if (seriesFormatSettings.ScatterMarkerStyle == SeriesFormatSettings.eMarkerStyle.Circle)
                 {
                     series.MarkerStyle = Excel.XlMarkerStyle.xlMarkerStyleCircle;
                     series.MarkerSize = seriesFormatSettings.ScatterMarkerSize;
@@ -2104,7 +2104,7 @@ namespace OlapControls
                         SetColorIndex(series.Border, seriesFormatSettings.ValidScatterLineColor);
                     }
 
-                    if (seriesFormatSettings.ScatterMarkerStyle == SeriesFormatSettings.eMarkerStyle.Should_Be_Shown)
+                    if (seriesFormatSettings.ScatterMarkerStyle == SeriesFormatSettings.eMarkerStyle.Circle)
                     {
                         if (seriesFormatSettings.ScatterMarkerBackgroundColor == -1)
                         {
@@ -2121,9 +2121,9 @@ namespace OlapControls
                 }
                 else
                 {
-                    for (int iPos = 0; iPos < ((Excel.Points)((Excel.Series)chart.SeriesCollection(1)).Points(System.Type.Missing)).Count; iPos++)
+                    for (int iPos = 0; iPos < ((Excel.Points)series.Points(System.Type.Missing)).Count; iPos++)
                     {
-                        Excel.Point point = (Excel.Point)((Excel.Series)chart.SeriesCollection(1)).Points((iPos + 1));
+                        Excel.Point point = (Excel.Point)series.Points((iPos + 1));
                         int stdColor = GetValueScaleLegendColorRBGFromPointTag(point);
 
                         if (seriesFormatSettings.ScatterLineVisible)
@@ -2132,7 +2132,7 @@ namespace OlapControls
                             SetFormatLineWeight(point, seriesFormatSettings.ScatterLineWeight);
                         }
 
-                        if (seriesFormatSettings.ScatterMarkerStyle == SeriesFormatSettings.eMarkerStyle.Should_Be_Shown)
+                        if (seriesFormatSettings.ScatterMarkerStyle == SeriesFormatSettings.eMarkerStyle.Circle)
                         {
                             if (seriesFormatSettings.ScatterMarkerBackgroundColor == -1)
                             {
@@ -2264,7 +2264,7 @@ namespace OlapControls
                 }
             }
 
-            if (axisSettings.Crosses == AxisSettings.eAxisCrosses.Auto_Zero)
+            if (axisSettings.Crosses == AxisSettings.eAxisCrosses.Automatic)
             {
                 axis.Crosses = Excel.XlAxisCrosses.xlAxisCrossesAutomatic;
             }

@@ -27,7 +27,7 @@ namespace CubeBuilder
 
 		private Infragistics.Win.UltraWinEditors.UltraTextEditor tbConnectionName;
 
-		private LabelWithDivider labelWithDivider1;
+		private OlapControls.LabelWithDivider labelWithDivider1;
 
 		private Infragistics.Win.Misc.UltraPanel ultraPanel1;
 
@@ -37,7 +37,7 @@ namespace CubeBuilder
 
 		private Label labelTitle;
 
-		private LabelWithDivider labelWithDivider2;
+		private OlapControls.LabelWithDivider labelWithDivider2;
 
 		private Label label1;
 
@@ -50,8 +50,7 @@ namespace CubeBuilder
 		private ConnectionFrameBase _currentConnectionFrame;
 
 		/// <summary>
-		/// Read by FormClosing to skip the connection test. It is set only through ConnectionType;
-		/// the combo box writes _connectionInfo.ConnectionType instead.
+		/// Set only through ConnectionType; the combo box writes _connectionInfo.ConnectionType.
 		/// </summary>
 		private ConnectionTypes _connectionType;
 
@@ -134,8 +133,8 @@ namespace CubeBuilder
 			this.label1 = new Label();
 			this.comboBoxConnectionType = new ComboBox();
 			this.errorProvider1 = new ErrorProvider(this.components);
-			this.labelWithDivider2 = new LabelWithDivider();
-			this.labelWithDivider1 = new LabelWithDivider();
+			this.labelWithDivider2 = new OlapControls.LabelWithDivider();
+			this.labelWithDivider1 = new OlapControls.LabelWithDivider();
 			((System.ComponentModel.ISupportInitialize)this.tbConnectionName).BeginInit();
 			this.ultraPanel1.ClientArea.SuspendLayout();
 			this.ultraPanel1.SuspendLayout();
@@ -375,7 +374,7 @@ namespace CubeBuilder
 			if (this.DialogResult == DialogResult.OK)
 			{
 				// CSV Stream feeds skip TestConnection. GetUrl is copied for every provider.
-				if (this._currentConnectionFrame != null && (this._connectionType == ConnectionTypes.CSVStream || this._currentConnectionFrame.TestConnection()))
+				if (this._currentConnectionFrame != null && (this._connectionInfo.ConnectionType == ConnectionTypes.CSVStream || this._currentConnectionFrame.TestConnection()))
 				{
 					this._connectionInfo.ConnectionName = this.tbConnectionName.Text;
 					this._connectionInfo.ConnectionString = this._currentConnectionFrame.ConnectionString;

@@ -62,7 +62,7 @@ namespace CubeBuilder
 		{
 			textBoxName.Text = m_dimension.Name;
 
-			// Any type other than Regular or Time selects the binned picture box.
+			// A parent-child or calculation dimension selects no type picture box and keeps its type.
 			if(m_dimension.DimensionType == CubeDimension.eDimensionType.Regular)
 			{
 				pictureCheckBoxRegularDimension.Value = true;
@@ -75,10 +75,14 @@ namespace CubeBuilder
 				pictureCheckBoxTimeDimension.Value = true;
 				pictureCheckBoxTimeDimension.ResetSiblingControls();
 			}
-			else
+			else if(m_dimension.DimensionType == CubeDimension.eDimensionType.Bin)
 			{
 				pictureCheckBoxBinDimension.Value = true;
 				pictureCheckBoxBinDimension.ResetSiblingControls();
+			}
+			else
+			{
+				pictureCheckBoxRegularDimension.Value = false;
 			}
 			
 			checkBoxHasallMember.Checked = m_dimension.HasAllMember;
@@ -147,7 +151,7 @@ namespace CubeBuilder
 				{
 					m_dimension.DimensionType = CubeDimension.eDimensionType.Time;
 				}
-				else
+				else if(pictureCheckBoxBinDimension.Value == true)
 				{
 					m_dimension.DimensionType = CubeDimension.eDimensionType.Bin;
 				}
@@ -168,7 +172,7 @@ namespace CubeBuilder
 		/// </summary>
 		private void pictureCheckBox1_Click(object sender, EventArgs e)
 		{
-			PictureCheckBox b = sender as PictureCheckBox;
+			OlapControls.PictureCheckBox b = sender as OlapControls.PictureCheckBox;
 			b.ResetSiblingControls();
 		}
 

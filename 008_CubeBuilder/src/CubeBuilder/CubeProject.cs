@@ -396,7 +396,7 @@ namespace CubeBuilder
 
                         foreach (CubeProperty cubeProperty in cubeLevel.Properties)
                         {
-                            if (cubeProperty.PropertyType == CubeProperty.ePropertyType.Normal)
+                            if (cubeProperty.PropertyType == CubeProperty.ePropertyType.Regular)
                             {
                                 cubeCreationStatement += string.Format("    PROPERTY [{0}]", cubeProperty.Name);
                                 cubeCreationStatement += string.Format(" TYPE {0}", (cubeProperty.PropertyType2).ToString());
@@ -587,7 +587,7 @@ namespace CubeBuilder
                                     columnString = "[" + cubeDimension.Name2 + "].Custom_Rollup";
                                 }
                                 cubeLoadStatement += "  " + columnString + ",\n";
-                                cubeSelectStatement += "  CubeFactData.[" + column.Caption + "],\n";
+                                cubeSelectStatement += "  CubeFactData.[" + GetJetTextCompatibleColumnName(column) + "],\n";
                             }
 
                             if (columnName == cubeHierarchy.Levels[0].SkipLevelColumn)
@@ -609,7 +609,7 @@ namespace CubeBuilder
 
                                 if (columnName == cubeProperty.FieldName)
                                 {
-                                    if (cubeProperty.PropertyType == CubeProperty.ePropertyType.Normal) //// Level property
+                                    if (cubeProperty.PropertyType == CubeProperty.ePropertyType.Regular) //// Level property
                                     {
                                         columnString = "[" + cubeDimension.Name2 + "].[" + cubeProperty.Name + "]";
 
@@ -805,7 +805,7 @@ namespace CubeBuilder
             if (fi.Length > 10 * 1024 * 1024)
             {
                 errorList.AddWarning(String.Format("The cube file is larger than 10 MB. The cube file size is {0:0.0} MB.|Cube|-1",
-                    fi.Length / (1024 * 1024)), "To avoid performance problems keep the local cube file size under 10 MB in size and certainly under 50 MB.");
+                    fi.Length / (1024.0 * 1024)), "To avoid performance problems keep the local cube file size under 10 MB in size and certainly under 50 MB.");
             }
 
             // Created new command, because the existing command threw an error every time when executing a Excel query after an SQL query. (Scope closed error)
@@ -917,12 +917,11 @@ namespace CubeBuilder
         /// </summary>
         /// <param name="dataTable">The result of the data source query.</param>
         /// <param name="embeddedWorkbookFile">The embedded workbook file, which cannot be used as data source.</param>
-        /// <param name="errorList">The resulting errors and warnings.</param>
+        /// <param name="errorList">The list the errors and warnings are added to.</param>
         /// <returns>True if no errors were found.</returns>
-        public bool ValidateCubeProject(DataTable dataTable, string embeddedWorkbookFile, out ErrorList errorList)
+        public bool ValidateCubeProject(DataTable dataTable, string embeddedWorkbookFile, ref ErrorList errorList)
         {
-            errorList = new ErrorList();
-
+            int errorCountBefore = errorList.ErrorCount;
             DataColumnCollection cols;
 
             string missingFieldDescription = "The field {0} does not exist in the Data Source query.";
@@ -1018,7 +1017,7 @@ namespace CubeBuilder
                     {
                         cubeDimension.setErrorString("Dimension name is too long. The maximum length of a binned dimension is 23 characters.");
                         cubeDimension.setErrorNr(++errorCount);
-                        errorList.AddError(String.Format("Dimension name is too long. The maximum length of a binned dimension is 243 characters.|Dimension '{0}'|{1}",
+                        errorList.AddError(String.Format("Dimension name is too long. The maximum length of a binned dimension is 23 characters.|Dimension '{0}'|{1}",
                                                                        cubeDimension.Name, errorCount), "Rename the dimension to reduce the length of the dimension name.");
 
                     }
@@ -1308,7 +1307,7 @@ namespace CubeBuilder
                 errorList.AddWarning("Cube does not have a time dimension.|Cube|-1", "To create a time dimension select a date field in the data souce query and drag the date field into the dimension folder.");
             }
 
-            return errorList.ErrorCount == 0;
+            return errorList.ErrorCount == errorCountBefore;
         }
         #region Calculation Validation
         public static void ValidateCalculation(CubeObject calculation, AdomdConnection connection, string cubeName)

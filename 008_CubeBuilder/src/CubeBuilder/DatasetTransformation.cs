@@ -101,6 +101,8 @@ namespace CubeBuilder
         private static void InitBackgroundWorker()
         {
             m_errorMessage = "";
+            m_tempFolderPath = null;
+            m_tempCubeFile = null;
             m_performanceCounter = -1;
             m_statusMessage = "";
             m_result = true;
@@ -126,11 +128,18 @@ namespace CubeBuilder
         public static void ExecuteSQLQueryAdFillDataSet(CubeProject cubeProject, string commandString)
         {
             m_cubeProject = cubeProject;
-            m_commandString = cubeProject.SQL;
+            m_commandString = commandString;
             OpenConnection();
-            SetCommandAndSetAdapter();
             System.Data.DataSet ds = new System.Data.DataSet();
-            m_adapter.Fill(ds, "CubeQuery");
+            try
+            {
+                SetCommandAndSetAdapter();
+                m_adapter.Fill(ds, "CubeQuery");
+            }
+            finally
+            {
+                CloseConnection();
+            }
 
             if (ds.Tables.Count > 0)
                 m_dataTable = ds.Tables[0];
@@ -226,6 +235,18 @@ namespace CubeBuilder
                 m_conn = new System.Data.Odbc.OdbcConnection(m_cubeProject.ConnectionInfo.ConnectionString);
             }
             m_conn.Open();
+        }
+
+        /// <summary>
+        /// Closes the connection opened by OpenConnection.
+        /// </summary>
+        private static void CloseConnection()
+        {
+            if (m_conn != null)
+            {
+                m_conn.Close();
+                m_conn = null;
+            }
         }
 
         /// <summary>
@@ -797,9 +818,11 @@ namespace CubeBuilder
             catch (Exception ex)
             {
                 m_errorMessage = ex.Message;
+                m_result = false;
             }
             finally
             {
+                CloseConnection();
                 m_performanceCounter = -1;
                 m_backgroundWorker.ReportProgress(-1);
                 m_workbook.WorkbookSet.ReleaseLock();
@@ -1136,7 +1159,7 @@ namespace CubeBuilder
         /// <param name="dataColumns">The data columns.</param>
         /// <param name="queryTimeout">The query timeout.</param>
         /// <returns></returns>
-        public static bool TransformAnBuildCubeAsync(CubeProject cubeProject, out string tempFolderPath, out string tempCubeFile, out System.Data.DataColumnCollection dataColumns, int queryTimeout)
+        public static bool TransformAnBuildCubeAsync(CubeProject cubeProject, ref string tempFolderPath, ref string tempCubeFile, ref System.Data.DataColumnCollection dataColumns, int queryTimeout)
         {
             try
             {
@@ -1154,7 +1177,6 @@ namespace CubeBuilder
             m_queryTimeout = queryTimeout;
 
             SetDateTimeFormatNames();
-            dataColumns = m_dataTable.Columns;
             m_TransformAndBuildCube = true;
             m_showProgressUI = true;
             InitBackgroundWorker();
@@ -1165,6 +1187,7 @@ namespace CubeBuilder
             m_backgroundWorker = null;
             tempFolderPath = m_tempFolderPath;
             tempCubeFile = m_tempCubeFile;
+            dataColumns = m_dataTable != null ? m_dataTable.Columns : null;
             return m_result;
         }
 

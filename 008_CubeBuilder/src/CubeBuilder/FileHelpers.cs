@@ -108,6 +108,7 @@ namespace CubeBuilder
                         string tableName = mURL.Substring(mURL.IndexOf("name=") + 5);
                         // Temporary file = table name
                         string tempRoot = Path.GetFullPath(GetAppTempFolderRooot());
+                        Directory.CreateDirectory(tempRoot);
                         string fileName = Path.GetFullPath(Path.Combine(tempRoot, tableName + ".Txt"));
                         string rootPrefix = tempRoot.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
                         if (!fileName.StartsWith(rootPrefix, StringComparison.OrdinalIgnoreCase))

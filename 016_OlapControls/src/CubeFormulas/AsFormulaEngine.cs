@@ -38,9 +38,19 @@ namespace CubeFormulas
             First,
 
             /// <summary>
+            /// The first pass as the web book names it.
+            /// </summary>
+            None = First,
+
+            /// <summary>
             /// The second calculation pass.  This pass exists to actually retrieve the data from the source databases.
             /// </summary>
-            Second
+            Second,
+
+            /// <summary>
+            /// The second pass as the web book names it.
+            /// </summary>
+            SecondPass = Second
         }
 
         /// <summary>

@@ -1,4 +1,4 @@
-using AsFormulaEngine;
+using static CubeFormulas.AsFormulaEngine;
 using OlapControls;
 using System.Windows.Forms;
 

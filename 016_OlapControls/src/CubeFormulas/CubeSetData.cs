@@ -1,4 +1,4 @@
-using AsFormulaEngine;
+using static CubeFormulas.AsFormulaEngine;
 
 namespace CubeFormulas
 {

@@ -13,7 +13,7 @@ namespace OlapControls
             adomdRestrictionCollection.Add("CUBE_NAME", member.CubeName);
             adomdRestrictionCollection.Add("DIMENSION_UNIQUE_NAME", member.DimensionUniqueName);
             adomdRestrictionCollection.Add("HIERARCHY_UNIQUE_NAME", member.HierarchyUniqueName);
-            if (mServerVersion >= ServerVersion.SQL2005)
+            if (mServerVersion >= eServerVersion.AS2005)
             {
                 adomdRestrictionCollection.Add("LEVEL_VISIBILITY", 3);
             }

@@ -147,7 +147,7 @@ namespace OlapControls
             // Each cell's Name is the integer value of its ChartType. The CellCheckedChanged
             // handler parses that value back, and the string indexer uses it to find the cell for
             // a chart type.
-            picker.Cells[0, i2].Name = ((int)ChartType.ColumnClustered).ToString();
+            picker.Cells[0, i2].Name = ((int)ChartType.Column).ToString();
             picker.Cells[1, i2].Image = global::OlapControls.Properties.Resources.Columns_Stacked;
             picker.Cells[1, i2].DiabledImage = global::OlapControls.Properties.Resources.Columns_Stacked_Disabled;
             picker.Cells[1, i2].SizeMode = PictureBoxSizeMode.CenterImage;
@@ -156,7 +156,7 @@ namespace OlapControls
             picker.Cells[0, i2].Image = global::OlapControls.Properties.Resources.Bars;
             picker.Cells[0, i2].DiabledImage = global::OlapControls.Properties.Resources.Bars_Disabled;
             picker.Cells[0, i2].SizeMode = PictureBoxSizeMode.CenterImage;
-            picker.Cells[0, i2].Name = ((int)ChartType.BarClustered).ToString();
+            picker.Cells[0, i2].Name = ((int)ChartType.Bar).ToString();
             picker.Cells[1, i2].Image = global::OlapControls.Properties.Resources.Bars_Stacked;
             picker.Cells[1, i2].DiabledImage = global::OlapControls.Properties.Resources.Bars_Stacked_Disabled;
             picker.Cells[1, i2].SizeMode = PictureBoxSizeMode.CenterImage;
@@ -169,12 +169,12 @@ namespace OlapControls
             picker.Cells[1, i2].Image = global::OlapControls.Properties.Resources.LinesAndDots;
             picker.Cells[1, i2].DiabledImage = global::OlapControls.Properties.Resources.LinesAndDots_Disabled;
             picker.Cells[1, i2].SizeMode = PictureBoxSizeMode.CenterImage;
-            picker.Cells[1, i2].Name = ((int)ChartType.LineAndDots).ToString();
+            picker.Cells[1, i2].Name = ((int)ChartType.LinePoints).ToString();
             i2++;
             picker.Cells[0, i2].Image = global::OlapControls.Properties.Resources.ScatterPlot;
             picker.Cells[0, i2].DiabledImage = global::OlapControls.Properties.Resources.ScatterPlot_Disabled;
             picker.Cells[0, i2].SizeMode = PictureBoxSizeMode.CenterImage;
-            picker.Cells[0, i2].Name = ((int)ChartType.Points).ToString();
+            picker.Cells[0, i2].Name = ((int)ChartType.Scatter).ToString();
             picker.Cells[1, i2].Image = global::OlapControls.Properties.Resources.Bubble;
             picker.Cells[1, i2].DiabledImage = global::OlapControls.Properties.Resources.Bubble_Disabled;
             picker.Cells[1, i2].SizeMode = PictureBoxSizeMode.CenterImage;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Microsoft.AnalysisServices.AdomdClient;
-using BraneTia.SparkRenderer;
 
 namespace OlapControls
 {

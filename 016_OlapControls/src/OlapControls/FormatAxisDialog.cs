@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using SpreadsheetGear;
 
-using CellAutoComplete;
 
 namespace OlapControls
 {

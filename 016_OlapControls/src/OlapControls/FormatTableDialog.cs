@@ -873,7 +873,7 @@ namespace OlapControls
 		    // values would become the defaults.
 		    UserSettings.Instance.TableAxisLabels = m_pivotTableControlSettings.TableFormatSetttings.TextSettingsAxisLabel;
 			UserSettings.Instance.Numbers = m_pivotTableControlSettings.TableFormatSetttings.TextSettingsNumbers;
-			UserSettings.Instance.GridLines = m_pivotTableControlSettings.TableFormatSetttings.GridLineColor;
+			UserSettings.Instance.TableGridColor = m_pivotTableControlSettings.TableFormatSetttings.GridLineColor;
 			//--Chart Table
 			UserSettings.Instance.ChartTableAxisLabels = m_pivotTableControlSettings.TableFormatSetttings.TextSettingsChartAxisLabel;
 			UserSettings.Instance.ChartTableRowAxisLabelDirection = m_pivotTableControlSettings.TableFormatSetttings.DirectionChartRowLabels;

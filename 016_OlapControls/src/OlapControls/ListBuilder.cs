@@ -20,7 +20,7 @@ namespace OlapControls
             adomdRestrictionCollection.Add("CUBE_NAME", hierachy.CubeName);
             adomdRestrictionCollection.Add("DIMENSION_UNIQUE_NAME", hierachy.DimensionUniqueName);
             adomdRestrictionCollection.Add("HIERARCHY_UNIQUE_NAME", hierachy.UniqueName);
-            if (mServerVersion >= ServerVersion.SQL2005)
+            if (mServerVersion >= eServerVersion.AS2005)
             {
                 adomdRestrictionCollection.Add("LEVEL_VISIBILITY", 3);
             }
@@ -47,7 +47,7 @@ namespace OlapControls
 
 			AdomdRestrictionCollection adomdRestrictionCollection = new AdomdRestrictionCollection();
 			adomdRestrictionCollection.Add("CUBE_NAME", cubeName);
-            if (mServerVersion >= ServerVersion.SQL2005)
+            if (mServerVersion >= eServerVersion.AS2005)
             {
                 adomdRestrictionCollection.Add("DIMENSION_VISIBILITY", 3);
             }
@@ -78,13 +78,13 @@ namespace OlapControls
 			AdomdRestrictionCollection adomdRestrictionCollection = new AdomdRestrictionCollection();
             adomdRestrictionCollection.Add("CUBE_NAME", dimension.CubeName);
             adomdRestrictionCollection.Add("DIMENSION_UNIQUE_NAME", dimension.UniqueName);
-            if (mServerVersion >= ServerVersion.SQL2005)
+            if (mServerVersion >= eServerVersion.AS2005)
             {
                 adomdRestrictionCollection.Add("HIERARCHY_VISIBILITY", 3);
             }
 
 			DataView dataView = new DataView(this.GetSchemaDataTable(AdomdSchemaGuid.Hierarchies, adomdRestrictionCollection));
-            if (mServerVersion >= ServerVersion.SQL2005)
+            if (mServerVersion >= eServerVersion.AS2005)
             {
                 dataView.Sort = "HIERARCHY_DISPLAY_FOLDER, HIERARCHY_CAPTION";
             }
@@ -119,7 +119,7 @@ namespace OlapControls
 			adomdRestrictionCollection.Add("CUBE_NAME", hierachy.CubeName);
 			adomdRestrictionCollection.Add("DIMENSION_UNIQUE_NAME", hierachy.DimensionUniqueName);
 			adomdRestrictionCollection.Add("HIERARCHY_UNIQUE_NAME", hierachy.UniqueName);
-			if (mServerVersion >= ServerVersion.SQL2005)
+			if (mServerVersion >= eServerVersion.AS2005)
 			{
 				adomdRestrictionCollection.Add("LEVEL_VISIBILITY", 3);
 			}
@@ -146,13 +146,13 @@ namespace OlapControls
 
 			AdomdRestrictionCollection adomdRestrictionCollection = new AdomdRestrictionCollection();
 			adomdRestrictionCollection.Add("CUBE_NAME", cubeName);
-            if (mServerVersion >= ServerVersion.SQL2005)
+            if (mServerVersion >= eServerVersion.AS2005)
             {
                 adomdRestrictionCollection.Add("MEASURE_VISIBILITY", 3);
             }
 			DataTable cubeMeasures = this.GetSchemaDataTable(AdomdSchemaGuid.Measures, adomdRestrictionCollection);
 			DataView dataView = new DataView(cubeMeasures);
-            if (mServerVersion >= ServerVersion.SQL2005)
+            if (mServerVersion >= eServerVersion.AS2005)
             {
                 dataView.Sort = "MEASUREGROUP_NAME, MEASURE_CAPTION";
             }
@@ -187,14 +187,14 @@ namespace OlapControls
             AdomdRestrictionCollection adomdRestrictionCollection = new AdomdRestrictionCollection();
             adomdRestrictionCollection.Add("CUBE_NAME", cubeName);
             adomdRestrictionCollection.Add("DIMENSION_UNIQUE_NAME", dimensionUniqueName);
-            if (mServerVersion >= ServerVersion.SQL2005)
+            if (mServerVersion >= eServerVersion.AS2005)
             {
                 adomdRestrictionCollection.Add("HIERARCHY_VISIBILITY", 3);
             }
 
             DataTable cubeHierarchies = this.GetSchemaDataTable(AdomdSchemaGuid.Hierarchies, adomdRestrictionCollection);
             DataView dataView = new DataView(cubeHierarchies);
-            if (mServerVersion >= ServerVersion.SQL2005)
+            if (mServerVersion >= eServerVersion.AS2005)
             {
                 dataView.Sort = "HIERARCHY_DISPLAY_FOLDER, HIERARCHY_CAPTION";
             }

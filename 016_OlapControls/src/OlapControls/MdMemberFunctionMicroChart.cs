@@ -1,5 +1,7 @@
 namespace OlapControls
 {
+	[System.Serializable]
+	[System.Xml.Serialization.XmlType("MemberFunctionMicroChart")]
 	public class MdMemberFunctionMicroChart : MdMemberFunction, IMdxFunction
 	{
         private int m_chartType = 0;
@@ -13,8 +15,9 @@ namespace OlapControls
         }
 
         public MdMemberFunctionMicroChart(MdMemberFunctionMicroChart memberFunction)
+            : base(memberFunction)
         {
-            m_parameters = memberFunction.m_parameters;
+            m_parameters = (string[])memberFunction.m_parameters.Clone();
             m_microChartMemberName = memberFunction.m_microChartMemberName;
             m_memberBrowserSettingsCategories = memberFunction.m_memberBrowserSettingsCategories;
             m_chartType = memberFunction.m_chartType;

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using OlapControlsLibFunctions;
 using Microsoft.AnalysisServices.AdomdClient;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -9,7 +8,7 @@ namespace OlapControls
 {
     public class MdSchemaBuilder
     {
-        public enum eServerVersion { Unknown = 0, AS2000 = 1, AS2005 = 2, AS2008 = 3, }
+        public enum eServerVersion { Unknown = 0, AS2000 = 1, AS2005 = 2, AS2008 = 3, YUKON = AS2005, KATMAI = AS2008 }
 
         protected bool m_showLevels = false;
         protected AdomdConnection mConn;

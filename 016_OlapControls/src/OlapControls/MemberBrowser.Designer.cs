@@ -680,7 +680,7 @@ namespace OlapControls {
                     selectMembersToolStripMenuItem.Visible = true;
                     if (m_isTimeHierachy) selectLastPeriodsToolStripMenuItem.Visible = true;
                     
-                    addMicroChartToolStripMenuItem.Visible = true;
+                    addMicroChartToolStripMenuItem.Visible = m_allowMicroCharts;
                     if (this.MemberBrowserSettings.Hierarchy.Type != MdDimension.eDimensionType.Measure) {
                         MdMember member = tree.SelectedNodes[0].Tag as MdMember;
                         selectDescendantsToolStripMenuItem.Visible = true;

@@ -24,7 +24,7 @@ namespace OlapControls
 
 		public PivotTableControlSettings PivotTableControlSettings
 		{
-			set { memberBrowser1.PivotTableControlSettings = value; }
+			set { m_pivotTableControlSettings = value; memberBrowser1.PivotTableControlSettings = value; }
 		}
 
 		public bool AllowMicroCharts
@@ -477,9 +477,6 @@ namespace OlapControls
 
 		private void buttonOK_Click(object sender, EventArgs e)
 		{
-			SaveSettings();
-			UpdateVariabes();
-
 			DialogResult = DialogResult.OK;
 			Close();
 		}
@@ -2371,7 +2368,13 @@ namespace OlapControls
 
 		private void MemberBrowserDialog_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
+			// the selection is measured on a scratch copy: the caller's settings change only when the close goes through
+			MemberBrowserSettings settings = memberBrowser1.MemberBrowserSettings;
+			memberBrowser1.MemberBrowserSettings = new MemberBrowserSettings();
+			if (DialogResult == System.Windows.Forms.DialogResult.OK)
+				SaveSettings();
 			int selectionCardinality = memberBrowser1.MemberBrowserSettings.SelectionCardinality;
+			memberBrowser1.MemberBrowserSettings = settings;
             if (selectionCardinality > 10000 && DialogResult == System.Windows.Forms.DialogResult.OK)
             {
                 if (MessageBox.Show(String.Format("The selection contains as many as {0:#,##0} members and the recommended maximum is 10000. The resulting report may take a long time.\n\n" +
@@ -2390,6 +2393,11 @@ namespace OlapControls
 					this.errorProvider1.SetError(labelErrorProvider, "You have to select at least one member.\nSelect members by double-clicking them or dragging them to this this window");					
 					e.Cancel = true;
 					return;
+				}
+				if (!e.Cancel)
+				{
+					SaveSettings();
+					UpdateVariabes();
 				}
 			}
 		}

@@ -483,7 +483,7 @@ namespace OlapControls
                     if (this.FilterOperator == eFilterOperator.LessThanOrEqual) op = "<="; else
                     if (this.FilterOperator == eFilterOperator.NotEqual) op = "<>";
 
-                    mdx.AppendFormat(",{0}{1}{2})", this.FilterByField, op, this.FilterByValue);
+                    mdx.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, ",{0}{1}{2})", this.FilterByField, op, this.FilterByValue);
                 }
                 else
                 {
@@ -494,17 +494,17 @@ namespace OlapControls
             //TOPCOUNT
             if (this.TopCountBy != eTopCountBy.None)
             {
-                mdx.AppendFormat(",Not IsEmpty({0}))",this.TopCountByField);
+                mdx.AppendFormat(",Not IsEmpty({0}))", this.TopCountBy == eTopCountBy.Field ? this.TopCountByField : this.TopCountByExpression);
                 mdx.Append("," + this.TopCountCount.ToString() + ",");
 
                 if (this.TopCountBy == eTopCountBy.Field)
                 {
-                    mdx.AppendFormat(this.TopCountByField + ")");
+                    mdx.Append(this.TopCountByField + ")");
                 }
 
                 else
                 {
-                    mdx.AppendFormat(this.TopCountByExpression + ")");
+                    mdx.Append(this.TopCountByExpression + ")");
                 }
             }
 
@@ -729,7 +729,7 @@ namespace OlapControls
                 {
                     if (this.SelectionCardinality == 0)
                         return m_hierarchy.Caption + ":Default";
-                    else if (this.SelectionCardinality == 1)
+                    else if (this.SelectionCardinality == 1 && selectedMembers.Count == 1)
                         return m_hierarchy.Caption + ":" + selectedMembers[0].Caption;
                     else
                         return m_hierarchy.Caption + ":Multiple Items";

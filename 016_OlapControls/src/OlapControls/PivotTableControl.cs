@@ -1151,7 +1151,7 @@ namespace OlapControls {
                 if (buttonListBox != null) {
                     if (buttonListBox == this.buttonListBoxFilter) {
                         foreach (MemberBrowserSettings memberBrowserSettings in buttonListBox.Items) {
-                            if (memberBrowserSettings.FilterBy == MemberBrowserSettings.eFilterByType.FilterBy) {
+                            if (memberBrowserSettings.FilterBy == MemberBrowserSettings.eFilterBy.None) {
                                 if (memberBrowserSettings.TopCountBy == MemberBrowserSettings.eTopCountBy.None) {
                                     memberBrowserSettings.SelectedLevels.Clear();
                                 }

@@ -16,7 +16,6 @@ using System.Windows.Forms;
 using SpreadsheetGear.Windows.Forms;
 using Microsoft.AnalysisServices.AdomdClient;
 using BraneTia;
-using OlapBrowserConcepts;
 
 namespace OlapControls
 {
@@ -254,11 +253,11 @@ namespace OlapControls
         {
             if (colorIndex == -1)
             {
-                m_worksheet.Cells[row1, column1, row2, column2].Borders[bordersIndex].LineStyle = LineStyle.None;
+                m_worksheet.Cells[row1, column1, row2, column2].Borders[(BordersIndex)bordersIndex].LineStyle = LineStyle.None;
             }
             else
             {
-                m_worksheet.Cells[row1, column1, row2, column2].Borders[bordersIndex].Color = (SpreadsheetGear.Drawing.Color)ColorPalette.Instance.GetColorAtIndex(colorIndex);
+                m_worksheet.Cells[row1, column1, row2, column2].Borders[(BordersIndex)bordersIndex].Color = (SpreadsheetGear.Drawing.Color)ColorPalette.Instance.GetColorAtIndex(colorIndex);
             }
         }
 
@@ -1361,6 +1360,8 @@ namespace OlapControls
                     m_values.SetNumber(m_rowCellset + row, m_colCellset + col, (double)(int)cell.Value);
                 else if (cell.Value is decimal)
                     m_values.SetNumber(m_rowCellset + row, m_colCellset + col, (double)(decimal)cell.Value);
+                else if (cell.Value is long || cell.Value is float || cell.Value is byte || cell.Value is uint || cell.Value is ulong || cell.Value is ushort || cell.Value is sbyte)
+                    m_values.SetNumber(m_rowCellset + row, m_colCellset + col, Convert.ToDouble(cell.Value));
                 else if (cell.Value == null && m_currentMicroChartsData != null)
                 {
                     // A null value in micro-chart mode still registers the cell with empty data,
@@ -1568,8 +1569,8 @@ namespace OlapControls
         /// </summary>
         void FormatAxis(SpreadsheetGear.Charts.IAxis axis, AxisSettings axisSettings, AxisScaleSettings axisScaleSettings)
         {
-            axis.TickLabelPosition = axisSettings.TickLabelPosition;
-            axis.MajorTickMark = axisSettings.MajorTickMark;
+            axis.TickLabelPosition = (SpreadsheetGear.Charts.TickLabelPosition)Enum.Parse(typeof(SpreadsheetGear.Charts.TickLabelPosition), axisSettings.TickLabelPosition.ToString());
+            axis.MajorTickMark = (SpreadsheetGear.Charts.TickMark)Enum.Parse(typeof(SpreadsheetGear.Charts.TickMark), axisSettings.MajorTickMark.ToString());
             axis.TickLabels.Font.Size = axisSettings.TickLabelsTextSettings.FontSize;
             axis.TickLabels.Font.Name = axisSettings.TickLabelsTextSettings.FontName;
             axis.TickLabels.Font.Bold = axisSettings.TickLabelsTextSettings.FontBold;
@@ -1792,9 +1793,8 @@ namespace OlapControls
                             SpreadsheetGear.Charts.IPoint point = series.Points[i];
                             // ColorTranslator.ToOle reads back the integer that SetChartCell
                             // stored with FromOle, which is the position of this point's value in
-                            // m_colorValues. The value is read from the first series' point at the
-                            // same position.
-                            int val = ColorTranslator.ToOle((Color)chart.SeriesCollection[0].Points[i].Format.Fill.BackColor.RGB);
+                            // m_colorValues.
+                            int val = ColorTranslator.ToOle((Color)point.Format.Fill.BackColor.RGB);
                             Color col = GetValueScaleLegendColor(m_colorValues[val]);
                             point.Format.Fill.ForeColor.RGB = col;
                         }
@@ -1875,7 +1875,7 @@ namespace OlapControls
                     for (int i = 0; i < series.Points.Count; i++)
                     {
                         SpreadsheetGear.Charts.IPoint point = series.Points[i];
-                        int val = ColorTranslator.ToOle((Color)chart.SeriesCollection[0].Points[i].Format.Fill.BackColor.RGB);
+                        int val = ColorTranslator.ToOle((Color)point.Format.Fill.BackColor.RGB);
                         Color col = GetValueScaleLegendColor(m_colorValues[val]);
                         point.Format.Line.ForeColor.RGB = col;
                         if (sfs.MarkerStyle == SeriesFormatSettings.eMarkerStyle.Circle)
@@ -1950,7 +1950,7 @@ namespace OlapControls
                     for (int i = 0; i < series.Points.Count; i++)
                     {
                         SpreadsheetGear.Charts.IPoint point = series.Points[i];
-                        int val = ColorTranslator.ToOle((Color)chart.SeriesCollection[0].Points[i].Format.Fill.BackColor.RGB);
+                        int val = ColorTranslator.ToOle((Color)point.Format.Fill.BackColor.RGB);
                         Color col = GetValueScaleLegendColor(m_colorValues[val]);
 
                         if (sfs.PointBorderVisible)
@@ -2068,7 +2068,7 @@ namespace OlapControls
                     for (int i = 0; i < series.Points.Count; i++)
                     {
                         SpreadsheetGear.Charts.IPoint point = series.Points[i];
-                        int val = ColorTranslator.ToOle((Color)chart.SeriesCollection[0].Points[i].Format.Fill.BackColor.RGB);
+                        int val = ColorTranslator.ToOle((Color)point.Format.Fill.BackColor.RGB);
                         Color col = GetValueScaleLegendColor(m_colorValues[val]);
                         if (sfs.ScatterLineVisible)
                         {
@@ -2460,12 +2460,12 @@ namespace OlapControls
                             int i6 = ii % 6;
                             // Colours cycle every six series. For example, series 7 gives 7 % 6 =
                             // 1 and uses palette index 26.
-                            Color col = ColorPalette.Instance.GetColorAtIndex(25 + i6);
+                            Color seriesColor = ColorPalette.Instance.GetColorAtIndex(25 + i6);
 
                             chart.SeriesCollection[ii].MarkerStyle = SpreadsheetGear.Charts.MarkerStyle.Circle;
                             chart.SeriesCollection[ii].MarkerSize = 5;
-                            chart.SeriesCollection[ii].MarkerForegroundColor = col;
-                            chart.SeriesCollection[ii].MarkerBackgroundColor = col;
+                            chart.SeriesCollection[ii].MarkerForegroundColor = seriesColor;
+                            chart.SeriesCollection[ii].MarkerBackgroundColor = seriesColor;
                         }
                     }
                 }
@@ -2497,12 +2497,12 @@ namespace OlapControls
                         for (int ii = 0; ii < chart.SeriesCollection.Count; ii++)
                         {
                             int i6 = ii % 6;
-                            Color col = ColorPalette.Instance.GetColorAtIndex(25 + i6);
+                            Color seriesColor = ColorPalette.Instance.GetColorAtIndex(25 + i6);
 
                             chart.SeriesCollection[ii].Format.Fill.Visible = false;
                             chart.SeriesCollection[ii].Format.Line.Visible = true;
                             chart.SeriesCollection[ii].Format.Line.Weight = 1.5;
-                            chart.SeriesCollection[ii].Format.Line.ForeColor.RGB = col;
+                            chart.SeriesCollection[ii].Format.Line.ForeColor.RGB = seriesColor;
                         }
                     }
 
@@ -2555,14 +2555,14 @@ namespace OlapControls
                         for (int ii = 0; ii < chart.SeriesCollection.Count; ii++)
                         {
                             int i6 = ii % 6;
-                            Color col = ColorPalette.Instance.GetColorAtIndex(25 + i6);
+                            Color seriesColor = ColorPalette.Instance.GetColorAtIndex(25 + i6);
 
-                            chart.SeriesCollection[ii].Format.Line.ForeColor.RGB = col;
+                            chart.SeriesCollection[ii].Format.Line.ForeColor.RGB = seriesColor;
                             chart.SeriesCollection[ii].Format.Line.Weight = 1.5;
                             if (m_settings.ChartType == ChartType.LinePoints)
                             {
-                                chart.SeriesCollection[ii].MarkerForegroundColor = col;
-                                chart.SeriesCollection[ii].MarkerBackgroundColor = col;
+                                chart.SeriesCollection[ii].MarkerForegroundColor = seriesColor;
+                                chart.SeriesCollection[ii].MarkerBackgroundColor = seriesColor;
                                 chart.SeriesCollection[ii].Format.Line.Weight = 1.5;
                                 chart.SeriesCollection[ii].MarkerSize = 3;
                             }
@@ -2595,8 +2595,8 @@ namespace OlapControls
                         for (int ii = 0; ii < chart.SeriesCollection.Count; ii++)
                         {
                             int i6 = ii % 6;
-                            Color col = ColorPalette.Instance.GetColorAtIndex(17 + i6);
-                            chart.SeriesCollection[ii].Format.Fill.ForeColor.RGB = col;
+                            Color seriesColor = ColorPalette.Instance.GetColorAtIndex(17 + i6);
+                            chart.SeriesCollection[ii].Format.Fill.ForeColor.RGB = seriesColor;
                         }
 
                         // With only one series, points with negative values are recoloured with
@@ -2605,7 +2605,7 @@ namespace OlapControls
                         // on commas. A value that fails to parse counts as 0 and is left as it is.
                         if (chart.SeriesCollection.Count == 1)
                         {
-                            Color col = ColorPalette.Instance.GetColorAtIndex(20);
+                            Color seriesColor = ColorPalette.Instance.GetColorAtIndex(20);
                             string tt = chart.SeriesCollection[0].Values.ToString();
                             string tt2 = tt.Substring(2, tt.Length - 3);
                             string[] items = tt2.Split(',');
@@ -2615,7 +2615,7 @@ namespace OlapControls
                                 double.TryParse(items[ii], out v);
                                 if (v < 0)
                                 {
-                                    chart.SeriesCollection[0].Points[ii].Format.Fill.ForeColor.RGB = col;
+                                    chart.SeriesCollection[0].Points[ii].Format.Fill.ForeColor.RGB = seriesColor;
                                 }
                             }
                         }

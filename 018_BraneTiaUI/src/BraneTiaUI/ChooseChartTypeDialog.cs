@@ -17,6 +17,7 @@ using System.Windows.Forms;
 using System.Resources;
 
 using Pabo.MozBar;
+using OlapControls;
 using OfficePickers;
 using BraneTia;
 

@@ -1,3 +1,5 @@
+using OlapControls;
+
 namespace BraneTiaUI {
     partial class ChooseMonochromeChartTypeDialog
     {
@@ -38,14 +40,14 @@ namespace BraneTiaUI {
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.buttonCancel = new System.Windows.Forms.Button();
             this.buttonOK = new System.Windows.Forms.Button();
-            this.pictureCheckBox1 = new BraneTiaUI.PictureCheckBox();
-            this.pictureCheckBox4 = new BraneTiaUI.PictureCheckBox();
-            this.pictureCheckBox6 = new BraneTiaUI.PictureCheckBox();
-            this.pictureCheckBox7 = new BraneTiaUI.PictureCheckBox();
-            this.pictureCheckBox8 = new BraneTiaUI.PictureCheckBox();
-            this.pictureCheckBox9 = new BraneTiaUI.PictureCheckBox();
-            this.pictureCheckBox10 = new BraneTiaUI.PictureCheckBox();
-            this.pictureCheckBox11 = new BraneTiaUI.PictureCheckBox();
+            this.pictureCheckBox1 = new OlapControls.PictureCheckBox();
+            this.pictureCheckBox4 = new OlapControls.PictureCheckBox();
+            this.pictureCheckBox6 = new OlapControls.PictureCheckBox();
+            this.pictureCheckBox7 = new OlapControls.PictureCheckBox();
+            this.pictureCheckBox8 = new OlapControls.PictureCheckBox();
+            this.pictureCheckBox9 = new OlapControls.PictureCheckBox();
+            this.pictureCheckBox10 = new OlapControls.PictureCheckBox();
+            this.pictureCheckBox11 = new OlapControls.PictureCheckBox();
             ((System.ComponentModel.ISupportInitialize)(this.mozPaneCategory)).BeginInit();
             this.mozPaneCategory.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureCheckBox1)).BeginInit();

@@ -90,28 +90,23 @@ namespace BraneTiaUI
 			}
 
 			// Chart types without a case here leave the pane selection untouched.
+			// The pane holds 5 items (Line, Columns, Win Lose, Bar, Pie); Area and BulletGraph have none.
 			switch (chartType_)
 			{
 				case BraneTia.SparkRenderer.ChartType.SparkColumns:
-					this.mozPaneCategory.SelectItem(2);
+					this.mozPaneCategory.SelectItem(1);
 					break;
 				case BraneTia.SparkRenderer.ChartType.SparkLine:
 					this.mozPaneCategory.SelectItem(0);
 					break;
                 case BraneTia.SparkRenderer.ChartType.SparkWinLose:
-					this.mozPaneCategory.SelectItem(3);
+					this.mozPaneCategory.SelectItem(2);
 					break;
 				case BraneTia.SparkRenderer.ChartType.SparkBar:
-					this.mozPaneCategory.SelectItem(4);
+					this.mozPaneCategory.SelectItem(3);
 					break;
 				case BraneTia.SparkRenderer.ChartType.SparkPie:
-					this.mozPaneCategory.SelectItem(5);
-					break;
-				case BraneTia.SparkRenderer.ChartType.BulletGraph:
-					this.mozPaneCategory.SelectItem(6);
-					break;
-				case BraneTia.SparkRenderer.ChartType.SparkArea:
-					this.mozPaneCategory.SelectItem(1);
+					this.mozPaneCategory.SelectItem(4);
 					break;
             }
 			this.SelectDefaultButton();

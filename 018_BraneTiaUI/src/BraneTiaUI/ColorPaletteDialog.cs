@@ -22,7 +22,7 @@ namespace BraneTiaUI
     private Label labelBars;
     private OfficePickers.ColorPicker.LabledColorPicker excelPalette;
     private Button buttonModifyExcelPalette;
-    private System.Windows.Forms.LabelWithDivider labelWithDivider1;
+    private OlapControls.LabelWithDivider labelWithDivider1;
     private Label label2;
 
     protected override void Dispose(bool disposing)
@@ -44,7 +44,7 @@ namespace BraneTiaUI
       this.buttonModifyExcelPalette = new System.Windows.Forms.Button();
       this.label2 = new System.Windows.Forms.Label();
       this.excelPalette = new OfficePickers.ColorPicker.LabledColorPicker();
-      this.labelWithDivider1 = new System.Windows.Forms.LabelWithDivider();
+      this.labelWithDivider1 = new OlapControls.LabelWithDivider();
       this.SuspendLayout();
       // 
       // buttonCancel

@@ -7,10 +7,8 @@ namespace BraneTiaUI {
   using System.Windows.Forms.Design;
   using System.Resources;
 
-  using OfficePickers = Microsoft.Office.Interop.MicroCharts.Pickers;
   using Infragistics.Win.UltraWinEditors;
 
-  using Util = MicroChartsCommon.Utility;
   using ChartType = BraneTia.SparkRenderer.ChartType;
 
   /// <summary>
@@ -24,7 +22,7 @@ namespace BraneTiaUI {
     protected void FormatChartDialog_Load( object sender , System.EventArgs e ) {
       tabControl.Visible = false;
 
-      if( DialogType == DialogTypeType.Microsoft || DialogType == DialogTypeType.ReportingServicesDialog ) {
+      if( DialogType == DialogTypeType.NON_MODAL_DIALOG || DialogType == DialogTypeType.REPORTING_SERVICES_DIALOG ) {
         this.AcceptButton = buttonOK;
         this.CancelButton = buttonCancel;
         panelWizard.Visible = false;
@@ -49,7 +47,7 @@ namespace BraneTiaUI {
       colorPickerCloseSparkColumns.ExtensionButtonText = "(None)";
       colorPickerNegativeValues.ExtensionButtonText = "(Bar color)";
 
-      if( DialogType == DialogTypeType.ReportingServicesDialog ) {
+      if( DialogType == DialogTypeType.REPORTING_SERVICES_DIALOG ) {
         tabControl.TabPages.Remove( tabPageValueAxis );
         tabControl.TabPages.Remove( tabPageLabel );
       }

@@ -6,8 +6,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 
-using BraneTia.SparkRenderer;
-using BraneTia.SparkRenderer.ExcelTypes;
+using ChartType = BraneTia.SparkRenderer.ChartType;
+
 
 
 
@@ -28,7 +28,7 @@ namespace BraneTiaUI
             colorPickerPoint.Enabled = disabled;
 
             disabled = !pictureCheckBoxPoints.Value;
-            labelLoseColor.Enabled = disabled;
+            labelLineColor.Enabled = disabled;
             colorPickerLineSparkLine.Enabled = disabled;
 
             // Normalbereich
@@ -441,6 +441,37 @@ namespace BraneTiaUI
             WriteParameters();
         }
 
+        private void buttonWizardBack_Click(object sender, System.EventArgs e)
+        {
+            WriteParameters();
+            WizarzButtonPressed = WizardButtonType.BACK_BUTTON;
+            DialogResult = DialogResult.OK;
+        }
+
+        private void buttonWizardNext_Click(object sender, System.EventArgs e)
+        {
+            WriteParameters();
+            WizarzButtonPressed = WizardButtonType.NEXT_BUTTON;
+            DialogResult = DialogResult.OK;
+        }
+
+        private void buttonWizardFinish_Click(object sender, System.EventArgs e)
+        {
+            WriteParameters();
+            WizarzButtonPressed = WizardButtonType.FINISH_BUTTON;
+            DialogResult = DialogResult.OK;
+        }
+
+        /// <summary>
+        /// Shared by the settings controls that have no handler of their own (bar, pie, icon,
+        /// win/lose and bullet graph colours, counts, lengths, value axis, missing values).
+        /// </summary>
+        private void control_SettingChanged(object sender, System.EventArgs e)
+        {
+            SetControlDependencies();
+            UpdatePreview();
+        }
+
         private void checkBoxMinimalSparkColumns_CheckedChanged(object sender, EventArgs e)
         {
             SetControlDependencies();
@@ -527,7 +558,7 @@ namespace BraneTiaUI
         private void CallHelp()
         {
             String helpFile = "";
-            if (DialogType == DialogTypeType.ReportingServicesDialog)
+            if (DialogType == DialogTypeType.REPORTING_SERVICES_DIALOG)
             {
                 try
                 {

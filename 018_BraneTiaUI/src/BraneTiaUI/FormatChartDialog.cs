@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
 
-using Microsoft.Reporting.RdlDesign;
 using BraneTia;
 using OlapControls;
 using System.Globalization;
@@ -25,7 +24,8 @@ namespace BraneTiaUI
         public enum DialogTypeType
         {
             NON_MODAL_DIALOG,
-            WIZARD_DIALOG
+            WIZARD_DIALOG,
+            REPORTING_SERVICES_DIALOG
         };
 
         private int[] excelColors = new int[56];
@@ -69,14 +69,14 @@ namespace BraneTiaUI
         private System.Windows.Forms.Button buttonOK;
         private System.Windows.Forms.Button buttonCancel;
         private System.Windows.Forms.ToolTip toolTip1;
-        private System.Windows.Forms.LabelWithDivider labelWithDividerBottom;
+        private OlapControls.LabelWithDivider labelWithDividerBottom;
         private System.Windows.Forms.TabPage tabPageAxisSparkLine;
         private ColorPicker.MicroChartsColorPickerPerf colorPickerPeriodSparkLine;
         private PictureCheckBox pictureCheckBoxAxisSparkLine;
         private PictureCheckBox pictureCheckBoxNoAxisSparkLine;
         protected System.Windows.Forms.NumericUpDown numericUpDownAxisPeriodeSparkLine;
         private System.Windows.Forms.Label labelAxisColorSparkLine;
-        private System.Windows.Forms.LabelWithDivider labelWithDividerFormatAxisSparkLine;
+        private OlapControls.LabelWithDivider labelWithDividerFormatAxisSparkLine;
         private System.Windows.Forms.Label labelAxisSparkLine;
         private System.Windows.Forms.Label labelNoAxisSparkLine;
         private System.Windows.Forms.TabPage tabPageNormalBandRange;
@@ -88,7 +88,7 @@ namespace BraneTiaUI
         private System.Windows.Forms.Label labelLowerBound;
         private System.Windows.Forms.Label labelUpperBound;
         private System.Windows.Forms.Label labelNormalBandColor;
-        private System.Windows.Forms.LabelWithDivider labelWithDividerNormalBand;
+        private OlapControls.LabelWithDivider labelWithDividerNormalBand;
         private System.Windows.Forms.TabPage tabPageFormatLineChart;
         private System.Windows.Forms.Label labelLineAndColor;
         private PictureCheckBox pictureCheckBoxLineAndPoints;
@@ -107,8 +107,8 @@ namespace BraneTiaUI
         private System.Windows.Forms.Label labelOpenColorSparkLine;
         private System.Windows.Forms.Label labelHighColorSparkLine;
         private System.Windows.Forms.Label labelLowColorSparkLine;
-        private System.Windows.Forms.LabelWithDivider labelWithDividerFormatReferenceValueSparkLine;
-        private System.Windows.Forms.LabelWithDivider labelWithDividerFormatChartSparkLine;
+        private OlapControls.LabelWithDivider labelWithDividerFormatReferenceValueSparkLine;
+        private OlapControls.LabelWithDivider labelWithDividerFormatChartSparkLine;
         private System.Windows.Forms.TabControl tabControl;
         protected System.Windows.Forms.TextBox textBoxUpperBound;
         protected System.Windows.Forms.TextBox textBoxLowerBound;
@@ -125,8 +125,8 @@ namespace BraneTiaUI
         private System.Windows.Forms.Label labelOpenColorSparkColumns;
         private System.Windows.Forms.Label labelHighColorSparkColumns;
         private System.Windows.Forms.Label labelLowColorSparkColumns;
-        private System.Windows.Forms.LabelWithDivider labelWithDividerFormatReferenceValueSparkColumns;
-        private System.Windows.Forms.LabelWithDivider labelWithDividerFormatChartSparkColumns;
+        private OlapControls.LabelWithDivider labelWithDividerFormatReferenceValueSparkColumns;
+        private OlapControls.LabelWithDivider labelWithDividerFormatChartSparkColumns;
         private System.Windows.Forms.TabPage tabPageAxisSparkColumns;
         private System.Windows.Forms.Label labelAxisPeriodSparkColumns;
         private ColorPicker.MicroChartsColorPickerPerf colorPickerAxisNegativeValuesSparkColumns;
@@ -136,13 +136,13 @@ namespace BraneTiaUI
         private Label labelColorAxisNegativeValuesSparkColumns;
         protected System.Windows.Forms.NumericUpDown numericUpDownAxisPeriodSparkColumns;
         private System.Windows.Forms.Label labelAxisColorSparColumns;
-        private System.Windows.Forms.LabelWithDivider labelWithDividerFormatAxisSparkColumns;
+        private OlapControls.LabelWithDivider labelWithDividerFormatAxisSparkColumns;
         private System.Windows.Forms.Label labelAxisSparkColumns;
         private System.Windows.Forms.Label labelNoAxisSparkColumns;
         private System.Windows.Forms.TabPage tabPageFormatWinLoseChart;
         private ColorPicker.MicroChartsColorPickerPerf colorPickerLose;
         private System.Windows.Forms.Label labelLoseColor;
-        private System.Windows.Forms.LabelWithDivider labelWithDividerFormatChartWinLose;
+        private OlapControls.LabelWithDivider labelWithDividerFormatChartWinLose;
         protected System.Windows.Forms.NumericUpDown numericUpDownBoxAspectRatio;
         private System.Windows.Forms.CheckBox checkBoxAspectRatio;
         private ColorPicker.MicroChartsColorPickerPerf colorPickerLineSparkLine;
@@ -162,7 +162,7 @@ namespace BraneTiaUI
         private ColorPicker.MicroChartsColorPickerPerf colorPickerReferenceLine;
         private PictureCheckBox pictureCheckBoxFormatReferenceLine;
         private PictureCheckBox pictureCheckBoxNoFormatReferenceLine;
-        private System.Windows.Forms.LabelWithDivider labelFormatReferenceLine0;
+        private OlapControls.LabelWithDivider labelFormatReferenceLine0;
         protected System.Windows.Forms.TextBox textBoxReferenceValue;
         private System.Windows.Forms.CheckBox checkBoxMaximalSparkLine;
         private System.Windows.Forms.CheckBox checkBoxMinimalSparkLine;

@@ -7,7 +7,7 @@
  * write user changes back into fields, and each wizard button records which button it was before
  * the form closes.
  */
-using SparkRenderer;
+using OlapControls;
 
 namespace BraneTiaUI
 {
@@ -376,9 +376,9 @@ namespace BraneTiaUI
             labelLevel = new System.Windows.Forms.Label();
             numericUpDownNumberOfPeriods = new System.Windows.Forms.NumericUpDown();
             labelNumberOfPeriods = new System.Windows.Forms.Label();
-            labelWithDividerBottom = new System.Windows.Forms.LabelWithDivider();
-            labelWithDividerSouceData = new System.Windows.Forms.LabelWithDivider();
-            labelWithDividerTimerSeriesType = new System.Windows.Forms.LabelWithDivider();
+            labelWithDividerBottom = new OlapControls.LabelWithDivider();
+            labelWithDividerSouceData = new OlapControls.LabelWithDivider();
+            labelWithDividerTimerSeriesType = new OlapControls.LabelWithDivider();
             pictureCheckBoxTimeSerieDescendants = new PictureCheckBox();
             pictureCheckBoxTimeSeriesLastPeriods = new PictureCheckBox();
             panelWizard.SuspendLayout();
@@ -629,7 +629,7 @@ namespace BraneTiaUI
         private System.Windows.Forms.Button buttonWizardCancel;
         private PictureCheckBox pictureCheckBoxTimeSerieDescendants;
         private PictureCheckBox pictureCheckBoxTimeSeriesLastPeriods;
-        private System.Windows.Forms.LabelWithDivider labelWithDividerBottom;
+        private OlapControls.LabelWithDivider labelWithDividerBottom;
         private System.Windows.Forms.Label labelLastPeriods;
         private System.Windows.Forms.Label labelDescendantsOnLevel;
         private System.Windows.Forms.ComboBox comboBoxDimension;
@@ -638,7 +638,7 @@ namespace BraneTiaUI
         private System.Windows.Forms.Label labelLevel;
         protected System.Windows.Forms.NumericUpDown numericUpDownNumberOfPeriods;
         private System.Windows.Forms.Label labelNumberOfPeriods;
-        private System.Windows.Forms.LabelWithDivider labelWithDividerTimerSeriesType;
-        private System.Windows.Forms.LabelWithDivider labelWithDividerSouceData;
+        private OlapControls.LabelWithDivider labelWithDividerTimerSeriesType;
+        private OlapControls.LabelWithDivider labelWithDividerSouceData;
     }
 }

@@ -110,13 +110,13 @@ namespace BraneTiaUI
       {
         braneTiaenderer.MissingValueHandling = BraneTiaenderer.MissingValueHandlingType.DoNotPlot;
       }
-      else if (parameters[18] == "2") // zeros
-      {
-        braneTiaenderer.MissingValueHandling = BraneTiaenderer.MissingValueHandlingType.UseZeros;
-      }
-      else // "1" for=interpret, or anything else
+      else if (parameters[18] == "2") // interpret
       {
         braneTiaenderer.MissingValueHandling = BraneTiaenderer.MissingValueHandlingType.InterpretValues;
+      }
+      else // "1" for zeros, or anything else
+      {
+        braneTiaenderer.MissingValueHandling = BraneTiaenderer.MissingValueHandlingType.UseZeros;
       }
     }
 

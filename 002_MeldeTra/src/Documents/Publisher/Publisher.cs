@@ -30,6 +30,12 @@ namespace MeldeTra.Documents.Publisher
         {
         }
 
+        private static void ReleaseComObject(object o)
+        {
+            if (Marshal.IsComObject(o))
+                Marshal.ReleaseComObject(o);
+        }
+
         protected void LoadWorkbook(string path)
         {
             if(this._application == null)
@@ -127,12 +133,12 @@ namespace MeldeTra.Documents.Publisher
                     }
                     catch { }
 
-                    Marshal.ReleaseComObject(sheet);
+                    ReleaseComObject(sheet);
                     sheet = null;
                 }
             }
 
-            Marshal.ReleaseComObject(workbook.Worksheets);
+            ReleaseComObject(workbook.Worksheets);
         }
 
         public WorkbookSettings GetWorkbookSettings(Excel.Workbook workBook, int worksheetIndex)
@@ -148,7 +154,7 @@ namespace MeldeTra.Documents.Publisher
 
             GetWorksheetSettings(this._workBook, worksheetIndex);
 
-            Marshal.ReleaseComObject(_workBook);
+            ReleaseComObject(_workBook);
 
             _workBook = null;
             _application = null;
@@ -174,7 +180,7 @@ namespace MeldeTra.Documents.Publisher
 
             this._workbookSettings = new WorkbookSettings();
 
-            GetConnectionSettings(this._workBook);
+            this._workbookSettings.Connections = GetConnectionSettings(this._workBook);
 
             GetWorksheetSettings(this._workBook, worksheetIndex);
 
@@ -182,8 +188,8 @@ namespace MeldeTra.Documents.Publisher
             this._application.Workbooks.Close();
             this._application.Quit();
 
-            Marshal.ReleaseComObject(_workBook);
-            Marshal.ReleaseComObject(_application);
+            ReleaseComObject(_workBook);
+            ReleaseComObject(_application);
 
             _workBook = null;
             _application = null;
@@ -232,7 +238,7 @@ namespace MeldeTra.Documents.Publisher
                                 {
                                     //get page item value set
                                     Excel.PivotFields pivotFields = (Excel.PivotFields)field.GetType().InvokeMember("PivotFields", System.Reflection.BindingFlags.GetProperty, null, field, null);
-                                    for (int i = 0; i < pivotFields.Count; i++)
+                                    for (int i = 1; i <= pivotFields.Count; i++)
                                     {
                                         Excel.PivotField pf = (Excel.PivotField)pivotFields.Item(i);
                                         object vils = pf.GetType().InvokeMember("VisibleItemsList", System.Reflection.BindingFlags.GetProperty, null, pf, null);
@@ -491,12 +497,12 @@ namespace MeldeTra.Documents.Publisher
 
                     this._workbookSettings.SheetSettings.Add(worksheetSettings);
 
-                    Marshal.ReleaseComObject(sheet);
+                    ReleaseComObject(sheet);
                     sheet = null;
                 }
             }
 
-            Marshal.ReleaseComObject(workbook.Worksheets);
+            ReleaseComObject(workbook.Worksheets);
         }
 
         protected WorksheetSettings RowColumnSizes(Excel.Worksheet sheet)
@@ -524,7 +530,7 @@ namespace MeldeTra.Documents.Publisher
                 cell = null;
             }
 
-            Marshal.ReleaseComObject(range);
+            ReleaseComObject(range);
             range = null;
             return worksheetSettings;
         }

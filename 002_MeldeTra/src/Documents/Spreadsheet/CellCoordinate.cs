@@ -4,7 +4,7 @@ namespace MeldeTra.Documents.Spreadsheet
 
     public struct CellCoordinate : ICellCoordinate, IComparable
     {
-        const int _factor = 32768000;
+        const int _factor = 16384; // columns per sheet
 
         private int _row;
         public int Row { get { return _row; } set { _row = value; } }
@@ -43,8 +43,9 @@ namespace MeldeTra.Documents.Spreadsheet
         #region IComparable Members
         public int CompareTo(object compareTo)
         {
-            int v1 = this.ToInt32();
-            int v2 = ((CellCoordinate)compareTo).ToInt32();
+            CellCoordinate other = (CellCoordinate)compareTo;
+            long v1 = (long)_row * _factor + _column;
+            long v2 = (long)other.Row * _factor + other.Column;
             
             if (!(v1 >= v2))
                 return 1;

@@ -6,7 +6,6 @@ using SpreadsheetGear;
 using System.Data;
 using MeldeTra.Documents.Common;
 using System.Drawing;
-using MeldeTra.Documents.Form;
 using SpreadsheetGear.Shapes;
 using MeldeTra.Documents.Publisher;
 namespace MeldeTra.Documents.Spreadsheet
@@ -237,7 +236,7 @@ namespace MeldeTra.Documents.Spreadsheet
             _firstVisibleColumn = -1;
             int rows = Math.Min(65537, Worksheet.Cells.RowCount);
             int cols = Math.Min(256, Worksheet.Cells.ColumnCount);
-            for (int j = 0; j < Worksheet.Cells.ColumnCount; j++)
+            for (int j = 0; j < cols; j++)
             {
                 if (Worksheet.Cells[0, j].Width > 0
                     && !Worksheet.Cells[0, j].Columns.Hidden)
@@ -251,7 +250,7 @@ namespace MeldeTra.Documents.Spreadsheet
             }
             _lastVisibleRow = -1;
             _firstVisibleRow = -1;
-            for (int i = 0; i < Worksheet.Cells.RowCount; i++)
+            for (int i = 0; i < rows; i++)
             {
                 if (Worksheet.Cells[i, 0].Height > 0
                     && !Worksheet.Cells[i, 0].Rows.Hidden)
@@ -442,7 +441,7 @@ namespace MeldeTra.Documents.Spreadsheet
             {
                 if (!_bufferUndoMode)
                 {
-                    _cellValueUndoBuffer.Add(new CellValue(row, col, Worksheet.Cells[row, col].Value));
+                    _cellValueUndoBuffer.Add(new CellValue(row, col, Worksheet.Cells[row, col].Formula));
                 }
                 if (isTextValue == true)
                 {

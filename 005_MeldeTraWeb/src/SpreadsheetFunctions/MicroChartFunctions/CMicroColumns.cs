@@ -66,7 +66,7 @@ namespace MeldeTra.Web.SpreadsheetFunctions.MicroChartFunctions
             {
                 for (int i = 0; i < ValueArrays.Length; i++)
                 {
-                    for (int j = 0; j < ValueArrays[0].Length; j++)
+                    for (int j = 0; j < ValueArrays[i].Length; j++)
                     {
                         if (max > ValueArrays[i][j])
                         {

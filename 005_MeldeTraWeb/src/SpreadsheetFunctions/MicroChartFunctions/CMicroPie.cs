@@ -45,18 +45,18 @@ namespace MeldeTra.Web.SpreadsheetFunctions.MicroChartFunctions
 			double[][] values = GetValuesInArrays(arguments, 0, isVertical, true);
 
 			m_renderer.AddMicroPie(
-				worksheet: arguments.CurrentWorksheet,
-                cellRef: cellRef,
-				vertical: isVertical,
+				Sheet: arguments.CurrentWorksheet,
+                OutputAddress: cellRef,
+				InRows: isVertical,
 				values: values,
-				ds1SeriesColourID: first,
-				ds1NonSeriesColourID: second,
-				ds2SeriesColourID: third,
-				ds2NonSeriesColourID: fourth,
-				ds3SeriesColourID: fifth,
-				ds3NonSeriesColourID: sixth,
-				ds4SeriesColourID: seventh,
-				ds4NonSeriesColourID: eigth);
+				colour1: first,
+				colour2: second,
+				colour3: third,
+				colour4: fourth,
+				colour5: fifth,
+				colour6: sixth,
+				colour7: seventh,
+				colour8: eigth);
 
 			if (string.IsNullOrEmpty(resultText))
 				result.Text = "{CMicroPie}";

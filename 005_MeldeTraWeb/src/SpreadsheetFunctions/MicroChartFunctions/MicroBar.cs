@@ -4,7 +4,6 @@ using System;
 using SpreadsheetGear;
 using SpreadsheetGear.CustomFunctions;
 
-using SparkSolutions;
 
 namespace MeldeTra.Web.SpreadsheetFunctions.MicroChartFunctions
 {

@@ -253,9 +253,9 @@ namespace MeldeTra.Web.SpreadsheetFunctions.MicroChartFunctions
                 {
                     double?[] nullableValues = Argument.Values;
 
-                    double[] refval = Argument.Reference == null ? this.GetFittingValueRanges(referenceValue, i, Arguments.Count, nullableValues.Length) : this.ConvertNullableToNonNullable<double>(Argument.Reference);
-                    double[] lower = Argument.LowerBounds == null ? this.GetFittingValueRanges(normalBandLowerBound, i, Arguments.Count, nullableValues.Length) : this.ConvertNullableToNonNullable<double>(Argument.LowerBounds);
-                    double[] upper = Argument.UpperBounds == null ? this.GetFittingValueRanges(normalBandUpperBound, i, Arguments.Count, nullableValues.Length) : this.ConvertNullableToNonNullable<double>(Argument.UpperBounds);
+                    double[] refval = Argument.Reference == null ? this.GetFittingValueRanges(referenceValue, i, Arguments.Count, nullableValues.Length) : ConvertNullableToNonNullable<double>(Argument.Reference);
+                    double[] lower = Argument.LowerBounds == null ? this.GetFittingValueRanges(normalBandLowerBound, i, Arguments.Count, nullableValues.Length) : ConvertNullableToNonNullable<double>(Argument.LowerBounds);
+                    double[] upper = Argument.UpperBounds == null ? this.GetFittingValueRanges(normalBandUpperBound, i, Arguments.Count, nullableValues.Length) : ConvertNullableToNonNullable<double>(Argument.UpperBounds);
 
                     bool localUseMin;
                     bool localUseMax;

@@ -4,7 +4,6 @@ using SpreadsheetGear;
 using SpreadsheetGear.CustomFunctions; 
 using SpreadsheetGear.CustomFunctions.ValueHelpers; 
 
-using MeldeTra.SpreadsheetFunctions; 
 
 namespace MeldeTra.Web.SpreadsheetFunctions.MicroChartFunctions
 {

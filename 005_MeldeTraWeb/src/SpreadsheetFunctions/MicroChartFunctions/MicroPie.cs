@@ -22,9 +22,9 @@ namespace MeldeTra.Web.SpreadsheetFunctions.MicroChartFunctions
 			double[][] values = GetValuesInArrays(arguments, 0, true, true);
 
 			string url = m_renderer.AddMicroPie(
-				worksheet: arguments.CurrentWorksheet,				
-				column: arguments.CurrentColumn,
-				row: arguments.CurrentRow,
+				Sheet: arguments.CurrentWorksheet,				
+				Column: arguments.CurrentColumn,
+				Row: arguments.CurrentRow,
 				value : values[0][0]);
 
 			result.Text = url;

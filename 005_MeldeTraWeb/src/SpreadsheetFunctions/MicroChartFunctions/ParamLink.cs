@@ -1,6 +1,6 @@
 using System;
 using MeldeTra.Documents.Spreadsheet;
-using MeldeTra.Documents.Tagging;
+using MeldeTra.Web.Spreadsheet;
 using CubeFormulas;
 using SpreadsheetGear;
 using SpreadsheetGear.CustomFunctions;
@@ -136,7 +136,7 @@ namespace MeldeTra.Web.SpreadsheetFunctions.MicroChartFunctions
                         //get the formula - immediate parent is the underlying wss cell.
                         string FormulaString = "";
                         string FormulaRange = GetArgument(arguments.CurrentFormula, "ParamLink", i + 1);
-                        IWorksheet ws = this.Renderer.FuncRuntime.WorkbookProvider.Websheet.Book.Sheets[arguments.CurrentWorksheet.Name];
+                        Websheet ws = this.Renderer.FuncRuntime.WorkbookProvider.Websheet.Book.Sheets[arguments.CurrentWorksheet.Name];
                         IRange r = ws.GetRange(FormulaRange);
                         if (r != null)
                         {

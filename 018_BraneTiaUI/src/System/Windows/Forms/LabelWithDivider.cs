@@ -4,11 +4,11 @@ using System.ComponentModel.Design;
 using System.Drawing.Design;
 using System.ComponentModel;
 
-namespace System.Windows.Forms
+namespace OlapControls
 {
     [ToolboxItem(true)]
     [ToolboxBitmap(typeof(LabelWithDivider))]
-    internal class LabelWithDivider : Label
+    public class LabelWithDivider : Label
     {
         private int m_gap;
         [DefaultValue(0)]

@@ -1,0 +1,1 @@
+<%@ Application Language="C#" Inherits="MeldeTra.Web.Site.Global" %>

@@ -1,0 +1,210 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using System.Web;
+using System.Web.SessionState;
+using EldaRex.Forms;
+using MeldeTra.Documents.Common;
+using MeldeTra.Documents.Publisher;
+using MeldeTra.Documents.Repository;
+using MeldeTra.Documents.Spreadsheet;
+using MeldeTra.Tools;
+using MeldeTra.Web.Render;
+using MeldeTra.Web.Spreadsheet;
+
+namespace MeldeTra.Web.Site
+{
+    /// <summary>
+    /// View.ashx: shows a sheet of a published workbook as HTML (cell styles as CSS, merges, links, micro charts,
+    /// shapes and drop-downs). The workbook comes from the repository (rid) or from the data folder (b), and stays
+    /// in the session's document list (d); r and Value set a cell (a drop-down's linked cell) and recalculate.
+    /// </summary>
+    public class ViewHandler : IHttpHandler, IRequiresSessionState
+    {
+        public bool IsReusable { get { return false; } }
+
+        public void ProcessRequest(HttpContext context)
+        {
+            HttpRequest request = context.Request;
+            HttpResponse response = context.Response;
+
+            if (!EldaRex.ConnectionManager.Instance.IsValid)
+            {
+                response.StatusCode = 403;
+                response.ContentType = "text/plain";
+                response.Write("No valid licence for this server, or too many concurrent users.\n" + EldaRex.ConnectionManager.Instance.ShowInfo());
+                return;
+            }
+
+            Webbook book;
+            try
+            {
+                book = GetBook(context);
+            }
+            catch (Exception ex)
+            {
+                response.StatusCode = 404;
+                response.ContentType = "text/plain";
+                response.Write(ex.Message);
+                return;
+            }
+
+            Websheet sheet = GetSheet(book, request);
+
+            string range = Param(request, Constants.RequestRange, Constants.RequestRangeLong);
+            string value = request[Constants.RequestSetValue];
+            if (!string.IsNullOrEmpty(range) && value != null)
+            {
+                double number;
+                if (double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
+                    sheet.SetValueAndCalculate(range, number);
+                else
+                    sheet.SetValueAndCalculate(range, value);
+            }
+
+            bool gridLines = Param(request, Constants.RequestGridLines, Constants.RequestGridLinesLong) != "0";
+            bool tabs = request[Constants.RequestShowTabs] != "0";
+
+            response.ContentType = "text/html";
+            response.Write(RenderPage(book, sheet, context.Application["tmpPath"] as string, gridLines, tabs));
+        }
+
+        /// <summary>The session's book d, or a book opened from the repository (rid) or the data folder (b).</summary>
+        internal static Webbook GetBook(HttpContext context)
+        {
+            HttpRequest request = context.Request;
+            DocumentList documents = context.Session[Constants.SessionDocument] as DocumentList;
+            if (documents == null)
+            {
+                documents = new DocumentList();
+                context.Session[Constants.SessionDocument] = documents;
+            }
+
+            string id = request[Constants.RequestDocumentId];
+            if (!string.IsNullOrEmpty(id) && documents.ContainsKey(id))
+                return (Webbook)documents[id];
+
+            byte[] content;
+            WorkbookSettings settings = null;
+            string rid = request[Constants.RequestRepositoryId];
+            string path = Param(request, Constants.RequestWorkbookPath, Constants.RequestWorkbookPathLong);
+            if (!string.IsNullOrEmpty(rid))
+            {
+                RepositoryManager rx = (RepositoryManager)context.Application[Constants.RepositoryManager];
+                StoreManager sm = rx.GetStoreManager();
+                RepositoryObject obj = sm.GetObject(rid);
+                if (obj == null || obj.Type != ObjectType.Workbook)
+                    throw new FileNotFoundException("No published workbook " + rid);
+                sm.LoadContent(obj);
+                content = obj.BinaryContent;
+                if (!string.IsNullOrEmpty(obj.TextContent))
+                    settings = GenericXmlSerializer.Deserialize<WorkbookSettings>(obj.TextContent);
+            }
+            else if (!string.IsNullOrEmpty(path))
+            {
+                string data = Path.GetFullPath((string)context.Application[Constants.DataPath]);
+                string file = Path.GetFullPath(Path.Combine(data, path));
+                if (!file.StartsWith(data) || !File.Exists(file))
+                    throw new FileNotFoundException("No workbook " + path);
+                content = File.ReadAllBytes(file);
+            }
+            else
+                throw new FileNotFoundException("No workbook given (rid or b).");
+
+            Webbook book = new Webbook(content, settings, null, null, CultureInfo.CurrentCulture, true);
+            book.OnCalculate();
+            documents[book.Id] = book;
+            return book;
+        }
+
+        internal static Websheet GetSheet(Webbook book, HttpRequest request)
+        {
+            string name = Param(request, Constants.RequestSheetName, Constants.RequestSheetNameLong);
+            if (!string.IsNullOrEmpty(name) && book.Sheets.ContainsName(name))
+                return book.Sheets[name];
+            int index;
+            if (int.TryParse(Param(request, Constants.RequestSheetNumber, Constants.RequestSheetNumberLong), out index))
+            {
+                foreach (Websheet s in book.Sheets)
+                    if (s.Worksheet.Index == index)
+                        return s;
+            }
+            return book.Sheets[0];
+        }
+
+        /// <summary>The page: tabs, the sheet's CSS classes, its cells as HTML, shapes and drop-downs above them.</summary>
+        public static string RenderPage(Webbook book, Websheet sheet, string imagePath, bool gridLines, bool tabs)
+        {
+            sheet.ImagePath = imagePath;
+            sheet.GenerateCellStyles();
+            sheet.MergeSheet();
+            sheet.GetMicroChartsBitmaps();
+
+            BlockGrid grid = new BlockGrid(sheet,
+                new CellCoordinate(sheet.FirstVisibleRow, sheet.FirstVisibleColumn),
+                new CellCoordinate(sheet.LastVisibleRow, sheet.LastVisibleColumn),
+                new Size(int.MaxValue / 2, int.MaxValue / 2), new Size(int.MaxValue / 2, int.MaxValue / 2), Point.Empty);
+            grid.ShowGridLines = gridLines;
+            grid.ImagePath = imagePath;
+            grid.Calculate();
+
+            StringBuilder html = new StringBuilder();
+            html.Append("<!DOCTYPE html><html><head><meta charset='utf-8'/><title>" + HttpUtility.HtmlEncode(book.Name) + "</title>");
+            html.Append("<link rel='stylesheet' href='Styles/sheet.css'/>");
+            html.Append("<style>" + sheet.CssClasses + "</style></head><body>");
+            string self = "View.ashx?" + Constants.RequestDocumentId + "=" + HttpUtility.UrlEncode(book.Id);
+            if (tabs)
+            {
+                html.Append("<div class='ewr-tabs'>");
+                foreach (Websheet s in book.Sheets)
+                    html.Append(string.Format("<a class='{0}' href='{1}&{2}={3}'>{4}</a>", s == sheet ? "ewr-tab ewr-tab-active" : "ewr-tab",
+                        self, Constants.RequestSheetNumber, s.Worksheet.Index, HttpUtility.HtmlEncode(s.Name)));
+                html.Append("</div>");
+            }
+            html.Append("<div class='ewr-sheet' data-view='" + self + "&" + Constants.RequestSheetNumber + "=" + sheet.Worksheet.Index + "'>");
+            html.Append(grid.Render());
+
+            foreach (WebImage image in sheet.GetImages(false))
+            {
+                if (image.bmp == null)
+                    continue;
+                string file = "X" + Guid.NewGuid().ToString() + ".png";
+                image.bmp.Save(Path.Combine(imagePath, file), ImageFormat.Png);
+                html.Append(string.Format("<img class='ewr-shape' src='Tmp/{0}' style='left:{1}px;top:{2}px;width:{3}px;height:{4}px;z-index:{5};'/>",
+                    file, image.Left, image.Top, image.Width, image.Height, 10 + image.zOrder));
+            }
+
+            foreach (FormsShape control in sheet.Shapes.GetShapes())
+            {
+                if (control.List == null)
+                    continue;
+                html.Append(string.Format("<select class='ewr-control' data-cell='{0}' style='left:{1}px;top:{2}px;width:{3}px;height:{4}px;'>",
+                    HttpUtility.HtmlAttributeEncode(control.LinkedCell), control.Left, control.Top, control.Width, control.Height));
+                for (int i = 0; i < control.List.Length; i++)
+                    html.Append(string.Format("<option{0}>{1}</option>", i + 1 == control.ListIndex ? " selected" : "", HttpUtility.HtmlEncode(control.List[i])));
+                html.Append("</select>");
+            }
+            html.Append("</div>");
+            html.Append(Script);
+            html.Append("</body></html>");
+            return html.ToString();
+        }
+
+        // links (link='sheet|row|col|url|tosheet') and drop-downs (a changed index is written to the linked cell)
+        private const string Script = @"<script>
+(function(){var v=document.querySelector('.ewr-sheet').getAttribute('data-view');
+document.addEventListener('click',function(e){var t=e.target.closest('td[link]');if(!t)return;var p=t.getAttribute('link').split('|');
+if(p[3])window.open(p[3]);else if(p[4])location.href=v.replace(/&s=\d+/,'')+'&sn='+encodeURIComponent(p[4]);});
+document.querySelectorAll('select.ewr-control').forEach(function(s){s.addEventListener('change',function(){
+location.href=v+'&r='+encodeURIComponent(s.getAttribute('data-cell'))+'&Value='+(s.selectedIndex+1);});});})();
+</script>";
+
+        private static string Param(HttpRequest request, string key, string longKey)
+        {
+            return request[key] ?? request[longKey];
+        }
+    }
+}

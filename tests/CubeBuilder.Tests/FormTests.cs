@@ -1,0 +1,63 @@
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using CubeBuilder;
+using Xunit;
+
+namespace CubeBuilder.Tests
+{
+    [Collection("CubeBuilder")]
+    public class FormTests : IClassFixture<SalesSource>
+    {
+        readonly SalesSource m_source;
+
+        public FormTests(SalesSource source)
+        {
+            m_source = source;
+        }
+
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        [Fact]
+        public void ConnectionEditFormTestsOdbcConnectionAndSavesIt()
+        {
+            var connectionInfo = new ConnectionInfo { ConnectionName = "sales" };
+            using (var form = new ConnectionEditForm(connectionInfo))
+            {
+                form.Show();
+                Find<ComboBox>(form, "comboBoxConnectionType").SelectedIndex = (int)ConnectionTypes.ODBC;
+                Panel frames = Find<Panel>(form, "pnlFrames");
+                Assert.IsType<ODBCConnectionFrame>(frames.Controls[0]);
+                frames.Controls[0].Controls[0].Controls.OfType<TextBox>().Single().Text = m_source.ConnectionString;
+
+                form.DialogResult = DialogResult.OK;
+                form.Close();
+
+                Assert.False(form.Visible);
+            }
+            Assert.Equal(ConnectionTypes.ODBC, connectionInfo.ConnectionType);
+            Assert.Equal(m_source.ConnectionString, connectionInfo.ConnectionString);
+        }
+
+        [Fact]
+        public void BuildProgressFormShowsProgressFromWorkerAndCancelHidesIt()
+        {
+            using (var form = new BuildProgressForm())
+            {
+                form.Show();
+                Task worker = Task.Run(() => { form.SetMessage("Read Records from Database..."); form.SetProgress(40); });
+                while (!worker.IsCompleted)
+                    Application.DoEvents();
+
+                Assert.Equal("Read Records from Database...", Find<Label>(form, "labelMessage").Text);
+                Assert.Equal(40, Find<Infragistics.Win.UltraWinProgressBar.UltraProgressBar>(form, "ultraProgressBar").Value);
+
+                Find<Button>(form, "buttonCancel").PerformClick();
+                Assert.False(form.Visible);
+            }
+        }
+    }
+}

@@ -1,0 +1,376 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CubeBuilder;
+using Infragistics.Win.UltraWinTree;
+using Xunit;
+
+namespace JaldeRix.Tests
+{
+    /// <summary>The cube designer's jobs (C1-C12), each run from the main window as a user would.</summary>
+    public class DesignerJobTests
+    {
+        private const string SalesQuery = "SELECT Region, Product, Amount, Qty FROM Sales";
+
+        /// <summary>File > New with the wizard: connection, cube name and a query whose fields make the cube.</summary>
+        private static void NewProject(Designer designer, string cubeName, string sql)
+        {
+            SalesSource.Connection();
+            Designer.Answer<CreateNewProjectForm>(form =>
+            {
+                ((TextBox)Designer.Member(form, "textBoxCubeName")).Text = cubeName;
+                ComboBox connections = (ComboBox)Designer.Member(form, "comboBoxConnection");
+                connections.SelectedItem = connections.Items.Cast<ConnectionInfo>().First(c => c.ConnectionName == "Sales");
+                ((TextBox)Designer.Member(form, "textBoxSQL")).Text = sql;
+                Designer.Ok(form);
+            });
+            designer.Click("newCubeProjectToolStripMenuItem");
+            Designer.Pump(() => Dimensions(designer).Count > 0 && Measures(designer).Count > 0);
+        }
+
+        private static List<string> Dimensions(Designer designer)
+        {
+            return ChildTexts(designer.Get<TreeView>("treeViewCubeStructure").Nodes[0].Nodes[0]);
+        }
+
+        private static List<string> Measures(Designer designer)
+        {
+            return ChildTexts(designer.Get<TreeView>("treeViewCubeStructure").Nodes[0].Nodes[1]);
+        }
+
+        private static List<string> ChildTexts(TreeNode node)
+        {
+            return node.Nodes.Cast<TreeNode>().Where(n => n.Tag is CubeObject).Select(n => n.Text).ToList();
+        }
+
+        private static TreeNode CubeNode(Designer designer, params string[] path)
+        {
+            TreeNode node = designer.Get<TreeView>("treeViewCubeStructure").Nodes[0];
+            foreach (string text in path)
+                node = node.Nodes.Cast<TreeNode>().First(n => n.Text == text);
+            return node;
+        }
+
+        [Fact]
+        public void C1_NewProjectWizardCreatesTheCubeFromTheQueryFields()
+        {
+            Ui.Run(() =>
+            {
+                using (Designer designer = new Designer())
+                {
+                    NewProject(designer, "Sales Cube", SalesQuery);
+
+                    Assert.Equal("Sales Cube", CubeNode(designer).Text);
+                    Assert.Equal(new[] { "Region", "Product" }, Dimensions(designer));
+                    Assert.Equal(new[] { "Amount", "Qty" }, Measures(designer));
+                    Assert.Equal("Sales", designer.Form.CubeProject.ConnectionInfo.ConnectionName);
+                    Assert.EndsWith("New Project*", designer.Form.Text);
+                }
+            });
+        }
+
+        [Fact]
+        public void C2_SaveAsListsTheFileUnderRecentFilesAndReopensIt()
+        {
+            Ui.Run(() =>
+            {
+                string file = Path.Combine(SalesSource.Folder, "C2.CubeProject");
+                using (Designer designer = new Designer())
+                {
+                    NewProject(designer, "Saved Cube", SalesQuery);
+                    designer.SaveAs(file);
+                    Assert.Equal(Global.AppName + " - " + file, designer.Form.Text);
+                    Assert.Equal(file, Global.MRUList[0]);
+                    Assert.Equal("&1 " + file.Substring(0, file.Length - ".CubeProject".Length), designer.Get<ToolStripMenuItem>("mruItem1ToolStripMenuItem").Text);
+
+                    designer.Click("closeCubeProjectToolStripMenuItem");
+                    Assert.Empty(Dimensions(designer));
+
+                    designer.Click("mruItem1ToolStripMenuItem");
+                    Assert.Equal("Saved Cube", CubeNode(designer).Text);
+                    Assert.Equal(new[] { "Region", "Product" }, Dimensions(designer));
+                }
+                using (Designer designer = new Designer(file))
+                    Assert.Equal(new[] { "Amount", "Qty" }, Measures(designer));
+            });
+        }
+
+        [Fact]
+        public void C3_C4_ConnectAddTableAndPreviewTheQuery()
+        {
+            Ui.Run(() =>
+            {
+                SalesSource.Connection();
+                using (Designer designer = new Designer())
+                {
+                    Designer.Answer<ConnectionForm>(form =>
+                    {
+                        ListBox list = (ListBox)Designer.Member(form, "listBoxConnections");
+                        list.SelectedItem = list.Items.Cast<ConnectionInfo>().First(c => c.ConnectionName == "Sales");
+                        Designer.Ok(form);
+                    });
+                    designer.Click("toolStripButtonConnect");
+                    Assert.Equal("Sales", designer.Form.CubeProject.ConnectionInfo.ConnectionName);
+
+                    Designer.Answer<Form>(form =>
+                    {
+                        ListBox tables = form.Controls.OfType<ListBox>().Single();
+                        tables.SelectedIndex = tables.Items.Cast<object>().Select(o => o.ToString()).ToList().IndexOf("Sales");
+                        Designer.Press(form, "Add");
+                        form.Close();
+                    });
+                    designer.Click("toolStripButtonAddTable");
+
+                    DataTable preview = (DataTable)designer.Get<Infragistics.Win.UltraWinGrid.UltraGrid>("dataGridView1").DataSource;
+                    Assert.Equal(24, preview.Rows.Count);
+                    Assert.Equal(new[] { "Region", "Product", "SaleDate", "Amount", "Qty" }, preview.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+                    UltraTree fields = designer.Get<UltraTree>("treeViewSelectedFields");
+                    Assert.Equal(5, fields.Nodes[0].Nodes.Count);
+
+                    Designer.Answer<SqlForm>(form =>
+                    {
+                        Assert.Contains("Sales", form.SQL);
+                        form.SQL = "SELECT Region, Amount FROM Sales WHERE Qty > 2";
+                        Designer.Ok(form);
+                    });
+                    designer.Click("toolStripButtonShowSQL");
+                    preview = (DataTable)designer.Get<Infragistics.Win.UltraWinGrid.UltraGrid>("dataGridView1").DataSource;
+                    Assert.Equal(new[] { "Region", "Amount" }, preview.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+                    Assert.Equal(14, preview.Rows.Count);
+                }
+            });
+        }
+
+        [Fact]
+        public void C5_BrowseTheDataSourceViewShowsAllRows()
+        {
+            Ui.Run(() =>
+            {
+                using (Designer designer = new Designer())
+                {
+                    NewProject(designer, "Browse", SalesQuery);
+                    int rows = -1;
+                    Designer.Answer<BrowseTableForm>(form => { rows = form.DataTable.Rows.Count; form.Close(); });
+                    designer.Click("toolStripButtonBrowseDatasourceView");
+                    Assert.Equal(24, rows);
+                }
+            });
+        }
+
+        [Fact]
+        public void C6_CalculatedColumnIsComputedPerRowEditedAndDeleted()
+        {
+            Ui.Run(() =>
+            {
+                using (Designer designer = new Designer())
+                {
+                    NewProject(designer, "Calculated", SalesQuery);
+                    Designer.Answer<ColumnFormulaEditorForm>(form =>
+                    {
+                        ((TextBox)Designer.Member(form, "textBoxName")).Text = "Double Amount";
+                        ((RichTextBox)Designer.Member(form, "textBoxFormula")).Text = "[Amount]*2";
+                        Designer.Ok(form);
+                    });
+                    designer.Click("insertToolStripMenuItemCalculatedNumericColumn");
+                    DataTable rows = designer.Get<DataTable>("m_QueryTable");
+                    Assert.All(rows.Rows.Cast<DataRow>(), row => Assert.Equal(2 * Convert.ToDouble(row["Amount"]), Convert.ToDouble(row["Double Amount"])));
+
+                    UltraTree fields = designer.Get<UltraTree>("treeViewSelectedFields");
+                    UltraTreeNode calculated = fields.Nodes["Calculated Fields"].Nodes[0];
+                    fields.SelectedNodes.AddRange(new[] { calculated }, true);
+                    Designer.Answer<ColumnFormulaEditorForm>(form =>
+                    {
+                        ((RichTextBox)Designer.Member(form, "textBoxFormula")).Text = "[Amount]+[Qty]";
+                        Designer.Ok(form);
+                    });
+                    designer.Click("toolStripButtonEditCalculatedColumn");
+                    rows = designer.Get<DataTable>("m_QueryTable");
+                    Assert.Equal(Convert.ToDouble(rows.Rows[0]["Amount"]) + Convert.ToDouble(rows.Rows[0]["Qty"]), Convert.ToDouble(rows.Rows[0]["Double Amount"]));
+
+                    fields.SelectedNodes.AddRange(new[] { fields.Nodes["Calculated Fields"].Nodes[0] }, true);
+                    designer.Click("toolStripButtonDeleteCalculatedColumn");
+                    Assert.False(designer.Get<DataTable>("m_QueryTable").Columns.Contains("Double Amount"));
+                    Assert.Empty(designer.Form.CubeProject.CalculatedColumns);
+                }
+            });
+        }
+
+        /// <summary>Drops the selected fields (or the cube node being dragged) on a node of the cube tree.</summary>
+        private static void Drop(Designer designer, TreeNode target)
+        {
+            TreeView tree = designer.Get<TreeView>("treeViewCubeStructure");
+            tree.ExpandAll();
+            Point point = tree.PointToScreen(new Point(target.Bounds.X + 4, target.Bounds.Y + target.Bounds.Height / 2));
+            typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(tree, new object[] { new DragEventArgs(new DataObject("x"), 0, point.X, point.Y, DragDropEffects.All, DragDropEffects.Move) });
+        }
+
+        private static void SelectFields(Designer designer, params string[] names)
+        {
+            UltraTree fields = designer.Get<UltraTree>("treeViewSelectedFields");
+            fields.SelectedNodes.AddRange(fields.Nodes[0].Nodes.Where(n => names.Contains(n.Text)), true);
+        }
+
+        [Fact]
+        public void C7_FieldsDraggedIntoLevelsEditedMovedAndDeleted()
+        {
+            Ui.Run(() =>
+            {
+                using (Designer designer = new Designer())
+                {
+                    NewProject(designer, "Structure", SalesQuery);
+                    TreeView tree = designer.Get<TreeView>("treeViewCubeStructure");
+
+                    SelectFields(designer, "Product");
+                    Drop(designer, CubeNode(designer, "Dimensions", "Region", "<Drag New Level>"));
+                    Assert.Equal(new[] { "Region", "Product" }, ChildTexts(CubeNode(designer, "Dimensions", "Region")));
+
+                    tree.SelectedNode = CubeNode(designer, "Dimensions", "Region", "Product");
+                    Designer.Answer<CubeLevelForm>(form =>
+                    {
+                        ((TextBox)Designer.Member(form, "textBoxName")).Text = "Product Level";
+                        Designer.Ok(form);
+                    });
+                    designer.Click("propertyToolStripMenuItem");
+                    designer.Click("toolStripButtonLevelMoveUp");
+                    Assert.Equal(new[] { "Product Level", "Region" }, ChildTexts(CubeNode(designer, "Dimensions", "Region")));
+
+                    SelectFields(designer, "Qty");
+                    Drop(designer, CubeNode(designer, "Dimensions", "Region", "Region", "<Drag New Property>"));
+                    tree.SelectedNode = CubeNode(designer, "Dimensions", "Product");
+                    designer.Click("toolStripButtonDeleteCubeObject");
+
+                    CubeProject project = designer.Form.CubeProject;
+                    CubeDimension region = project.CubeDimensionList.Single();
+                    Assert.Equal(new[] { "Product Level", "Region" }, region.Levels.Select(l => l.Name));
+                    Assert.Equal("Product", region.Levels[0].FieldName);
+                    Assert.Equal("Qty", region.Levels[1].Properties.Single().FieldName);
+                }
+            });
+        }
+
+        [Fact]
+        public void C8_TimeAndBinWizardsAndTimeIntelligence()
+        {
+            Ui.Run(() =>
+            {
+                using (Designer designer = new Designer())
+                {
+                    Designer.Answer<CreateTimeDimensionForm>(form => { form.TimeDimensionName = "Time"; Designer.Ok(form); });
+                    NewProject(designer, "Wizards", "SELECT Region, SaleDate, Amount FROM Sales");
+                    Designer.Pump(() => Dimensions(designer).Contains("Time"));
+                    CubeDimension time = designer.Form.CubeProject.CubeDimensionList.Single(d => d.Name == "Time");
+                    Assert.Equal(CubeDimension.eDimensionType.Time, time.DimensionType);
+                    Assert.Equal(new[] { CubeLevel.eLevelType.YEAR, CubeLevel.eLevelType.QUARTER, CubeLevel.eLevelType.MONTH, CubeLevel.eLevelType.DAY },
+                        time.Levels.Select(l => l.LevelType));
+                    DataTable rows = designer.Get<DataTable>("m_QueryTable");
+                    Assert.Equal("2023", rows.Rows[0][time.Levels[0].FieldName].ToString());
+
+                    Designer.Answer<CreateBinDimensionForm>(form => { form.BinField = "Amount"; form.BinSize = 10; Designer.Ok(form); });
+                    designer.Click("newBinDimensionToolStripMenuItem");
+                    CubeDimension bin = designer.Form.CubeProject.CubeDimensionList.Single(d => d.DimensionType == CubeDimension.eDimensionType.Bin);
+                    rows = designer.Get<DataTable>("m_QueryTable");
+                    DataRow row = rows.Rows.Cast<DataRow>().First(r => Convert.ToDouble(r["Amount"]) == 17);
+                    Assert.Equal("10", row[bin.Levels[0].FieldName].ToString());
+
+                    Designer.Answer<AddBusinessIntelligenceForm>(form => { form.BIEnhancement = AddBusinessIntelligenceForm.eBIEnhancement.eTimeIntelligence; Designer.Ok(form); });
+                    Designer.Answer<CreateTimeIntelligenceForm>(form =>
+                    {
+                        CheckedListBox calculations = (CheckedListBox)Designer.Member(form, "checkedListBoxCalculations");
+                        calculations.SetItemChecked(0, true);
+                        calculations.SetItemChecked(3, true);
+                        Designer.Ok(form);
+                    });
+                    designer.Click("toolStripButtonAddBusinessInteligence");
+                    CubeProject project = designer.Form.CubeProject;
+                    Assert.Contains(project.CubeDimensionList, d => d.DimensionType == CubeDimension.eDimensionType.Calculation);
+                    Assert.Equal(new[] { "Previous Year", "Year to Date" }, project.CubeCalculations.Select(c => c.Name));
+                }
+            });
+        }
+
+        [Fact]
+        public void C9_C10_C11_CalculationsBuildTheCubeAndBrowseIt()
+        {
+            Ui.Run(() =>
+            {
+                string cubeFile = Path.Combine(SalesSource.Folder, "C10.cub");
+                using (Designer designer = new Designer())
+                {
+                    NewProject(designer, "Built", SalesQuery);
+
+                    ListView calculations = designer.Get<ListView>("listViewCalculations");
+                    designer.Click("toolStripButtonNewCalculatedMember");
+                    calculations.Items[0].Selected = true;
+                    designer.Get<TextBox>("textBoxCalculationName").Text = "Average";
+                    designer.Get<RichTextBox>("textBoxCalculationExpression").Text = "[Measures].[Amount]/[Measures].[Qty]";
+                    designer.Click("toolStripButtonNewSet");
+                    calculations.Items[1].Selected = true;
+                    designer.Get<TextBox>("textBoxSetName").Text = "Regions";
+                    designer.Get<RichTextBox>("textBoxSetExpression").Text = "[Region].[Region].Members";
+                    designer.Click("toolStripButtonCommandUp");
+                    Assert.Equal(new[] { "Regions", "Average" }, designer.Form.CubeProject.CubeCalculations.Select(c => c.Name));
+
+                    Designer.Answer<CubeForm>(form =>
+                    {
+                        ((TextBox)Designer.Member(form, "textBoxCubeFile")).Text = cubeFile;
+                        Designer.Ok(form);
+                    });
+                    designer.Click("cubePropertiesToolStripMenuItem");
+                    designer.Click("toolStripButtonBuildCube");
+                    Assert.True(File.Exists(cubeFile));
+                    Assert.Equal(ConnectionState.Open, designer.Get<Microsoft.AnalysisServices.AdomdClient.AdomdConnection>("m_QueryConnection").State);
+
+                    calculations.Items[1].Selected = true;
+                    bool syntaxOk = false;
+                    Designer.Answer<Form>(box => { syntaxOk = true; Designer.Press(box, "OK"); }, "MessageBox");
+                    designer.Click("toolStripButtonCheckSyntax");
+                    Assert.True(syntaxOk);
+
+                    designer.Get<Infragistics.Win.UltraWinTabControl.UltraTabControl>("ultraTabDesigner").Tabs[3].Selected = true;
+                    OlapControls.CubeBrowserControl browser = designer.Get<OlapControls.CubeBrowserControl>("cubeBrowserControl1");
+                    Assert.Equal("Built", browser.CubeName);
+                    Assert.NotNull(browser.Connection);
+                    designer.Get<Infragistics.Win.UltraWinEditors.UltraTrackBar>("ultraTrackBarZoom").Value = 150;
+                    Assert.Equal(150, browser.Zoom);
+                }
+            });
+        }
+
+        [Fact]
+        public void C12_OptionsCubePropertiesAndAbout()
+        {
+            Ui.Run(() =>
+            {
+                using (Designer designer = new Designer())
+                {
+                    NewProject(designer, "Options", SalesQuery);
+                    Designer.Answer<CubeProjectForm>(form =>
+                    {
+                        ((NumericUpDown)Designer.Member(form, "numericTimeout")).Value = 90;
+                        Designer.Ok(form);
+                    });
+                    designer.Click("cubeProjectOptionsToolStripMenuItem");
+                    Assert.Equal(90, designer.Form.CubeProject.QueryTimeOut);
+
+                    Designer.Answer<CubeForm>(form =>
+                    {
+                        ((TextBox)Designer.Member(form, "textBoxName")).Text = "Renamed";
+                        Designer.Ok(form);
+                    });
+                    designer.Click("cubePropertiesToolStripMenuItem");
+                    Assert.Equal("Renamed", CubeNode(designer).Text);
+
+                    string about = null;
+                    Designer.Answer<AboutForm>(form => { about = form.Text; Designer.Ok(form); });
+                    designer.Click("aboutToolStripMenuItem");
+                    Assert.Equal("About " + Global.AppName, about);
+                }
+            });
+        }
+    }
+}

@@ -1,0 +1,238 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.AnalysisServices.AdomdClient;
+using SpreadsheetGear;
+using Xunit;
+
+namespace OlapControls.Tests
+{
+    /// <summary>
+    /// The report engine as the cube browser drives it: drops on the layout editor, the settings'
+    /// MDX on the stand-in engine, the rendered sheet of the workbook view, and the navigation.
+    /// Sales cube: Fruit 2008 = 30, Fruit 2009 = 30, Veg 2008 = 7, Veg 2009 = 5 (Apple 40, Pear 20).
+    /// </summary>
+    public class ReportEngineTests
+    {
+        const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+
+        static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, Private).Invoke(target, args);
+        }
+
+        static T Field<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, Private | BindingFlags.Public).GetValue(target);
+        }
+
+        /// <summary>Drops a tree node of the given metadata object on a drop area, as the drag-and-drop handler does.</summary>
+        static void Drop(PivotTableControl control, TreeNode node, ButtonControls.ButtonListBox target)
+        {
+            var settings = (MemberBrowserSettings)Call(control, "GetSettingFromTreeNode", node);
+            target.Items.Add(settings);
+            Call(control, "HandleButtonListBoxAdd", target);
+            control.UpdateQuery();
+        }
+
+        static TreeNode HierarchyNode(AdomdConnection connection, string dimension)
+        {
+            var builder = new ListBuilder { Connection = connection };
+            MdDimension d = builder.GetDimensionsList("Sales").First(x => x.UniqueName == dimension);
+            return new TreeNode(d.Name) { Tag = builder.GetHierarchiesList(d)[0] };
+        }
+
+        static TreeNode MeasureNode(AdomdConnection connection)
+        {
+            var builder = new ListBuilder { Connection = connection };
+            MdDimension measures = builder.GetDimensionsList("Sales").First(x => x.UniqueName == "[Measures]");
+            var parent = new TreeNode("Measures") { Tag = builder.GetHierarchiesList(measures)[0] };
+            var node = new TreeNode("Amount") { Tag = builder.GetMeasuresList("Sales").First(m => m.Name == "Amount") };
+            parent.Nodes.Add(node);
+            return node;
+        }
+
+        static string[,] Sheet(IWorksheet sheet, int rows, int columns)
+        {
+            var result = new string[rows, columns];
+            for (int r = 0; r < rows; r++)
+                for (int c = 0; c < columns; c++)
+                    result[r, c] = sheet.Cells[r, c].Text;
+            return result;
+        }
+
+        static List<string> Column(IWorksheet sheet, int column, int from, int count)
+        {
+            return Enumerable.Range(from, count).Select(r => sheet.Cells[r, column].Text.Trim()).ToList();
+        }
+
+        sealed class Browser : System.IDisposable
+        {
+            public readonly SalesCube Cube = new SalesCube();
+            public readonly AdomdConnection Connection;
+            public readonly CubeBrowserControl Control = new CubeBrowserControl();
+            public Browser()
+            {
+                Connection = Cube.Open();
+                Control.Connection = Connection;
+                Control.CubeName = "Sales";
+            }
+            public PivotTableControl Layout { get { return Control.OLAPBrowserControl; } }
+            public PivotTableRendererSSG Renderer { get { return (PivotTableRendererSSG)Control.QueryRenderer; } }
+            public IWorksheet Sheet { get { return Renderer.Worksheet; } }
+            public void Select(int row, int column) { Sheet.Cells[row, column].Select(); }
+            public void Dispose() { Control.Dispose(); Connection.Close(); Cube.Dispose(); }
+        }
+
+        // C11: Product on rows, Time on columns, Amount: the workbook view shows the totals; drill down,
+        // roll up, sort, swap axes, keep/exclude, undo and redo change the report.
+        [Fact]
+        public void CubeBrowserRendersAndNavigatesTheReport()
+        {
+            using (var b = new Browser())
+            {
+                Drop(b.Layout, HierarchyNode(b.Connection, "[Product]"), b.Layout.buttonListBoxRows);
+                Drop(b.Layout, HierarchyNode(b.Connection, "[Time]"), b.Layout.buttonListBoxColumns);
+                Drop(b.Layout, MeasureNode(b.Connection), b.Layout.buttonListBoxColumns);
+
+                // Report at B2: the years in row 1 (columns C, D), the categories in column B.
+                IWorksheet sheet = b.Sheet;
+                Assert.Equal(new[] { "2008", "2009" }, new[] { sheet.Cells[1, 2].Text, sheet.Cells[1, 3].Text });
+                Assert.Equal(new[] { "Fruit", "Veg" }, Column(sheet, 1, 3, 2));
+                Assert.Equal(30.0, sheet.Cells[3, 2].Value);
+                Assert.Equal(5.0, sheet.Cells[4, 3].Value);
+
+                // Drill down on Fruit: Apple and Pear appear under it.
+                b.Select(3, 1);
+                Assert.True(b.Renderer.DoubleClick());
+                b.Control.RefreshReport();
+                Assert.Equal(new[] { "Fruit", "Apple", "Pear", "Veg" }, Column(sheet, 1, 3, 4));
+                Assert.Equal(10.0, sheet.Cells[4, 2].Value);
+
+                // Roll up on Apple: back to the categories.
+                b.Select(4, 1);
+                Assert.True(b.Renderer.RollUp());
+                b.Control.RefreshReport();
+                Assert.Equal(new[] { "Fruit", "Veg", "" }, Column(sheet, 1, 3, 3));
+
+                // Sort ascending by the 2008 column: Veg (7) before Fruit (30).
+                b.Select(3, 2);
+                b.Renderer.Sort(true);
+                b.Control.RefreshReport();
+                Assert.Equal(new[] { "Veg", "Fruit" }, Column(sheet, 1, 3, 2));
+                b.Renderer.ClearSort();
+                b.Control.RefreshReport();
+                Assert.Equal(new[] { "Fruit", "Veg" }, Column(sheet, 1, 3, 2));
+
+                // Exclude Veg, then undo and redo it.
+                b.Select(4, 1);
+                b.Renderer.ExcludeMembers(new List<PivotTableRenderer.CellPos> { new PivotTableRenderer.CellPos { Row = 4, Column = 1 } });
+                b.Control.RefreshReport();
+                Assert.Equal(new[] { "Fruit", "" }, Column(sheet, 1, 3, 2));
+                Call(b.Control, "CmdUndo");
+                Assert.Equal(new[] { "Fruit", "Veg" }, Column(sheet, 1, 3, 2));
+                Call(b.Control, "CmdRedo");
+                Assert.Equal(new[] { "Fruit", "" }, Column(sheet, 1, 3, 2));
+                Call(b.Control, "CmdUndo");
+
+                // Keep Veg only.
+                b.Renderer.KeepMembers(new List<PivotTableRenderer.CellPos> { new PivotTableRenderer.CellPos { Row = 4, Column = 1 } });
+                b.Control.RefreshReport();
+                Assert.Equal(new[] { "Veg", "" }, Column(sheet, 1, 3, 2));
+                Assert.Equal(7.0, sheet.Cells[3, 2].Value);
+
+                // Swap axes: the category is now the column header, the years (with the measure) the rows.
+                b.Layout.SwapAxis();
+                Assert.Equal("Veg", sheet.Cells[1, 3].Text.Trim());
+                Assert.Equal(new[] { "2008", "2009" }, Column(sheet, 1, 2, 2));
+                Assert.Equal(7.0, sheet.Cells[2, 3].Value);
+            }
+        }
+
+        // D3/D7: a chart table renders one chart shape per data cell from the chart-data members.
+        [Fact]
+        public void ChartCellRendersAChartOfTheCategories()
+        {
+            using (var b = new Browser())
+            {
+                b.Layout.Settings.UpdateReportOnLayoutChange = false;
+                Drop(b.Layout, HierarchyNode(b.Connection, "[Product]"), b.Layout.buttonListBoxRows);
+                Drop(b.Layout, HierarchyNode(b.Connection, "[Time]"), b.Layout.buttonListBoxCategories);
+                string mdx = b.Layout.Settings.GenerateMDX();
+                Assert.Contains("chartdata=", mdx);
+                b.Control.RefreshReport();
+
+                var shapes = b.Sheet.Shapes.Cast<SpreadsheetGear.Shapes.IShape>().ToList();
+                Assert.Equal(2, shapes.Count);
+                SpreadsheetGear.Charts.ISeries series = shapes[0].Chart.SeriesCollection[0];
+                Assert.Equal("{30,30}", series.Values.ToString().Replace(" ", ""));
+            }
+        }
+
+        // D11: a micro-chart member on the rows renders the chart string of its values in its cell.
+        [Fact]
+        public void MicroChartMemberRendersAChartString()
+        {
+            using (var b = new Browser())
+            {
+                b.Layout.Settings.UpdateReportOnLayoutChange = false;
+                Drop(b.Layout, HierarchyNode(b.Connection, "[Product]"), b.Layout.buttonListBoxRows);
+                Drop(b.Layout, MeasureNode(b.Connection), b.Layout.buttonListBoxColumns);
+                MemberBrowserSettings rows = (MemberBrowserSettings)b.Layout.buttonListBoxRows.Items[0];
+                var years = new MemberBrowserSettings { Hierarchy = (MdHierarchy)HierarchyNode(b.Connection, "[Time]").Tag };
+                years.SelectedLevels.Add(new MdLevel { UniqueName = "[Time].[Year]", HierarchyUniqueName = "[Time]", Name = "Year" });
+                var microChart = new MdMemberFunctionMicroChart
+                {
+                    Member = new MdMember("Sales", "[Product].[Fruit]", "[Product]", "Fruit", "[Product].[Category]", "Fruit"),
+                    MicroChartMemberName = "Fruit trend",
+                    ChartType = (int)BraneTia.SparkRenderer.ChartType.Columns,
+                    MemberBrowserSettingsCategories = years,
+                };
+                rows.SelectedMemberFunctions.Add(microChart);
+                b.Control.RefreshReport();
+
+                int row = Column(b.Sheet, 1, 0, 8).IndexOf("Fruit trend");
+                Assert.True(row > 0);
+                string address = b.Renderer.GetCellAddress(row, 2);
+                Assert.True(b.Renderer.Settings.FormattedRenderers.ContainsKey(address));
+                BraneTia.SparkFormattedRenderer renderer = b.Renderer.Settings.FormattedRenderers[address];
+                Assert.Equal(new[] { 30.0, 30.0 }, renderer.Values);
+                Assert.Equal(renderer.ChartString, b.Sheet.Cells[row, 2].Text);
+                Assert.False(string.IsNullOrEmpty(renderer.ChartString));
+            }
+        }
+
+        // The report query: filters become the slicer, zero suppression NON EMPTY, and the settings
+        // survive the XML round trip the undo stack and the workbooks use.
+        [Fact]
+        public void SettingsGenerateTheReportQueryAndRoundTrip()
+        {
+            var settings = new PivotTableControlSettings { CubeName = "Sales", ZeroSuppresionColumns = false };
+            var product = new MemberBrowserSettings { Hierarchy = new MdHierarchy { UniqueName = "[Product]", Origin = MdHierarchy.eHierarchyOrigin.UserDefined } };
+            product.SelectedLevels.Add(new MdLevel { UniqueName = "[Product].[Category]" });
+            var time = new MemberBrowserSettings { Hierarchy = new MdHierarchy { UniqueName = "[Time]", Origin = MdHierarchy.eHierarchyOrigin.UserDefined } };
+            time.SelectedMembers.Add(new MdMember("Sales", "[Time].[2008]", "[Time]", "2008", "[Time].[Year]", "2008"));
+            settings.RowSettings.Add(product);
+            settings.FilterSettings.Add(time);
+
+            string mdx = settings.GenerateMDX();
+            // A report with rows only puts them on the first axis; the filter is the slicer.
+            Assert.StartsWith("SELECT {{ADDCALCULATEDMEMBERS([Product].[Category].MEMBERS)}} ON COLUMNS FROM [Sales] WHERE ({{[Time].[2008]}})", mdx);
+            Assert.DoesNotContain("NON EMPTY", mdx);
+
+            using (var cube = new SalesCube())
+            using (AdomdConnection connection = cube.Open())
+            {
+                AdomdCommand command = connection.CreateCommand();
+                command.CommandText = mdx;
+                CellSet cells = command.ExecuteCellSet();
+                Assert.Equal(30.0, cells[0].Value);
+                Assert.Equal(7.0, cells[1].Value);
+            }
+
+            PivotTableControlSettings copy = PivotTableControlSettings.GetSettigsFromString(PivotTableControlSettings.GetSettigsAsString(settings));
+            Assert.Equal(mdx, copy.GenerateMDX());
+        }
+    }
+}
