@@ -249,12 +249,12 @@ namespace MeldeTra.Web
             {
                                 
                 path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);                            
-                if (path.ToLower().EndsWith("\\bin"))
+                if (path.ToLower().EndsWith(Path.DirectorySeparatorChar + "bin"))
                 {
                     path = path.Substring(0, path.Length - 4);
                 }
             }
-            _cfg = System.Configuration.ConfigurationManager.OpenExeConfiguration(path + "\\App_Data\\base.exe");
+            _cfg = System.Configuration.ConfigurationManager.OpenExeConfiguration(Path.Combine(path, "App_Data", "base.exe"));
         }
         public void Save()
         {

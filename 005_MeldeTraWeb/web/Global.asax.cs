@@ -37,7 +37,7 @@ namespace MeldeTra.Web.Site
         }
 
         /// <summary>A relative "Data Source" of the repository database is taken from the site folder.</summary>
-        internal static string RepositoryConnectionString(string root, string connectionString)
+        public static string RepositoryConnectionString(string root, string connectionString)
         {
             DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
             builder.ConnectionString = string.IsNullOrEmpty(connectionString) ? "Data Source=App_Data/Repository.db" : connectionString;
@@ -59,7 +59,7 @@ namespace MeldeTra.Web.Site
             EldaRex.ConnectionManager.Instance.RemoveConnection(Session["User"] as string, Session["Host"] as string);
         }
 
-        internal static string UserName(HttpContext context)
+        public static string UserName(HttpContext context)
         {
             return context.User != null && context.User.Identity != null ? context.User.Identity.Name : "";
         }

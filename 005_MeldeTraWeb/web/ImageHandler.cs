@@ -35,7 +35,7 @@ namespace MeldeTra.Web.Site
             }
         }
 
-        internal static Image Find(DocumentList documents, string id, string sheetIndex, string fileName)
+        public static Image Find(DocumentList documents, string id, string sheetIndex, string fileName)
         {
             if (documents == null || id == null || fileName == null || !documents.ContainsKey(id))
                 return null;

@@ -62,7 +62,7 @@ namespace MeldeTra.Web.Site
             get
             {
                 BaseConfig config = Application[Constants.BaseConfig] as BaseConfig;
-                Credentials admin = config != null ? config.Repository : null;
+                Credentials admin = config != null ? config.GetAccount(BaseConfig.AccountType.Repository) : null;
                 if (admin != null && ServiceAuthHeaderValue != null && !string.IsNullOrEmpty(ServiceAuthHeaderValue.Username)
                     && string.Equals(ServiceAuthHeaderValue.Username, string.IsNullOrEmpty(admin.Domain) ? admin.Name : admin.Domain + "\\" + admin.Name, StringComparison.OrdinalIgnoreCase)
                     && ServiceAuthHeaderValue.Password == admin.Password)
@@ -269,7 +269,7 @@ namespace MeldeTra.Web.Site
         {
             try
             {
-                return Find(sm, id);
+                return sm.LoadObject(id);
             }
             catch (Exception)
             {

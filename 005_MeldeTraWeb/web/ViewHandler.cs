@@ -73,7 +73,7 @@ namespace MeldeTra.Web.Site
         }
 
         /// <summary>The session's book d, or a book opened from the repository (rid) or the data folder (b).</summary>
-        internal static Webbook GetBook(HttpContext context)
+        public static Webbook GetBook(HttpContext context)
         {
             HttpRequest request = context.Request;
             DocumentList documents = context.Session[Constants.SessionDocument] as DocumentList;
@@ -120,7 +120,7 @@ namespace MeldeTra.Web.Site
             return book;
         }
 
-        internal static Websheet GetSheet(Webbook book, HttpRequest request)
+        public static Websheet GetSheet(Webbook book, HttpRequest request)
         {
             string name = Param(request, Constants.RequestSheetName, Constants.RequestSheetNameLong);
             if (!string.IsNullOrEmpty(name) && book.Sheets.ContainsName(name))

@@ -66,7 +66,9 @@ namespace SpreadsheetGear.Windows.Forms
         public string WorkbookSetState { get; set; }
 
         public void GetLock() { ActiveWorkbook.WorkbookSet.GetLock(); }
-        public void ReleaseLock() { ActiveWorkbook.WorkbookSet.ReleaseLock(); Invalidate(); }
+        // A lock released while the view paints (from a Paint handler) needs no new paint.
+        public void ReleaseLock() { ActiveWorkbook.WorkbookSet.ReleaseLock(); if (!m_painting) Invalidate(); }
+        private bool m_painting;
 
         // ---- geometry in pixels ----
         private double Scale { get { return ActiveWorksheet.WindowInfo.Zoom / 100.0 * 96 / 72; } }
@@ -85,11 +87,16 @@ namespace SpreadsheetGear.Windows.Forms
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            base.OnPaint(e);
-            if (m_workbook == null) return;
-            GetLock();
-            try { PaintSheet(e.Graphics, ActiveWorksheet); }
-            finally { ActiveWorkbook.WorkbookSet.ReleaseLock(); }
+            m_painting = true;
+            try
+            {
+                base.OnPaint(e);
+                if (m_workbook == null) return;
+                GetLock();
+                try { PaintSheet(e.Graphics, ActiveWorksheet); }
+                finally { ActiveWorkbook.WorkbookSet.ReleaseLock(); }
+            }
+            finally { m_painting = false; }
         }
 
         private void PaintSheet(Graphics g, IWorksheet sheet)

@@ -102,67 +102,81 @@ namespace CubeBuilder.Tests
         [Fact]
         public void TransformSyncEvaluatesCalculatedColumnsOnOdbcSource()
         {
-            CubeProject project = m_source.NewProject();
+            UiThread.Run(() =>
+            {
+                CubeProject project = m_source.NewProject();
 
-            Assert.True(DatasetTransformation.TransformSync(project, 100, 30), DatasetTransformation.ErrorMessage);
+                Assert.True(DatasetTransformation.TransformSync(project, 100, 30), DatasetTransformation.ErrorMessage);
 
-            DataTable table = DatasetTransformation.DataTable;
-            Assert.Equal(4, table.Rows.Count);
-            Assert.Equal(40.0, (double)table.Rows[1]["Double"]);
-            Assert.Equal("West-L", table.Rows[1]["Label"]);
+                DataTable table = DatasetTransformation.DataTable;
+                Assert.Equal(4, table.Rows.Count);
+                Assert.Equal(40.0, (double)table.Rows[1]["Double"]);
+                Assert.Equal("West-L", table.Rows[1]["Label"]);
+            });
         }
 
         [Fact]
         public void FailedQueryReportsFailure()
         {
-            CubeProject project = m_source.NewProject();
-            project.SQL = "SELECT Nothing FROM nowhere";
+            UiThread.Run(() =>
+            {
+                CubeProject project = m_source.NewProject();
+                project.SQL = "SELECT Nothing FROM nowhere";
 
-            Assert.False(DatasetTransformation.TransformSync(project, 30));
-            Assert.NotEqual("", DatasetTransformation.ErrorMessage);
+                Assert.False(DatasetTransformation.TransformSync(project, 30));
+                Assert.NotEqual("", DatasetTransformation.ErrorMessage);
+            });
         }
 
         [Fact]
         public void ValidateCubeProjectAddsMissingFieldAndLongNameToCallersList()
         {
-            CubeProject project = m_source.NewProject();
-            Assert.True(DatasetTransformation.TransformSync(project, 100, 30), DatasetTransformation.ErrorMessage);
-            project.CubeDimensionList[0].Levels[1].FieldName = "Colour";
-            project.CubeDimensionList[1].Name = "A Dimension Name Too Long";
-            var errorList = new ErrorList();
-            errorList.AddError("earlier|Data Source|-1", "");
+            UiThread.Run(() =>
+            {
+                CubeProject project = m_source.NewProject();
+                Assert.True(DatasetTransformation.TransformSync(project, 100, 30), DatasetTransformation.ErrorMessage);
+                project.CubeDimensionList[0].Levels[1].FieldName = "Colour";
+                project.CubeDimensionList[1].Name = "A Dimension Name Too Long";
+                var errorList = new ErrorList();
+                errorList.AddError("earlier|Data Source|-1", "");
 
-            Assert.False(project.ValidateCubeProject(DatasetTransformation.DataTable, null, ref errorList));
+                Assert.False(project.ValidateCubeProject(DatasetTransformation.DataTable, null, ref errorList));
 
-            string[] errors = errorList.Errors.Where(e => e.ErrorType == ErrorItem.eErrorType.Error).Select(e => e.ErrorString).ToArray();
-            Assert.Equal("earlier|Data Source|-1", errors[0]);
-            Assert.Contains(errors, e => e.StartsWith("Field 'Colour' referred in Level 'Size'"));
-            Assert.Contains(errors, e => e.StartsWith("Dimension name is too long.") && e.Contains("A Dimension Name Too Long"));
-            Assert.Equal(3, errors.Length);
+                string[] errors = errorList.Errors.Where(e => e.ErrorType == ErrorItem.eErrorType.Error).Select(e => e.ErrorString).ToArray();
+                Assert.Equal("earlier|Data Source|-1", errors[0]);
+                Assert.Contains(errors, e => e.StartsWith("Field 'Colour' referred in Level 'Size'"));
+                Assert.Contains(errors, e => e.StartsWith("Dimension name is too long.") && e.Contains("A Dimension Name Too Long"));
+                Assert.Equal(3, errors.Length);
+            });
         }
 
         [Fact]
         public void ValidProjectBuildsCubeAndValidateCubeCountsMembers()
         {
-            CubeProject project = m_source.NewProject();
-            Assert.True(DatasetTransformation.TransformSync(project, 100, 30), DatasetTransformation.ErrorMessage);
-            var errorList = new ErrorList();
-            Assert.True(project.ValidateCubeProject(DatasetTransformation.DataTable, null, ref errorList));
-
-            string tempFolder = "", tempCube = "";
-            DataColumnCollection columns = null;
-            Assert.True(DatasetTransformation.TransformAnBuildCubeAsync(project, ref tempFolder, ref tempCube, ref columns, 30), DatasetTransformation.ErrorMessage);
-
-            Assert.True(File.Exists(project.CubeFile));
-            Assert.True(columns.Contains("Label"));
-            using (var connection = new AdomdConnection("Provider=MSOLAP.2;Data Source=" + tempCube + ";ConnectTo=8.0"))
+            UiThread.Run(() =>
             {
-                connection.Open();
-                Assert.True(project.ValidateCube(connection, tempCube, ref errorList));
-            }
-            // Size has one member under each of the three regions: no more than its parent level.
-            Assert.Contains(errorList.Errors, e => e.ErrorType == ErrorItem.eErrorType.Warning && e.ErrorString.StartsWith("The level 'Size' has fewer members than the higher level 'Region'"));
-            Assert.Equal(0, errorList.ErrorCount);
+                CubeProject project = m_source.NewProject();
+                project.CubeCalculations.Add(new CubeCalculatedMember("Twice", "[Measures].[Amount]*2", "", "[Measures]", -1, "#,##0"));
+                project.CubeCalculations.Add(new CubeSet("East Only", "{[Region].[All].[East]}", ""));
+                Assert.True(DatasetTransformation.TransformSync(project, 100, 30), DatasetTransformation.ErrorMessage);
+                var errorList = new ErrorList();
+                Assert.True(project.ValidateCubeProject(DatasetTransformation.DataTable, null, ref errorList));
+
+                string tempFolder = "", tempCube = "";
+                DataColumnCollection columns = null;
+                Assert.True(DatasetTransformation.TransformAnBuildCubeAsync(project, ref tempFolder, ref tempCube, ref columns, 30), DatasetTransformation.ErrorMessage);
+
+                Assert.True(File.Exists(project.CubeFile));
+                Assert.True(columns.Contains("Label"));
+                using (var connection = new AdomdConnection("Provider=MSOLAP.2;Data Source=" + tempCube + ";ConnectTo=8.0"))
+                {
+                    connection.Open();
+                    Assert.True(project.ValidateCube(connection, tempCube, ref errorList));
+                }
+                // Size has one member under each of the three regions: no more than its parent level.
+                Assert.Contains(errorList.Errors, e => e.ErrorType == ErrorItem.eErrorType.Warning && e.ErrorString.StartsWith("The level 'Size' has fewer members than the higher level 'Region'"));
+                Assert.Equal(0, errorList.ErrorCount);
+            });
         }
     }
 }

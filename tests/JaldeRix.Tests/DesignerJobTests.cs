@@ -122,7 +122,7 @@ namespace JaldeRix.Tests
                         tables.SelectedIndex = tables.Items.Cast<object>().Select(o => o.ToString()).ToList().IndexOf("Sales");
                         Designer.Press(form, "Add");
                         form.Close();
-                    });
+                    }, form => form.Text == "Add Object");
                     designer.Click("toolStripButtonAddTable");
 
                     DataTable preview = (DataTable)designer.Get<Infragistics.Win.UltraWinGrid.UltraGrid>("dataGridView1").DataSource;
@@ -199,22 +199,6 @@ namespace JaldeRix.Tests
             });
         }
 
-        /// <summary>Drops the selected fields (or the cube node being dragged) on a node of the cube tree.</summary>
-        private static void Drop(Designer designer, TreeNode target)
-        {
-            TreeView tree = designer.Get<TreeView>("treeViewCubeStructure");
-            tree.ExpandAll();
-            Point point = tree.PointToScreen(new Point(target.Bounds.X + 4, target.Bounds.Y + target.Bounds.Height / 2));
-            typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(tree, new object[] { new DragEventArgs(new DataObject("x"), 0, point.X, point.Y, DragDropEffects.All, DragDropEffects.Move) });
-        }
-
-        private static void SelectFields(Designer designer, params string[] names)
-        {
-            UltraTree fields = designer.Get<UltraTree>("treeViewSelectedFields");
-            fields.SelectedNodes.AddRange(fields.Nodes[0].Nodes.Where(n => names.Contains(n.Text)), true);
-        }
-
         [Fact]
         public void C7_FieldsDraggedIntoLevelsEditedMovedAndDeleted()
         {
@@ -225,8 +209,8 @@ namespace JaldeRix.Tests
                     NewProject(designer, "Structure", SalesQuery);
                     TreeView tree = designer.Get<TreeView>("treeViewCubeStructure");
 
-                    SelectFields(designer, "Product");
-                    Drop(designer, CubeNode(designer, "Dimensions", "Region", "<Drag New Level>"));
+                    designer.SelectFields("Product");
+                    designer.Drop(CubeNode(designer, "Dimensions", "Region", "<Drag New Level>"));
                     Assert.Equal(new[] { "Region", "Product" }, ChildTexts(CubeNode(designer, "Dimensions", "Region")));
 
                     tree.SelectedNode = CubeNode(designer, "Dimensions", "Region", "Product");
@@ -239,8 +223,8 @@ namespace JaldeRix.Tests
                     designer.Click("toolStripButtonLevelMoveUp");
                     Assert.Equal(new[] { "Product Level", "Region" }, ChildTexts(CubeNode(designer, "Dimensions", "Region")));
 
-                    SelectFields(designer, "Qty");
-                    Drop(designer, CubeNode(designer, "Dimensions", "Region", "Region", "<Drag New Property>"));
+                    designer.SelectFields("Qty");
+                    designer.Drop(CubeNode(designer, "Dimensions", "Region", "Region", "<Drag New Property>"));
                     tree.SelectedNode = CubeNode(designer, "Dimensions", "Product");
                     designer.Click("toolStripButtonDeleteCubeObject");
 
@@ -265,17 +249,16 @@ namespace JaldeRix.Tests
                     Designer.Pump(() => Dimensions(designer).Contains("Time"));
                     CubeDimension time = designer.Form.CubeProject.CubeDimensionList.Single(d => d.Name == "Time");
                     Assert.Equal(CubeDimension.eDimensionType.Time, time.DimensionType);
-                    Assert.Equal(new[] { CubeLevel.eLevelType.YEAR, CubeLevel.eLevelType.QUARTER, CubeLevel.eLevelType.MONTH, CubeLevel.eLevelType.DAY },
-                        time.Levels.Select(l => l.LevelType));
+                    Assert.Equal("YEAR QUARTER MONTH DAY", string.Join(" ", time.Levels.Select(l => l.LevelType)));
                     DataTable rows = designer.Get<DataTable>("m_QueryTable");
                     Assert.Equal("2023", rows.Rows[0][time.Levels[0].FieldName].ToString());
 
-                    Designer.Answer<CreateBinDimensionForm>(form => { form.BinField = "Amount"; form.BinSize = 10; Designer.Ok(form); });
+                    Designer.Answer<CreateBinDimensionForm>(form => { form.BinField = "Amount"; form.BinSize = 100; Designer.Ok(form); });
                     designer.Click("newBinDimensionToolStripMenuItem");
                     CubeDimension bin = designer.Form.CubeProject.CubeDimensionList.Single(d => d.DimensionType == CubeDimension.eDimensionType.Bin);
                     rows = designer.Get<DataTable>("m_QueryTable");
-                    DataRow row = rows.Rows.Cast<DataRow>().First(r => Convert.ToDouble(r["Amount"]) == 17);
-                    Assert.Equal("10", row[bin.Levels[0].FieldName].ToString());
+                    DataRow row = rows.Rows.Cast<DataRow>().First(r => Convert.ToDouble(r["Amount"]) == 170);
+                    Assert.Equal("100", row[bin.Levels[0].FieldName].ToString());
 
                     Designer.Answer<AddBusinessIntelligenceForm>(form => { form.BIEnhancement = AddBusinessIntelligenceForm.eBIEnhancement.eTimeIntelligence; Designer.Ok(form); });
                     Designer.Answer<CreateTimeIntelligenceForm>(form =>
@@ -303,6 +286,7 @@ namespace JaldeRix.Tests
                 {
                     NewProject(designer, "Built", SalesQuery);
 
+                    designer.Get<Infragistics.Win.UltraWinTabControl.UltraTabControl>("ultraTabDesigner").Tabs[2].Selected = true;
                     ListView calculations = designer.Get<ListView>("listViewCalculations");
                     designer.Click("toolStripButtonNewCalculatedMember");
                     calculations.Items[0].Selected = true;
@@ -325,11 +309,15 @@ namespace JaldeRix.Tests
                     Assert.True(File.Exists(cubeFile));
                     Assert.Equal(ConnectionState.Open, designer.Get<Microsoft.AnalysisServices.AdomdClient.AdomdConnection>("m_QueryConnection").State);
 
+                    // the metadata tree and the function browser feed the calculation editor
+                    OlapControls.OLAPTreeControl metadata = designer.Get<OlapControls.OLAPTreeControl>("olapMetaDataTreeControl");
+                    Assert.Equal("Built", metadata.TreeView.Nodes[0].Text);
+                    Assert.True(designer.Get<TreeView>("treeViewMDXFunctions").Nodes[0].Nodes.Count > 0);
+
                     calculations.Items[1].Selected = true;
-                    bool syntaxOk = false;
-                    Designer.Answer<Form>(box => { syntaxOk = true; Designer.Press(box, "OK"); }, "MessageBox");
+                    Func<bool> syntaxOk = Designer.AnswerMessageBox("OK");
                     designer.Click("toolStripButtonCheckSyntax");
-                    Assert.True(syntaxOk);
+                    Assert.True(syntaxOk());
 
                     designer.Get<Infragistics.Win.UltraWinTabControl.UltraTabControl>("ultraTabDesigner").Tabs[3].Selected = true;
                     OlapControls.CubeBrowserControl browser = designer.Get<OlapControls.CubeBrowserControl>("cubeBrowserControl1");

@@ -50,10 +50,10 @@ namespace OlapControls.Tests
             return dialog;
         }
 
-        // D11 "select members": members and a descendants function picked in the tree, sorted and cut to the
-        // top 2 by Amount; OK writes the settings, whose MDX the engine answers with those members.
+        // D11 "select members": members, a descendants function and a level picked in the tree, sorted, cut to the
+        // top 2 or filtered by Amount; OK writes the settings, whose MDX the engine answers with those members.
         [Fact]
-        public void MemberBrowserSelectsSortsAndTakesTopN()
+        public void MemberBrowserSelectsSortsFiltersAndTakesTopN()
         {
             using (var cube = new SalesCube())
             using (AdomdConnection connection = cube.Open())

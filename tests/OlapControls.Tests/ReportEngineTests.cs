@@ -167,6 +167,10 @@ namespace OlapControls.Tests
                 Assert.Equal(2, shapes.Count);
                 SpreadsheetGear.Charts.ISeries series = shapes[0].Chart.SeriesCollection[0];
                 Assert.Equal("{30,30}", series.Values.ToString().Replace(" ", ""));
+                // Both charts share one value scale: Veg's (7, 5) is drawn against Fruit's 30.
+                SpreadsheetGear.Charts.IAxis vegAxis = shapes[1].Chart.Axes[SpreadsheetGear.Charts.AxisType.Value];
+                Assert.Equal(0.0, vegAxis.MinimumScale);
+                Assert.Equal(30.0, vegAxis.MaximumScale);
             }
         }
 

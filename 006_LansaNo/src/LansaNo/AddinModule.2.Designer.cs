@@ -53,7 +53,7 @@ namespace LansaNo {
         
         private void adxRibbonButtonFromExternalData_OnClick(object sender, AddinExpress.MSO.IRibbonControl control, bool pressed) {
 			using (new ExcelUILanguageHelper()) {
-    			CmdCubeTableFromDatabase(CubeBuilder.ConnectionTypes.Access);
+    			CmdCubeTableFromDatabase(CubeBuilder.ConnectionTypes.MSAccess);
 			}
         }
         
@@ -259,7 +259,7 @@ namespace LansaNo {
         
         private void adxRibbonButtonFromMicrosoftAccess_OnClick(object sender, AddinExpress.MSO.IRibbonControl control, bool pressed) {
 			using (new ExcelUILanguageHelper()) {
-                CmdCubeTableFromDatabase(CubeBuilder.ConnectionTypes.Access);
+                CmdCubeTableFromDatabase(CubeBuilder.ConnectionTypes.MSAccess);
 			}
         }
         
@@ -283,13 +283,13 @@ namespace LansaNo {
         
         private void adxRibbonButtonFromOthers_OnClick(object sender, AddinExpress.MSO.IRibbonControl control, bool pressed) {
 			using (new ExcelUILanguageHelper()) {
-                CmdCubeTableFromDatabase(CubeBuilder.ConnectionTypes.Others);
+                CmdCubeTableFromDatabase(CubeBuilder.ConnectionTypes.OLEDB);
 			}
         }
         
         private void adxRibbonButtonFromMicrosoftSQLServer_OnClick(object sender, AddinExpress.MSO.IRibbonControl control, bool pressed) {
 			using (new ExcelUILanguageHelper()) {
-                CmdCubeTableFromDatabase(CubeBuilder.ConnectionTypes.Sql);
+                CmdCubeTableFromDatabase(CubeBuilder.ConnectionTypes.MSSQL);
 			}
         }
 

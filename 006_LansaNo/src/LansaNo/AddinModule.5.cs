@@ -336,7 +336,7 @@ namespace LansaNo
             if (this.m_pivotTableRenderer.GetActiveMemberOnAxis(out activeColumnMember,
                 out memberBrowserSettings))
             {
-                bool microChart = this.m_pivotTableRenderer.IsMicroChartMember(activeColumnMember);
+                bool microChart = this.m_pivotTableRenderer.IsMicroChartMember();
                 this.rollUpToolStripMenuItem.Enabled = !microChart;
                 this.drillDownToolStripMenuItem.Enabled = !microChart;
                 this.insertMicroChartstoolStripMenuItem.Visible = !microChart;

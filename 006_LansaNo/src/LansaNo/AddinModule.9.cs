@@ -8,6 +8,7 @@ using AddinExpress.MSO;
 using OlapControls;
 using LansaNo.Properties;
 using CubeBuilder;
+using JaldeRix;
 using System.IO;
 using System.Data;
 using MeldeTra.Tools;
@@ -568,11 +569,11 @@ namespace LansaNo
                 {
                     case TutorialTaskPane.eTutorialCommands.CreateNewCubeFromAccess:
                         if (ExcelApp.ActiveWorkbook == null) ExcelApp.Workbooks.Add();
-                        CmdCubeTableFromDatabase(CubeBuilder.ConnectionTypes.MicrosoftAccess);
+                        CmdCubeTableFromDatabase(CubeBuilder.ConnectionTypes.MSAccess);
                         break;
                     case TutorialTaskPane.eTutorialCommands.CreateNewCubeFromSQLServer:
                         if (ExcelApp.ActiveWorkbook == null) ExcelApp.Workbooks.Add();
-                        CmdCubeTableFromDatabase(CubeBuilder.ConnectionTypes.MicrosoftSQLServer);
+                        CmdCubeTableFromDatabase(CubeBuilder.ConnectionTypes.MSSQL);
                         break;
                     case TutorialTaskPane.eTutorialCommands.CreateNewCubeFromText:
                         if (ExcelApp.ActiveWorkbook == null) ExcelApp.Workbooks.Add();

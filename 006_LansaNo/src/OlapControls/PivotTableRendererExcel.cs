@@ -38,6 +38,25 @@ namespace OlapControls
 
         public Excel._Application ExcelApp { set { m_app = value; } }
 
+        /// <summary>The renderer of "Refresh All": renders without freezing panes or selecting the report.</summary>
+        public bool IsInBatchMode { get; set; }
+
+        /// <summary>Name of the series of a chart cell (row, col relative to the first data cell): its row and column members less the measure.</summary>
+        private string GetSeriesName(int row, int col)
+        {
+            List<string> captions = new List<string>();
+            for (int axis = 0; axis < 2 && axis < m_cellSet.Axes.Count; axis++)
+            {
+                int pos = axis == 0 ? col : row;
+                if (pos < 0 || pos >= m_cellSet.Axes[axis].Positions.Count) continue;
+                foreach (Member member in m_cellSet.Axes[axis].Positions[pos].Members)
+                {
+                    if (!member.UniqueName.StartsWith("[Measures]")) captions.Add(member.Caption);
+                }
+            }
+            return string.Join("/", captions.ToArray());
+        }
+
         public Excel.Workbook Workbook
         {
             get { return m_workbook; }
@@ -357,16 +376,16 @@ namespace OlapControls
 
         public override bool CheckIfReportOverwritesContents()
         {
-            if (RenderType != eRenderType.FillReport)
+            if (RenderType != eRenderType.HTML)
                 return true;
 
 
-            if (m_colCountReport0 > Settings.ColumnsCount && Settings.ColumnsCount > 0)
+            if (m_colCountReport > Settings.ColumnsCount && Settings.ColumnsCount > 0)
             {
                 Excel.Range rng = null;
                 try
                 {
-                    rng = (Excel.Range)m_worksheet.get_Range(m_worksheet.Cells[m_rowReport + 1, m_colReport + Settings.ColumnsCount + 1], m_worksheet.Cells[m_rowReport + m_rowCountReport0, m_colReport + m_colCountReport0]);
+                    rng = (Excel.Range)m_worksheet.get_Range(m_worksheet.Cells[m_rowReport + 1, m_colReport + Settings.ColumnsCount + 1], m_worksheet.Cells[m_rowReport + m_rowCountReport, m_colReport + m_colCountReport]);
                 }
                 catch { }
 
@@ -391,12 +410,12 @@ namespace OlapControls
             }
 
 
-            if (m_rowCountReport0 > Settings.RowsCount && Settings.RowsCount > 0)
+            if (m_rowCountReport > Settings.RowsCount && Settings.RowsCount > 0)
             {
                 Excel.Range rng = null;
                 try
                 {
-                    rng = (Excel.Range)m_worksheet.get_Range(m_worksheet.Cells[m_rowReport + Settings.RowsCount + 1, m_colReport + 1], m_worksheet.Cells[m_rowReport + m_rowCountReport0, m_colReport + m_colCountReport0]);
+                    rng = (Excel.Range)m_worksheet.get_Range(m_worksheet.Cells[m_rowReport + Settings.RowsCount + 1, m_colReport + 1], m_worksheet.Cells[m_rowReport + m_rowCountReport, m_colReport + m_colCountReport]);
                 }
                 catch { }
 
@@ -437,7 +456,7 @@ namespace OlapControls
                 LoadColors((Excel.Workbook)m_worksheet.Parent);
 
                 Excel.Range rngFilters = null;
-                if (Settings.FilterSettings.Count > 0 && RenderType != eRenderType.FillReport)
+                if (Settings.FilterSettings.Count > 0 && RenderType != eRenderType.HTML)
                 {
                     rngFilters = m_worksheet.get_Range(m_worksheet.Cells[m_rowReport + 1, m_colReport + 1], m_worksheet.Cells[m_rowReport + Settings.FilterSettings.Count, m_colReport + 2]);
                     try
@@ -1352,7 +1371,7 @@ namespace OlapControls
                 if (Settings.PreserveFormatting)
                 {
 
-                    Excel.Range rngRowHeader = m_worksheet.get_Range(m_worksheet.Cells[m_rowCellset + 2, m_colReport + 1], m_worksheet.Cells[m_rowReport + m_settings.RowsCount, m_colReport + m_colCountReportRowAxis]);
+                    Excel.Range rngRowHeader = m_worksheet.get_Range(m_worksheet.Cells[m_rowCellset + 2, m_colReport + 1], m_worksheet.Cells[m_rowReport + m_settings.RowsCount, m_colReport + m_colCountRowHeaders]);
                     rngRowHeader.ClearFormats();
                 }
 
@@ -1392,8 +1411,8 @@ namespace OlapControls
 
             if (Settings.PreserveFormatting)
             {
-                Excel.Range rngColHeader = m_worksheet.get_Range(m_worksheet.Cells[m_rowCellset + 1, m_colReport], m_worksheet.Cells[m_rowCellset + 1, m_colReport + m_colCountReportRowAxis]);
-                Excel.Range rngRowHeader = m_worksheet.get_Range(m_worksheet.Cells[m_rowCellset + 2, m_colReport], m_worksheet.Cells[m_rowCellset + m_rowCountCellset, m_colReport + m_colCountReportRowAxis]);
+                Excel.Range rngColHeader = m_worksheet.get_Range(m_worksheet.Cells[m_rowCellset + 1, m_colReport], m_worksheet.Cells[m_rowCellset + 1, m_colReport + m_colCountRowHeaders]);
+                Excel.Range rngRowHeader = m_worksheet.get_Range(m_worksheet.Cells[m_rowCellset + 2, m_colReport], m_worksheet.Cells[m_rowCellset + m_rowCountCellset, m_colReport + m_colCountRowHeaders]);
 
                 rngColHeader.Copy(System.Reflection.Missing.Value);
                 rngRowHeader.PasteSpecial(Excel.XlPasteType.xlPasteFormats, Excel.XlPasteSpecialOperation.xlPasteSpecialOperationNone, true, false);
@@ -1410,7 +1429,7 @@ namespace OlapControls
 
             Excel.Range rng = (Excel.Range)m_worksheet.get_Range(m_worksheet.Cells[m_rowCellset + 1, m_colCellset + 1], m_worksheet.Cells[m_rowCellset + m_rowCountCellset, m_colCellset + m_colCountCellset]);
 
-            if (!Settings.QueryHasCharts && RenderType == eRenderType.FillReport)
+            if (!Settings.QueryHasCharts && RenderType == eRenderType.HTML)
             {   //It's faster to copy values instead of fill down/right.
                 Excel.Range rngAll = m_worksheet.get_Range(m_worksheet.Cells[m_rowCellset + 1, m_colCellset + 1], m_worksheet.Cells[m_rowCellset + m_rowCountCellset, m_colCellset + m_colCountCellset]);
                 rngAll.Value2 = m_values;
@@ -1458,7 +1477,7 @@ namespace OlapControls
             }
             for (int i = 0; i < Settings.ColumnSettings.Count; i++)
             {
-                Excel.Range rngVLevel = (Excel.Range)m_worksheet.Cells[m_rowBody + i + 1, m_colCellset + 1];
+                Excel.Range rngVLevel = (Excel.Range)m_worksheet.Cells[m_rowCellset - m_rowCountColumnHeaders + i + 1, m_colCellset + 1];
                 sHRange += rngVLevel.get_Address(true, false, Excel.XlReferenceStyle.xlA1, false, System.Reflection.Missing.Value) + ",";
             }
             sHRange = sHRange.Substring(0, sHRange.Length - 1);
@@ -1474,7 +1493,7 @@ namespace OlapControls
 
 
             int iCount;
-            if (RenderType == eRenderType.DrillDown)
+            if (RenderType == eRenderType.Formulas)
             {
                 bool multiselectMeasure = false;
                 MemberBrowserSettings measureFilterSettings = null;
@@ -1577,7 +1596,7 @@ namespace OlapControls
 
                     if (settings.SelectedMembers.Count == 0)
                     {
-                        SetFormula(m_rowReport + iCount, m_colReport + 1, string.Format("=CUBEMEMBER(\"{0}\",\"{1}\")", Settings.ConnectionName, GetDefaultMemberUniqueName(settings.Hierarchy)));
+                        SetFormula(m_rowReport + iCount, m_colReport + 1, string.Format("=CUBEMEMBER(\"{0}\",\"{1}\")", Settings.ConnectionName, settings.Hierarchy.UniqueName + ".DefaultMember"));
                     }
                     else
                     {

@@ -107,6 +107,18 @@ namespace CubeBuilder
 
 		#region Methods
 
+		/// <summary>
+		/// Ends a pending ShowDialog2 through DialogResult: Mono leaves the owner window disabled
+		/// when a modal form is ended by Hide.
+		/// </summary>
+		public new void Hide()
+		{
+			if (Modal)
+				DialogResult = DialogResult.Cancel;
+			else
+				base.Hide();
+		}
+
 		public void HideForm()
 		{
 			try

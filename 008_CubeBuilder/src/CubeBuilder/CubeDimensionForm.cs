@@ -96,9 +96,9 @@ namespace CubeBuilder
 			if (m_connnection != null)
 			{
 				dropDownMemberTreeDefaultMember.Connection = m_connnection;
-				// The dimension name is bracketed as the hierarchy's unique name, so "Product"
-				// becomes "[Product]".
-				dropDownMemberTreeDefaultMember.Hierarchy = new OlapControls.MdHierarchy(this.CubeName, "", "[" + m_dimension.Name + "]", "", "", "", "", "", "",
+				// The dimension's cube name is bracketed as the hierarchy's unique name, so "Product"
+				// becomes "[Product]" and a binned "Size" becomes "[@Size]".
+				dropDownMemberTreeDefaultMember.Hierarchy = new OlapControls.MdHierarchy(this.CubeName, "", "[" + m_dimension.Name2 + "]", "", "", "", "", "", "",
 								0, 0, false, true, OlapControls.MdDimension.eDimensionType.Regular, OlapControls.MdHierarchy.eHierarchyStructure.Balanced,
 								OlapControls.MdHierarchy.eHierarchyOrigin.AttributeHierarchy, OlapControls.MdHierarchy.eInstanceSelection.MultipleSelect, 0);
 				dropDownMemberTreeDefaultMember.RebuildTree();

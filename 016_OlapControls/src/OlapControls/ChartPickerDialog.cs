@@ -610,7 +610,7 @@ namespace OlapControls
 
             int i;
 
-            for (i = 0; i < chartPicker.Rows.Count; ++i)
+            for (i = 0; i < chartPicker.Columns.Count; ++i)
             {
                 if (!chartPicker.Cells[i, 1].Enabled && !chartPicker.Cells[i, 2].Enabled)
                 {

@@ -12,7 +12,7 @@ namespace OlapControls
         private bool m_firstCall = false;
         private Dictionary<string, string> m_excelNames = new Dictionary<string, string>();
         private PivotTableVariables m_PivotTableVariables = new PivotTableVariables();
-        private ChartType m_chartType = ChartType.Column;
+        private BraneTia.SparkRenderer.ChartType m_chartType = BraneTia.SparkRenderer.ChartType.Columns;
         private AdomdConnection m_connection = new AdomdConnection();
         private string m_cubeName = "";
         private MdMemberFunctionMicroChart m_mdMemberFunctionMicroChart = new MdMemberFunctionMicroChart();
@@ -41,7 +41,7 @@ namespace OlapControls
             set { m_PivotTableVariables = value; }
         }
 
-        public ChartType ChartType
+        public BraneTia.SparkRenderer.ChartType ChartType
         {
             get { return m_chartType; }
             set { m_chartType = value; }
@@ -85,7 +85,7 @@ namespace OlapControls
 
             //Categories
             bool allowCategoryHierarchy = false;
-            if (this.m_chartType == ChartType.StackedBar || this.m_chartType == ChartType.StackedArea)
+            if (this.m_chartType == BraneTia.SparkRenderer.ChartType.Stacked)
             {
                 allowCategoryHierarchy = false;
 
@@ -124,7 +124,7 @@ namespace OlapControls
                     }
 
                     //For these chart types try to find a time hierarchy
-                    if (this.m_chartType == ChartType.Column || this.m_chartType == ChartType.Bar || this.m_chartType == ChartType.Line || this.m_chartType == ChartType.Area)
+                    if (this.m_chartType == BraneTia.SparkRenderer.ChartType.Columns || this.m_chartType == BraneTia.SparkRenderer.ChartType.Bar || this.m_chartType == BraneTia.SparkRenderer.ChartType.Line || this.m_chartType == BraneTia.SparkRenderer.ChartType.Area)
                     {
                         //Select first time hierarchy
                         foreach (MdDimension dimension in dimensionList)

@@ -281,6 +281,8 @@ namespace OlapControls
 
 			if (m_axisSettings.Type == AxisSettings.eAxisType.Category)
 			{
+				// a format outside the list selects nothing (-1) and stays as it was
+				if (comboBoxCategoryLabelFormat.SelectedIndex >= 0)
 				{
 					m_axisSettings.CategoryLabelsTimeFormat = GetCategoryFormatStringFromIndex(comboBoxCategoryLabelFormat.SelectedIndex);
 				}

@@ -44,6 +44,7 @@ namespace OlapControls
             {
                 dlg.Connection = connection;
                 dlg.CubeName = cubeName;
+                dlg.ChartType = (SparkRenderer.ChartType)func.ChartType;
                 dlg.PivotTableControlSettings = settings;
                 dlg.MdMemberFunctionMicroChart = func;
                 if (settings != null)

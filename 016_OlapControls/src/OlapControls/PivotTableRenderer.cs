@@ -60,7 +60,6 @@ namespace OlapControls
         protected string[] m_colAxisMeasures = new string[0];
         protected string m_defaultMeasure = "";
         protected int m_selectedRow = -1, m_selectedColumn = -1;
-        protected double m_lastChartCellWidth, m_lastChartCellHeight;
         protected bool m_isRendering;
 
         private QueryExecutor m_queryExecutor = new QueryExecutor();
@@ -96,7 +95,7 @@ namespace OlapControls
             set { m_renderType = value; }
         }
 
-        public CellSet CellSet { get { return m_cellSet; } }
+        public CellSet CellSet { get { return m_cellSet; } set { m_cellSet = value; } }
 
         public bool IsRendering { get { return m_isRendering; } }
 
@@ -271,11 +270,19 @@ namespace OlapControls
                 DisplayFilters();
                 DisplayColumnHeaders();
                 DisplayRowHeaders();
+                // Chart cells and the header columns left of them get their size before the
+                // charts are laid over the cells.
+                if (m_settings.QueryHasCharts)
+                {
+                    if (m_colCellset > m_colReport)
+                        AutoFitColumns(m_rowReport, m_colReport, m_rowReport + m_rowCountReport - 1, m_colCellset - 1);
+                    RezizeGrid();
+                }
+                AfterReportSizeCalculated();
                 DisplayCells();
                 RenderMicroCharts();
                 FormatTable();
                 AfterCellsetRendered();
-                AfterReportSizeCalculated();
                 FormatCharts();
                 if (m_settings.FillDownFormulas)
                     FillDownFormulas();
@@ -450,8 +457,17 @@ namespace OlapControls
 
         #region Display
 
-        private static string MemberCaption(Member member, MemberBrowserSettings settings)
+        private string MemberCaption(Member member, MemberBrowserSettings settings)
         {
+            // A chart-data member is shown as its measure.
+            string chartPrefix = "ChartData_" + PivotTableControlSettings.CHART_DATA_GUID + " ";
+            if (member.Caption.StartsWith(chartPrefix))
+            {
+                string measure = member.Caption.Substring(chartPrefix.Length);
+                if (measure == "DefaultMember")
+                    measure = m_defaultMeasure.Substring(m_defaultMeasure.LastIndexOf('.') + 1).Trim('[', ']');
+                return measure;
+            }
             if (settings == null || !settings.ShowAncestorsInMemberCaption)
                 return member.Caption;
             List<string> path = new List<string>();
@@ -608,15 +624,7 @@ namespace OlapControls
                 if (m_settings.BandedColumns && !m_settings.QueryHasCharts)
                     FormatStrippedColumns(tableTop, m_colCellset, lastRow, lastCol, tfs.BandedRowsAndColumnsSize, tfs.ValidBandedRowsAndColumnsColor);
             }
-            if (m_settings.QueryHasCharts)
-            {
-                RezizeGrid();
-                m_lastChartCellWidth = m_settings.ChartCellWidth;
-                m_lastChartCellHeight = m_settings.ChartCellHeight;
-                if (m_colCellset > m_colReport)
-                    AutoFitColumns(m_rowReport, m_colReport, lastRow, m_colCellset - 1);
-            }
-            else if (m_settings.AutoFitColumns)
+            if (!m_settings.QueryHasCharts && m_settings.AutoFitColumns)
             {
                 AutoFitColumns(m_rowReport, m_colReport, lastRow, lastCol);
             }

@@ -26,6 +26,7 @@ namespace ExcelHost
             }
             string addinPath = Path.GetFullPath(args[0]);
             string addinDir = Path.GetDirectoryName(addinPath);
+            MouseHooks.Folder = addinDir;
             AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
             {
                 string file = Path.Combine(addinDir, new AssemblyName(e.Name).Name + ".dll");

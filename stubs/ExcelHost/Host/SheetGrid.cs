@@ -204,7 +204,8 @@ namespace ExcelHost
                     app.UserSelect(RangeOf(cell.Item1, cell.Item2, cell.Item1, cell.Item2), null);
                 }
                 Invalidate();
-                if (!app.UserRightClick((Excel.Range)app.Selection)) cellMenu.Show(this, e.Location);
+                if (!app.UserRightClick((Excel.Range)app.Selection) && MouseHooks.Send(MouseHooks.WM_RBUTTONDOWN, PointToScreen(e.Location)) == 0)
+                    cellMenu.Show(this, e.Location);
             }
         }
 

@@ -96,6 +96,8 @@ namespace EldaRex.Designer
             // imageListWebDesignerLarge
             // 
             this.imageListWebDesignerLarge.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListWebDesignerLarge.ImageStream")));
+            // blank placeholders: the .resx holds no image stream (Mono cannot read one)
+            this.imageListWebDesignerLarge.Images.AddRange(new System.Drawing.Image[] { new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16) });
             this.imageListWebDesignerLarge.TransparentColor = System.Drawing.Color.Transparent;
             this.imageListWebDesignerLarge.Images.SetKeyName(0, "data_gear.png");
             this.imageListWebDesignerLarge.Images.SetKeyName(1, "environment_view.png");
@@ -133,6 +135,8 @@ namespace EldaRex.Designer
             // imageListWebDesignerSmall
             // 
             this.imageListWebDesignerSmall.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListWebDesignerSmall.ImageStream")));
+            // blank placeholders: the .resx holds no image stream (Mono cannot read one)
+            this.imageListWebDesignerSmall.Images.AddRange(new System.Drawing.Image[] { new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16) });
             this.imageListWebDesignerSmall.TransparentColor = System.Drawing.Color.Transparent;
             this.imageListWebDesignerSmall.Images.SetKeyName(0, "environment_view.png");
             this.imageListWebDesignerSmall.Images.SetKeyName(1, "data_gear.png");

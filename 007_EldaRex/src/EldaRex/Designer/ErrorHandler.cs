@@ -29,6 +29,7 @@ namespace EldaRex.Designer
 		public static ErrorDetails HandleException(Exception ex)
 		{
 			ErrorDetails errObject = new ErrorDetails();
+			errObject.Message = ex.Message;
 
 			if (ex.InnerException != null && ex.InnerException is System.Net.Sockets.SocketException)
 			{

@@ -11,6 +11,7 @@ using System.Xml.Serialization;
 using CubeBuilder;
 using Infragistics.Win;
 using OlapControls;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace EldaRex.Designer
 {

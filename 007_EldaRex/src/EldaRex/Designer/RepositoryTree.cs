@@ -499,11 +499,11 @@ namespace EldaRex.Designer
                         this.Refresh();
                         WebTaskDefinition td = frm.GetTaskDefinition();
                         string taskDefinition = string.Empty;
+                        td.TaskId = ro.Id;
                         if (frm.chkEnableSchedule.Checked)
                         {
                             taskDefinition = MeldeTra.Tools.GenericXmlSerializer.Serialize(td);
                         }
-                        td.TaskId = ro.Id;
 
                         _webServiceClient.RepositoryService.UpdateScheduleTask(ro.Id, taskDefinition);
 
@@ -537,8 +537,8 @@ namespace EldaRex.Designer
                     url = url + "&ShowTabs=true";
                     if (!string.IsNullOrEmpty(_webServiceClient.UserName))
                     {
-                        url = url + "&User=" + _webServiceClient.UserName;
-                        url = url + "&Password=" + _webServiceClient.Password;
+                        url = url + "&UID=" + _webServiceClient.UserName;
+                        url = url + "&PWD=" + _webServiceClient.Password;
                     }
                     System.Diagnostics.Process.Start(url);
                 }
@@ -870,8 +870,8 @@ namespace EldaRex.Designer
             string strURL = ApplicationPath;
             if (!string.IsNullOrEmpty(_webServiceClient.UserName))
             {
-                strURL = strURL + "?User=" + _webServiceClient.UserName;
-                strURL = strURL + "&Password=" + _webServiceClient.Password;
+                strURL = strURL + "?UID=" + _webServiceClient.UserName;
+                strURL = strURL + "&PWD=" + _webServiceClient.Password;
             }
             System.Diagnostics.Process.Start(strURL);
         }

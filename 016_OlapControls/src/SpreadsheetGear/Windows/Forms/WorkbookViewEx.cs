@@ -1,9 +1,7 @@
-using System.Windows.Forms;
-
 namespace SpreadsheetGear.Windows.Forms
 {
     /// <summary>
-    /// The workbook view of the report renderers: a WorkbookView that tells after each paint, so
+    /// The workbook view of the report renderers: a WorkbookView that tells when it paints, so
     /// the renderer can follow row and column sizes the user dragged.
     /// </summary>
     public class WorkbookViewEx : WorkbookView
@@ -11,11 +9,13 @@ namespace SpreadsheetGear.Windows.Forms
         public delegate void OnPaintDelegate();
         public event OnPaintDelegate PaintEvent;
 
-        protected override void OnPaint(PaintEventArgs e)
+        public WorkbookViewEx()
         {
-            base.OnPaint(e);
-            if (PaintEvent != null)
-                PaintEvent();
+            Paint += delegate
+            {
+                if (PaintEvent != null)
+                    PaintEvent();
+            };
         }
     }
 }

@@ -1,0 +1,115 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Web.Services.Protocols;
+using System.Windows.Forms;
+using System.Xml;
+using EldaRex.Designer;
+using EldaRex.Designer.WebService;
+using Infragistics.Win.UltraWinTree;
+using MeldeTra.Documents.Publisher;
+using MeldeTra.Documents.Repository;
+using MeldeTra.Tools;
+using Xunit;
+using Excel = Microsoft.Office.Interop.Excel;
+
+namespace EldaRex.Tests
+{
+    public class WebAddinTests : IClassFixture<RepositorySite>
+    {
+        private readonly RepositorySite _site;
+
+        public WebAddinTests(RepositorySite site)
+        {
+            _site = site;
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        private void Connect(RepositoryTree tree)
+        {
+            tree.Username = RepositorySite.User;
+            tree.Password = RepositorySite.Password;
+            tree.ApplicationPath = _site.ApplicationPath;
+            tree.Connect(false);
+        }
+
+        // W1: the admin tree connects with the SOAP header account, shows the root and adds a folder under it
+        [Fact]
+        public void AdminTreeBrowsesAndAddsAFolder()
+        {
+            using (Form form = new Form())
+            {
+                RepositoryTree tree = new RepositoryTree() { AdminMode = true };
+                form.Controls.Add(tree);
+                form.Show();
+                Connect(tree);
+                Assert.True(tree.WebServiceClient.IsAdmin, Field<ErrorProvider>(tree, "errorProvider").GetError(Field<Control>(tree, "textBoxApplicationPath")));
+                UltraTree ultraTree = Field<UltraTree>(tree, "tree");
+                Assert.Equal("0", ultraTree.Nodes[0].Key);
+
+                typeof(RepositoryTree).GetMethod("AddFolder", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, null);
+
+                string id = tree.SelectedObject.Id;
+                EldaRex.Designer.WebService.RepositoryContainer root = tree.WebServiceClient.RepositoryService.GetObjectTree();
+                Assert.Contains(root.Children, c => c.Id == id && c.Type == EldaRex.Designer.WebService.ObjectType.Folder);
+            }
+        }
+
+        // W2: the active workbook goes up with its publish settings (002 Publisher) and appears in the tree
+        [Fact]
+        public void PublishUploadsTheActiveWorkbookWithItsSettings()
+        {
+            Excel.Application excel = new Excel.ApplicationClass();
+            Excel.Workbook book = excel.Workbooks.Add();
+            ((Excel.Worksheet)book.Worksheets[1]).Cells[1, 1].Value2 = 42;
+            using (frmPublish form = new frmPublish() { ExcelApp = excel })
+            {
+                form.Show();
+                Connect(form.repositoryTree);
+                EldaRex.Designer.WebService.RepositoryObject published = form.Publish("0", "Sales.xlsx", "");
+
+                EldaRex.Designer.WebService.RepositoryObject stored = form.repositoryTree.WebServiceClient.RepositoryService.LoadObjectWithContent(published.Id);
+                Assert.Equal("Sales.xlsx", stored.Name);
+                Assert.NotEmpty(stored.BinaryContent);
+                Assert.NotNull(GenericXmlSerializer.Deserialize<WorkbookSettings>(stored.TextContent));
+            }
+        }
+
+        // error boxes keep the message of any exception, and read the service's fault detail
+        [Fact]
+        public void ErrorDetailsKeepTheMessageAndReadTheFaultDetail()
+        {
+            Assert.Equal("disk full", ErrorHandler.HandleException(new InvalidOperationException("disk full")).Message);
+
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml("<detail><Error xmlns='http://tempuri.org/RepositoryService'><ErrorNumber>7</ErrorNumber>"
+                + "<ErrorMessage>Locked</ErrorMessage><ErrorSource>Store</ErrorSource></Error></detail>");
+            ErrorHandler.ErrorDetails details = ErrorHandler.HandleException(
+                new SoapException("fault", SoapException.ServerFaultCode, "", doc.DocumentElement));
+            Assert.Equal("7", details.Number);
+            Assert.Equal("Locked", details.Message);
+        }
+
+        // W4: the schedule dialog hands back the trigger, its days and the task it edits
+        [Fact]
+        public void TaskSchedulerKeepsTheScheduleAndItsTask()
+        {
+            WebTaskDefinition td = new WebTaskDefinition() { TaskId = "cube-1", Type = WebTaskDefinition.TriggerType.Weekly, StartDate = new DateTime(2026, 1, 5, 3, 0, 0) };
+            td.DayOfWeek[2] = true;
+            using (frmTaskScheduler form = new frmTaskScheduler())
+            {
+                form.SetTaskDefinition(td);
+                Assert.True(form.chkEnableSchedule.Checked);
+                WebTaskDefinition result = form.GetTaskDefinition();
+                Assert.Equal("cube-1", result.TaskId);
+                Assert.Equal(WebTaskDefinition.TriggerType.Weekly, result.Type);
+                Assert.Equal(new[] { false, false, true, false, false, false, false }, result.DayOfWeek);
+                Assert.Equal(td.StartDate, result.StartDate);
+            }
+        }
+    }
+}

@@ -1,0 +1,158 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CubeBuilder;
+using Xunit;
+
+namespace JaldeRix.Tests
+{
+    /// <summary>Rules and error paths the designer's jobs rest on.</summary>
+    public class DesignerRuleTests
+    {
+        private const string SalesQuery = "SELECT Region, Product, Amount, Qty FROM Sales";
+
+        private static void NewProject(Designer designer, string connectionName)
+        {
+            Designer.Answer<CreateNewProjectForm>(form =>
+            {
+                ComboBox connections = (ComboBox)Designer.Member(form, "comboBoxConnection");
+                connections.SelectedItem = connections.Items.Cast<ConnectionInfo>().First(c => c.ConnectionName == connectionName);
+                ((TextBox)Designer.Member(form, "textBoxSQL")).Text = SalesQuery;
+                Designer.Ok(form);
+            });
+            designer.Click("newCubeProjectToolStripMenuItem");
+        }
+
+        private static TreeNode Node(Designer designer, params string[] path)
+        {
+            TreeNode node = designer.Get<TreeView>("treeViewCubeStructure").Nodes[0];
+            foreach (string text in path)
+                node = node.Nodes.Cast<TreeNode>().First(n => n.Text == text);
+            return node;
+        }
+
+        [Fact]
+        public void RecentFilesPutTheLastFileFirstWithoutDuplicates()
+        {
+            Ui.Run(() =>
+            {
+                SalesSource.Connection();
+                string[] files = new[] { "A", "B", "C" }.Select(n => Path.Combine(SalesSource.Folder, "Recent" + n + ".CubeProject")).ToArray();
+                using (Designer designer = new Designer())
+                {
+                    NewProject(designer, "Sales");
+                    Designer.Pump(() => designer.Form.CubeProject.CubeMeasuresList.Count > 0);
+                    foreach (string file in files)
+                        designer.SaveAs(file);
+                    designer.SaveAs(files[1]);
+                    Assert.Equal(new[] { files[1], files[2], files[0] }, Global.MRUList.Take(3));
+                    Assert.Equal(1, Global.MRUList.Count(f => f == files[1]));
+                }
+            });
+        }
+
+        [Fact]
+        public void ErrorListDoubleClickSelectsTheObjectAndLeavesLevelPropertiesAlone()
+        {
+            Ui.Run(() =>
+            {
+                SalesSource.Connection();
+                using (Designer designer = new Designer())
+                {
+                    NewProject(designer, "Sales");
+                    Designer.Pump(() => designer.Form.CubeProject.CubeMeasuresList.Count > 0);
+                    TreeView tree = designer.Get<TreeView>("treeViewCubeStructure");
+                    designer.SelectFields("Product");
+                    designer.Drop(Node(designer, "Dimensions", "Region", "Region", "<Drag New Property>"));
+                    CubeLevel region = (CubeLevel)Node(designer, "Dimensions", "Region", "Region").Tag;
+
+                    tree.SelectedNode = Node(designer, "Measures", "Amount");
+                    Designer.Answer<CubeMeasureForm>(form => { ((ComboBox)Designer.Member(form, "comboBoxField")).Text = "Region"; Designer.Ok(form); });
+                    designer.Click("propertyToolStripMenuItem");
+                    designer.Form.CubeProject.CubeFile = Path.Combine(SalesSource.Folder, "Errors.cub");
+                    designer.Click("toolStripButtonBuildCube");
+
+                    ListView errors = designer.Get<ListView>("listViewErrorList");
+                    ListViewItem measureError = errors.Items.Cast<ListViewItem>().Single(i => i.SubItems[2].Text == "Measure 'Amount'");
+                    Assert.Equal("error.png", measureError.ImageKey);
+                    measureError.Selected = true;
+                    typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(errors, new object[] { EventArgs.Empty });
+
+                    Assert.Same(Node(designer, "Measures", "Amount"), tree.SelectedNode);
+                    Assert.Single(region.Properties);
+                }
+            });
+        }
+
+        [Fact]
+        public void NewProjectReportsAConnectionThatFails()
+        {
+            Ui.Run(() =>
+            {
+                SalesSource.Connection();
+                if (!Global.Connections.Connections.Any(c => c.ConnectionName == "Broken"))
+                {
+                    ConnectionInfo broken = new ConnectionInfo();
+                    broken.ConnectionName = "Broken";
+                    broken.ConnectionType = ConnectionTypes.ODBC;
+                    broken.ConnectionString = "Driver=NoSuchDriver;Database=nowhere";
+                    Global.Connections.Add(broken);
+                    Global.Save();
+                }
+                using (Designer designer = new Designer())
+                {
+                    Func<bool> reported = Designer.AnswerMessageBox("OK");
+                    NewProject(designer, "Broken");
+                    Assert.True(reported());
+                }
+            });
+        }
+
+        [Fact]
+        public void ClosingAnOpenedProjectSavesItToItsFileWhenTheCubeWasNeverBuilt()
+        {
+            Ui.Run(() =>
+            {
+                SalesSource.Connection();
+                string file = Path.Combine(SalesSource.Folder, "Unbuilt.CubeProject");
+                using (Designer designer = new Designer())
+                {
+                    NewProject(designer, "Sales");
+                    Designer.Pump(() => designer.Form.CubeProject.CubeMeasuresList.Count > 0);
+                    designer.SaveAs(file);
+                }
+                using (Designer designer = new Designer(file))
+                {
+                    designer.Click("toolStripButtonNewCalculatedMember");
+                    bool fileDialog = false;
+                    Designer.Answer<Form>(dialog => { fileDialog = true; dialog.Close(); }, dialog => dialog.GetType().Name == "DialogForm");
+                    Func<bool> asked = Designer.AnswerMessageBox("Yes");
+                    designer.Form.Close();
+                    Assert.True(asked());
+                    Assert.False(fileDialog);
+                    Assert.Contains("New Calculated Member", File.ReadAllText(file));
+                }
+            });
+        }
+
+        [Fact]
+        public void EmbeddedProjectIsNotSavedWhenTheUserAnswersNo()
+        {
+            Ui.Run(() =>
+            {
+                SalesSource.Connection();
+                using (Designer designer = new Designer(form => form.IsEmbeddedCubeProject = true))
+                {
+                    NewProject(designer, "Sales");
+                    Designer.Pump(() => designer.Form.CubeProject.CubeMeasuresList.Count > 0);
+                    Func<bool> asked = Designer.AnswerMessageBox("No");
+                    designer.Get<ToolStripButton>("toolStripButtonOK").PerformClick();
+                    Assert.True(asked());
+                    Assert.Equal(DialogResult.Abort, designer.Form.DialogResult);
+                }
+            });
+        }
+    }
+}

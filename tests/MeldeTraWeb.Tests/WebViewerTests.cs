@@ -1,0 +1,145 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Web;
+using MeldeTra.Documents.Common;
+using MeldeTra.Web.Site;
+using MeldeTra.Web.Spreadsheet;
+using OfficeOpenXml;
+using OfficeOpenXml.Style;
+using Xunit;
+
+namespace MeldeTraWeb.Tests
+{
+    /// <summary>The viewer's jobs through Webbook, Websheet, BlockGrid and the micro-chart functions, as View.ashx joins them.</summary>
+    public class WebViewerTests
+    {
+        internal static HttpContext NewContext(string query = "")
+        {
+            var request = new HttpRequest("View.ashx", "http://127.0.0.1/View.ashx", query);
+            request.Browser = new HttpBrowserCapabilities { Capabilities = new Hashtable { { "", "" }, { "browser", "Unknown" }, { "majorversion", "0" } } };
+            var context = new HttpContext(request, new HttpResponse(new StringWriter()));
+            HttpContext.Current = context;
+            context.Application["MCR"] = "Images";
+            return context;
+        }
+
+        /// <summary>A published workbook: a bold filled title, long text, a link, a formula on an input cell, a micro chart.</summary>
+        internal static byte[] Workbook()
+        {
+            using (var package = new ExcelPackage())
+            {
+                var ws = package.Workbook.Worksheets.Add("Sales");
+                ws.Cells["A1"].Value = "Sales report";
+                ws.Cells["A1"].Style.Font.Bold = true;
+                ws.Cells["A1"].Style.Fill.PatternType = ExcelFillStyle.Solid;
+                ws.Cells["A1"].Style.Fill.BackgroundColor.SetColor(Color.FromArgb(255, 255, 204, 0));
+                ws.Cells["B3"].Value = "A long text that runs over the next cells";
+                ws.Cells["A4"].Value = "Home";
+                ws.Cells["A4"].Hyperlink = new Uri("http://example.com/");
+                ws.Cells["A5"].Value = "Units";
+                ws.Cells["B5"].Value = 2d;
+                ws.Cells["B6"].Formula = "B5*10";
+                for (int c = 1; c <= 5; c++)
+                    ws.Cells[8, c].Value = (double)(c * c);
+                ws.Cells["F8"].Formula = "MicroColumns(A8:E8)";
+                package.Workbook.Worksheets.Add("Other").Cells["A1"].Value = 1d;
+                return package.GetAsByteArray();
+            }
+        }
+
+        /// <summary>
+        /// Opens the workbook outside a request (under Mono a made-up request context sends configuration reads, which
+        /// EPPlus does on opening, to a web configuration that is not there), as the view handler does in one.
+        /// </summary>
+        private static Webbook Open()
+        {
+            HttpContext context = HttpContext.Current;
+            HttpContext.Current = null;
+            var book = new Webbook(Workbook(), null, null, null, CultureInfo.InvariantCulture, true);
+            book.OnCalculate();
+            HttpContext.Current = context;
+            return book;
+        }
+
+        [Fact]
+        public void PublishedWorkbookRendersAsHtmlWithStylesLinksAndTabs()
+        {
+            NewContext();
+            Webbook book = Open();
+            Websheet sheet = book.Sheets[0];
+            string html = ViewHandler.RenderPage(book, sheet, Path.GetTempPath(), true, true);
+
+            Assert.Contains("class='ewr-sheettable'", html);
+            Assert.Contains(">Sales report<", html);
+            Match title = Regex.Match(html, "<td id='0\\|0'[^>]*class='(s\\d+)'");
+            Assert.True(title.Success, "the title cell has a style class");
+            Match css = Regex.Match(html, "\\." + title.Groups[1].Value + " \\{([^}]*)\\}");
+            Assert.Contains("font-weight:bold", css.Groups[1].Value);
+            Assert.Contains("background-color:#FFCC00", css.Groups[1].Value);
+            Assert.Contains("link='Sales|3|0|http://example.com/|'", html);
+            Assert.Contains(">Other</a>", html);
+
+            // the second render of the same sheet keeps the link's address
+            Assert.Contains("link='Sales|3|0|http://example.com/|'", ViewHandler.RenderPage(book, sheet, Path.GetTempPath(), true, true));
+        }
+
+        [Fact]
+        public void MicroChartFormulaIsDrawnAndServedByTheImageHandler()
+        {
+            NewContext();
+            Webbook book = Open();
+            string html = ViewHandler.RenderPage(book, book.Sheets[0], Path.GetTempPath(), false, false);
+
+            Match url = Regex.Match(html, "src='Images\\.aspx\\?d=([^&]+)&s=(\\d+)&fn=([^']+)'");
+            Assert.True(url.Success, "the micro chart cell links its image");
+            var documents = new DocumentList();
+            documents.Add(book.Id, book);
+            Image image = ImageHandler.Find(documents, url.Groups[1].Value, url.Groups[2].Value, url.Groups[3].Value);
+            Assert.NotNull(image);
+            Assert.True(image.Width > 1 && image.Height > 1);
+            Assert.Null(ImageHandler.Find(documents, url.Groups[1].Value, "7", url.Groups[3].Value));
+        }
+
+        [Fact]
+        public void ChangedInputCellRecalculatesTheSheet()
+        {
+            NewContext();
+            Webbook book = Open();
+            Websheet sheet = book.Sheets[0];
+            Assert.Contains(">20<", ViewHandler.RenderPage(book, sheet, Path.GetTempPath(), false, false));
+
+            sheet.SetValueAndCalculate("B5", 3d);
+
+            Assert.Contains(">30<", ViewHandler.RenderPage(book, sheet, Path.GetTempPath(), false, false));
+        }
+
+        [Fact]
+        public void FormulaArgumentsAreSplitAtTopLevelCommasOnly()
+        {
+            NewContext();
+            Webbook book = Open();
+            const string formula = "=CMicroLine(A1:E1,1,\"G1,G2\",IF(A1>0,1,2),'My, Sheet'!B2)";
+            Assert.Equal("\"G1,G2\"", book.GetArgument(formula, "CMicroLine", 2));
+            Assert.Equal("IF(A1>0,1,2)", book.GetArgument(formula, "CMicroLine", 3));
+            Assert.Equal("'My, Sheet'!B2", book.GetArgument(formula, "CMicroLine", 4));
+            Assert.Equal("", book.GetArgument(formula, "CMicroLine", 5));
+            Assert.Equal("", book.GetArgument("=MicroLine(A1:E1)", "CMicroLine", 0));
+        }
+
+        [Fact]
+        public void ViewerRefusesSessionsWithoutAValidLicence()
+        {
+            HttpContext context = NewContext("rid=1");
+            EldaRex.ConnectionManager.Instance.Init(Environment.MachineName);
+            Assert.False(EldaRex.ConnectionManager.Instance.IsValid);
+
+            new ViewHandler().ProcessRequest(context);
+
+            Assert.Equal(403, context.Response.StatusCode);
+        }
+    }
+}
