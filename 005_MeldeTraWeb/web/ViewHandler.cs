@@ -143,9 +143,16 @@ namespace MeldeTra.Web.Site
             sheet.MergeSheet();
             sheet.GetMicroChartsBitmaps();
 
+            // the used cells, and the cells their text runs over
+            SpreadsheetGear.IRange used = sheet.Worksheet.UsedRange;
+            int lastRow = used.Row + used.RowCount - 1;
+            int lastColumn = used.Column + used.ColumnCount - 1;
+            if (sheet.MergeRange != null)
+                lastColumn = Math.Max(lastColumn, sheet.MergeRange.Column + sheet.MergeRange.ColSpan);
+
             BlockGrid grid = new BlockGrid(sheet,
                 new CellCoordinate(sheet.FirstVisibleRow, sheet.FirstVisibleColumn),
-                new CellCoordinate(sheet.LastVisibleRow, sheet.LastVisibleColumn),
+                new CellCoordinate(lastRow, lastColumn),
                 new Size(int.MaxValue / 2, int.MaxValue / 2), new Size(int.MaxValue / 2, int.MaxValue / 2), Point.Empty);
             grid.ShowGridLines = gridLines;
             grid.ImagePath = imagePath;

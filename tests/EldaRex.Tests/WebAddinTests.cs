@@ -66,10 +66,11 @@ namespace EldaRex.Tests
             Excel.Application excel = new Excel.ApplicationClass();
             Excel.Workbook book = excel.Workbooks.Add();
             ((Excel.Worksheet)book.Worksheets[1]).Cells[1, 1].Value2 = 42;
-            using (frmPublish form = new frmPublish() { ExcelApp = excel })
+            EldaRex.Designer.Properties.Settings.Default.WebServiceApplicationURL = _site.ApplicationPath;
+            using (frmPublish form = new frmPublish() { ExcelApp = excel, UserName = RepositorySite.User, Password = RepositorySite.Password })
             {
                 form.Show();
-                Connect(form.repositoryTree);
+                Application.DoEvents();
                 EldaRex.Designer.WebService.RepositoryObject published = form.Publish("0", "Sales.xlsx", "");
 
                 EldaRex.Designer.WebService.RepositoryObject stored = form.repositoryTree.WebServiceClient.RepositoryService.LoadObjectWithContent(published.Id);

@@ -242,10 +242,11 @@ namespace JaldeRix.Tests
                 info = new ConnectionInfo();
                 info.ConnectionName = "Sales";
                 info.ConnectionType = ConnectionTypes.ODBC;
-                info.ConnectionString = "Driver=SQLite3;Database=" + database;
                 Global.Connections.Add(info);
-                Global.Save();
             }
+            // the per-user file outlives a run: point the connection at this run's database
+            info.ConnectionString = "Driver=SQLite3;Database=" + database;
+            Global.Save();
             return info;
         }
 

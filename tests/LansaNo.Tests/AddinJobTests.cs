@@ -11,7 +11,8 @@ namespace LansaNo.Tests
 {
     /// <summary>
     /// The Dimensions add-in's jobs (JOBS D1-D14) through AddinModule's own Cmd* methods, the module created
-    /// and connected as the Excel host does. Sales cube: Fruit 2008 = 30, Fruit 2009 = 30, Veg 2008 = 7, Veg 2009 = 5.
+    /// and connected as the Excel host does. Sales cube: Fruit 2008 = 30, Fruit 2009 = 30, Veg 2008 = 7, Veg 2009 = 5;
+    /// the report at B2 has the years in row 2, the measure in row 3 and the categories from B4.
     /// </summary>
     public class AddinJobTests
     {
@@ -57,7 +58,8 @@ namespace LansaNo.Tests
 
         // D1: without a licence key the ribbon and the panes stay gated (the user is told); behind the check,
         // D2/D3/D8: a report from a cube file is inserted, laid out in the report pane and rendered; saved and
-        // reopened, the workbook brings the report and its connection back from its hidden names.
+        // reopened, the workbook brings the report and its connection back from its hidden names, and Refresh All
+        // renders it again.
         [Fact]
         public void InsertReportFromCubeFileRendersAndComesBackFromHiddenNames()
         {
@@ -75,19 +77,25 @@ namespace LansaNo.Tests
                     InsertSalesReport(host, cube);
 
                     Assert.Single(host.Reports);
-                    for (int r = 1; r <= 9; r++) System.Console.WriteLine("ROW " + r + ": " + string.Join(" | ", Enumerable.Range(1, 6).Select(c => System.Convert.ToString(host.Cell(r, c))).ToArray()));
-                    Assert.Equal("2008", System.Convert.ToString(host.Cell(3, 3)));
-                    Assert.Equal("Fruit", System.Convert.ToString(host.Cell(5, 2)));
-                    Assert.Equal(30.0, host.Cell(5, 3));
+                    Assert.Equal("2008", System.Convert.ToString(host.Cell(2, 3)));
+                    Assert.Equal("Fruit", System.Convert.ToString(host.Cell(4, 2)));
+                    Assert.Equal(30.0, host.Cell(4, 3));
 
+                    PivotTableControlSettings inserted = host.Reports.Single();
                     string file = Path.Combine(cube.Folder, "report.xlsx");
                     host.Excel.ActiveWorkbook.SaveAs(file);
                     host.Excel.ActiveWorkbook.Close(false);
-                    Assert.Empty(host.Reports);
 
                     host.Excel.Workbooks.Open(file);
-                    Assert.Single(host.Reports);
-                    Assert.Contains(host.Connections, c => c.Name == "sales");
+                    PivotTableControlSettings reloaded = host.Reports.Single();
+                    Assert.NotSame(inserted, reloaded);
+                    Assert.Equal("sales", reloaded.ConnectionName);
+                    Assert.Equal(cube.CubeFile, host.Connections.Single(c => c.Name == "sales").Path);
+                    Assert.Equal(30.0, host.Cell(4, 3));
+
+                    ((Excel.Range)host.Sheet.Cells[4, 3]).Value2 = null;
+                    host.Call("CmdRefreshAllReports");
+                    Assert.Equal(30.0, host.Cell(4, 3));
                 }
             });
         }
@@ -110,18 +118,19 @@ namespace LansaNo.Tests
                     host.Excel.Workbooks.Add();
                     InsertSalesReport(host, cube);
 
-                    Select(host, 5, 2);
-                    host.Excel.UserDoubleClick((Excel.Range)host.Sheet.Cells[5, 2]);
-                    Assert.Equal(new[] { "Fruit", "Apple", "Pear", "Veg" }, Enumerable.Range(5, 4).Select(r => System.Convert.ToString(host.Cell(r, 2)).Trim()).ToArray());
+                    Select(host, 4, 2);
+                    host.Excel.UserDoubleClick((Excel.Range)host.Sheet.Cells[4, 2]);
+                    Assert.Equal(new[] { "Fruit", "Apple", "Pear", "Veg" }, Enumerable.Range(4, 4).Select(r => System.Convert.ToString(host.Cell(r, 2)).Trim()).ToArray());
 
                     host.Call("CmdUndo");
-                    Select(host, 5, 3);
+                    Assert.Equal(new[] { "Fruit", "Veg" }, Enumerable.Range(4, 2).Select(r => System.Convert.ToString(host.Cell(r, 2)).Trim()).ToArray());
+                    Select(host, 4, 3);
                     host.Call("CmdSortAscending");
-                    Assert.Equal("Veg", System.Convert.ToString(host.Cell(5, 2)).Trim());
+                    Assert.Equal("Veg", System.Convert.ToString(host.Cell(4, 2)).Trim());
 
                     host.Call("CmdSwapAxis");
                     host.Call("CmdRefreshReport");
-                    Assert.Contains(new[] { host.Cell(3, 3), host.Cell(3, 4) }, v => System.Convert.ToString(v) == "Fruit");
+                    Assert.Contains(Enumerable.Range(2, 5).Select(c => host.Cell(2, c)), v => System.Convert.ToString(v) == "Fruit");
                 }
             });
         }
@@ -164,8 +173,8 @@ namespace LansaNo.Tests
                     host.Excel.Workbooks.Add();
                     InsertSalesReport(host, cube);
 
-                    Select(host, 5, 2);
-                    host.Excel.ActiveWindow.CellFromScreenPoint = (x, y) => System.Tuple.Create(5, 2);
+                    Select(host, 4, 2);
+                    host.Excel.ActiveWindow.CellFromScreenPoint = (x, y) => System.Tuple.Create(4, 2);
                     Assert.True(MeldeTraCallMouseHooks(0x0204, 300, 200) > 0);
 
                     var menu = host.Get<ContextMenuStrip>("contextMenuStripCubeBrowserGrid");
@@ -175,7 +184,7 @@ namespace LansaNo.Tests
                     drillDown.PerformClick();
                     menu.Close();
 
-                    Assert.Equal(new[] { "Fruit", "Apple", "Pear", "Veg" }, Enumerable.Range(5, 4).Select(r => System.Convert.ToString(host.Cell(r, 2)).Trim()).ToArray());
+                    Assert.Equal(new[] { "Fruit", "Apple", "Pear", "Veg" }, Enumerable.Range(4, 4).Select(r => System.Convert.ToString(host.Cell(r, 2)).Trim()).ToArray());
                 }
             });
         }
@@ -208,6 +217,222 @@ namespace LansaNo.Tests
                     Excel.PivotTable filter = (Excel.PivotTable)host.Sheet.PivotTables(1);
                     Assert.Contains(((Excel.PivotFields)filter.PivotFields(System.Type.Missing)).Cast<Excel.PivotField>(),
                         f => f.Orientation == Excel.XlPivotFieldOrientation.xlPageField && f.SourceName.StartsWith("[Product]"));
+                }
+            });
+        }
+            // D4: the selected report is copied and pasted at B10 as a second report; deleting that one clears its cells.
+        [Fact]
+        public void CopyPasteAndDeleteAReport()
+        {
+            UiThread.Run(() =>
+            {
+                using (var cube = new SalesCube())
+                using (var host = new AddinHost())
+                {
+                    host.BehindLicenceCheck();
+                    host.Excel.Workbooks.Add();
+                    InsertSalesReport(host, cube);
+
+                    Select(host, 4, 3);
+                    host.Call("CmdSelectPivotTable");
+                    host.Call("CmdCopyPivotTable");
+                    host.Dialogs.Input("$B$10");
+                    host.Call("CmdPastePivotTable");
+                    Assert.Equal(2, host.Reports.Count);
+                    Assert.Equal(30.0, host.Cell(12, 3));
+
+                    Select(host, 12, 3);
+                    host.Call("CmdSelectPivotTable");
+                    host.Call("CmdDeletePivotTable");
+                    Assert.Single(host.Reports);
+                    Assert.Null(host.Cell(12, 3));
+                    Assert.Equal(30.0, host.Cell(4, 3));
+                }
+            });
+        }
+            // D7: connection properties rename the report's connection (the cube file stays); the report follows.
+        [Fact]
+        public void ConnectionPropertiesRenameTheReportConnection()
+        {
+            UiThread.Run(() =>
+            {
+                using (var cube = new SalesCube())
+                using (var host = new AddinHost())
+                {
+                    host.BehindLicenceCheck();
+                    host.Excel.Workbooks.Add();
+                    InsertSalesReport(host, cube);
+
+                    Select(host, 4, 3);
+                    host.Dialogs.Then<ConnectDialog>(d => ((TextBox)d.GetType().GetField("textBoxName", Private).GetValue(d)).Text = "Sales 2");
+                    host.Call("CmdConnectionProperties");
+
+                    MDConnection connection = host.Connections.Single();
+                    Assert.Equal("Sales 2", connection.Name);
+                    Assert.Equal(cube.CubeFile, connection.Path);
+                    Assert.Equal("Sales 2", host.Reports.Single().ConnectionName);
+                    Assert.Equal(30.0, host.Cell(4, 3));
+                }
+            });
+        }
+
+        // D10: format category members hides the category labels of the report's charts.
+        [Fact]
+        public void FormatCategoryMembersHidesTheCategoryLabels()
+        {
+            UiThread.Run(() =>
+            {
+                using (var cube = new SalesCube())
+                using (var host = new AddinHost())
+                {
+                    host.BehindLicenceCheck();
+                    host.Excel.Workbooks.Add();
+                    InsertSalesReport(host, cube);
+
+                    Select(host, 4, 3);
+                    host.Dialogs.Then<FormatCategoryMembersDialog>(d => ((CheckBox)d.GetType().GetField("checkBoxShowLabels", Private).GetValue(d)).Checked = false);
+                    host.Call("CmdFormatCategoryMembers");
+
+                    Assert.Equal(AxisSettings.eTickLabelPosition.None, host.ReportPane.Settings.CategoryAxisSettings.TickLabelPosition);
+                }
+            });
+        }
+            // D12: a cube project kept in the workbook (as the designer hands it back) is built into its cube file;
+        // edited in the designer, its built cube becomes a workbook connection; deleted, it leaves the list.
+        [Fact]
+        public void EmbeddedCubeProjectIsBuiltEditedAndDeleted()
+        {
+            UiThread.Run(() =>
+            {
+                using (var cube = new SalesCube())
+                using (var host = new AddinHost())
+                {
+                    host.BehindLicenceCheck();
+                    Excel.Workbook workbook = host.Excel.Workbooks.Add();
+                    string source = "Driver=SQLite3;Database=" + Path.Combine(cube.Folder, "sales.db");
+                    using (var connection = new System.Data.Odbc.OdbcConnection(source))
+                    {
+                        connection.Open();
+                        foreach (string sql in new[] { "CREATE TABLE sales (Region VARCHAR(20), Amount DOUBLE)", "INSERT INTO sales VALUES ('East',10),('West',20),('East',1)" })
+                            using (var command = new System.Data.Odbc.OdbcCommand(sql, connection))
+                                command.ExecuteNonQuery();
+                    }
+                    var project = new CubeBuilder.CubeProject();
+                    project.CubeName = "Regions";
+                    project.ConnectionInfo = new CubeBuilder.ConnectionInfo { ConnectionName = "sales", ConnectionType = CubeBuilder.ConnectionTypes.ODBC, ConnectionString = source };
+                    project.SQL = "SELECT Region, Amount FROM sales";
+                    project.CubeFile = Path.Combine(cube.Folder, "Regions.cub");
+                    var region = new CubeBuilder.CubeDimension("Region", "Region", CubeBuilder.CubeDimension.eDimensionType.Regular);
+                    region.Levels.Add(new CubeBuilder.CubeLevel("Region", "Region"));
+                    project.CubeDimensionList.Add(region);
+                    project.CubeMeasuresList.Add(new CubeBuilder.CubeMeasure("Amount", "Amount"));
+                    host.Call("AddCubeProject", project);
+                    host.Call("SaveEmbeddedCubeProject", workbook, null);
+
+                    host.Call("CmdBuildCubeProject");
+                    Assert.True(File.Exists(project.CubeFile));
+                    Assert.True(ExcelStorage.LongNameExits(workbook, "EmbeddedCubeProjectList"));
+
+                    host.Dialogs.Then<JaldeRix.CubeBuilderForm>(f => { }, DialogResult.OK, f => f.CubeProject != null && f.CubeProject.CubeFile == project.CubeFile);
+                    host.Call("CmdEditCubeProject");
+                    Assert.Contains(host.Connections, c => c.Name == "(Embedded Cube Project 'Regions')" && c.Path == project.CubeFile);
+
+                    host.Dialogs.Then<Form>(f => { }, DialogResult.Yes);
+                    host.Call("CmdDeleteCubeProject");
+                    Assert.Empty(host.Get<System.Collections.Generic.List<CubeBuilder.CubeProject>>("m_embeddedCubeProjectList"));
+                }
+            });
+        }
+            // D5: with a report filter, convert to formulas asks whether the filters are converted too; the report
+        // becomes CUBEMEMBER/CUBEVALUE formulas on the workbook connection and leaves the list of reports.
+        [Fact]
+        public void ConvertToFormulasReplacesTheReportByCubeFormulas()
+        {
+            UiThread.Run(() =>
+            {
+                using (var cube = new SalesCube())
+                using (var host = new AddinHost())
+                {
+                    host.BehindLicenceCheck();
+                    host.Excel.Workbooks.Add();
+                    InsertSalesReport(host, cube);
+                    PivotTableControl pane = host.ReportPane;
+                    pane.buttonListBoxColumns.Items.RemoveAt(0);
+                    Drop(pane, pane.Connection, "[Time]", pane.buttonListBoxFilter);
+                    pane.UpdateQuery();
+                    host.Call("CmdRefreshReport");
+
+                    Select(host, 5, 3);
+                    host.Dialogs.Then<ConversionDialog>(d => d.ConvertReportFilters = false);
+                    host.Call("CmdConvertToFormulas");
+
+                    Assert.Empty(host.Reports);
+                    string[] formulas = Enumerable.Range(1, 8).SelectMany(r => Enumerable.Range(1, 5).Select(c => System.Convert.ToString(((Excel.Range)host.Sheet.Cells[r, c]).Formula))).ToArray();
+                    Assert.Contains(formulas, f => f.StartsWith("=CUBEMEMBER(\"sales\",\"[Product].") );
+                    Assert.Contains(formulas, f => f.StartsWith("=CUBEVALUE(\"sales\","));
+                }
+            });
+        }
+            // D2/D10: a chart report is laid out in the chart editor (categories Time, rows Product, the measure):
+        // each data cell gets a chart; Show Data Labels turns on the labels of the charts' series.
+        [Fact]
+        public void ChartReportPutsAChartInEachCellAndShowsDataLabels()
+        {
+            UiThread.Run(() =>
+            {
+                using (var cube = new SalesCube())
+                using (var host = new AddinHost())
+                {
+                    host.BehindLicenceCheck();
+                    host.Excel.Workbooks.Add();
+                    host.Dialogs
+                        .Then<ConnectDialog>(d => ((TextBox)d.GetType().GetField("textBoxServer", Private).GetValue(d)).Text = cube.CubeFile)
+                        .Then<InsertVisualTableDialog>(d => d.InsertVisualType = InsertVisualTableDialog.eInsertVisualTableType.InsertChartTable)
+                        .Input("$B$2")
+                        .Then<EditChartTableDialog>(d =>
+                        {
+                            PivotTableControl layout = d.pivotTableControl;
+                            Drop(layout, layout.Connection, "[Product]", layout.buttonListBoxRows);
+                            Drop(layout, layout.Connection, "[Measures]", layout.buttonListBoxColumns);
+                            Drop(layout, layout.Connection, "[Time]", layout.buttonListBoxCategories);
+                        });
+                    host.Call("CmdConnectToCubeFile");
+
+                    Assert.True(host.Reports.Single().QueryHasCharts);
+                    Excel.ChartObjects charts = (Excel.ChartObjects)host.Sheet.ChartObjects(System.Type.Missing);
+                    Assert.Equal(2, charts.Count);
+
+                    Select(host, 4, 3);
+                    host.Call("CmdShowDataLabels", true);
+                    charts = (Excel.ChartObjects)host.Sheet.ChartObjects(System.Type.Missing);
+                    Assert.True(((Excel.Series)((Excel.ChartObject)charts.Item(1)).Chart.SeriesCollection(1)).HasDataLabels);
+                }
+            });
+        }
+            // D13: the VisualTable options rename the report and set "refresh when opening" for the workbook, kept in
+        // the workbook's hidden names.
+        [Fact]
+        public void VisualTableOptionsAreKeptInTheWorkbook()
+        {
+            UiThread.Run(() =>
+            {
+                using (var cube = new SalesCube())
+                using (var host = new AddinHost())
+                {
+                    host.BehindLicenceCheck();
+                    host.Excel.Workbooks.Add();
+                    InsertSalesReport(host, cube);
+
+                    Select(host, 4, 3);
+                    host.Dialogs.Then<PivotTableOptionsDialog>(d =>
+                    {
+                        ((TextBox)d.GetType().GetField("textBoxName", Private).GetValue(d)).Text = "Sales by year";
+                        ((CheckBox)d.GetType().GetField("checkBoxRefreshDataWhenOpeningTheWorkbook", Private).GetValue(d)).Checked = true;
+                    });
+                    host.Call("CmdPivotTableOptions");
+
+                    Assert.Equal("Sales by year", host.ReportPane.Settings.LongName);
+                    Assert.Contains("<RefreshDataWhenOpeningTheWorkbook>true</RefreshDataWhenOpeningTheWorkbook>", ExcelStorage.GetLongName(host.Excel.ActiveWorkbook, "WorkbookSettings"));
                 }
             });
         }

@@ -17,7 +17,7 @@ namespace MeldeTraWeb.Tests
     /// <summary>The viewer's jobs through Webbook, Websheet, BlockGrid and the micro-chart functions, as View.ashx joins them.</summary>
     public class WebViewerTests
     {
-        internal static HttpContext NewContext(string query = "")
+        public static HttpContext NewContext(string query = "")
         {
             var request = new HttpRequest("View.ashx", "http://127.0.0.1/View.ashx", query);
             request.Browser = new HttpBrowserCapabilities { Capabilities = new Hashtable { { "", "" }, { "browser", "Unknown" }, { "majorversion", "0" } } };
@@ -28,7 +28,7 @@ namespace MeldeTraWeb.Tests
         }
 
         /// <summary>A published workbook: a bold filled title, long text, a link, a formula on an input cell, a micro chart.</summary>
-        internal static byte[] Workbook()
+        public static byte[] Workbook()
         {
             using (var package = new ExcelPackage())
             {
@@ -74,7 +74,7 @@ namespace MeldeTraWeb.Tests
             string html = ViewHandler.RenderPage(book, sheet, Path.GetTempPath(), true, true);
 
             Assert.Contains("class='ewr-sheettable'", html);
-            Assert.Contains(">Sales report<", html);
+            Assert.Contains(">Sales&nbsp;report<", html);
             Match title = Regex.Match(html, "<td id='0\\|0'[^>]*class='(s\\d+)'");
             Assert.True(title.Success, "the title cell has a style class");
             Match css = Regex.Match(html, "\\." + title.Groups[1].Value + " \\{([^}]*)\\}");
@@ -115,6 +115,71 @@ namespace MeldeTraWeb.Tests
             sheet.SetValueAndCalculate("B5", 3d);
 
             Assert.Contains(">30<", ViewHandler.RenderPage(book, sheet, Path.GetTempPath(), false, false));
+        }
+
+        /// <summary>A local cube built by the OLAP stand-in from a staged text table: Product (Category), Time (Year), Amount.</summary>
+        internal static string LocalCube()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "meldetraweb-cube-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "facts.csv"), "Category,Year,Amount\nFruit,2008,10\nFruit,2009,50\nVeg,2008,7\n");
+            File.WriteAllText(Path.Combine(folder, "Schema.ini"),
+                "[facts.csv]\nColNameHeader=True\nFormat=Delimited(,)\nCol1=Category Text\nCol2=Year Text\nCol3=Amount Double\n");
+            string cube = Path.Combine(folder, "sales.cub");
+            new ADODB.ConnectionClass { Provider = "MSOLAP" }.Open(
+                "LOCATION=" + cube + ";SOURCE_DSN=\"Data Source=" + folder + "\";" +
+                "CREATECUBE=CREATE CUBE [Sales] (DIMENSION [Product], LEVEL [All Product] TYPE ALL, LEVEL [Category], " +
+                "DIMENSION [Time] TYPE TIME, LEVEL [All Time] TYPE ALL, LEVEL [Year], MEASURE [Amount] FUNCTION SUM);" +
+                "INSERTINTO=INSERT INTO [Sales] ([Product].[Category], [Time].[Year], [Amount]) SELECT Category, Year, Amount FROM [facts.csv]");
+            return cube;
+        }
+
+        [Fact]
+        public void OlapTreeOfACubeHasItsMeasuresAndDimensionsAndNodesCanBeRemoved()
+        {
+            var connection = new Microsoft.AnalysisServices.AdomdClient.AdomdConnection("Provider=MSOLAP.3;Data Source=" + LocalCube());
+            connection.Open();
+            var builder = new MeldeTra.Web.Controls.MdWebTreeBuilder();
+            builder.Connection = connection;
+            var tree = new MeldeTra.Web.Controls.UltraTree();
+
+            builder.RebuidOlapTree(tree, "Sales");
+
+            var cubeNode = tree.Nodes[0];
+            Assert.Contains("Sales", cubeNode.TagString);
+            var texts = cubeNode.Nodes.ConvertAll(n => n.Text);
+            Assert.Contains("Product", texts);
+            Assert.Contains("Time", texts);
+            var product = cubeNode.Nodes.Find(n => n.Text == "Product");
+            Assert.Same(cubeNode, product.Parent);
+            product.Remove();
+            Assert.DoesNotContain(product, cubeNode.Nodes);
+        }
+
+        [Fact]
+        public void CubeFormulasShowTheNumbersOfALocalCube()
+        {
+            string cube = LocalCube();
+            byte[] content;
+            using (var package = new ExcelPackage())
+            {
+                var ws = package.Workbook.Worksheets.Add("Cube");
+                ws.Cells["A1"].Formula = "CUBEMEMBER(\"Sales\",\"[Product].[Fruit]\")";
+                ws.Cells["B1"].Formula = "CUBEVALUE(\"Sales\",A1,\"[Measures].[Amount]\")";
+                ws.Cells["C1"].Formula = "CUBEVALUE(\"Sales\",\"[Product].[Veg]\",\"[Time].[2008]\",\"[Measures].[Amount]\")";
+                content = package.GetAsByteArray();
+            }
+
+            HttpContext.Current = null;
+            var connection = new OlapControls.MDConnection("Provider=MSOLAP.3;Data Source=" + cube) { Name = "Sales", CubeName = "Sales" };
+            var book = new Webbook(content, null, new System.Collections.Generic.List<OlapControls.MDConnection> { connection }, null, CultureInfo.InvariantCulture, true);
+            book.OnCalculate();
+            NewContext();
+            string html = ViewHandler.RenderPage(book, book.Sheets[0], Path.GetTempPath(), false, false);
+
+            Assert.Contains(">Fruit<", html);
+            Assert.Contains(">60<", html);
+            Assert.Contains(">7<", html);
         }
 
         [Fact]

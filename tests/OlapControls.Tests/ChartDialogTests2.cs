@@ -306,6 +306,67 @@ namespace OlapControls.Tests
             }
         }
 
+        [Fact]
+        public void FormatTableDialogWritesTheTableFormatOnOkOnly()
+        {
+            foreach (string button in new[] { "buttonOK", "buttonCancel" })
+            {
+                var settings = new PivotTableControlSettings { BandedRows = true };
+                settings.TableFormatSetttings.FormatNonLeafRowMembersBold = false;
+                Run(new FormatTableDialog { PivotTableControlSettings = settings }, d =>
+                {
+                    Assert.Equal(1, Field<ComboBox>(d, "comboBoxBandedRowsAndColumns").SelectedIndex);
+                    Field<ComboBox>(d, "comboBoxBandedRowsAndColumns").SelectedIndex = 2;
+                    Field<CheckBox>(d, "checkBoxFormatNonLeafRowMembersBold").Checked = true;
+                }, button);
+                Assert.Equal(button == "buttonOK", settings.BandedColumns);
+                Assert.Equal(button == "buttonOK", settings.TableFormatSetttings.FormatNonLeafRowMembersBold);
+            }
+        }
+
+        [Fact]
+        public void PivotTableOptionsDialogWritesTheOptionsOnOkOnly()
+        {
+            foreach (string button in new[] { "buttonOK", "buttonCancel" })
+            {
+                var settings = new PivotTableControlSettings { LongName = "Sales", VisualTotals = false };
+                Run(new PivotTableOptionsDialog { OlapBrowserControlSettings = settings, IsExcelPivotTable = false }, d =>
+                {
+                    Assert.Equal("Sales", Field<TextBox>(d, "textBoxName").Text);
+                    Assert.True(Field<PictureCheckBox>(d, "pictureCheckBoxVisualTotalsOff").Value);
+                    Field<TextBox>(d, "textBoxName").Text = "Costs";
+                    Click(Field<PictureCheckBox>(d, "pictureCheckBoxVisualTotalsOn"));
+                }, button);
+                Assert.Equal(button == "buttonOK" ? "Costs" : "Sales", settings.LongName);
+                Assert.Equal(button == "buttonOK", settings.VisualTotals);
+            }
+        }
+
+        // D10: OK is refused until a dimension is on the categories; then the caller reads the picked chart type
+        [Fact]
+        public void EditChartTableDialogReturnsThePickedChartTypeOnceCategoriesArePlaced()
+        {
+            using (var cube = new SalesCube())
+            using (var connection = cube.Open())
+            using (var dialog = new EditChartTableDialog { Connection = connection, CubeName = "Sales" })
+            {
+                dialog.Settings = new PivotTableControlSettings { CubeName = "Sales", ChartType = ChartType.Column };
+                Answer<EditChartTableDialog>(d =>
+                {
+                    var picker = Field<GraphicalPicker>(d, "chartPicker");
+                    Assert.True(picker.Cells[((int)ChartType.Column).ToString()].Checked);
+                    picker.Cells[((int)ChartType.Bar).ToString()].Checked = true;
+                    d.buttonOK.PerformClick();
+                    Application.DoEvents();
+                    Assert.NotEqual("", Field<ErrorProvider>(d, "errorProvider1").GetError(d.pivotTableControl));
+                    var time = new MemberBrowserSettings { Hierarchy = new MdHierarchy { UniqueName = "[Time]", Origin = MdHierarchy.eHierarchyOrigin.UserDefined } };
+                    d.pivotTableControl.buttonListBoxCategories.Items.Add(time);
+                }, "buttonOK");
+                Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+                Assert.Equal(ChartType.Bar, PivotTableControlSettings.GetSettigsFromString(dialog.SettingsString).ChartType);
+            }
+        }
+
         static void Click(Control c)
         {
             c.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });

@@ -150,6 +150,30 @@ namespace OlapControls.Tests
             }
         }
 
+        // C11/D2: with visual totals (toolbar, ribbon, options) a total shown with some of its children counts only those.
+        [Fact]
+        public void VisualTotalsCountOnlyTheMembersShown()
+        {
+            var product = new MemberBrowserSettings { Hierarchy = new MdHierarchy { UniqueName = "[Product]", Origin = MdHierarchy.eHierarchyOrigin.UserDefined } };
+            product.SelectedMembers.Add(new MdMember("Sales", "[Product].[Fruit]", "[Product]", "Fruit", "[Product].[Category]", "Fruit"));
+            product.SelectedMembers.Add(new MdMember("Sales", "[Product].[Fruit].[Pear]", "[Product]", "Pear", "[Product].[Item]", "Pear"));
+            var settings = new PivotTableControlSettings { CubeName = "Sales", ZeroSuppresionColumns = false };
+            settings.RowSettings.Add(product);
+            using (var cube = new SalesCube())
+            using (AdomdConnection connection = cube.Open())
+            {
+                foreach (bool visualTotals in new[] { false, true })
+                {
+                    settings.VisualTotals = visualTotals;
+                    AdomdCommand command = connection.CreateCommand();
+                    command.CommandText = settings.GenerateMDX();
+                    CellSet cells = command.ExecuteCellSet();
+                    Assert.Equal(visualTotals ? 20.0 : 60.0, cells[0].Value);
+                    Assert.Equal(20.0, cells[1].Value);
+                }
+            }
+        }
+
         // D3/D7: a chart table renders one chart shape per data cell from the chart-data members.
         [Fact]
         public void ChartCellRendersAChartOfTheCategories()

@@ -769,7 +769,7 @@ namespace MeldeTra.Web.Render
             string Padding = string.Empty;
             Padding = "right";
             
-			if (cell.ValueType == SpreadsheetGear.ValueType.Number && cell.HorizontalAlignment == HAlign.General ||
+			if (cell.ValueType != SpreadsheetGear.ValueType.Number && cell.HorizontalAlignment == HAlign.General ||
 				 (cell.HorizontalAlignment == HAlign.Left ||(isMicroChart && cell.HorizontalAlignment == HAlign.General)))
 			{
 				Class = "cv-nwl";

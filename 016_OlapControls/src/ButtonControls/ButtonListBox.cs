@@ -39,7 +39,7 @@ namespace ButtonControls
                     selectedBorderPen.Dispose();
                 if (unselectedBorderPen != null)
                     unselectedBorderPen.Dispose();
-                if (fontText != null)
+                if (fontText != null && fontText != Font)
                     fontText.Dispose();
             }
 

@@ -120,11 +120,15 @@ namespace OlapControls
 			{
 				// A node whose Tag is not an MdHierarchy, such as a grouping node, falls back to
 				// the Tag of its first child.
-				m_selectedMdObject = this.m_hierachyTree.TreeView.SelectedNodes[0].Tag as OlapControls.MdHierarchy;
-				this.SelectedNode = this.m_hierachyTree.TreeView.SelectedNodes[0];
-				if (m_selectedMdObject == null)
+				// A node that neither holds nor groups a hierarchy (a level node) chooses nothing.
+				OlapControls.MdHierarchy hierarchy = this.m_hierachyTree.TreeView.SelectedNodes[0].Tag as OlapControls.MdHierarchy;
+				if (hierarchy == null)
 					if (this.m_hierachyTree.TreeView.SelectedNodes[0].Nodes.Count >= 1)
-						m_selectedMdObject = this.m_hierachyTree.TreeView.SelectedNodes[0].Nodes[0].Tag as OlapControls.MdHierarchy;
+						hierarchy = this.m_hierachyTree.TreeView.SelectedNodes[0].Nodes[0].Tag as OlapControls.MdHierarchy;
+				if (hierarchy == null)
+					return;
+				m_selectedMdObject = hierarchy;
+				this.SelectedNode = this.m_hierachyTree.TreeView.SelectedNodes[0];
 				this.Text = m_selectedMdObject.UniqueName;
 				// Escape closes the drop-down before subscribers are told about the choice.
 				SendKeys.Send("{ESC}");

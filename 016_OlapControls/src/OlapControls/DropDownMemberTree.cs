@@ -142,12 +142,11 @@ namespace OlapControls
 
     private void TreeView_DoubleClick(object sender, EventArgs e)
     {
-      if (this.m_memberTree.TreeView.SelectedNodes.Count > 0)
+      // Only a member node is chosen; the "..." overflow node and level nodes hold no MdMember.
+      if (this.m_memberTree.TreeView.SelectedNodes.Count > 0 && this.m_memberTree.TreeView.SelectedNodes[0].Tag is MdMember)
       {
         SelectedNode = this.m_memberTree.TreeView.SelectedNodes[0];
-        // The node must be a SubObjectBase whose Tag is an MdMember, or the next line throws
-        // NullReferenceException. The unique name then replaces the node text that the
-        // SelectedNode setter just put in the box.
+        // The unique name replaces the node text that the SelectedNode setter just put in the box.
         m_selectedMember = (this.m_memberTree.TreeView.SelectedNodes[0] as SubObjectBase).Tag as MdMember;
         this.Text = m_selectedMember.UniqueName;
         // Escape closes the drop-down before listeners are notified.

@@ -103,7 +103,7 @@ namespace OlapControls
         public bool BandedColumns = false;
         public bool PasteCubeMemberFormulas = false;
         public bool FillDownFormulas = false;
-        public bool VisualTotals = true;
+        public bool VisualTotals = false;
         public bool UpdateReportOnLayoutChange = true;
         public bool AllowWebDrillDownRows = true;
         public bool AllowWebDrillDownColumns = true;
@@ -419,11 +419,12 @@ namespace OlapControls
                 mf.MDX, MICRO_CHART_DATA_PREFIX, index, categories, value.Replace("'", "''"));
         }
 
-        private string AxisSet(List<MemberBrowserSettings> list, bool replaceChartPlaceholderMeasures)
+        /// <summary>The cross join of the areas' sets; with visual totals each set's totals are those of its shown members.</summary>
+        private string AxisSet(List<MemberBrowserSettings> list, bool replaceChartPlaceholderMeasures, bool visualTotals = false)
         {
             StringBuilder result = new StringBuilder();
             foreach (MemberBrowserSettings mbs in list)
-                result.AppendFormat("{{{0}}}*", mbs.GenerateMDX(replaceChartPlaceholderMeasures));
+                result.AppendFormat(visualTotals ? "{{VisualTotals({{{0}}})}}*" : "{{{0}}}*", mbs.GenerateMDX(replaceChartPlaceholderMeasures));
             result.Length -= 1;
             return result.ToString();
         }
@@ -449,8 +450,8 @@ namespace OlapControls
             for (int i = 0; i < microCharts.Count; i++)
                 with.Append(MicroChartMember(microCharts[i], i)).Append(' ');
 
-            string columns = ColumnSettings.Count > 0 ? AxisSet(ColumnSettings, charts) : "";
-            string rows = RowSettings.Count > 0 ? AxisSet(RowSettings, charts) : "";
+            string columns = ColumnSettings.Count > 0 ? AxisSet(ColumnSettings, charts, VisualTotals) : "";
+            string rows = RowSettings.Count > 0 ? AxisSet(RowSettings, charts, VisualTotals) : "";
             if (charts && !measuresOnAxes)
             {
                 string chartMember = "{" + ChartMemberName("[Measures].DefaultMember") + "}";

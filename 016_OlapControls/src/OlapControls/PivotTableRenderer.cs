@@ -267,7 +267,8 @@ namespace OlapControls
                 if (!InitDisplayReport())
                     return;
                 CalculateReportSize();
-                DisplayFilters();
+                // Convert to formulas: the back end writes the filters and the cells as cube formulas.
+                if (IsFormulaRender) DisplayFormulaFiters(); else DisplayFilters();
                 DisplayColumnHeaders();
                 DisplayRowHeaders();
                 // Chart cells and the header columns left of them get their size before the
@@ -279,7 +280,7 @@ namespace OlapControls
                     RezizeGrid();
                 }
                 AfterReportSizeCalculated();
-                DisplayCells();
+                if (IsFormulaRender) DisplayFormulaCellset(); else DisplayCells();
                 RenderMicroCharts();
                 FormatTable();
                 AfterCellsetRendered();
@@ -457,6 +458,20 @@ namespace OlapControls
 
         #region Display
 
+        protected bool IsFormulaRender
+        {
+            get { return m_renderType == eRenderType.Formulas || m_renderType == eRenderType.FormulasWithoutFilters; }
+        }
+
+        /// <summary>A header cell: its caption, or in formula rendering the member as a CUBEMEMBER formula.</summary>
+        private void SetMemberCell(int row, int column, Member member, string caption)
+        {
+            if (IsFormulaRender)
+                SetFormula(row, column, string.Format("=CUBEMEMBER(\"{0}\",\"{1}\")", m_settings.ConnectionName, member.UniqueName));
+            else
+                SetText(row, column, caption);
+        }
+
         private string MemberCaption(Member member, MemberBrowserSettings settings)
         {
             // A chart-data member is shown as its measure.
@@ -505,9 +520,9 @@ namespace OlapControls
                 {
                     Member m = p.Members[i];
                     // Repeated outer members are written once.
-                    if (c > 0 && i < p.Members.Count - 1 && SameOuterMembers(columns.Positions[c - 1], p, i))
+                    if (c > 0 && i < p.Members.Count - 1 && SameOuterMembers(columns.Positions[c - 1], p, i) && !IsFormulaRender)
                         continue;
-                    SetText(top + i, m_colCellset + c, MemberCaption(m, i < ColumnAxisSettings.Count ? ColumnAxisSettings[i] : null));
+                    SetMemberCell(top + i, m_colCellset + c, m, MemberCaption(m, i < ColumnAxisSettings.Count ? ColumnAxisSettings[i] : null));
                     if (m.ChildCount > 0 && m_settings.TableFormatSetttings.FormatNonLeafColumnMembersBold)
                         FormatBold(top + i, m_colCellset + c);
                 }
@@ -535,11 +550,11 @@ namespace OlapControls
                 for (int i = 0; i < p.Members.Count; i++)
                 {
                     Member m = p.Members[i];
-                    if (r > 0 && i < p.Members.Count - 1 && SameOuterMembers(rows.Positions[r - 1], p, i))
+                    if (r > 0 && i < p.Members.Count - 1 && SameOuterMembers(rows.Positions[r - 1], p, i) && !IsFormulaRender)
                         continue;
                     MemberBrowserSettings mbs = i < RowAxisSettings.Count ? RowAxisSettings[i] : null;
                     string indent = mbs != null && mbs.ShowAncestorsInMemberCaption ? "" : new string(' ', Math.Max(0, m_settings.IndentRowLabelsCharacters) * RelativeDepth(rows, i, m));
-                    SetText(m_rowCellset + r, m_colReport + i, indent + MemberCaption(m, mbs));
+                    SetMemberCell(m_rowCellset + r, m_colReport + i, m, indent + MemberCaption(m, mbs));
                     if (m.ChildCount > 0 && m_settings.TableFormatSetttings.FormatNonLeafRowMembersBold)
                         FormatBold(m_rowCellset + r, m_colReport + i);
                 }

@@ -202,7 +202,11 @@ namespace Microsoft.Office.Interop.Excel
             }
             else
             {
-                foreach (var p in Positions().ToList()) Sheet.SetCellValue(p.Key, p.Value, value, formula);
+                // as Excel, a formula given to a range is filled into each cell with its relative references moved
+                string text = formula ? value as string : null;
+                CellRect a = Rect;
+                foreach (var p in Positions().ToList())
+                    Sheet.SetCellValue(p.Key, p.Value, text != null && text.StartsWith("=") ? CellRef.ShiftFormula(text, p.Key - a.Row1, p.Value - a.Col1) : value, formula);
             }
             Sheet.WorkbookObj.Recalculate(Sheet);
         }

@@ -281,6 +281,8 @@ namespace Microsoft.Office.Interop.Excel
             object rt = Opt.Missing(RefersTo) ? RefersToLocal : RefersTo;
             string refersTo = rt is Range ? "=" + ((Range)rt).get_Address(true, true, XlReferenceStyle.xlA1, false).Insert(0, CellRef.QuoteSheet(((Range)rt).Worksheet.Name) + "!") : Convert.ToString(rt, CultureInfo.InvariantCulture);
             if (refersTo != null && !refersTo.StartsWith("=")) refersTo = "=" + refersTo;
+            // as Excel, a reference into the name's own workbook is kept without its [book] part
+            if (refersTo != null) refersTo = refersTo.Replace("[" + wb.Name + "]", "");
             if (string.IsNullOrEmpty(n) || n.Contains(" ")) throw new COMException("The name that you entered is not valid: " + n);
             Name existing = wb.NameList.FirstOrDefault(x => string.Equals(x.NameText, n, StringComparison.OrdinalIgnoreCase));
             if (existing != null)

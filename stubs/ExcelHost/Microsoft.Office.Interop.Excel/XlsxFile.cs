@@ -173,7 +173,8 @@ namespace Microsoft.Office.Interop.Excel
                     string formula = Internal(nr, "NameFormula") as string;
                     object value = Internal(nr, "NameValue");
                     string refersTo = "=" + (!string.IsNullOrEmpty(formula) ? formula
-                        : value != null ? "\"" + value + "\"" : nr.FullAddressAbsolute);
+                        : value is string ? "\"" + value + "\""
+                        : value != null ? Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture) : nr.FullAddressAbsolute);
                     wb.NameList.Add(new Name(wb, nr.Name, refersTo, !nr.IsNameHidden));
                 }
                 int tab = pkg.Workbook.View.ActiveTab;

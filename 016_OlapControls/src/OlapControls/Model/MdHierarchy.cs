@@ -119,7 +119,7 @@ namespace OlapControls
         public bool IsVisible { get; set; }
         public MdDimension.eDimensionType Type { get; set; }
         public eHierarchyStructure Structure { get; set; }
-        public eHierarchyOrigin Origin { get; set; }
+        public eHierarchyOrigin Origin { get; set; } = eHierarchyOrigin.UserDefined;
         public eInstanceSelection InstanceSelection { get; set; }
         public int GroupingBehavior { get; set; }
 
