@@ -36,6 +36,13 @@ namespace MeldeTra.Web.Site
             EldaRex.ConnectionManager.Instance.Init(Environment.MachineName);
         }
 
+        /// <summary>The site's default document is the view: the add-in links a workbook as "/?Workbook=&lt;repository path&gt;".</summary>
+        protected void Application_BeginRequest(object sender, EventArgs e)
+        {
+            if (Request.AppRelativeCurrentExecutionFilePath == "~/")
+                Context.RewritePath("~/View.ashx", "", Request.QueryString.ToString());
+        }
+
         /// <summary>A relative "Data Source" of the repository database is taken from the site folder.</summary>
         public static string RepositoryConnectionString(string root, string connectionString)
         {

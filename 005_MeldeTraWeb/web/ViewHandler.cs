@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
+using System.Security.Principal;
 using System.Text;
 using System.Web;
 using System.Web.SessionState;
@@ -19,7 +20,7 @@ namespace MeldeTra.Web.Site
 {
     /// <summary>
     /// View.ashx: shows a sheet of a published workbook as HTML (cell styles as CSS, merges, links, micro charts,
-    /// shapes and drop-downs). The workbook comes from the repository (rid) or from the data folder (b), and stays
+    /// shapes and drop-downs). The workbook comes from the repository (rid, or its path b) or from the data folder (b), and stays
     /// in the session's document list (d); r and Value set a cell (a drop-down's linked cell) and recalculate.
     /// </summary>
     public class ViewHandler : IHttpHandler, IRequiresSessionState
@@ -91,6 +92,8 @@ namespace MeldeTra.Web.Site
             WorkbookSettings settings = null;
             string rid = request[Constants.RequestRepositoryId];
             string path = Param(request, Constants.RequestWorkbookPath, Constants.RequestWorkbookPathLong);
+            if (string.IsNullOrEmpty(rid) && !string.IsNullOrEmpty(path))
+                rid = RepositoryIdOfPath(context, path);
             if (!string.IsNullOrEmpty(rid))
             {
                 RepositoryManager rx = (RepositoryManager)context.Application[Constants.RepositoryManager];
@@ -118,6 +121,19 @@ namespace MeldeTra.Web.Site
             book.OnCalculate();
             documents[book.Id] = book;
             return book;
+        }
+
+        /// <summary>
+        /// The id of the published workbook at a repository path ("Folder/Book.xlsx", the add-in's link) that the user may
+        /// read: the Repository account given as UID/PWD reads all, others what the repository grants them; else null.
+        /// </summary>
+        public static string RepositoryIdOfPath(HttpContext context, string path)
+        {
+            StoreManager sm = ((RepositoryManager)context.Application[Constants.RepositoryManager]).GetStoreManager();
+            IPrincipal admin = RepositoryService.Account(context.Application, context.Request[Constants.RequestUser], context.Request[Constants.RequestPassword]);
+            RepositoryObject obj = admin != null ? sm.GetObjectByPath(path)
+                : sm.GetObjectByPath(path, context.User ?? new GenericPrincipal(new GenericIdentity(""), new string[0]));
+            return obj != null && obj.Type == ObjectType.Workbook ? obj.Id : null;
         }
 
         public static Websheet GetSheet(Webbook book, HttpRequest request)

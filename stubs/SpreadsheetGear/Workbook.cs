@@ -544,6 +544,8 @@ namespace SpreadsheetGear
             var formula = typeof(ExcelNamedRange).GetProperty("NameFormula", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(n) as string;
             var value = typeof(ExcelNamedRange).GetProperty("NameValue", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(n);
             if (!string.IsNullOrEmpty(formula)) return "=" + formula;
+            // a name read from a file as text in quotes (EPPlus keeps it without its outer quotes): as written
+            if (value is string) return "=\"" + value + "\"";
             if (value != null) return "=" + Convert.ToString(value, CultureInfo.InvariantCulture);
             return "=" + n.FullAddressAbsolute;
         }

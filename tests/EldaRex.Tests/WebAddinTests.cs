@@ -1,15 +1,22 @@
 using System;
+using System.Collections.Generic;
+using System.Data.Odbc;
+using System.IO;
+using System.Net;
 using System.Linq;
 using System.Reflection;
 using System.Web.Services.Protocols;
 using System.Windows.Forms;
 using System.Xml;
 using EldaRex.Designer;
+using CubeBuilder;
 using EldaRex.Designer.WebService;
 using Infragistics.Win.UltraWinTree;
 using MeldeTra.Documents.Publisher;
 using MeldeTra.Documents.Repository;
 using MeldeTra.Tools;
+using MDConnection = OlapControls.MDConnection;
+using MappingInfo = OlapControls.MappingInfo;
 using Xunit;
 using Excel = Microsoft.Office.Interop.Excel;
 
@@ -111,6 +118,62 @@ namespace EldaRex.Tests
                 Assert.Equal(new[] { false, false, true, false, false, false, false }, result.DayOfWeek);
                 Assert.Equal(td.StartDate, result.StartDate);
             }
+        }
+
+        // W3/W4: a workbook with an embedded cube project goes up; on the server its connection is mapped to the uploaded
+        // cube file, the project is scheduled and built from its source, the connection then checks out, and the
+        // viewer link reaches the view (which refuses without a licence)
+        [Fact]
+        public void PublishedCubeProjectIsScheduledBuiltAndItsConnectionChecked()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "eldarex-cube-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string source = "Driver=SQLite3;Database=" + Path.Combine(folder, "sales.db");
+            using (var db = new OdbcConnection(source))
+            {
+                db.Open();
+                foreach (string sql in new[] { "CREATE TABLE sales (Region VARCHAR(20), Amount DOUBLE)", "INSERT INTO sales VALUES ('East',10),('West',20)" })
+                    using (var command = new OdbcCommand(sql, db))
+                        command.ExecuteNonQuery();
+            }
+            var project = new CubeProject() { CubeName = "Sales", SQL = "SELECT Region, Amount FROM sales", CubeFile = Path.Combine(folder, "Sales.cub") };
+            project.ConnectionInfo = new ConnectionInfo { ConnectionName = "sales", ConnectionType = ConnectionTypes.ODBC, ConnectionString = source };
+            var region = new CubeDimension("Region", "Region", CubeDimension.eDimensionType.Regular);
+            region.Levels.Add(new CubeLevel("Region", "Region"));
+            project.CubeDimensionList.Add(region);
+            project.CubeMeasuresList.Add(new CubeMeasure("Amount", "Amount"));
+            File.WriteAllBytes(project.CubeFile, new byte[] { 0 });
+
+            Excel.Application excel = new Excel.ApplicationClass();
+            Excel.Workbook book = excel.Workbooks.Add();
+            LansaNo.ExcelStorage.DefineLongNameFromObject(book, "EmbeddedCubeProjectList", new List<CubeProject> { project });
+            LansaNo.ExcelStorage.DefineLongNameFromObject(book, "Connections", new List<MDConnection> {
+                new MDConnection("Provider=MSOLAP.2;Data Source=" + project.CubeFile) { Name = "(Embedded Cube Project 'Sales')", MappingInfo = new MappingInfo() } });
+            EldaRex.Designer.Properties.Settings.Default.WebServiceApplicationURL = _site.ApplicationPath;
+            using (frmPublish form = new frmPublish() { ExcelApp = excel, UserName = RepositorySite.User, Password = RepositorySite.Password })
+            {
+                form.Show();
+                Application.DoEvents();
+                EldaRex.Designer.WebService.RepositoryObject published = form.Publish("0", "Cubes.xlsx", "");
+                EldaRex.Designer.WebService.RepositoryService service = form.repositoryTree.WebServiceClient.RepositoryService;
+                var children = ((EldaRex.Designer.WebService.RepositoryContainer)service.GetObjectTree().Children.Single(c => c.Id == published.Id)).Children;
+                string projectId = children.Single(c => c.Type == EldaRex.Designer.WebService.ObjectType.CubeProject).Id;
+                string connectionId = children.Single(c => c.Type == EldaRex.Designer.WebService.ObjectType.Connection).Id;
+
+                WebTaskDefinition task = new WebTaskDefinition() { TaskId = projectId, Type = WebTaskDefinition.TriggerType.Daily, StartDate = new DateTime(2026, 1, 5, 3, 0, 0) };
+                service.UpdateScheduleTask(projectId, GenericXmlSerializer.Serialize(task));
+                Assert.Equal(projectId, GenericXmlSerializer.Deserialize<CubeProjectContainer>(service.LoadObjectWithContent(projectId).TextContent).TaskDefinition.TaskId);
+
+                string connection = service.LoadObjectWithContent(connectionId).TextContent;
+                Assert.NotEqual("", service.TestConnection(connectionId, connection));
+                Assert.Equal(EldaRex.Designer.WebService.RespositoryServiceReturnType.OK, service.BuildCube(projectId));
+                Assert.Equal("", service.TestConnection(connectionId, connection));
+
+                HttpWebRequest request = WebRequest.CreateHttp(_site.ApplicationPath + "/?Workbook=Cubes.xlsx&ShowTabs=true&UID=admin&PWD=secret");
+                WebException refused = Assert.Throws<WebException>(() => request.GetResponse());
+                Assert.Equal(HttpStatusCode.Forbidden, ((HttpWebResponse)refused.Response).StatusCode);
+            }
+            Directory.Delete(folder, true);
         }
     }
 }

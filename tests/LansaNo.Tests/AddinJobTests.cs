@@ -124,6 +124,9 @@ namespace LansaNo.Tests
 
                     host.Call("CmdUndo");
                     Assert.Equal(new[] { "Fruit", "Veg" }, Enumerable.Range(4, 2).Select(r => System.Convert.ToString(host.Cell(r, 2)).Trim()).ToArray());
+                    host.Call("CmdRedo");
+                    Assert.Equal("Apple", System.Convert.ToString(host.Cell(5, 2)).Trim());
+                    host.Call("CmdUndo");
                     Select(host, 4, 3);
                     host.Call("CmdSortAscending");
                     Assert.Equal("Veg", System.Convert.ToString(host.Cell(4, 2)).Trim());
@@ -240,6 +243,10 @@ namespace LansaNo.Tests
                     host.Call("CmdPastePivotTable");
                     Assert.Equal(2, host.Reports.Count);
                     Assert.Equal(30.0, host.Cell(12, 3));
+                    host.Call("CmdSelectPivotTable");
+                    host.Call("CmdCopyPivotTable");
+                    host.Call("CmdPastePivotTableAsLinkedPicture");
+                    Assert.Equal(1, host.Sheet.Shapes.Count);
 
                     Select(host, 12, 3);
                     host.Call("CmdSelectPivotTable");
@@ -337,6 +344,15 @@ namespace LansaNo.Tests
                     host.Call("CmdEditCubeProject");
                     Assert.Contains(host.Connections, c => c.Name == "(Embedded Cube Project 'Regions')" && c.Path == project.CubeFile);
 
+                    // D2: a report from the embedded cube project's connection
+                    host.Dialogs
+                        .Then<InsertVisualTableDialog>(d => d.InsertVisualType = InsertVisualTableDialog.eInsertVisualTableType.InsertPivotTable)
+                        .Input("$B$2");
+                    host.Call("CmdCreateTableFromEmbeddedCubeProject");
+                    Assert.Equal("(Embedded Cube Project 'Regions')", host.Reports.Single().ConnectionName);
+                    Assert.Equal("Regions", host.ReportPane.Settings.CubeName);
+
+
                     host.Dialogs.Then<Form>(f => { }, DialogResult.Yes);
                     host.Call("CmdDeleteCubeProject");
                     Assert.Empty(host.Get<System.Collections.Generic.List<CubeBuilder.CubeProject>>("m_embeddedCubeProjectList"));
@@ -406,6 +422,11 @@ namespace LansaNo.Tests
                     host.Call("CmdShowDataLabels", true);
                     charts = (Excel.ChartObjects)host.Sheet.ChartObjects(System.Type.Missing);
                     Assert.True(((Excel.Series)((Excel.ChartObject)charts.Item(1)).Chart.SeriesCollection(1)).HasDataLabels);
+
+                    host.Dialogs.Then<FormatAxisDialog>(d => { }).Then<FormatAxisDialog>(d => { });
+                    host.Call("CmdFormatFormatHorizontalAxis");
+                    host.Call("CmdFormatFormatVerticalAxis");
+                    Assert.Equal(0, host.Dialogs.Pending);
                 }
             });
         }
@@ -433,6 +454,178 @@ namespace LansaNo.Tests
 
                     Assert.Equal("Sales by year", host.ReportPane.Settings.LongName);
                     Assert.Contains("<RefreshDataWhenOpeningTheWorkbook>true</RefreshDataWhenOpeningTheWorkbook>", ExcelStorage.GetLongName(host.Excel.ActiveWorkbook, "WorkbookSettings"));
+                }
+            });
+        }
+
+        static string[] RowCaptions(AddinHost host, int count)
+        {
+            return Enumerable.Range(4, count).Select(r => System.Convert.ToString(host.Cell(r, 2)).Trim()).ToArray();
+        }
+
+        // D5: visual totals off and on, freeze panes at the report, clear report empties it.
+        [Fact]
+        public void VisualTotalsFreezePanesAndClearReport()
+        {
+            UiThread.Run(() =>
+            {
+                using (var cube = new SalesCube())
+                using (var host = new AddinHost())
+                {
+                    host.BehindLicenceCheck();
+                    host.Excel.Workbooks.Add();
+                    InsertSalesReport(host, cube);
+
+                    Select(host, 4, 3);
+                    host.Call("CmdVisualTotals", false);
+                    Assert.False(host.ReportPane.Settings.VisualTotals);
+                    host.Call("CmdVisualTotals", true);
+                    Assert.True(host.ReportPane.Settings.VisualTotals);
+                    Assert.Equal(30.0, host.Cell(4, 3));
+
+                    host.Get<AddinExpress.MSO.ADXRibbonButton>("adxRibbonButtonFreezePanes").Pressed = true;
+                    host.Call("CmdFreezePanes");
+                    Assert.True(host.Excel.ActiveWindow.FreezePanes);
+
+                    host.Call("CmdClearTable");
+                    Assert.Null(host.Cell(4, 3));
+                    Assert.Null(host.Cell(4, 2));
+                }
+            });
+        }
+
+        // D11: keep and exclude members of the selected header cells; reset drill-down folds a drilled member.
+        [Fact]
+        public void KeepExcludeAndResetDrillDown()
+        {
+            UiThread.Run(() =>
+            {
+                using (var cube = new SalesCube())
+                using (var host = new AddinHost())
+                {
+                    host.BehindLicenceCheck();
+                    host.Excel.Workbooks.Add();
+                    InsertSalesReport(host, cube);
+
+                    Select(host, 4, 2);
+                    host.Call("CmdDrilldown");
+                    Assert.Equal(new[] { "Fruit", "Apple", "Pear", "Veg" }, RowCaptions(host, 4));
+                    Select(host, 4, 2);
+                    host.Call("CmdResetDrillDownList");
+                    Assert.Equal(new[] { "Fruit", "Veg", "" }, RowCaptions(host, 3));
+
+                    Select(host, 4, 2);
+                    host.Call("CmdDrilldown");
+                    host.Excel.UserSelect(host.Sheet.get_Range("B5", "B6"), null);
+                    host.Call("CmdKeepMembers");
+                    Assert.Equal(new[] { "Apple", "Pear", "" }, RowCaptions(host, 3));
+                    Select(host, 4, 2);
+                    host.Call("CmdExcludeMembers");
+                    Assert.Equal(new[] { "Pear", "" }, RowCaptions(host, 2));
+                }
+            });
+        }
+
+        // D11: a micro chart of a row member is inserted as a row of its own (chart type, then data source), then formatted.
+        [Fact]
+        public void MicroChartIsInsertedAndFormatted()
+        {
+            UiThread.Run(() =>
+            {
+                using (var cube = new SalesCube())
+                using (var host = new AddinHost())
+                {
+                    host.BehindLicenceCheck();
+                    host.Excel.Workbooks.Add();
+                    InsertSalesReport(host, cube);
+
+                    Select(host, 4, 2);
+                    host.Dialogs.Then<BraneTiaUI.ChooseChartTypeDialog>(d => { }).Then<EditMicroChartSourceDataDialog>(d => { });
+                    host.Call("CmdInsertMicroChart");
+                    Assert.StartsWith("MicroChart", RowCaptions(host, 1)[0]);
+                    Assert.Equal("Fruit", RowCaptions(host, 2)[1]);
+
+                    Select(host, 4, 2);
+                    host.Dialogs.Then<BraneTiaUI.FormatChartDialog>(d => { });
+                    host.Call("CmdFormatMicroChart");
+                    Assert.Equal(0, host.Dialogs.Pending);
+                    Assert.DoesNotContain(host.Dialogs.Messages, m => m.Contains("Error"));
+                }
+            });
+        }
+
+        // D2: a report from an Analysis Services cube on this machine (the server's folder of cube files), then a
+        // second report from that workbook connection.
+        [Fact]
+        public void InsertReportFromServerCubeAndFromTheWorkbookConnection()
+        {
+            UiThread.Run(() =>
+            {
+                using (var cube = new SalesCube())
+                using (var host = new AddinHost())
+                {
+                    System.Environment.SetEnvironmentVariable("OlapServerFolder", Path.GetDirectoryName(cube.Folder));
+                    try
+                    {
+                        host.BehindLicenceCheck();
+                        host.Excel.Workbooks.Add();
+                        host.Dialogs
+                            .Then<ConnectDialog>(d =>
+                            {
+                                ((TextBox)d.GetType().GetField("textBoxServer", Private).GetValue(d)).Text = "localhost";
+                                ((TextBox)d.GetType().GetField("textBoxDatabase", Private).GetValue(d)).Text = Path.GetFileName(cube.Folder);
+                            })
+                            .Then<InsertVisualTableDialog>(d => d.InsertVisualType = InsertVisualTableDialog.eInsertVisualTableType.InsertPivotTable)
+                            .Input("$B$2");
+                        host.Call("CmdConnectToCubeServer");
+                        PivotTableControl pane = host.ReportPane;
+                        Drop(pane, pane.Connection, "[Product]", pane.buttonListBoxRows);
+                        Drop(pane, pane.Connection, "[Measures]", pane.buttonListBoxColumns);
+                        pane.UpdateQuery();
+                        host.Call("CmdRefreshReport");
+                        Assert.Equal("localhost", host.Connections.Single().Name);
+                        Assert.Equal(60.0, host.Cell(3, 3));
+
+                        Select(host, 1, 1);
+                        host.Dialogs
+                            .Then<SheetConnectionsDialog>(d => d.SelectedConnectionIndex = 0)
+                            .Then<InsertVisualTableDialog>(d => d.InsertVisualType = InsertVisualTableDialog.eInsertVisualTableType.InsertPivotTable)
+                            .Input("$B$10");
+                        host.Call("CmdCreateTableFromExistingConnection");
+                        Assert.Equal(2, host.Reports.Count);
+                        Assert.Equal("localhost", host.Reports.Last().ConnectionName);
+                    }
+                    finally { System.Environment.SetEnvironmentVariable("OlapServerFolder", null); }
+                }
+            });
+        }
+
+        // D8: a report whose rows come from an Excel name is rendered again when the name's cell changes.
+        [Fact]
+        public void ReportFollowsTheExcelNameItUses()
+        {
+            UiThread.Run(() =>
+            {
+                using (var cube = new SalesCube())
+                using (var host = new AddinHost())
+                {
+                    host.BehindLicenceCheck();
+                    host.Excel.Workbooks.Add();
+                    InsertSalesReport(host, cube);
+
+                    ((Excel.Range)host.Sheet.Cells[1, 8]).Value2 = "[Product].[Fruit]";
+                    host.Excel.ActiveWorkbook.Names.Add("Cat", "=Sheet1!$H$1");
+                    Select(host, 4, 3);
+                    PivotTableControlSettings settings = host.ReportPane.Settings;
+                    settings.RowSettings[0].SelectedLevels.Clear();
+                    settings.RowSettings[0].SelectedMembers.Add(new MdMember(settings.CubeName, "StrToMember(<Cat>)", "[Product]", "<Cat>", "Category", "<Cat>"));
+                    settings.PivotTableVariables.AddExcelName("Cat", "\"[Product].[Fruit]\"");
+                    host.Call("CmdRefreshReport");
+                    Assert.Equal(new[] { "Fruit", "" }, RowCaptions(host, 2));
+
+                    ((Excel.Range)host.Sheet.Cells[1, 8]).Value2 = "[Product].[Veg]";
+                    Assert.Equal(new[] { "Veg", "" }, RowCaptions(host, 2));
+                    Assert.Equal(7.0, host.Cell(4, 3));
                 }
             });
         }

@@ -21,6 +21,8 @@ namespace MeldeTraWeb.Tests
             File.WriteAllText(Path.Combine(site, "App_Data", "base.exe.config"),
                 "<?xml version='1.0' encoding='utf-8'?><configuration><appSettings><add key='Repository' value='admin;secret'/></appSettings></configuration>");
             HttpContext.Current = null;
+            // the XML serializer reads its diagnostics switch from the configuration once: here, outside the made-up request
+            MeldeTra.Tools.GenericXmlSerializer.Serialize(new MappingContainer());
             var config = new BaseConfig(site);
             HttpContext context = WebViewerTests.NewContext();
             context.Application[Constants.BaseConfig] = config;
@@ -52,6 +54,12 @@ namespace MeldeTraWeb.Tests
             Assert.True(File.Exists(Path.Combine(site, "Data", book.Id, "Sales.cub")));
             Assert.Equal(content, service.LoadObjectWithContent(book.Id).BinaryContent);
             Assert.True(service.ChildNameExists(reports.Id, "sales.xlsx"));
+
+            // the add-in's viewer link names the workbook by its repository path; UID/PWD of the Repository account read it
+            HttpContext request = HttpContext.Current;
+            Assert.Equal(book.Id, ViewHandler.RepositoryIdOfPath(WebViewerTests.NewContext("UID=admin&PWD=secret"), "Reports/Sales.xlsx"));
+            Assert.Null(ViewHandler.RepositoryIdOfPath(WebViewerTests.NewContext(), "Reports/Sales.xlsx"));
+            HttpContext.Current = request;
 
             // the tree goes out as SOAP XML (serialized outside the made-up request, whose configuration reads fail under Mono)
             HttpContext context = HttpContext.Current;

@@ -62,6 +62,7 @@ namespace OlapControls
             {
                 dlg.ChartType = (SparkRenderer.ChartType)func.ChartType;
                 dlg.FormulaParameters = (string[])func.Parameters.Clone();
+                dlg.SetExcelDefaultColors();
                 dlg.NumberFormat = System.Globalization.CultureInfo.InvariantCulture.NumberFormat;
                 dlg.ListSeperator = ",";
                 if (dlg.ShowDialog() != DialogResult.OK)

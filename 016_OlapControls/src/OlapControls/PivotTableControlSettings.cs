@@ -274,12 +274,13 @@ namespace OlapControls
 
         public void GetVerticalAxisScaleSettings(ref AxisScaleSettings axisScaleSettings, string measure)
         {
-            axisScaleSettings = IsBar ? null : GetScale(ValueAxisScaleSettings, measure);
+            axisScaleSettings = IsBar ? new AxisScaleSettings() : GetScale(ValueAxisScaleSettings, measure);
         }
 
+        /// <summary>A category axis has no scale: the format dialog gets a blank one that is not kept.</summary>
         public void GetHorizontalAxisScaleSettings(ref AxisScaleSettings axisScaleSettings, string measure)
         {
-            axisScaleSettings = IsBar ? GetScale(ValueAxisScaleSettings, measure) : (IsXY ? GetScale(XValueAxisScaleSettings, measure) : null);
+            axisScaleSettings = IsBar ? GetScale(ValueAxisScaleSettings, measure) : (IsXY ? GetScale(XValueAxisScaleSettings, measure) : new AxisScaleSettings());
         }
 
         /// <summary>Scale of a measure's value axis (one for all measures unless HierachyWithoutCommonScale is the measures).</summary>
