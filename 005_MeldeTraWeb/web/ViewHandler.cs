@@ -21,7 +21,7 @@ namespace MeldeTra.Web.Site
     /// <summary>
     /// View.ashx: shows a sheet of a published workbook as HTML (cell styles as CSS, merges, links, micro charts,
     /// shapes and drop-downs). The workbook comes from the repository (rid, or its path b) or from the data folder (b), and stays
-    /// in the session's document list (d); r and Value set a cell (a drop-down's linked cell) and recalculate.
+    /// in the session's document list (d); r and Value set a cell, fc and Value choose in a drop-down; both recalculate.
     /// </summary>
     public class ViewHandler : IHttpHandler, IRequiresSessionState
     {
@@ -54,10 +54,34 @@ namespace MeldeTra.Web.Site
             }
 
             Websheet sheet = GetSheet(book, request);
+            ApplyChange(sheet, request);
 
+            bool gridLines = Param(request, Constants.RequestGridLines, Constants.RequestGridLinesLong) != "0";
+            bool tabs = request[Constants.RequestShowTabs] != "0";
+
+            response.ContentType = "text/html";
+            response.Write(RenderPage(book, sheet, context.Application["tmpPath"] as string, gridLines, tabs));
+        }
+
+        /// <summary>The form control (drop-down) whose new list index (0-based) comes as Value.</summary>
+        public const string RequestFormControl = "fc";
+
+        /// <summary>
+        /// Applies a change from the page and recalculates: Value written to the cell r, or chosen in the
+        /// drop-down fc (the sheet's form control sets its linked cell).
+        /// </summary>
+        public static void ApplyChange(Websheet sheet, HttpRequest request)
+        {
             string range = Param(request, Constants.RequestRange, Constants.RequestRangeLong);
+            string control = request[RequestFormControl];
             string value = request[Constants.RequestSetValue];
-            if (!string.IsNullOrEmpty(range) && value != null)
+            int index;
+            if (!string.IsNullOrEmpty(control) && sheet.Shapes.FormsShapes.ContainsKey(control) && int.TryParse(value, out index))
+            {
+                sheet.Shapes.ListIndexChanged(control, index);
+                sheet.Calculate();
+            }
+            else if (!string.IsNullOrEmpty(range) && value != null)
             {
                 double number;
                 if (double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
@@ -65,12 +89,6 @@ namespace MeldeTra.Web.Site
                 else
                     sheet.SetValueAndCalculate(range, value);
             }
-
-            bool gridLines = Param(request, Constants.RequestGridLines, Constants.RequestGridLinesLong) != "0";
-            bool tabs = request[Constants.RequestShowTabs] != "0";
-
-            response.ContentType = "text/html";
-            response.Write(RenderPage(book, sheet, context.Application["tmpPath"] as string, gridLines, tabs));
         }
 
         /// <summary>The session's book d, or a book opened from the repository (rid) or the data folder (b).</summary>
@@ -204,10 +222,10 @@ namespace MeldeTra.Web.Site
             {
                 if (control.List == null)
                     continue;
-                html.Append(string.Format("<select class='ewr-control' data-cell='{0}' style='left:{1}px;top:{2}px;width:{3}px;height:{4}px;'>",
-                    HttpUtility.HtmlAttributeEncode(control.LinkedCell), control.Left, control.Top, control.Width, control.Height));
+                html.Append(string.Format("<select class='ewr-control' data-id='{0}' style='left:{1}px;top:{2}px;width:{3}px;height:{4}px;'>",
+                    HttpUtility.HtmlAttributeEncode(control.Id), control.Left, control.Top, control.Width, control.Height));
                 for (int i = 0; i < control.List.Length; i++)
-                    html.Append(string.Format("<option{0}>{1}</option>", i + 1 == control.ListIndex ? " selected" : "", HttpUtility.HtmlEncode(control.List[i])));
+                    html.Append(string.Format("<option{0}>{1}</option>", i == control.ListIndex ? " selected" : "", HttpUtility.HtmlEncode(control.List[i])));
                 html.Append("</select>");
             }
             html.Append("</div>");
@@ -216,13 +234,13 @@ namespace MeldeTra.Web.Site
             return html.ToString();
         }
 
-        // links (link='sheet|row|col|url|tosheet') and drop-downs (a changed index is written to the linked cell)
+        // links (link='sheet|row|col|url|tosheet') and drop-downs (a changed index goes to the form control, which sets its linked cell)
         private const string Script = @"<script>
 (function(){var v=document.querySelector('.ewr-sheet').getAttribute('data-view');
 document.addEventListener('click',function(e){var t=e.target.closest('td[link]');if(!t)return;var p=t.getAttribute('link').split('|');
 if(p[3])window.open(p[3]);else if(p[4])location.href=v.replace(/&s=\d+/,'')+'&sn='+encodeURIComponent(p[4]);});
 document.querySelectorAll('select.ewr-control').forEach(function(s){s.addEventListener('change',function(){
-location.href=v+'&r='+encodeURIComponent(s.getAttribute('data-cell'))+'&Value='+(s.selectedIndex+1);});});})();
+location.href=v+'&fc='+encodeURIComponent(s.getAttribute('data-id'))+'&Value='+s.selectedIndex;});});})();
 </script>";
 
         private static string Param(HttpRequest request, string key, string longKey)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
@@ -117,6 +118,52 @@ namespace MeldeTraWeb.Tests
             Assert.Contains(">30<", ViewHandler.RenderPage(book, sheet, Path.GetTempPath(), false, false));
         }
 
+        [Fact]
+        public void ChangedDropDownSetsItsLinkedCellAndRecalculates()
+        {
+            // a drop-down as the publisher keeps it: its settings, and a placebo shape in its place
+            string placebo = MeldeTra.Documents.Publisher.Publisher.PlaceboControlNamePrefix + "0a1b";
+            byte[] content;
+            using (var package = new ExcelPackage())
+            {
+                var ws = package.Workbook.Worksheets.Add("Sales");
+                ws.Cells["E1"].Value = "North";
+                ws.Cells["E2"].Value = "South";
+                ws.Cells["E3"].Value = "West";
+                ws.Cells["B1"].Value = 1d;
+                ws.Cells["C1"].Formula = "B1*100";
+                ws.Drawings.AddShape(placebo, eShapeStyle.Rect).SetPosition(3, 0, 1, 0);
+                content = package.GetAsByteArray();
+            }
+            var dropDown = new MeldeTra.Documents.Publisher.FormControl
+            {
+                Type = (int)MeldeTra.Documents.Publisher.FormControlType.DropDown, Guid = Guid.NewGuid().ToString(),
+                Range = "$E$1:$E$3", LinkedCell = "$B$1", ListIndex = 1, IsPlacebo = true, PlaceboName = placebo,
+                Left = 48, Top = 45, Width = 96, Height = 15
+            };
+            var settings = new MeldeTra.Documents.Publisher.WorkbookSettings();
+            settings.SheetSettings.Add(new MeldeTra.Documents.Publisher.WorksheetSettings { Name = "Sales" });
+            settings.SheetSettings[0].FormControlSettings.Add(dropDown);
+
+            HttpContext.Current = null;
+            var book = new Webbook(content, settings, null, null, CultureInfo.InvariantCulture, true);
+            book.OnCalculate();
+            NewContext();
+            Websheet sheet = book.Sheets[0];
+            string html = ViewHandler.RenderPage(book, sheet, Path.GetTempPath(), false, false);
+            Assert.Contains("<option selected>North</option><option>South</option><option>West</option></select>", html);
+
+            // the browser sends the drop-down's choice (as the page's script does) and gets the recalculated sheet
+            Match select = Regex.Match(html, "<select class='ewr-control' data-id='([^']+)'");
+            Assert.True(select.Success, "the drop-down is rendered");
+            HttpContext context = NewContext("fc=" + select.Groups[1].Value + "&Value=2");
+            ViewHandler.ApplyChange(sheet, context.Request);
+            html = ViewHandler.RenderPage(book, sheet, Path.GetTempPath(), false, false);
+
+            Assert.Contains("<option>South</option><option selected>West</option>", html);
+            Assert.Matches("data-a1='C1'[^>]*>(<[^>]*>)*300<", html);
+        }
+
         /// <summary>A local cube built by the OLAP stand-in from a staged text table: Product (Category), Time (Year), Amount.</summary>
         internal static string LocalCube()
         {
@@ -180,6 +227,41 @@ namespace MeldeTraWeb.Tests
             Assert.Contains(">Fruit<", html);
             Assert.Contains(">60<", html);
             Assert.Contains(">7<", html);
+        }
+
+        [Fact]
+        public void OlapReportStoredInTheWorkbookRendersInTheSheet()
+        {
+            // the add-in keeps the connection and the report's settings as hidden long names of the workbook
+            SpreadsheetGear.IWorkbook workbook = SpreadsheetGear.Factory.GetWorkbook(CultureInfo.InvariantCulture);
+            workbook.Worksheets[0].Name = "Report";
+            var connection = new OlapControls.MDConnection("Provider=MSOLAP.3;Data Source=" + LocalCube()) { Name = "Sales", CubeName = "Sales" };
+            SpreadsheetGear.SSGStorage.DefineLongNameFromObject(workbook, "Connections", new List<OlapControls.MDConnection> { connection });
+            var product = new OlapControls.MemberBrowserSettings { Hierarchy = new OlapControls.MdHierarchy { UniqueName = "[Product]" } };
+            product.SelectedMembers.Add(new OlapControls.MdMember("Sales", "[Product].[Fruit]", "[Product]", "Fruit", "[Product].[Category]", "Fruit"));
+            product.SelectedMembers.Add(new OlapControls.MdMember("Sales", "[Product].[Veg]", "[Product]", "Veg", "[Product].[Category]", "Veg"));
+            var time = new OlapControls.MemberBrowserSettings { Hierarchy = new OlapControls.MdHierarchy { UniqueName = "[Time]" } };
+            time.SelectedMembers.Add(new OlapControls.MdMember("Sales", "[Time].[2008]", "[Time]", "2008", "[Time].[Year]", "2008"));
+            time.SelectedMembers.Add(new OlapControls.MdMember("Sales", "[Time].[2009]", "[Time]", "2009", "[Time].[Year]", "2009"));
+            workbook.Names.Add("VisualTable1", "=Report!$B$2");
+            var report = new OlapControls.PivotTableControlSettings { Name = "VisualTable1", TopLeftCellName = "VisualTable1", ConnectionName = "Sales", CubeName = "Sales", WorksheetName = "Report" };
+            report.RowSettings.Add(product);
+            report.ColumnSettings.Add(time);
+            SpreadsheetGear.SSGStorage.DefineLongNameFromObject(workbook, "PivotTables", new List<OlapControls.PivotTableControlSettings> { report });
+            byte[] content = workbook.SaveToMemory(SpreadsheetGear.FileFormat.OpenXMLWorkbook);
+
+            HttpContext.Current = null;
+            var book = new Webbook(content, null, null, null, CultureInfo.InvariantCulture, true);
+            book.OnCalculate();
+            NewContext();
+            string html = ViewHandler.RenderPage(book, book.Sheets[0], Path.GetTempPath(), false, false);
+
+            // the report at B2: the years across, the categories down; Veg has no 2009
+            Assert.Empty(book.ErrorList);
+            Assert.Matches("data-pt='1'[^>]*data-a1='D2'[^>]*>(<[^>]*>)*2009<", html);
+            Assert.Matches("data-pt='1'[^>]*data-a1='B3'[^>]*>(<[^>]*>)*Fruit<", html);
+            Assert.Matches("data-a1='D3'[^>]*>(<[^>]*>)*50<", html);
+            Assert.Matches("data-a1='C4'[^>]*>(<[^>]*>)*7<", html);
         }
 
         [Fact]
