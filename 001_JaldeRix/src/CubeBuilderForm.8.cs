@@ -324,6 +324,8 @@ namespace JaldeRix
             if ( cpf.ShowDialog() == DialogResult.OK )
             {
                 m_cubeProject = cpf.CubeProject;
+                this.treeViewCubeStructure.Nodes[0].Tag = m_cubeProject;
+                CubeProjectChanged();
             }
         }
 

@@ -342,8 +342,11 @@ namespace JaldeRix.Tests
                         ((NumericUpDown)Designer.Member(form, "numericTimeout")).Value = 90;
                         Designer.Ok(form);
                     });
+                    string connectionName = designer.Form.CubeProject.ConnectionName;
                     designer.Click("cubeProjectOptionsToolStripMenuItem");
                     Assert.Equal(90, designer.Form.CubeProject.QueryTimeOut);
+                    Assert.Equal(connectionName, designer.Form.CubeProject.ConnectionName);
+                    Assert.Same(designer.Form.CubeProject, CubeNode(designer).Tag);
 
                     Designer.Answer<CubeForm>(form =>
                     {

@@ -59,6 +59,9 @@ namespace CubeBuilder
             m_showQueryPane = cubeProject.m_showQueryPane;
             m_showTabelPane = cubeProject.m_showTabelPane;
             m_queryTimeOut = cubeProject.m_queryTimeOut;
+            m_connectionName = cubeProject.m_connectionName;
+            m_sortFieldsAplhabetically = cubeProject.m_sortFieldsAplhabetically;
+            m_currentPath = cubeProject.m_currentPath;
         }
 
         public CubeProject()
