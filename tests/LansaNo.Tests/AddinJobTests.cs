@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.AnalysisServices.AdomdClient;
 using OlapControls;
+using OlapControls.Tests;
 using Xunit;
 using Excel = Microsoft.Office.Interop.Excel;
 
