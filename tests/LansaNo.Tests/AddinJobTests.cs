@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Microsoft.AnalysisServices.AdomdClient;
 using OlapControls;
 using OlapControls.Tests;
+using CubeBuilder.Tests;
 using Xunit;
 using Excel = Microsoft.Office.Interop.Excel;
 
