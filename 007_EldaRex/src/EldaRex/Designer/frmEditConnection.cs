@@ -70,9 +70,15 @@ namespace EldaRex.Designer
             _container.Connection.MappingInfo.Type = (int)numericMappingType.Value;
             _container.Connection.MappingInfo.Path = textMappingPath.Text;
             _container.Connection.MappingInfo.Reference = textMappingReference.Text;
-            _container.Credentials = string.IsNullOrEmpty(textUser.Text) ? new Credentials()
-                : textUser.Text.Contains("\\") ? new Credentials(textUser.Text, textPassword.Text) : new Credentials("", textUser.Text, textPassword.Text);
+            _container.Credentials = CredentialsOf(textUser.Text, textPassword.Text);
             return GenericXmlSerializer.Serialize(_container);
+        }
+
+        /// <summary>The account typed as "domain\\name" or "name" (no domain); none when the name is empty.</summary>
+        internal static Credentials CredentialsOf(string user, string password)
+        {
+            return string.IsNullOrEmpty(user) ? new Credentials()
+                : user.Contains("\\") ? new Credentials(user, password) : new Credentials("", user, password);
         }
 
         private void buttonCheck_Click(object sender, EventArgs e)

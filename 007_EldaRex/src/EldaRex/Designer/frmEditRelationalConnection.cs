@@ -61,8 +61,7 @@ namespace EldaRex.Designer
         {
             _container.DataConnection.Name = textName.Text;
             _container.DataConnection.ConnectionString = textConnectionString.Text;
-            _container.Credentials = string.IsNullOrEmpty(textUser.Text) ? new Credentials()
-                : textUser.Text.Contains("\\") ? new Credentials(textUser.Text, textPassword.Text) : new Credentials("", textUser.Text, textPassword.Text);
+            _container.Credentials = frmEditConnection.CredentialsOf(textUser.Text, textPassword.Text);
             return GenericXmlSerializer.Serialize(_container);
         }
 
