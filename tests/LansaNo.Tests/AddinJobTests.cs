@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -39,6 +40,25 @@ namespace LansaNo.Tests
             }
             target.Items.Add((MemberBrowserSettings)CallOn(pane, "GetSettingFromTreeNode", node));
             CallOn(pane, "HandleButtonListBoxAdd", target);
+        }
+
+        /// <summary>
+        /// Runs body on the add-in's UI thread with a host behind the licence check whose new workbook holds
+        /// the sales report (InsertSalesReport).
+        /// </summary>
+        static void WithSalesReport(Action<AddinHost, SalesCube> body)
+        {
+            UiThread.Run(() =>
+            {
+                using (var cube = new SalesCube())
+                using (var host = new AddinHost())
+                {
+                    host.BehindLicenceCheck();
+                    host.Excel.Workbooks.Add();
+                    InsertSalesReport(host, cube);
+                    body(host, cube);
+                }
+            });
         }
 
         /// <summary>Inserts a report at B2 from the cube file and lays it out: Product on rows, Time and Amount on columns.</summary>
@@ -111,32 +131,24 @@ namespace LansaNo.Tests
         [Fact]
         public void DoubleClickDrillsDownAndSortSwapAndUndoChangeTheReport()
         {
-            UiThread.Run(() =>
+            WithSalesReport((host, cube) =>
             {
-                using (var cube = new SalesCube())
-                using (var host = new AddinHost())
-                {
-                    host.BehindLicenceCheck();
-                    host.Excel.Workbooks.Add();
-                    InsertSalesReport(host, cube);
+                Select(host, 4, 2);
+                host.Excel.UserDoubleClick((Excel.Range)host.Sheet.Cells[4, 2]);
+                Assert.Equal(new[] { "Fruit", "Apple", "Pear", "Veg" }, Enumerable.Range(4, 4).Select(r => System.Convert.ToString(host.Cell(r, 2)).Trim()).ToArray());
 
-                    Select(host, 4, 2);
-                    host.Excel.UserDoubleClick((Excel.Range)host.Sheet.Cells[4, 2]);
-                    Assert.Equal(new[] { "Fruit", "Apple", "Pear", "Veg" }, Enumerable.Range(4, 4).Select(r => System.Convert.ToString(host.Cell(r, 2)).Trim()).ToArray());
+                host.Call("CmdUndo");
+                Assert.Equal(new[] { "Fruit", "Veg" }, Enumerable.Range(4, 2).Select(r => System.Convert.ToString(host.Cell(r, 2)).Trim()).ToArray());
+                host.Call("CmdRedo");
+                Assert.Equal("Apple", System.Convert.ToString(host.Cell(5, 2)).Trim());
+                host.Call("CmdUndo");
+                Select(host, 4, 3);
+                host.Call("CmdSortAscending");
+                Assert.Equal("Veg", System.Convert.ToString(host.Cell(4, 2)).Trim());
 
-                    host.Call("CmdUndo");
-                    Assert.Equal(new[] { "Fruit", "Veg" }, Enumerable.Range(4, 2).Select(r => System.Convert.ToString(host.Cell(r, 2)).Trim()).ToArray());
-                    host.Call("CmdRedo");
-                    Assert.Equal("Apple", System.Convert.ToString(host.Cell(5, 2)).Trim());
-                    host.Call("CmdUndo");
-                    Select(host, 4, 3);
-                    host.Call("CmdSortAscending");
-                    Assert.Equal("Veg", System.Convert.ToString(host.Cell(4, 2)).Trim());
-
-                    host.Call("CmdSwapAxis");
-                    host.Call("CmdRefreshReport");
-                    Assert.Contains(Enumerable.Range(2, 5).Select(c => host.Cell(2, c)), v => System.Convert.ToString(v) == "Fruit");
-                }
+                host.Call("CmdSwapAxis");
+                host.Call("CmdRefreshReport");
+                Assert.Contains(Enumerable.Range(2, 5).Select(c => host.Cell(2, c)), v => System.Convert.ToString(v) == "Fruit");
             });
         }
 
@@ -144,21 +156,13 @@ namespace LansaNo.Tests
         [Fact]
         public void ConnectionsDialogRenamesTheConnectionOfTheReports()
         {
-            UiThread.Run(() =>
+            WithSalesReport((host, cube) =>
             {
-                using (var cube = new SalesCube())
-                using (var host = new AddinHost())
-                {
-                    host.BehindLicenceCheck();
-                    host.Excel.Workbooks.Add();
-                    InsertSalesReport(host, cube);
+                host.Dialogs.Then<SheetConnectionsDialog>(d => CallOn(d, "RenameConnection", 0, "Sales Cube"));
+                host.Call("CmdEditConnections");
 
-                    host.Dialogs.Then<SheetConnectionsDialog>(d => CallOn(d, "RenameConnection", 0, "Sales Cube"));
-                    host.Call("CmdEditConnections");
-
-                    Assert.Equal("Sales Cube", host.Connections.Single().Name);
-                    Assert.Equal("Sales Cube", host.Reports.Single().ConnectionName);
-                }
+                Assert.Equal("Sales Cube", host.Connections.Single().Name);
+                Assert.Equal("Sales Cube", host.Reports.Single().ConnectionName);
             });
         }
             [System.Runtime.InteropServices.DllImport("libmeldetrawin32.so")]
@@ -169,28 +173,20 @@ namespace LansaNo.Tests
         [Fact]
         public void RightClickOnAMemberOpensTheReportMenuThatDrillsDown()
         {
-            UiThread.Run(() =>
+            WithSalesReport((host, cube) =>
             {
-                using (var cube = new SalesCube())
-                using (var host = new AddinHost())
-                {
-                    host.BehindLicenceCheck();
-                    host.Excel.Workbooks.Add();
-                    InsertSalesReport(host, cube);
+                Select(host, 4, 2);
+                host.Excel.ActiveWindow.CellFromScreenPoint = (x, y) => System.Tuple.Create(4, 2);
+                Assert.True(MeldeTraCallMouseHooks(0x0204, 300, 200) > 0);
 
-                    Select(host, 4, 2);
-                    host.Excel.ActiveWindow.CellFromScreenPoint = (x, y) => System.Tuple.Create(4, 2);
-                    Assert.True(MeldeTraCallMouseHooks(0x0204, 300, 200) > 0);
+                var menu = host.Get<ContextMenuStrip>("contextMenuStripCubeBrowserGrid");
+                Assert.True(menu.Visible);
+                ToolStripMenuItem drillDown = host.Get<ToolStripMenuItem>("drillDownToolStripMenuItem");
+                Assert.True(drillDown.Enabled);
+                drillDown.PerformClick();
+                menu.Close();
 
-                    var menu = host.Get<ContextMenuStrip>("contextMenuStripCubeBrowserGrid");
-                    Assert.True(menu.Visible);
-                    ToolStripMenuItem drillDown = host.Get<ToolStripMenuItem>("drillDownToolStripMenuItem");
-                    Assert.True(drillDown.Enabled);
-                    drillDown.PerformClick();
-                    menu.Close();
-
-                    Assert.Equal(new[] { "Fruit", "Apple", "Pear", "Veg" }, Enumerable.Range(4, 4).Select(r => System.Convert.ToString(host.Cell(r, 2)).Trim()).ToArray());
-                }
+                Assert.Equal(new[] { "Fruit", "Apple", "Pear", "Veg" }, Enumerable.Range(4, 4).Select(r => System.Convert.ToString(host.Cell(r, 2)).Trim()).ToArray());
             });
         }
             // D6: a filter is inserted for a hierarchy of a workbook connection: an Excel PivotTable on that
@@ -198,90 +194,67 @@ namespace LansaNo.Tests
         [Fact]
         public void InsertFilterPlacesAPivotTablePageField()
         {
-            UiThread.Run(() =>
+            WithSalesReport((host, cube) =>
             {
-                using (var cube = new SalesCube())
-                using (var host = new AddinHost())
-                {
-                    host.BehindLicenceCheck();
-                    host.Excel.Workbooks.Add();
-                    InsertSalesReport(host, cube);
+                host.Dialogs
+                    .Then<SheetConnectionsDialog>(d => d.SelectedConnectionIndex = 0)
+                    .Then<SelectHierachyDialog>(d =>
+                    {
+                        var tree = (TreeView)d.GetType().GetField("treeViewHierarchies", Private).GetValue(d);
+                        tree.SelectedNode = tree.Nodes.Cast<TreeNode>().First(n => n.Text == "Product").Nodes[0];
+                    })
+                    .Input("$J$2");
+                host.Call("CmdInsertFilter");
 
-                    host.Dialogs
-                        .Then<SheetConnectionsDialog>(d => d.SelectedConnectionIndex = 0)
-                        .Then<SelectHierachyDialog>(d =>
-                        {
-                            var tree = (TreeView)d.GetType().GetField("treeViewHierarchies", Private).GetValue(d);
-                            tree.SelectedNode = tree.Nodes.Cast<TreeNode>().First(n => n.Text == "Product").Nodes[0];
-                        })
-                        .Input("$J$2");
-                    host.Call("CmdInsertFilter");
-
-                    Excel.PivotTables pivotTables = (Excel.PivotTables)host.Sheet.PivotTables(System.Type.Missing);
-                    Assert.Equal(1, pivotTables.Count);
-                    Excel.PivotTable filter = (Excel.PivotTable)host.Sheet.PivotTables(1);
-                    Assert.Contains(((Excel.PivotFields)filter.PivotFields(System.Type.Missing)).Cast<Excel.PivotField>(),
-                        f => f.Orientation == Excel.XlPivotFieldOrientation.xlPageField && f.SourceName.StartsWith("[Product]"));
-                }
+                Excel.PivotTables pivotTables = (Excel.PivotTables)host.Sheet.PivotTables(System.Type.Missing);
+                Assert.Equal(1, pivotTables.Count);
+                Excel.PivotTable filter = (Excel.PivotTable)host.Sheet.PivotTables(1);
+                Assert.Contains(((Excel.PivotFields)filter.PivotFields(System.Type.Missing)).Cast<Excel.PivotField>(),
+                    f => f.Orientation == Excel.XlPivotFieldOrientation.xlPageField && f.SourceName.StartsWith("[Product]"));
             });
         }
             // D4: the selected report is copied and pasted at B10 as a second report; deleting that one clears its cells.
         [Fact]
         public void CopyPasteAndDeleteAReport()
         {
-            UiThread.Run(() =>
+            WithSalesReport((host, cube) =>
             {
-                using (var cube = new SalesCube())
-                using (var host = new AddinHost())
-                {
-                    host.BehindLicenceCheck();
-                    host.Excel.Workbooks.Add();
-                    InsertSalesReport(host, cube);
+                Select(host, 4, 3);
+                host.Call("CmdSelectPivotTable");
+                host.Call("CmdCopyPivotTable");
+                host.Dialogs.Input("$B$10");
+                host.Call("CmdPastePivotTable");
+                Assert.Equal(2, host.Reports.Count);
+                Assert.Equal(30.0, host.Cell(12, 3));
+                host.Call("CmdSelectPivotTable");
+                host.Call("CmdCopyPivotTable");
+                host.Call("CmdPastePivotTableAsLinkedPicture");
+                Assert.Equal(1, host.Sheet.Shapes.Count);
 
-                    Select(host, 4, 3);
-                    host.Call("CmdSelectPivotTable");
-                    host.Call("CmdCopyPivotTable");
-                    host.Dialogs.Input("$B$10");
-                    host.Call("CmdPastePivotTable");
-                    Assert.Equal(2, host.Reports.Count);
-                    Assert.Equal(30.0, host.Cell(12, 3));
-                    host.Call("CmdSelectPivotTable");
-                    host.Call("CmdCopyPivotTable");
-                    host.Call("CmdPastePivotTableAsLinkedPicture");
-                    Assert.Equal(1, host.Sheet.Shapes.Count);
-
-                    Select(host, 12, 3);
-                    host.Call("CmdSelectPivotTable");
-                    host.Call("CmdDeletePivotTable");
-                    Assert.Single(host.Reports);
-                    Assert.Null(host.Cell(12, 3));
-                    Assert.Equal(30.0, host.Cell(4, 3));
-                }
+                Select(host, 12, 3);
+                host.Call("CmdSelectPivotTable");
+                host.Call("CmdDeletePivotTable");
+                Assert.Single(host.Reports);
+                Assert.Null(host.Cell(12, 3));
+                Assert.Equal(30.0, host.Cell(4, 3));
             });
         }
-            // D7: connection properties rename the report's connection (the cube file stays); the report follows.
+
+        // D7: connection properties rename the report's connection (the cube file stays); the report follows.
         [Fact]
         public void ConnectionPropertiesRenameTheReportConnection()
         {
-            UiThread.Run(() =>
+            WithSalesReport((host, cube) =>
             {
-                using (var cube = new SalesCube())
-                using (var host = new AddinHost())
-                {
-                    host.BehindLicenceCheck();
-                    host.Excel.Workbooks.Add();
-                    InsertSalesReport(host, cube);
+                Select(host, 4, 3);
+                host.Dialogs.Then<ConnectDialog>(d => ((TextBox)d.GetType().GetField("textBoxName", Private).GetValue(d)).Text = "Sales 2");
+                host.Call("CmdConnectionProperties");
 
-                    Select(host, 4, 3);
-                    host.Dialogs.Then<ConnectDialog>(d => ((TextBox)d.GetType().GetField("textBoxName", Private).GetValue(d)).Text = "Sales 2");
-                    host.Call("CmdConnectionProperties");
-
-                    MDConnection connection = host.Connections.Single();
-                    Assert.Equal("Sales 2", connection.Name);
-                    Assert.Equal(cube.CubeFile, connection.Path);
-                    Assert.Equal("Sales 2", host.Reports.Single().ConnectionName);
-                    Assert.Equal(30.0, host.Cell(4, 3));
-                }
+                MDConnection connection = host.Connections.Single();
+                Assert.Equal("Sales 2", connection.Name);
+                Assert.Equal(cube.CubeFile, connection.Path);
+                Assert.Equal("Sales 2", host.Reports.Single().ConnectionName);
+                Assert.Equal(30.0, host.Cell(4, 3));
             });
         }
 
@@ -289,21 +262,13 @@ namespace LansaNo.Tests
         [Fact]
         public void FormatCategoryMembersHidesTheCategoryLabels()
         {
-            UiThread.Run(() =>
+            WithSalesReport((host, cube) =>
             {
-                using (var cube = new SalesCube())
-                using (var host = new AddinHost())
-                {
-                    host.BehindLicenceCheck();
-                    host.Excel.Workbooks.Add();
-                    InsertSalesReport(host, cube);
+                Select(host, 4, 3);
+                host.Dialogs.Then<FormatCategoryMembersDialog>(d => ((CheckBox)d.GetType().GetField("checkBoxShowLabels", Private).GetValue(d)).Checked = false);
+                host.Call("CmdFormatCategoryMembers");
 
-                    Select(host, 4, 3);
-                    host.Dialogs.Then<FormatCategoryMembersDialog>(d => ((CheckBox)d.GetType().GetField("checkBoxShowLabels", Private).GetValue(d)).Checked = false);
-                    host.Call("CmdFormatCategoryMembers");
-
-                    Assert.Equal(AxisSettings.eTickLabelPosition.None, host.ReportPane.Settings.CategoryAxisSettings.TickLabelPosition);
-                }
+                Assert.Equal(AxisSettings.eTickLabelPosition.None, host.ReportPane.Settings.CategoryAxisSettings.TickLabelPosition);
             });
         }
             // D12: a cube project kept in the workbook (as the designer hands it back) is built into its cube file;
@@ -366,29 +331,22 @@ namespace LansaNo.Tests
         [Fact]
         public void ConvertToFormulasReplacesTheReportByCubeFormulas()
         {
-            UiThread.Run(() =>
+            WithSalesReport((host, cube) =>
             {
-                using (var cube = new SalesCube())
-                using (var host = new AddinHost())
-                {
-                    host.BehindLicenceCheck();
-                    host.Excel.Workbooks.Add();
-                    InsertSalesReport(host, cube);
-                    PivotTableControl pane = host.ReportPane;
-                    pane.buttonListBoxColumns.Items.RemoveAt(0);
-                    Drop(pane, pane.Connection, "[Time]", pane.buttonListBoxFilter);
-                    pane.UpdateQuery();
-                    host.Call("CmdRefreshReport");
+                PivotTableControl pane = host.ReportPane;
+                pane.buttonListBoxColumns.Items.RemoveAt(0);
+                Drop(pane, pane.Connection, "[Time]", pane.buttonListBoxFilter);
+                pane.UpdateQuery();
+                host.Call("CmdRefreshReport");
 
-                    Select(host, 5, 3);
-                    host.Dialogs.Then<ConversionDialog>(d => d.ConvertReportFilters = false);
-                    host.Call("CmdConvertToFormulas");
+                Select(host, 5, 3);
+                host.Dialogs.Then<ConversionDialog>(d => d.ConvertReportFilters = false);
+                host.Call("CmdConvertToFormulas");
 
-                    Assert.Empty(host.Reports);
-                    string[] formulas = Enumerable.Range(1, 8).SelectMany(r => Enumerable.Range(1, 5).Select(c => System.Convert.ToString(((Excel.Range)host.Sheet.Cells[r, c]).Formula))).ToArray();
-                    Assert.Contains(formulas, f => f.StartsWith("=CUBEMEMBER(\"sales\",\"[Product].") );
-                    Assert.Contains(formulas, f => f.StartsWith("=CUBEVALUE(\"sales\","));
-                }
+                Assert.Empty(host.Reports);
+                string[] formulas = Enumerable.Range(1, 8).SelectMany(r => Enumerable.Range(1, 5).Select(c => System.Convert.ToString(((Excel.Range)host.Sheet.Cells[r, c]).Formula))).ToArray();
+                Assert.Contains(formulas, f => f.StartsWith("=CUBEMEMBER(\"sales\",\"[Product].") );
+                Assert.Contains(formulas, f => f.StartsWith("=CUBEVALUE(\"sales\","));
             });
         }
             // D2/D10: a chart report is laid out in the chart editor (categories Time, rows Product, the measure):
@@ -437,26 +395,18 @@ namespace LansaNo.Tests
         [Fact]
         public void VisualTableOptionsAreKeptInTheWorkbook()
         {
-            UiThread.Run(() =>
+            WithSalesReport((host, cube) =>
             {
-                using (var cube = new SalesCube())
-                using (var host = new AddinHost())
+                Select(host, 4, 3);
+                host.Dialogs.Then<PivotTableOptionsDialog>(d =>
                 {
-                    host.BehindLicenceCheck();
-                    host.Excel.Workbooks.Add();
-                    InsertSalesReport(host, cube);
+                    ((TextBox)d.GetType().GetField("textBoxName", Private).GetValue(d)).Text = "Sales by year";
+                    ((CheckBox)d.GetType().GetField("checkBoxRefreshDataWhenOpeningTheWorkbook", Private).GetValue(d)).Checked = true;
+                });
+                host.Call("CmdPivotTableOptions");
 
-                    Select(host, 4, 3);
-                    host.Dialogs.Then<PivotTableOptionsDialog>(d =>
-                    {
-                        ((TextBox)d.GetType().GetField("textBoxName", Private).GetValue(d)).Text = "Sales by year";
-                        ((CheckBox)d.GetType().GetField("checkBoxRefreshDataWhenOpeningTheWorkbook", Private).GetValue(d)).Checked = true;
-                    });
-                    host.Call("CmdPivotTableOptions");
-
-                    Assert.Equal("Sales by year", host.ReportPane.Settings.LongName);
-                    Assert.Contains("<RefreshDataWhenOpeningTheWorkbook>true</RefreshDataWhenOpeningTheWorkbook>", ExcelStorage.GetLongName(host.Excel.ActiveWorkbook, "WorkbookSettings"));
-                }
+                Assert.Equal("Sales by year", host.ReportPane.Settings.LongName);
+                Assert.Contains("<RefreshDataWhenOpeningTheWorkbook>true</RefreshDataWhenOpeningTheWorkbook>", ExcelStorage.GetLongName(host.Excel.ActiveWorkbook, "WorkbookSettings"));
             });
         }
 
@@ -469,30 +419,22 @@ namespace LansaNo.Tests
         [Fact]
         public void VisualTotalsFreezePanesAndClearReport()
         {
-            UiThread.Run(() =>
+            WithSalesReport((host, cube) =>
             {
-                using (var cube = new SalesCube())
-                using (var host = new AddinHost())
-                {
-                    host.BehindLicenceCheck();
-                    host.Excel.Workbooks.Add();
-                    InsertSalesReport(host, cube);
+                Select(host, 4, 3);
+                host.Call("CmdVisualTotals", false);
+                Assert.False(host.ReportPane.Settings.VisualTotals);
+                host.Call("CmdVisualTotals", true);
+                Assert.True(host.ReportPane.Settings.VisualTotals);
+                Assert.Equal(30.0, host.Cell(4, 3));
 
-                    Select(host, 4, 3);
-                    host.Call("CmdVisualTotals", false);
-                    Assert.False(host.ReportPane.Settings.VisualTotals);
-                    host.Call("CmdVisualTotals", true);
-                    Assert.True(host.ReportPane.Settings.VisualTotals);
-                    Assert.Equal(30.0, host.Cell(4, 3));
+                host.Get<AddinExpress.MSO.ADXRibbonButton>("adxRibbonButtonFreezePanes").Pressed = true;
+                host.Call("CmdFreezePanes");
+                Assert.True(host.Excel.ActiveWindow.FreezePanes);
 
-                    host.Get<AddinExpress.MSO.ADXRibbonButton>("adxRibbonButtonFreezePanes").Pressed = true;
-                    host.Call("CmdFreezePanes");
-                    Assert.True(host.Excel.ActiveWindow.FreezePanes);
-
-                    host.Call("CmdClearTable");
-                    Assert.Null(host.Cell(4, 3));
-                    Assert.Null(host.Cell(4, 2));
-                }
+                host.Call("CmdClearTable");
+                Assert.Null(host.Cell(4, 3));
+                Assert.Null(host.Cell(4, 2));
             });
         }
 
@@ -500,31 +442,23 @@ namespace LansaNo.Tests
         [Fact]
         public void KeepExcludeAndResetDrillDown()
         {
-            UiThread.Run(() =>
+            WithSalesReport((host, cube) =>
             {
-                using (var cube = new SalesCube())
-                using (var host = new AddinHost())
-                {
-                    host.BehindLicenceCheck();
-                    host.Excel.Workbooks.Add();
-                    InsertSalesReport(host, cube);
+                Select(host, 4, 2);
+                host.Call("CmdDrilldown");
+                Assert.Equal(new[] { "Fruit", "Apple", "Pear", "Veg" }, RowCaptions(host, 4));
+                Select(host, 4, 2);
+                host.Call("CmdResetDrillDownList");
+                Assert.Equal(new[] { "Fruit", "Veg", "" }, RowCaptions(host, 3));
 
-                    Select(host, 4, 2);
-                    host.Call("CmdDrilldown");
-                    Assert.Equal(new[] { "Fruit", "Apple", "Pear", "Veg" }, RowCaptions(host, 4));
-                    Select(host, 4, 2);
-                    host.Call("CmdResetDrillDownList");
-                    Assert.Equal(new[] { "Fruit", "Veg", "" }, RowCaptions(host, 3));
-
-                    Select(host, 4, 2);
-                    host.Call("CmdDrilldown");
-                    host.Excel.UserSelect(host.Sheet.get_Range("B5", "B6"), null);
-                    host.Call("CmdKeepMembers");
-                    Assert.Equal(new[] { "Apple", "Pear", "" }, RowCaptions(host, 3));
-                    Select(host, 4, 2);
-                    host.Call("CmdExcludeMembers");
-                    Assert.Equal(new[] { "Pear", "" }, RowCaptions(host, 2));
-                }
+                Select(host, 4, 2);
+                host.Call("CmdDrilldown");
+                host.Excel.UserSelect(host.Sheet.get_Range("B5", "B6"), null);
+                host.Call("CmdKeepMembers");
+                Assert.Equal(new[] { "Apple", "Pear", "" }, RowCaptions(host, 3));
+                Select(host, 4, 2);
+                host.Call("CmdExcludeMembers");
+                Assert.Equal(new[] { "Pear", "" }, RowCaptions(host, 2));
             });
         }
 
@@ -532,27 +466,19 @@ namespace LansaNo.Tests
         [Fact]
         public void MicroChartIsInsertedAndFormatted()
         {
-            UiThread.Run(() =>
+            WithSalesReport((host, cube) =>
             {
-                using (var cube = new SalesCube())
-                using (var host = new AddinHost())
-                {
-                    host.BehindLicenceCheck();
-                    host.Excel.Workbooks.Add();
-                    InsertSalesReport(host, cube);
+                Select(host, 4, 2);
+                host.Dialogs.Then<BraneTiaUI.ChooseChartTypeDialog>(d => { }).Then<EditMicroChartSourceDataDialog>(d => { });
+                host.Call("CmdInsertMicroChart");
+                Assert.StartsWith("MicroChart", RowCaptions(host, 1)[0]);
+                Assert.Equal("Fruit", RowCaptions(host, 2)[1]);
 
-                    Select(host, 4, 2);
-                    host.Dialogs.Then<BraneTiaUI.ChooseChartTypeDialog>(d => { }).Then<EditMicroChartSourceDataDialog>(d => { });
-                    host.Call("CmdInsertMicroChart");
-                    Assert.StartsWith("MicroChart", RowCaptions(host, 1)[0]);
-                    Assert.Equal("Fruit", RowCaptions(host, 2)[1]);
-
-                    Select(host, 4, 2);
-                    host.Dialogs.Then<BraneTiaUI.FormatChartDialog>(d => { });
-                    host.Call("CmdFormatMicroChart");
-                    Assert.Equal(0, host.Dialogs.Pending);
-                    Assert.DoesNotContain(host.Dialogs.Messages, m => m.Contains("Error"));
-                }
+                Select(host, 4, 2);
+                host.Dialogs.Then<BraneTiaUI.FormatChartDialog>(d => { });
+                host.Call("CmdFormatMicroChart");
+                Assert.Equal(0, host.Dialogs.Pending);
+                Assert.DoesNotContain(host.Dialogs.Messages, m => m.Contains("Error"));
             });
         }
 
@@ -606,29 +532,21 @@ namespace LansaNo.Tests
         [Fact]
         public void ReportFollowsTheExcelNameItUses()
         {
-            UiThread.Run(() =>
+            WithSalesReport((host, cube) =>
             {
-                using (var cube = new SalesCube())
-                using (var host = new AddinHost())
-                {
-                    host.BehindLicenceCheck();
-                    host.Excel.Workbooks.Add();
-                    InsertSalesReport(host, cube);
+                ((Excel.Range)host.Sheet.Cells[1, 8]).Value2 = "[Product].[Fruit]";
+                host.Excel.ActiveWorkbook.Names.Add("Cat", "=Sheet1!$H$1");
+                Select(host, 4, 3);
+                PivotTableControlSettings settings = host.ReportPane.Settings;
+                settings.RowSettings[0].SelectedLevels.Clear();
+                settings.RowSettings[0].SelectedMembers.Add(new MdMember(settings.CubeName, "StrToMember(<Cat>)", "[Product]", "<Cat>", "Category", "<Cat>"));
+                settings.PivotTableVariables.AddExcelName("Cat", "\"[Product].[Fruit]\"");
+                host.Call("CmdRefreshReport");
+                Assert.Equal(new[] { "Fruit", "" }, RowCaptions(host, 2));
 
-                    ((Excel.Range)host.Sheet.Cells[1, 8]).Value2 = "[Product].[Fruit]";
-                    host.Excel.ActiveWorkbook.Names.Add("Cat", "=Sheet1!$H$1");
-                    Select(host, 4, 3);
-                    PivotTableControlSettings settings = host.ReportPane.Settings;
-                    settings.RowSettings[0].SelectedLevels.Clear();
-                    settings.RowSettings[0].SelectedMembers.Add(new MdMember(settings.CubeName, "StrToMember(<Cat>)", "[Product]", "<Cat>", "Category", "<Cat>"));
-                    settings.PivotTableVariables.AddExcelName("Cat", "\"[Product].[Fruit]\"");
-                    host.Call("CmdRefreshReport");
-                    Assert.Equal(new[] { "Fruit", "" }, RowCaptions(host, 2));
-
-                    ((Excel.Range)host.Sheet.Cells[1, 8]).Value2 = "[Product].[Veg]";
-                    Assert.Equal(new[] { "Veg", "" }, RowCaptions(host, 2));
-                    Assert.Equal(7.0, host.Cell(4, 3));
-                }
+                ((Excel.Range)host.Sheet.Cells[1, 8]).Value2 = "[Product].[Veg]";
+                Assert.Equal(new[] { "Veg", "" }, RowCaptions(host, 2));
+                Assert.Equal(7.0, host.Cell(4, 3));
             });
         }
     }
