@@ -238,13 +238,13 @@ namespace JaldeRix
                     !Directory.Exists(Path.GetDirectoryName(m_cubeProject.CubeFile)))
                 {
                     // make sure this folder exists
-                    string defaultCubeFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "MeldeTra Dimensions\\Cube Files");
+                    string defaultCubeFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "MeldeTra Dimensions", "Cube Files");
 
                     if (!string.IsNullOrEmpty(m_cubeProject.CubeFile) && !Directory.Exists(Path.GetDirectoryName(m_cubeProject.CubeFile)))
                     {
-                        if (!Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\MeldeTra Dimensions\Cube Files"))
+                        if (!Directory.Exists(defaultCubeFolder))
                         {
-                            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\MeldeTra Dimensions\Cube Files");
+                            Directory.CreateDirectory(defaultCubeFolder);
                         }
                     }
 

@@ -57,10 +57,10 @@ namespace LansaNo
             cubeProject.IncreaseBuildCount();
             if (string.IsNullOrEmpty(cubeProject.CubeFile) || !System.IO.Directory.Exists(Path.GetDirectoryName(cubeProject.CubeFile)))
             {
-                string cubeFilesFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), @"MeldeTra Dimensions\Cube Files");
+                string cubeFilesFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "MeldeTra Dimensions", "Cube Files");
                 if (!System.IO.Directory.Exists(cubeFilesFolder))
                 {
-                    System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\MeldeTra Dimensions\Cube Files");
+                    System.IO.Directory.CreateDirectory(cubeFilesFolder);
                 }
                 cubeProject.CubeFile = Path.Combine(cubeFilesFolder, Guid.NewGuid().ToString() + ".cub");
                 newCubefile = true;
