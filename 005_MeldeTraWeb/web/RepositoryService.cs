@@ -361,6 +361,12 @@ namespace MeldeTra.Web.Site
         {
             if (!Allowed(id, PermissionType.BuildCube))
                 return RespositoryServiceReturnType.RefernceOrPermissionError;
+            return Build(id, (string)Application[Constants.DataPath]);
+        }
+
+        /// <summary>Builds cube project id into the cube file it maps under dataPath: Build Now, and BuildCube.exe, which a schedule runs.</summary>
+        public static RespositoryServiceReturnType Build(string id, string dataPath)
+        {
             ConnectionContainer connection, source;
             MappingContainer mapping;
             CubeProjectContainer project = CubeProjectHelper.LoadCubeProject(id, out connection, out mapping, out source);
@@ -369,7 +375,7 @@ namespace MeldeTra.Web.Site
             CubeProject cube = project.CubeProject;
             if (source != null && source.DataConnection != null)
                 cube.ConnectionInfo.ConnectionString = source.DataConnection.ConnectionString;
-            cube.CubeFile = Path.Combine((string)Application[Constants.DataPath], mapping != null ? mapping.Mapping.Path : Path.Combine(id, cube.CubeName + ".cub"));
+            cube.CubeFile = Path.Combine(dataPath, mapping != null ? mapping.Mapping.Path : Path.Combine(id, cube.CubeName + ".cub"));
             Directory.CreateDirectory(Path.GetDirectoryName(cube.CubeFile));
             string folder, file;
             lock (typeof(DatasetTransformation))
