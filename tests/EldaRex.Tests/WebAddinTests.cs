@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.Odbc;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Linq;
@@ -12,6 +13,7 @@ using EldaRex.Designer;
 using CubeBuilder;
 using EldaRex.Designer.WebService;
 using Infragistics.Win.UltraWinTree;
+using Microsoft.AnalysisServices.AdomdClient;
 using MeldeTra.Documents.Publisher;
 using MeldeTra.Documents.Repository;
 using MeldeTra.Tools;
@@ -120,24 +122,31 @@ namespace EldaRex.Tests
             }
         }
 
-        // W3/W4: a workbook with an embedded cube project goes up; on the server its connection is mapped to the uploaded
-        // cube file, the project is scheduled and built from its source, the connection then checks out, and the
-        // viewer link reaches the view (which refuses without a licence)
-        [Fact]
-        public void PublishedCubeProjectIsScheduledBuiltAndItsConnectionChecked()
+        /// <summary>The folder of a test's sales cube source (sales.db) and its designer's cube file.</summary>
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "eldarex-cube-" + Guid.NewGuid().ToString("N"));
+
+        /// <summary>Runs SQL on the SQLite source of the sales cube.</summary>
+        private void Execute(params string[] statements)
         {
-            string folder = Path.Combine(Path.GetTempPath(), "eldarex-cube-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            string source = "Driver=SQLite3;Database=" + Path.Combine(folder, "sales.db");
-            using (var db = new OdbcConnection(source))
+            using (var db = new OdbcConnection("Driver=SQLite3;Database=" + Path.Combine(_folder, "sales.db")))
             {
                 db.Open();
-                foreach (string sql in new[] { "CREATE TABLE sales (Region VARCHAR(20), Amount DOUBLE)", "INSERT INTO sales VALUES ('East',10),('West',20)" })
+                foreach (string sql in statements)
                     using (var command = new OdbcCommand(sql, db))
                         command.ExecuteNonQuery();
             }
-            var project = new CubeProject() { CubeName = "Sales", SQL = "SELECT Region, Amount FROM sales", CubeFile = Path.Combine(folder, "Sales.cub") };
-            project.ConnectionInfo = new ConnectionInfo { ConnectionName = "sales", ConnectionType = ConnectionTypes.ODBC, ConnectionString = source };
+        }
+
+        /// <summary>
+        /// A workbook with the embedded cube project Sales (Amount by Region, from the table sales of the source) published
+        /// as name through the add-in: the objects the server made under it, and the service as the add-in calls it.
+        /// </summary>
+        private EldaRex.Designer.WebService.RepositoryObject[] PublishSalesCube(string name, out EldaRex.Designer.WebService.RepositoryService service)
+        {
+            Directory.CreateDirectory(_folder);
+            Execute("CREATE TABLE sales (Region VARCHAR(20), Amount DOUBLE)", "INSERT INTO sales VALUES ('East',10),('West',20)");
+            var project = new CubeProject() { CubeName = "Sales", SQL = "SELECT Region, Amount FROM sales", CubeFile = Path.Combine(_folder, "Sales.cub") };
+            project.ConnectionInfo = new ConnectionInfo { ConnectionName = "sales", ConnectionType = ConnectionTypes.ODBC, ConnectionString = "Driver=SQLite3;Database=" + Path.Combine(_folder, "sales.db") };
             var region = new CubeDimension("Region", "Region", CubeDimension.eDimensionType.Regular);
             region.Levels.Add(new CubeLevel("Region", "Region"));
             project.CubeDimensionList.Add(region);
@@ -154,26 +163,77 @@ namespace EldaRex.Tests
             {
                 form.Show();
                 Application.DoEvents();
-                EldaRex.Designer.WebService.RepositoryObject published = form.Publish("0", "Cubes.xlsx", "");
-                EldaRex.Designer.WebService.RepositoryService service = form.repositoryTree.WebServiceClient.RepositoryService;
-                var children = ((EldaRex.Designer.WebService.RepositoryContainer)service.GetObjectTree().Children.Single(c => c.Id == published.Id)).Children;
-                string projectId = children.Single(c => c.Type == EldaRex.Designer.WebService.ObjectType.CubeProject).Id;
-                string connectionId = children.Single(c => c.Type == EldaRex.Designer.WebService.ObjectType.Connection).Id;
-
-                WebTaskDefinition task = new WebTaskDefinition() { TaskId = projectId, Type = WebTaskDefinition.TriggerType.Daily, StartDate = new DateTime(2026, 1, 5, 3, 0, 0) };
-                service.UpdateScheduleTask(projectId, GenericXmlSerializer.Serialize(task));
-                Assert.Equal(projectId, GenericXmlSerializer.Deserialize<CubeProjectContainer>(service.LoadObjectWithContent(projectId).TextContent).TaskDefinition.TaskId);
-
-                string connection = service.LoadObjectWithContent(connectionId).TextContent;
-                Assert.NotEqual("", service.TestConnection(connectionId, connection));
-                Assert.Equal(EldaRex.Designer.WebService.RespositoryServiceReturnType.OK, service.BuildCube(projectId));
-                Assert.Equal("", service.TestConnection(connectionId, connection));
-
-                HttpWebRequest request = WebRequest.CreateHttp(_site.ApplicationPath + "/?Workbook=Cubes.xlsx&ShowTabs=true&UID=admin&PWD=secret");
-                WebException refused = Assert.Throws<WebException>(() => request.GetResponse());
-                Assert.Equal(HttpStatusCode.Forbidden, ((HttpWebResponse)refused.Response).StatusCode);
+                EldaRex.Designer.WebService.RepositoryObject published = form.Publish("0", name, "");
+                service = form.repositoryTree.WebServiceClient.RepositoryService;
+                return ((EldaRex.Designer.WebService.RepositoryContainer)service.GetObjectTree().Children.Single(c => c.Id == published.Id)).Children;
             }
-            Directory.Delete(folder, true);
+        }
+
+        // W3/W4: a workbook with an embedded cube project goes up; on the server its connection is mapped to the uploaded
+        // cube file, the project is scheduled and built from its source, the connection then checks out, and the
+        // viewer link reaches the view (which refuses without a licence)
+        [Fact]
+        public void PublishedCubeProjectIsScheduledBuiltAndItsConnectionChecked()
+        {
+            EldaRex.Designer.WebService.RepositoryService service;
+            var children = PublishSalesCube("Cubes.xlsx", out service);
+            string projectId = children.Single(c => c.Type == EldaRex.Designer.WebService.ObjectType.CubeProject).Id;
+            string connectionId = children.Single(c => c.Type == EldaRex.Designer.WebService.ObjectType.Connection).Id;
+
+            WebTaskDefinition task = new WebTaskDefinition() { TaskId = projectId, Type = WebTaskDefinition.TriggerType.Daily, StartDate = new DateTime(2026, 1, 5, 3, 0, 0) };
+            service.UpdateScheduleTask(projectId, GenericXmlSerializer.Serialize(task));
+            Assert.Equal(projectId, GenericXmlSerializer.Deserialize<CubeProjectContainer>(service.LoadObjectWithContent(projectId).TextContent).TaskDefinition.TaskId);
+
+            string connection = service.LoadObjectWithContent(connectionId).TextContent;
+            Assert.NotEqual("", service.TestConnection(connectionId, connection));
+            Assert.Equal(EldaRex.Designer.WebService.RespositoryServiceReturnType.OK, service.BuildCube(projectId));
+            Assert.Equal("", service.TestConnection(connectionId, connection));
+
+            HttpWebRequest request = WebRequest.CreateHttp(_site.ApplicationPath + "/?Workbook=Cubes.xlsx&ShowTabs=true&UID=admin&PWD=secret");
+            WebException refused = Assert.Throws<WebException>(() => request.GetResponse());
+            Assert.Equal(HttpStatusCode.Forbidden, ((HttpWebResponse)refused.Response).StatusCode);
+            Directory.Delete(_folder, true);
+        }
+
+        /// <summary>Runs the action a scheduled cube build registers: BuildCube.exe &lt;task id&gt; from the site's bin.</summary>
+        private int RunScheduledTask(string taskId, out string message)
+        {
+            using (Process process = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(_site.Folder, "bin", "BuildCube.exe") + "\" " + taskId)
+            { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
+            {
+                message = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                return process.ExitCode;
+            }
+        }
+
+        // W4: the scheduled task's action (BuildCube.exe with the task id) builds the published project into the server's
+        // cube with the rows added since; an unknown task id is refused with a message and touches no cube
+        [Fact]
+        public void ScheduledTaskBuildsThePublishedCubeWithTheNewRows()
+        {
+            EldaRex.Designer.WebService.RepositoryService service;
+            var children = PublishSalesCube("Scheduled.xlsx", out service);
+            string projectId = children.Single(c => c.Type == EldaRex.Designer.WebService.ObjectType.CubeProject).Id;
+            string cube = Path.Combine(_site.Folder, "App_Data", "Data", children.Single(c => c.Type == EldaRex.Designer.WebService.ObjectType.CubeFile).Reference1);
+            WebTaskDefinition task = new WebTaskDefinition() { TaskId = projectId, Type = WebTaskDefinition.TriggerType.Weekly, RepeatInterval = 60, RepeatDuration = 120, StartDate = new DateTime(2026, 1, 5, 3, 0, 0) };
+            task.DayOfWeek[1] = task.DayOfWeek[4] = true;
+            service.UpdateScheduleTask(projectId, GenericXmlSerializer.Serialize(task));
+            Execute("INSERT INTO sales VALUES ('East',5),('North',7)");
+
+            string message;
+            Assert.NotEqual(0, RunScheduledTask("no-such-task", out message));
+            Assert.Contains("no-such-task", message);
+            Assert.Equal(new byte[] { 0 }, File.ReadAllBytes(cube));
+
+            Assert.True(RunScheduledTask(projectId, out message) == 0, message);
+            using (var olap = new AdomdConnection("Provider=MSOLAP.3;Data Source=" + cube))
+            {
+                olap.Open();
+                CellSet cells = new AdomdCommand("SELECT [Measures].[Amount] ON 0, [Region].[Region].Members ON 1 FROM [Sales]", olap).ExecuteCellSet();
+                Assert.Equal(new[] { "East 15", "North 7", "West 20" }, Enumerable.Range(0, 3).Select(r => cells.Axes[1].Positions[r].Members[0].Caption + " " + cells[0, r].Value));
+            }
+            Directory.Delete(_folder, true);
         }
     }
 }
