@@ -66,7 +66,8 @@ namespace EldaRex.Tests
             }
         }
 
-        // W2: the active workbook goes up with its publish settings (002 Publisher) and appears in the tree
+        // W2: the active workbook goes up with its publish settings (002 Publisher) and appears in the tree; V1: the site
+        // renders it (with the native stand-in found beside the site's assemblies)
         [Fact]
         public void PublishUploadsTheActiveWorkbookWithItsSettings()
         {
@@ -84,6 +85,7 @@ namespace EldaRex.Tests
                 Assert.Equal("Sales.xlsx", stored.Name);
                 Assert.NotEmpty(stored.BinaryContent);
                 Assert.NotNull(GenericXmlSerializer.Deserialize<WorkbookSettings>(stored.TextContent));
+                Assert.Contains(">42<", new WebClient().DownloadString(_site.ApplicationPath + "/Probe.ashx?rid=" + published.Id));
             }
         }
 
