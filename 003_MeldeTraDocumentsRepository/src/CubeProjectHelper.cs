@@ -125,7 +125,7 @@ namespace MeldeTra.Documents.Repository
                                     MappingInfo mi = LoadCube(cc.Connection.MappingInfo.Reference);
                                     if (mi != null)
                                     {
-                                        db["Data Source"] = HttpContext.Current.Application[Constants.DataPath] + "\\" + mi.Path;
+                                        db["Data Source"] = System.IO.Path.Combine(HttpContext.Current.Application[Constants.DataPath].ToString(), mi.Path);
                                         cc.Connection.ConnectionString = db.ConnectionString;
                                     }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Globalization;
@@ -108,6 +109,7 @@ namespace MeldeTra.Web.Site
 
             byte[] content;
             WorkbookSettings settings = null;
+            List<OlapControls.MDConnection> connections = null;
             string rid = request[Constants.RequestRepositoryId];
             string path = Param(request, Constants.RequestWorkbookPath, Constants.RequestWorkbookPathLong);
             if (string.IsNullOrEmpty(rid) && !string.IsNullOrEmpty(path))
@@ -123,6 +125,8 @@ namespace MeldeTra.Web.Site
                 content = obj.BinaryContent;
                 if (!string.IsNullOrEmpty(obj.TextContent))
                     settings = GenericXmlSerializer.Deserialize<WorkbookSettings>(obj.TextContent);
+                // the book's connections as published: their cube files mapped under the data path
+                connections = CubeProjectHelper.LoadChildConnections(rid);
             }
             else if (!string.IsNullOrEmpty(path))
             {
@@ -135,7 +139,7 @@ namespace MeldeTra.Web.Site
             else
                 throw new FileNotFoundException("No workbook given (rid or b).");
 
-            Webbook book = new Webbook(content, settings, null, null, CultureInfo.CurrentCulture, true);
+            Webbook book = new Webbook(content, settings, connections != null && connections.Count > 0 ? connections : null, null, CultureInfo.CurrentCulture, true);
             book.OnCalculate();
             documents[book.Id] = book;
             return book;

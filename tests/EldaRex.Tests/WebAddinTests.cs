@@ -123,8 +123,9 @@ namespace EldaRex.Tests
         }
 
         // W3/W4: a workbook with an embedded cube project goes up; on the server its connection is mapped to the uploaded
-        // cube file, the project is scheduled and built from its source, the connection then checks out, and the
-        // viewer link reaches the view (which refuses without a licence)
+        // cube file, the project is scheduled and built from its source, the connection then checks out, the viewer
+        // computes the book's cube formula on that built copy (V3), and the viewer link reaches the view (which refuses
+        // without a licence)
         [Fact]
         public void PublishedCubeProjectIsScheduledBuiltAndItsConnectionChecked()
         {
@@ -148,9 +149,10 @@ namespace EldaRex.Tests
 
             Excel.Application excel = new Excel.ApplicationClass();
             Excel.Workbook book = excel.Workbooks.Add();
+            ((Excel.Worksheet)book.Worksheets[1]).Cells[1, 1].Formula = "=CUBEVALUE(\"(Embedded Cube Project 'Sales')\",\"[Measures].[Amount]\")";
             LansaNo.ExcelStorage.DefineLongNameFromObject(book, "EmbeddedCubeProjectList", new List<CubeProject> { project });
             LansaNo.ExcelStorage.DefineLongNameFromObject(book, "Connections", new List<MDConnection> {
-                new MDConnection("Provider=MSOLAP.2;Data Source=" + project.CubeFile) { Name = "(Embedded Cube Project 'Sales')", MappingInfo = new MappingInfo() } });
+                new MDConnection("Provider=MSOLAP.2;Data Source=" + project.CubeFile) { Name = "(Embedded Cube Project 'Sales')", CubeName = "Sales", MappingInfo = new MappingInfo() } });
             EldaRex.Designer.Properties.Settings.Default.WebServiceApplicationURL = _site.ApplicationPath;
             using (frmPublish form = new frmPublish() { ExcelApp = excel, UserName = RepositorySite.User, Password = RepositorySite.Password })
             {
@@ -170,6 +172,7 @@ namespace EldaRex.Tests
                 Assert.NotEqual("", service.TestConnection(connectionId, connection));
                 Assert.Equal(EldaRex.Designer.WebService.RespositoryServiceReturnType.OK, service.BuildCube(projectId));
                 Assert.Equal("", service.TestConnection(connectionId, connection));
+                Assert.Contains(">30<", new WebClient().DownloadString(_site.ApplicationPath + "/Probe.ashx?rid=" + published.Id));
 
                 HttpWebRequest request = WebRequest.CreateHttp(_site.ApplicationPath + "/?Workbook=Cubes.xlsx&ShowTabs=true&UID=admin&PWD=secret");
                 WebException refused = Assert.Throws<WebException>(() => request.GetResponse());
