@@ -243,7 +243,7 @@ namespace MeldeTraWeb.Tests
             var time = new OlapControls.MemberBrowserSettings { Hierarchy = new OlapControls.MdHierarchy { UniqueName = "[Time]" } };
             time.SelectedMembers.Add(new OlapControls.MdMember("Sales", "[Time].[2008]", "[Time]", "2008", "[Time].[Year]", "2008"));
             time.SelectedMembers.Add(new OlapControls.MdMember("Sales", "[Time].[2009]", "[Time]", "2009", "[Time].[Year]", "2009"));
-            workbook.Names.Add("VisualTable1", "=Report!$B$2");
+            workbook.Names.Add("VisualTable1", "=Report!$B$3");
             var report = new OlapControls.PivotTableControlSettings { Name = "VisualTable1", TopLeftCellName = "VisualTable1", ConnectionName = "Sales", CubeName = "Sales", WorksheetName = "Report" };
             report.RowSettings.Add(product);
             report.ColumnSettings.Add(time);
@@ -256,12 +256,13 @@ namespace MeldeTraWeb.Tests
             NewContext();
             string html = ViewHandler.RenderPage(book, book.Sheets[0], Path.GetTempPath(), false, false);
 
-            // the report at B2: the years across, the categories down; Veg has no 2009
+            // the report at B3: the years across, the categories down; Veg has no 2009; its cells, and only they, are marked
             Assert.Empty(book.ErrorList);
-            Assert.Matches("data-pt='1'[^>]*data-a1='D2'[^>]*>(<[^>]*>)*2009<", html);
-            Assert.Matches("data-pt='1'[^>]*data-a1='B3'[^>]*>(<[^>]*>)*Fruit<", html);
-            Assert.Matches("data-a1='D3'[^>]*>(<[^>]*>)*50<", html);
-            Assert.Matches("data-a1='C4'[^>]*>(<[^>]*>)*7<", html);
+            Assert.Matches("data-pt='1'[^>]*data-a1='D3'[^>]*>(<[^>]*>)*2009<", html);
+            Assert.Matches("data-pt='1'[^>]*data-a1='B4'[^>]*>(<[^>]*>)*Fruit<", html);
+            Assert.Matches("data-a1='D4'[^>]*>(<[^>]*>)*50<", html);
+            Assert.Matches("data-pt='1'[^>]*data-a1='C5'[^>]*>(<[^>]*>)*7<", html);
+            Assert.DoesNotMatch("data-pt='1'[^>]*data-a1='B2'", html);
         }
 
         [Fact]

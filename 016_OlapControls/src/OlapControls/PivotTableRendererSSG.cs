@@ -688,8 +688,8 @@ namespace OlapControls
             // TopLeftCellName is evaluated as a reference, so it may hold any address or defined
             // name that resolves to a range. Only its first row and column are kept.
             IRange range = worksheet.EvaluateRange(m_settings.TopLeftCellName);
-            m_rowReport = range.Row;
-            m_colReport = range.Column;
+            m_rowReport = m_settings.TopLeftCellRow = range.Row;
+            m_colReport = m_settings.TopLeftCellColumn = range.Column;
             m_worksheet = worksheet;
             m_checkGridSizeDisabled = true;
         }
