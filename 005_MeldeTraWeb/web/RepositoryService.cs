@@ -278,7 +278,7 @@ namespace MeldeTra.Web.Site
                     string fileName = project != null ? project.CubeName + ".cub" : Path.GetFileName(connection != null ? connection.Path : file.Name);
                     File.WriteAllBytes(Path.Combine(folder, fileName), file.Data);
                     MappingInfo mapping = new MappingInfo() { Type = MappingInfo.MappingType.Excel, Path = book.Id + "/" + fileName, Reference = file.Name };
-                    RepositoryObject cube = Child(sm, book, fileName) ?? new RepositoryObject(Guid.NewGuid().ToString(), fileName);
+                    RepositoryObject cube = Child(sm, book, fileName, ObjectType.CubeFile) ?? new RepositoryObject(Guid.NewGuid().ToString(), fileName);
                     cube.Type = ObjectType.CubeFile;
                     cube.Reference1 = mapping.Path;
                     cube.TextContent = GenericXmlSerializer.Serialize(new MappingContainer(mapping));
@@ -289,14 +289,14 @@ namespace MeldeTra.Web.Site
             }
             foreach (MDConnection connection in connections)
             {
-                RepositoryObject obj = Child(sm, book, connection.Name) ?? new RepositoryObject(Guid.NewGuid().ToString(), connection.Name);
+                RepositoryObject obj = Child(sm, book, connection.Name, ObjectType.Connection) ?? new RepositoryObject(Guid.NewGuid().ToString(), connection.Name);
                 obj.Type = ObjectType.Connection;
                 obj.TextContent = GenericXmlSerializer.Serialize(new ConnectionContainer(connection));
                 StoreChild(sm, book, obj);
             }
             foreach (CubeProject project in projects)
             {
-                if (Child(sm, book, project.CubeName) != null)
+                if (Child(sm, book, project.CubeName, ObjectType.CubeProject) != null)
                     continue;
                 RepositoryContainer obj = new RepositoryContainer(Guid.NewGuid().ToString(), project.CubeName);
                 obj.Type = ObjectType.CubeProject;
@@ -548,11 +548,11 @@ namespace MeldeTra.Web.Site
             projects = (List<CubeProject>)p;
         }
 
-        /// <summary>The child of parent with this name (a published workbook that is replaced keeps its objects), or null.</summary>
-        private static RepositoryObject Child(StoreManager sm, RepositoryContainer parent, string name)
+        /// <summary>The child of parent with this name and type (a published workbook that is replaced keeps its objects), or null.</summary>
+        private static RepositoryObject Child(StoreManager sm, RepositoryContainer parent, string name, ObjectType type)
         {
             foreach (RepositoryObject child in sm.LoadObjects(parent))
-                if (string.Equals(child.Name, name, StringComparison.OrdinalIgnoreCase))
+                if (child.Type == type && string.Equals(child.Name, name, StringComparison.OrdinalIgnoreCase))
                     return child;
             return null;
         }
@@ -560,7 +560,7 @@ namespace MeldeTra.Web.Site
         /// <summary>Stores an object with its text content under parent, or updates it when it is already there.</summary>
         private static void StoreChild(StoreManager sm, RepositoryContainer parent, RepositoryObject obj)
         {
-            if (Child(sm, parent, obj.Name) != null)
+            if (Child(sm, parent, obj.Name, obj.Type) != null)
             {
                 sm.UpdateObjectWithContent(obj);
                 return;

@@ -122,10 +122,10 @@ namespace EldaRex.Tests
             }
         }
 
-        // W3/W4: a workbook with an embedded cube project goes up; on the server its connection is mapped to the uploaded
-        // cube file, the project is scheduled and built from its source, the connection then checks out, the viewer
-        // computes the book's cube formula on that built copy (V3), and the viewer link reaches the view (which refuses
-        // without a licence)
+        // W3/W4: a workbook with an embedded cube project (beside a connection of the same name) goes up; on the server its
+        // connection is mapped to the uploaded cube file, the project is scheduled and built from its source, the
+        // connection then checks out, the viewer computes the book's cube formula on that built copy (V3), and the viewer
+        // link reaches the view (which refuses without a licence)
         [Fact]
         public void PublishedCubeProjectIsScheduledBuiltAndItsConnectionChecked()
         {
@@ -152,7 +152,8 @@ namespace EldaRex.Tests
             ((Excel.Worksheet)book.Worksheets[1]).Cells[1, 1].Formula = "=CUBEVALUE(\"(Embedded Cube Project 'Sales')\",\"[Measures].[Amount]\")";
             LansaNo.ExcelStorage.DefineLongNameFromObject(book, "EmbeddedCubeProjectList", new List<CubeProject> { project });
             LansaNo.ExcelStorage.DefineLongNameFromObject(book, "Connections", new List<MDConnection> {
-                new MDConnection("Provider=MSOLAP.2;Data Source=" + project.CubeFile) { Name = "(Embedded Cube Project 'Sales')", CubeName = "Sales", MappingInfo = new MappingInfo() } });
+                new MDConnection("Provider=MSOLAP.2;Data Source=" + project.CubeFile) { Name = "(Embedded Cube Project 'Sales')", CubeName = "Sales", MappingInfo = new MappingInfo() },
+                new MDConnection("Provider=MSOLAP.3;Data Source=localhost;Catalog=Sales") { Name = "Sales" } });
             EldaRex.Designer.Properties.Settings.Default.WebServiceApplicationURL = _site.ApplicationPath;
             using (frmPublish form = new frmPublish() { ExcelApp = excel, UserName = RepositorySite.User, Password = RepositorySite.Password })
             {
@@ -162,7 +163,7 @@ namespace EldaRex.Tests
                 EldaRex.Designer.WebService.RepositoryService service = form.repositoryTree.WebServiceClient.RepositoryService;
                 var children = ((EldaRex.Designer.WebService.RepositoryContainer)service.GetObjectTree().Children.Single(c => c.Id == published.Id)).Children;
                 string projectId = children.Single(c => c.Type == EldaRex.Designer.WebService.ObjectType.CubeProject).Id;
-                string connectionId = children.Single(c => c.Type == EldaRex.Designer.WebService.ObjectType.Connection).Id;
+                string connectionId = children.Single(c => c.Name == "(Embedded Cube Project 'Sales')").Id;
 
                 WebTaskDefinition task = new WebTaskDefinition() { TaskId = projectId, Type = WebTaskDefinition.TriggerType.Daily, StartDate = new DateTime(2026, 1, 5, 3, 0, 0) };
                 service.UpdateScheduleTask(projectId, GenericXmlSerializer.Serialize(task));
