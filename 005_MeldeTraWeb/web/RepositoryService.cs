@@ -224,7 +224,7 @@ namespace MeldeTra.Web.Site
             Demand(Allowed(id, PermissionType.Edit));
             StoreManager sm = Store;
             RepositoryObject obj = Find(sm, id);
-            Demand(obj != null);
+            Demand(obj != null && !string.IsNullOrEmpty(name));
             obj.Name = name;
             sm.UpdateObject(obj);
         }

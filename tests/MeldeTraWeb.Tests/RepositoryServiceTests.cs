@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Web;
+using System.Web.Services.Protocols;
 using System.Xml.Serialization;
 using EldaRex.Forms;
 using MeldeTra.Documents.Repository;
@@ -80,6 +81,17 @@ namespace MeldeTraWeb.Tests
             Assert.False(service.IsAdmin());
             Assert.Equal(RespositoryServiceReturnType.RefernceOrPermissionError, service.DelteItem(archive.Id));
             Assert.Empty(service.GetObjectTreeEx("0", PermissionType.Read, ObjectType.All, 3).Children);
+        }
+
+        [Fact]
+        public void RenameToAnEmptyNameIsRefusedAndTheTreeStillLoads()
+        {
+            RepositoryService service = NewService(Path.Combine(Path.GetTempPath(), "meldetra-site-" + Guid.NewGuid().ToString("N")));
+            RepositoryContainer folder = service.AddFolder(null, "0");
+
+            Assert.Throws<SoapException>(() => service.RenameObject(folder.Id, ""));
+
+            Assert.Equal("New Folder", service.GetObjectTree().Children.Single(c => c.Id == folder.Id).Name);
         }
     }
 }
