@@ -68,7 +68,8 @@ namespace EldaRex.Tests
             }
         }
 
-        // W2: the active workbook goes up with its publish settings (002 Publisher) and appears in the tree
+        // W2: the active workbook goes up with its publish settings (002 Publisher) and appears in the tree; V1: the site
+        // renders it (with the native stand-in found beside the site's assemblies)
         [Fact]
         public void PublishUploadsTheActiveWorkbookWithItsSettings()
         {
@@ -86,6 +87,7 @@ namespace EldaRex.Tests
                 Assert.Equal("Sales.xlsx", stored.Name);
                 Assert.NotEmpty(stored.BinaryContent);
                 Assert.NotNull(GenericXmlSerializer.Deserialize<WorkbookSettings>(stored.TextContent));
+                Assert.Contains(">42<", new WebClient().DownloadString(_site.ApplicationPath + "/Probe.ashx?rid=" + published.Id));
             }
         }
 
@@ -139,9 +141,10 @@ namespace EldaRex.Tests
 
         /// <summary>
         /// A workbook with the embedded cube project Sales (Amount by Region, from the table sales of the source) published
-        /// as name through the add-in: the objects the server made under it, and the service as the add-in calls it.
+        /// as name through the add-in, beside a server connection of the same name: the objects the server made under it, the
+        /// book's id, and the service as the add-in calls it.
         /// </summary>
-        private EldaRex.Designer.WebService.RepositoryObject[] PublishSalesCube(string name, out EldaRex.Designer.WebService.RepositoryService service)
+        private EldaRex.Designer.WebService.RepositoryObject[] PublishSalesCube(string name, out string bookId, out EldaRex.Designer.WebService.RepositoryService service)
         {
             Directory.CreateDirectory(_folder);
             Execute("CREATE TABLE sales (Region VARCHAR(20), Amount DOUBLE)", "INSERT INTO sales VALUES ('East',10),('West',20)");
@@ -155,9 +158,11 @@ namespace EldaRex.Tests
 
             Excel.Application excel = new Excel.ApplicationClass();
             Excel.Workbook book = excel.Workbooks.Add();
+            ((Excel.Worksheet)book.Worksheets[1]).Cells[1, 1].Formula = "=CUBEVALUE(\"(Embedded Cube Project 'Sales')\",\"[Measures].[Amount]\")";
             LansaNo.ExcelStorage.DefineLongNameFromObject(book, "EmbeddedCubeProjectList", new List<CubeProject> { project });
             LansaNo.ExcelStorage.DefineLongNameFromObject(book, "Connections", new List<MDConnection> {
-                new MDConnection("Provider=MSOLAP.2;Data Source=" + project.CubeFile) { Name = "(Embedded Cube Project 'Sales')", MappingInfo = new MappingInfo() } });
+                new MDConnection("Provider=MSOLAP.2;Data Source=" + project.CubeFile) { Name = "(Embedded Cube Project 'Sales')", CubeName = "Sales", MappingInfo = new MappingInfo() },
+                new MDConnection("Provider=MSOLAP.3;Data Source=localhost;Catalog=Sales") { Name = "Sales" } });
             EldaRex.Designer.Properties.Settings.Default.WebServiceApplicationURL = _site.ApplicationPath;
             using (frmPublish form = new frmPublish() { ExcelApp = excel, UserName = RepositorySite.User, Password = RepositorySite.Password })
             {
@@ -165,20 +170,23 @@ namespace EldaRex.Tests
                 Application.DoEvents();
                 EldaRex.Designer.WebService.RepositoryObject published = form.Publish("0", name, "");
                 service = form.repositoryTree.WebServiceClient.RepositoryService;
+                bookId = published.Id;
                 return ((EldaRex.Designer.WebService.RepositoryContainer)service.GetObjectTree().Children.Single(c => c.Id == published.Id)).Children;
             }
         }
 
-        // W3/W4: a workbook with an embedded cube project goes up; on the server its connection is mapped to the uploaded
-        // cube file, the project is scheduled and built from its source, the connection then checks out, and the
-        // viewer link reaches the view (which refuses without a licence)
+        // W3/W4: a workbook with an embedded cube project (beside a connection of the same name) goes up; on the server its
+        // connection is mapped to the uploaded cube file, the project is scheduled and built from its source, the
+        // connection then checks out, the viewer computes the book's cube formula on that built copy (V3), and the viewer
+        // link reaches the view (which refuses without a licence)
         [Fact]
         public void PublishedCubeProjectIsScheduledBuiltAndItsConnectionChecked()
         {
             EldaRex.Designer.WebService.RepositoryService service;
-            var children = PublishSalesCube("Cubes.xlsx", out service);
+            string bookId;
+            var children = PublishSalesCube("Cubes.xlsx", out bookId, out service);
             string projectId = children.Single(c => c.Type == EldaRex.Designer.WebService.ObjectType.CubeProject).Id;
-            string connectionId = children.Single(c => c.Type == EldaRex.Designer.WebService.ObjectType.Connection).Id;
+            string connectionId = children.Single(c => c.Name == "(Embedded Cube Project 'Sales')").Id;
 
             WebTaskDefinition task = new WebTaskDefinition() { TaskId = projectId, Type = WebTaskDefinition.TriggerType.Daily, StartDate = new DateTime(2026, 1, 5, 3, 0, 0) };
             service.UpdateScheduleTask(projectId, GenericXmlSerializer.Serialize(task));
@@ -188,6 +196,7 @@ namespace EldaRex.Tests
             Assert.NotEqual("", service.TestConnection(connectionId, connection));
             Assert.Equal(EldaRex.Designer.WebService.RespositoryServiceReturnType.OK, service.BuildCube(projectId));
             Assert.Equal("", service.TestConnection(connectionId, connection));
+            Assert.Contains(">30<", new WebClient().DownloadString(_site.ApplicationPath + "/Probe.ashx?rid=" + bookId));
 
             HttpWebRequest request = WebRequest.CreateHttp(_site.ApplicationPath + "/?Workbook=Cubes.xlsx&ShowTabs=true&UID=admin&PWD=secret");
             WebException refused = Assert.Throws<WebException>(() => request.GetResponse());
@@ -213,7 +222,8 @@ namespace EldaRex.Tests
         public void ScheduledTaskBuildsThePublishedCubeWithTheNewRows()
         {
             EldaRex.Designer.WebService.RepositoryService service;
-            var children = PublishSalesCube("Scheduled.xlsx", out service);
+            string bookId;
+            var children = PublishSalesCube("Scheduled.xlsx", out bookId, out service);
             string projectId = children.Single(c => c.Type == EldaRex.Designer.WebService.ObjectType.CubeProject).Id;
             string cube = Path.Combine(_site.Folder, "App_Data", "Data", children.Single(c => c.Type == EldaRex.Designer.WebService.ObjectType.CubeFile).Reference1);
             WebTaskDefinition task = new WebTaskDefinition() { TaskId = projectId, Type = WebTaskDefinition.TriggerType.Weekly, RepeatInterval = 60, RepeatDuration = 120, StartDate = new DateTime(2026, 1, 5, 3, 0, 0) };
