@@ -67,12 +67,12 @@ namespace JaldeRix
             cancel.Name = "buttonCancel";
             cancel.DialogResult = DialogResult.Cancel;
             cancel.SetBounds(right - 75, y, 75, 23);
+            form.ClientSize = new Size(right + Margin, y + 23 + Margin);
             ok.Anchor = cancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             form.Controls.Add(ok);
             form.Controls.Add(cancel);
             form.AcceptButton = ok;
             form.CancelButton = cancel;
-            form.ClientSize = new Size(right + Margin, y + 23 + Margin);
         }
 
         /// <summary>Offers the query's columns in a field drop-down, keeping its text.</summary>

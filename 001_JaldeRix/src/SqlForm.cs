@@ -21,9 +21,9 @@ namespace JaldeRix
             textBoxSQL.AcceptsReturn = true;
             textBoxSQL.Font = new Font(FontFamily.GenericMonospace, 9F);
             textBoxSQL.SetBounds(12, 12, 500, 290);
-            textBoxSQL.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             DialogLayout.End(this, null);
             ClientSize = new Size(524, ClientSize.Height);
+            textBoxSQL.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
         }
 
         public string SQL

@@ -154,5 +154,31 @@ namespace JaldeRix.Tests
                 }
             });
         }
+
+        [Fact]
+        public void DialogsShowOkAndCancelUnderTheirRowsInsideTheClientArea()
+        {
+            Ui.Run(() =>
+            {
+                using (Designer designer = new Designer())
+                {
+                    Action<Form> buttonsInside = dialog =>
+                    {
+                        Control ok = (Control)dialog.AcceptButton;
+                        foreach (Control control in dialog.Controls)
+                        {
+                            Assert.True(dialog.ClientRectangle.Contains(control.Bounds), dialog.Text + ": " + control.Text + " " + control.Bounds + " outside " + dialog.ClientRectangle);
+                            Assert.True(control is Button || control.Bottom <= ok.Top, dialog.Text + ": OK above " + control.Bounds);
+                        }
+                        Designer.Press(dialog, "Cancel");
+                    };
+                    Designer.Answer<CubeForm>(buttonsInside);
+                    designer.Click("cubePropertiesToolStripMenuItem");
+                    // the SQL dialog is widened once more after its layout
+                    Designer.Answer<SqlForm>(buttonsInside);
+                    designer.Click("toolStripButtonShowSQL");
+                }
+            });
+        }
     }
 }
