@@ -506,6 +506,7 @@ namespace JaldeRix
             this.splitContainerCalculationsLeft.SplitterDistance = 200;
             this.splitContainerCalculationsLeft.Panel1.Controls.Add(this.listViewCalculations);
             this.splitContainerCalculationsLeft.Panel1.Resize += new EventHandler(this.splitContainerCalculationsLeft_Panel1_Resize);
+            this.splitContainerCalculationsLeft.Panel1.VisibleChanged += new EventHandler(this.splitContainerCalculationsLeft_Panel1_Resize);
             this.splitContainerCalculationsLeft.Panel2.Controls.Add(this.tabControlMetaData);
 
             // calculated member page

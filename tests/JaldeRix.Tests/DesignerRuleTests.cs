@@ -180,5 +180,20 @@ namespace JaldeRix.Tests
                 }
             });
         }
+
+        [Fact]
+        public void CalculationsListShowsItsItemsForAClickWhenTheTabIsShown()
+        {
+            Ui.Run(() =>
+            {
+                using (Designer designer = new Designer())
+                {
+                    designer.Get<Infragistics.Win.UltraWinTabControl.UltraTabControl>("ultraTabDesigner").Tabs[2].Selected = true;
+                    designer.Click("toolStripButtonNewCalculatedMember");
+                    ListView calculations = designer.Get<ListView>("listViewCalculations");
+                    Assert.Same(calculations.Items[0], calculations.GetItemAt(20, calculations.Items[0].Bounds.Top + 2));
+                }
+            });
+        }
     }
 }
