@@ -195,5 +195,26 @@ namespace JaldeRix.Tests
                 }
             });
         }
+
+        [Fact]
+        public void CubeWithNoFileSetIsBuiltIntoTheDefaultFolder()
+        {
+            Ui.Run(() =>
+            {
+                SalesSource.Connection();
+                using (Designer designer = new Designer())
+                {
+                    NewProject(designer, "Sales");
+                    Designer.Pump(() => designer.Form.CubeProject.CubeMeasuresList.Count > 0);
+                    string cubeFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "MeldeTra Dimensions", "Cube Files", designer.Form.CubeProject.CubeName + ".cub");
+                    if (File.Exists(cubeFile))
+                        File.Delete(cubeFile);
+                    // the file dialog opens in the default folder with the cube's name
+                    Designer.Answer<Form>(dialog => Designer.Press(dialog, "Save"), dialog => dialog.GetType().Name == "DialogForm");
+                    designer.Click("toolStripButtonBuildCube");
+                    Assert.True(File.Exists(cubeFile));
+                }
+            });
+        }
     }
 }
