@@ -39,7 +39,7 @@ namespace JaldeRix
                 text.SetBounds(Margin, y + 3, LabelWidth, 20);
                 form.Controls.Add(text);
             }
-            control.SetBounds(Margin + LabelWidth, y, ControlWidth, Math.Max(21, height - 6));
+            control.SetBounds(Margin + LabelWidth, y, ControlWidth, Math.Max(23, height - 6));
             form.Controls.Add(control);
             form.Tag = y + height;
             return control;

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -156,7 +157,7 @@ namespace JaldeRix.Tests
         }
 
         [Fact]
-        public void DialogsShowOkAndCancelUnderTheirRowsInsideTheClientArea()
+        public void DialogButtonsShowTheirLabelsAndOkCancelStandUnderTheRowsInsideTheClientArea()
         {
             Ui.Run(() =>
             {
@@ -170,6 +171,13 @@ namespace JaldeRix.Tests
                             Assert.True(dialog.ClientRectangle.Contains(control.Bounds), dialog.Text + ": " + control.Text + " " + control.Bounds + " outside " + dialog.ClientRectangle);
                             Assert.True(control is Button || control.Bottom <= ok.Top, dialog.Text + ": OK above " + control.Bounds);
                         }
+                        // each button shows its label (dark pixels inside its border)
+                        foreach (Button button in dialog.Controls.OfType<Button>())
+                            using (Bitmap bitmap = new Bitmap(button.Width, button.Height))
+                            {
+                                button.DrawToBitmap(bitmap, new Rectangle(0, 0, button.Width, button.Height));
+                                Assert.True(Enumerable.Range(4, button.Width - 8).Any(x => Enumerable.Range(4, button.Height - 8).Any(y => bitmap.GetPixel(x, y).GetBrightness() < 0.3)), dialog.Text + ": no label on " + button.Text);
+                            }
                         Designer.Press(dialog, "Cancel");
                     };
                     Designer.Answer<CubeForm>(buttonsInside);
