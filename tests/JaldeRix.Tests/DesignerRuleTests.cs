@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -151,6 +152,75 @@ namespace JaldeRix.Tests
                     designer.Get<ToolStripButton>("toolStripButtonOK").PerformClick();
                     Assert.True(asked());
                     Assert.Equal(DialogResult.Abort, designer.Form.DialogResult);
+                }
+            });
+        }
+
+        [Fact]
+        public void DialogButtonsShowTheirLabelsAndOkCancelStandUnderTheRowsInsideTheClientArea()
+        {
+            Ui.Run(() =>
+            {
+                using (Designer designer = new Designer())
+                {
+                    Action<Form> buttonsInside = dialog =>
+                    {
+                        Control ok = (Control)dialog.AcceptButton;
+                        foreach (Control control in dialog.Controls)
+                        {
+                            Assert.True(dialog.ClientRectangle.Contains(control.Bounds), dialog.Text + ": " + control.Text + " " + control.Bounds + " outside " + dialog.ClientRectangle);
+                            Assert.True(control is Button || control.Bottom <= ok.Top, dialog.Text + ": OK above " + control.Bounds);
+                        }
+                        // each button shows its label (dark pixels inside its border)
+                        foreach (Button button in dialog.Controls.OfType<Button>())
+                            using (Bitmap bitmap = new Bitmap(button.Width, button.Height))
+                            {
+                                button.DrawToBitmap(bitmap, new Rectangle(0, 0, button.Width, button.Height));
+                                Assert.True(Enumerable.Range(4, button.Width - 8).Any(x => Enumerable.Range(4, button.Height - 8).Any(y => bitmap.GetPixel(x, y).GetBrightness() < 0.3)), dialog.Text + ": no label on " + button.Text);
+                            }
+                        Designer.Press(dialog, "Cancel");
+                    };
+                    Designer.Answer<CubeForm>(buttonsInside);
+                    designer.Click("cubePropertiesToolStripMenuItem");
+                    // the SQL dialog is widened once more after its layout
+                    Designer.Answer<SqlForm>(buttonsInside);
+                    designer.Click("toolStripButtonShowSQL");
+                }
+            });
+        }
+
+        [Fact]
+        public void CalculationsListShowsItsItemsForAClickWhenTheTabIsShown()
+        {
+            Ui.Run(() =>
+            {
+                using (Designer designer = new Designer())
+                {
+                    designer.Get<Infragistics.Win.UltraWinTabControl.UltraTabControl>("ultraTabDesigner").Tabs[2].Selected = true;
+                    designer.Click("toolStripButtonNewCalculatedMember");
+                    ListView calculations = designer.Get<ListView>("listViewCalculations");
+                    Assert.Same(calculations.Items[0], calculations.GetItemAt(20, calculations.Items[0].Bounds.Top + 2));
+                }
+            });
+        }
+
+        [Fact]
+        public void CubeWithNoFileSetIsBuiltIntoTheDefaultFolder()
+        {
+            Ui.Run(() =>
+            {
+                SalesSource.Connection();
+                using (Designer designer = new Designer())
+                {
+                    NewProject(designer, "Sales");
+                    Designer.Pump(() => designer.Form.CubeProject.CubeMeasuresList.Count > 0);
+                    string cubeFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "MeldeTra Dimensions", "Cube Files", designer.Form.CubeProject.CubeName + ".cub");
+                    if (File.Exists(cubeFile))
+                        File.Delete(cubeFile);
+                    // the file dialog opens in the default folder with the cube's name
+                    Designer.Answer<Form>(dialog => Designer.Press(dialog, "Save"), dialog => dialog.GetType().Name == "DialogForm");
+                    designer.Click("toolStripButtonBuildCube");
+                    Assert.True(File.Exists(cubeFile));
                 }
             });
         }
