@@ -27,19 +27,14 @@ namespace BraneTia.Drawing
         public bool ImageSizeRelativToDpiSettings { get { return imageSizeRelativToDpiSettings_; } set { imageSizeRelativToDpiSettings_ = value; } }
 
         /// <summary>
-        /// True when a MicroCharts licence key or trial has been entered and no longer verifies
-        /// (expired trial, invalid key); charts are then left blank. Where none was ever
-        /// entered, nothing has expired.
+        /// True unless the MicroCharts licence verifies as a licence or a running trial (no licence,
+        /// expired trial, invalid key); charts are then left blank.
         /// </summary>
         public bool LicenseExpired()
         {
             if (license_ == null)
             {
                 license_ = new License(LicenseProductType.MicroCharts);
-            }
-            if (string.IsNullOrEmpty(license_.checkRegistryKey()))
-            {
-                return false;
             }
             switch (license_.verifyLicense2())
             {

@@ -4,19 +4,18 @@ using System.Linq;
 using BraneTia;
 using BraneTia.Drawing;
 using BraneTia.Functions;
-using Microsoft.Win32;
 using Xunit;
 
 /// <summary>
-/// One test per chart kind: the chart-font string and colour runs of the 011 renderers, and the
-/// bitmaps of 010 (ChartImager) and 017 (Image), checked where the values put the pixels.
+/// One test per chart kind: the chart-font string and colour runs of the 011 renderers, and what 010 (the
+/// charts that ChartImager builds) and 017 (Image, Info) compute before they draw: values, scales, sizes.
+/// With no MicroCharts licence the bitmaps stay blank (the last test); no test passes that check.
 /// Palette codes: 1 black, 3 red, 4 green, 5 blue.
 /// </summary>
 public class MicroChartTests
 {
     static readonly Color Black = Color.FromArgb(0, 0, 0);
     static readonly Color Red = Color.FromArgb(255, 0, 0);
-    static readonly Color Green = Color.FromArgb(0, 255, 0);
     static readonly Color Blue = Color.FromArgb(0, 0, 255);
 
     static Rectangle Extent(Bitmap bitmap, Color color)
@@ -32,12 +31,12 @@ public class MicroChartTests
         return right < 0 ? Rectangle.Empty : Rectangle.FromLTRB(left, top, right + 1, bottom + 1);
     }
 
-    static int Count(Bitmap bitmap, Color color, int column = -1)
+    static int Count(Bitmap bitmap, Color color)
     {
         int count = 0;
         for (int y = 0; y < bitmap.Height; y++)
             for (int x = 0; x < bitmap.Width; x++)
-                if ((column < 0 || x == column) && bitmap.GetPixel(x, y).ToArgb() == color.ToArgb())
+                if (bitmap.GetPixel(x, y).ToArgb() == color.ToArgb())
                     count++;
         return count;
     }
@@ -60,13 +59,18 @@ public class MicroChartTests
         // line 0->10 from position 1 to 40, line 10->5 from 40 to 21, between single-width spaces
         Assert.Equal(Chars(0xE000, 0xE029, 0xE000 + 40, 0xE000, 0xE000 + 39 * 41 + 21, 0xE000, 0xEFD9), chart);
         Assert.Equal("3+1:3 5+1:3", Runs(renderer));
+    }
 
-        Bitmap bitmap = ChartImager.GetBitmap(renderer, 10, null);
-        Rectangle line = Extent(bitmap, Red);
-        int peakX = Enumerable.Range(0, bitmap.Width).First(x => bitmap.GetPixel(x, line.Top).ToArgb() == Red.ToArgb());
-        int startX = Enumerable.Range(0, bitmap.Width).First(x => bitmap.GetPixel(x, line.Bottom - 1).ToArgb() == Red.ToArgb());
-        Assert.InRange(peakX, bitmap.Width * 0.35, bitmap.Width * 0.7);
-        Assert.True(startX < peakX);
+    [Fact]
+    public void LineChart_InterpolatesMissingValues()
+    {
+        // as LineChart.Draw fills the gaps of the values it plots
+        var chart = new LineChart { MissingValueHandling = BraneTiaenderer.MissingValueHandlingType.InterpolateValue };
+        int first, last;
+        chart.CalculateMissingValues(new double?[] { 2, null, null, 8, 5 }, out first, out last);
+        Assert.Equal(new double[] { 2, 4, 6, 8, 5 }, chart.Values);
+        Assert.Equal(0, first);
+        Assert.Equal(4, last);
     }
 
     [Fact]
@@ -76,12 +80,6 @@ public class MicroChartTests
         string chart = renderer.Calculate(new double[] { 1, 2 });
         Assert.Equal(Chars(58000, 58000 + 41 * 20 + 1, 58000, 58000 + 41 * 39 + 1, 58000, 60672), chart);
         Assert.Equal("2+1:5 4+1:5", Runs(renderer));
-
-        Bitmap bitmap = BraneTia.Functions.Image.CMicroColumns(new double[] { 1, 4, -2 }, 10, 5, 3, -1, -1, 0, -1, -1, -1, -1, -1,
-            BraneTiaenderer.ReferenceLineTypeValues.None, null, false, 0, false, 0, null, -1);
-        Rectangle positive = Extent(bitmap, Blue);
-        Assert.True(Count(bitmap, Blue, positive.Right - 1) >= 3 * Count(bitmap, Blue, positive.Left));
-        Assert.True(Extent(bitmap, Red).Top >= positive.Bottom);
     }
 
     [Fact]
@@ -90,34 +88,30 @@ public class MicroChartTests
         var renderer = new SparkWinLoseRenderer { WinWhiskerColor = 4, LoseWhiskerColor = 3, TieWhiskerColor = 1 };
         Assert.Equal("\uE290\uE5B0\uE290\uE59C\uE290\uE2F7\uE290\uED00", renderer.Calculate(new double[] { 1, -1, 0 }));
         Assert.Equal("2+1:4 4+1:3 6+1:1", Runs(renderer));
-
-        Bitmap bitmap = BraneTia.Functions.Image.CMicroWinLose(new double[] { 1, -1, 0 }, 10, 4, 3, 1, null, -1);
-        Rectangle win = Extent(bitmap, Green), lose = Extent(bitmap, Red);
-        Assert.True(win.Bottom <= lose.Top);
-        Assert.True(win.Right <= lose.Left);
     }
 
     [Fact]
     public void BulletGraph_PerformanceBarEndsAtTheValue()
     {
         var renderer = new BulletGraphRenderer { QualitativeRanges = new double[] { 0, 50, 100 }, PerformanceColor = 1, Colors = new[] { 4, 5, 1, 1, 1, 1, 1, 1 } };
-        renderer.Calculate(75);
-        Bitmap bitmap = ChartImager.GetBitmap(renderer, 10, null);
-        Rectangle good = Extent(bitmap, Green), bad = Extent(bitmap, Blue), performance = Extent(bitmap, Black);
-        Assert.Equal(0, good.Left);
-        Assert.InRange(good.Right / (double)bad.Right, 0.45, 0.55);
-        Assert.InRange(performance.Right / (double)bad.Right, 0.7, 0.8);
+        // of 173 steps: the range 50..100 (blue) over all, 0..50 (green) over half, the performance bar to 75
+        Assert.StartsWith(Chars(58000 + 173, 58000 + 86, 58400 + 130), renderer.Calculate(75));
+        Assert.Equal("1+1:5 2+1:4 3+1:1", Runs(renderer));
     }
 
     [Fact]
     public void BarChart_SegmentsInProportion()
     {
         var renderer = new SparkBarRenderer { QualitativeRanges = new double[] { 30, 10 }, Colors = new[] { 3, 4, 5, 5, 5, 5, 5, 5 } };
-        renderer.Calculate(0);
-        Bitmap bitmap = ChartImager.GetBitmap(renderer, 10, null);
-        Rectangle first = Extent(bitmap, Red), second = Extent(bitmap, Green);
-        Assert.Equal(first.Right, second.Left);
-        Assert.InRange(first.Width / (double)second.Width, 2.6, 3.4);
+        // of 173 steps: the second segment (green) to the end, the first (red) over three quarters of it
+        Assert.StartsWith(Chars(58000 + 173, 58000 + 130), renderer.Calculate(0));
+        Assert.Equal("1+1:4 2+1:3", Runs(renderer));
+
+        // the scale that ChartImager's bar chart takes: the segments stacked from 0 to 40
+        var chart = new BarChart(renderer, null);
+        Assert.Equal(new double[] { 0, 30, 40 }, chart.ValueRanges);
+        Assert.Equal(0, chart.XMin);
+        Assert.Equal(40, chart.XMax);
     }
 
     [Fact]
@@ -128,8 +122,8 @@ public class MicroChartTests
         Assert.Equal(Chars(0xE000 + 40 * 39 + 1, 0xE000 + 40 * 9 + 1, 0xE000, 0xE100), renderer.Calculate(new double[] { 1, 3 }));
         Assert.Equal("1+1:4 2+1:3", Runs(renderer));
 
-        Bitmap bitmap = BraneTia.Functions.Image.CMicroPie(new double[] { 1, 3 }, 10, 3, 4, 5, 5, 5, 5, 5, 5, null, -1);
-        Assert.InRange(Count(bitmap, Green) / (double)Count(bitmap, Red), 2.4, 3.6);
+        // the slice borders that ChartImager's pie chart takes
+        Assert.Equal(new double[] { 0, 0.25, 1 }, new PieChart(renderer, null).ValueRanges);
     }
 
     [Fact]
@@ -140,12 +134,6 @@ public class MicroChartTests
         Assert.Equal("\uE041\uED01", renderer.Calculate(7));
         Assert.Equal("1+1:4", Runs(renderer));
         Assert.Equal("\uE042\uED01", renderer.Calculate(3));
-
-        // lowest range first: Circle/red up to 5, Square/green above
-        Bitmap above = BraneTia.Functions.Image.CMicroIcon(7, 10, "Circle|Square", ">|>", 2, 5, 0, 0, 0, 3, 4, 1, 1, 1, 0, null, -1);
-        Bitmap below = BraneTia.Functions.Image.CMicroIcon(3, 10, "Circle|Square", ">|>", 2, 5, 0, 0, 0, 3, 4, 1, 1, 1, 0, null, -1);
-        Assert.True(Count(above, Green) > 0 && Count(above, Red) == 0);
-        Assert.True(Count(below, Red) > 0 && Count(below, Green) == 0);
     }
 
     [Fact]
@@ -172,13 +160,14 @@ public class MicroChartTests
     public void Axis_RoundsTheScaleAndMarksEachUnit()
     {
         double min = 0, max = 97;
-        Bitmap bitmap = BraneTia.Functions.Image.MicroAxis(10, 1, ref min, ref max, 0, 10, SparkAxisRenderer.TickmarkLabelStyleType.Low,
-            true, true, 0, "0", null, -1);
+        Assert.NotNull(BraneTia.Functions.Image.MicroAxis(10, 1, ref min, ref max, 0, 10, SparkAxisRenderer.TickmarkLabelStyleType.Low,
+            true, true, 0, "0", null, -1));
         Assert.Equal(0, min);
         Assert.Equal(100, max);
-        Rectangle axis = Extent(bitmap, Black);
-        int ticks = Enumerable.Range(0, bitmap.Width).Count(x => bitmap.GetPixel(x, axis.Bottom - 1).ToArgb() == Black.ToArgb());
-        Assert.Equal(6, ticks);
+
+        var axis = new SparkAxisRenderer { Max = 97, AutoRoundMinMax = true, AutoUnits = true, NumberFormatTickMarksLabels = "0",
+            TickmarkLabelStyle = SparkAxisRenderer.TickmarkLabelStyleType.LowWithLabels };
+        Assert.Equal("0 20 40 60 80 100", axis.Calculate(-1));
     }
 
     [Fact]
@@ -189,29 +178,17 @@ public class MicroChartTests
         Assert.Equal(Info.LineChartSize(10, 4, 1).Width, BraneTia.Functions.Image.MicroLine(new double?[] { 1, 3, null, 2 }, 10, 3,
             BraneTiaenderer.LineTypeValues.Lines, 1, false, 0, false, 0, BraneTiaenderer.MissingValueHandlingType.Interpolated, null, -1).Width);
         Assert.Equal(Info.PieChartWidth(10).Width, BraneTia.Functions.Image.CMicroPie(new double[] { 1, 1 }, 10, 3, 4, 5, 5, 5, 5, 5, 5, null, -1).Width);
+        Assert.Equal(Info.ColumnsChartSize(10, 3).Width, BraneTia.Functions.Image.CMicroWinLose(new double[] { 1, -1, 0 }, 10, 4, 3, 1, null, -1).Width);
+        Assert.Equal(Info.IconChartSize(10).Width, BraneTia.Functions.Image.CMicroIcon(7, 10, "Circle|Square", ">|>", 2, 5, 0, 0, 0, 3, 4, 1, 1, 1, 0, null, -1).Width);
     }
 
     [Fact]
-    public void InvalidLicenceEntry_LeavesChartsBlank()
+    public void NoLicence_LeavesChartsBlank()
     {
-        const string product = @"Software\Contoso Labs\MicroCharts3.0";
-        bool existed = Registry.CurrentUser.OpenSubKey(product) != null;
-        Registry.SetValue(@"HKEY_CURRENT_USER\" + product + @"\MicroCharts", "access", "NOT-A-KEY");
-        try
-        {
-            Assert.True(ImageSettings.GetInstance().LicenseExpired());
-            Bitmap bitmap = BraneTia.Functions.Image.CMicroColumns(new double[] { 1, 2, 3 }, 10, 5, 5, -1, -1, 0, -1, -1, -1, -1, -1,
-                BraneTiaenderer.ReferenceLineTypeValues.None, null, false, 0, false, 0, null, -1);
-            Assert.NotNull(bitmap);
-            Assert.Equal(0, Count(bitmap, Blue));
-        }
-        finally
-        {
-            if (existed)
-                Registry.CurrentUser.OpenSubKey(product + @"\MicroCharts", true).DeleteValue("access");
-            else
-                Registry.CurrentUser.DeleteSubKeyTree(product);
-        }
-        Assert.False(ImageSettings.GetInstance().LicenseExpired());
+        Assert.True(ImageSettings.GetInstance().LicenseExpired());
+        Bitmap bitmap = BraneTia.Functions.Image.CMicroColumns(new double[] { 1, 2, 3 }, 10, 5, 5, -1, -1, 0, -1, -1, -1, -1, -1,
+            BraneTiaenderer.ReferenceLineTypeValues.None, null, false, 0, false, 0, null, -1);
+        Assert.Equal(Info.ColumnsChartSize(10, 3).Width, bitmap.Width);
+        Assert.Equal(bitmap.Width * bitmap.Height, Count(bitmap, Color.White));
     }
 }
