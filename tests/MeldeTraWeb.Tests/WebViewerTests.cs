@@ -6,6 +6,7 @@ using System.Globalization;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Web;
+using System.Web.SessionState;
 using MeldeTra.Documents.Common;
 using MeldeTra.Web.Site;
 using MeldeTra.Web.Spreadsheet;
@@ -89,7 +90,7 @@ namespace MeldeTraWeb.Tests
         }
 
         [Fact]
-        public void MicroChartFormulaIsDrawnAndServedByTheImageHandler()
+        public void MicroChartFormulaIsServedByTheImageHandlerBlankWithoutALicence()
         {
             NewContext();
             Webbook book = Open();
@@ -99,9 +100,20 @@ namespace MeldeTraWeb.Tests
             Assert.True(url.Success, "the micro chart cell links its image");
             var documents = new DocumentList();
             documents.Add(book.Id, book);
-            Image image = ImageHandler.Find(documents, url.Groups[1].Value, url.Groups[2].Value, url.Groups[3].Value);
-            Assert.NotNull(image);
-            Assert.True(image.Width > 1 && image.Height > 1);
+            HttpContext context = NewContext("d=" + url.Groups[1].Value + "&s=" + url.Groups[2].Value + "&fn=" + url.Groups[3].Value);
+            SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("s", new SessionStateItemCollection(),
+                new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+            context.Session[EldaRex.Forms.Constants.SessionDocument] = documents;
+            new ImageHandler().ProcessRequest(context);
+            Assert.Equal(200, context.Response.StatusCode);
+            Assert.Equal("image/png", context.Response.ContentType);
+
+            // the size computed for the five columns in the 11pt cell; no MicroCharts licence: only the background, made transparent
+            var image = (Bitmap)ImageHandler.Find(documents, url.Groups[1].Value, url.Groups[2].Value, url.Groups[3].Value);
+            Assert.Equal((int)BraneTia.Functions.Info.ColumnsChartSize(11, 5).Width, image.Width);
+            for (int y = 0; y < image.Height; y++)
+                for (int x = 0; x < image.Width; x++)
+                    Assert.Equal(0, image.GetPixel(x, y).A);
             Assert.Null(ImageHandler.Find(documents, url.Groups[1].Value, "7", url.Groups[3].Value));
         }
 
