@@ -271,8 +271,10 @@ namespace LansaNo.Tests
                 Assert.Equal(AxisSettings.eTickLabelPosition.None, host.ReportPane.Settings.CategoryAxisSettings.TickLabelPosition);
             });
         }
-            // D12: a cube project kept in the workbook (as the designer hands it back) is built into its cube file;
-        // edited in the designer, its built cube becomes a workbook connection; deleted, it leaves the list.
+            // D12: a cube project kept in the workbook (as the designer hands it back), with no cube file set, is built
+        // into the default cube folder;
+        // edited in the designer, its built cube becomes a workbook connection; deleted, it leaves the list, also
+        // after save and reopen.
         [Fact]
         public void EmbeddedCubeProjectIsBuiltEditedAndDeleted()
         {
@@ -295,7 +297,6 @@ namespace LansaNo.Tests
                     project.CubeName = "Regions";
                     project.ConnectionInfo = new CubeBuilder.ConnectionInfo { ConnectionName = "sales", ConnectionType = CubeBuilder.ConnectionTypes.ODBC, ConnectionString = source };
                     project.SQL = "SELECT Region, Amount FROM sales";
-                    project.CubeFile = Path.Combine(cube.Folder, "Regions.cub");
                     var region = new CubeBuilder.CubeDimension("Region", "Region", CubeBuilder.CubeDimension.eDimensionType.Regular);
                     region.Levels.Add(new CubeBuilder.CubeLevel("Region", "Region"));
                     project.CubeDimensionList.Add(region);
@@ -304,6 +305,7 @@ namespace LansaNo.Tests
                     host.Call("SaveEmbeddedCubeProject", workbook, null);
 
                     host.Call("CmdBuildCubeProject");
+                    Assert.Equal(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "MeldeTra Dimensions", "Cube Files"), Path.GetDirectoryName(project.CubeFile));
                     Assert.True(File.Exists(project.CubeFile));
                     Assert.True(ExcelStorage.LongNameExits(workbook, "EmbeddedCubeProjectList"));
 
@@ -323,9 +325,34 @@ namespace LansaNo.Tests
                     host.Dialogs.Then<Form>(f => { }, DialogResult.Yes);
                     host.Call("CmdDeleteCubeProject");
                     Assert.Empty(host.Get<System.Collections.Generic.List<CubeBuilder.CubeProject>>("m_embeddedCubeProjectList"));
+                    string file = Path.Combine(cube.Folder, "projects.xlsx");
+                    workbook.SaveAs(file);
+                    workbook.Close(false);
+                    host.Excel.Workbooks.Open(file);
+                    Assert.Empty(host.Get<System.Collections.Generic.List<CubeBuilder.CubeProject>>("m_embeddedCubeProjectList") ?? new System.Collections.Generic.List<CubeBuilder.CubeProject>());
                 }
             });
         }
+        // D8: in a reopened workbook, a narrower layout (the column hierarchy removed, "update on layout change" on)
+        // leaves none of the wider report's cells on the sheet.
+        [Fact]
+        public void NarrowerLayoutClearsTheOldReportArea()
+        {
+            WithSalesReport((host, cube) =>
+            {
+                string file = Path.Combine(cube.Folder, "report.xlsx");
+                host.Excel.ActiveWorkbook.SaveAs(file);
+                host.Excel.ActiveWorkbook.Close(false);
+                host.Excel.Workbooks.Open(file);
+                Select(host, 4, 3);
+                PivotTableControl pane = host.ReportPane;
+                pane.buttonListBoxColumns.Items.RemoveAt(0);
+                pane.UpdateQuery();
+                Assert.Equal(60.0, host.Cell(3, 3));
+                Assert.All(Enumerable.Range(2, 4).Select(r => host.Cell(r, 4)).Append(host.Cell(5, 2)), v => Assert.Equal("", System.Convert.ToString(v)));
+            });
+        }
+
             // D5: with a report filter, convert to formulas asks whether the filters are converted too; the report
         // becomes CUBEMEMBER/CUBEVALUE formulas on the workbook connection and leaves the list of reports.
         [Fact]
@@ -350,7 +377,7 @@ namespace LansaNo.Tests
             });
         }
             // D2/D10: a chart report is laid out in the chart editor (categories Time, rows Product, the measure):
-        // each data cell gets a chart; Show Data Labels turns on the labels of the charts' series.
+        // each data cell gets a chart, which a Refresh replaces; Show Data Labels turns on the labels of the charts' series.
         [Fact]
         public void ChartReportPutsAChartInEachCellAndShowsDataLabels()
         {
@@ -377,6 +404,8 @@ namespace LansaNo.Tests
                     Assert.True(host.Reports.Single().QueryHasCharts);
                     Excel.ChartObjects charts = (Excel.ChartObjects)host.Sheet.ChartObjects(System.Type.Missing);
                     Assert.Equal(2, charts.Count);
+                    host.Call("CmdRefreshReport");
+                    Assert.Equal(2, ((Excel.ChartObjects)host.Sheet.ChartObjects(System.Type.Missing)).Count);
 
                     Select(host, 4, 3);
                     host.Call("CmdShowDataLabels", true);
@@ -462,7 +491,8 @@ namespace LansaNo.Tests
             });
         }
 
-        // D11: a micro chart of a row member is inserted as a row of its own (chart type, then data source), then formatted.
+        // D11: a micro chart of a row member is inserted as a row of its own (chart type, then data source), its cells
+        // holding the chart font's strings, then formatted.
         [Fact]
         public void MicroChartIsInsertedAndFormatted()
         {
@@ -473,6 +503,11 @@ namespace LansaNo.Tests
                 host.Call("CmdInsertMicroChart");
                 Assert.StartsWith("MicroChart", RowCaptions(host, 1)[0]);
                 Assert.Equal("Fruit", RowCaptions(host, 2)[1]);
+                foreach (int column in new[] { 3, 4 })
+                {
+                    Excel.Range chart = (Excel.Range)host.Sheet.Cells[4, column];
+                    Assert.NotEqual("", System.Convert.ToString(chart.Value2));
+                }
 
                 Select(host, 4, 2);
                 host.Dialogs.Then<BraneTiaUI.FormatChartDialog>(d => { });

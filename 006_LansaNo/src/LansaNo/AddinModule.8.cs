@@ -380,6 +380,7 @@ namespace LansaNo
             {
                 int selectedIndex = this.GetSelectedProjectIndex();
                 m_embeddedCubeProjectList.RemoveAt(selectedIndex);
+                SaveEmbeddedCubeProject(this.ExcelApp.ActiveWorkbook, null);
                 this.FillCubeProjectsCombo();
                 UpdateRibbonCommands();
             }

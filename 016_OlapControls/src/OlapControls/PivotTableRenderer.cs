@@ -191,7 +191,7 @@ namespace OlapControls
 
         /// <summary>
         /// Runs the report's query and renders the result. resetInternalMetrics forgets the size of
-        /// the last report (its area is then not cleared).
+        /// the last render and takes the one the report's settings keep.
         /// </summary>
         public void RunAndDisplay(bool resetInternalMetrics)
         {
@@ -281,9 +281,10 @@ namespace OlapControls
                 }
                 AfterReportSizeCalculated();
                 if (IsFormulaRender) DisplayFormulaCellset(); else DisplayCells();
-                RenderMicroCharts();
                 FormatTable();
                 AfterCellsetRendered();
+                // After the back end has written the values of the cells, which holds none for micro-chart cells.
+                RenderMicroCharts();
                 FormatCharts();
                 if (m_settings.FillDownFormulas)
                     FillDownFormulas();
@@ -320,10 +321,11 @@ namespace OlapControls
             get { return m_settings.ColumnSettings.Count > 0 ? m_settings.RowSettings : new List<MemberBrowserSettings>(); }
         }
 
+        /// <summary>Forgets the last render of this renderer; the report's extent is then the one its settings keep.</summary>
         public void ResetInternalMetrics()
         {
-            m_rowCountReport = 0;
-            m_colCountReport = 0;
+            m_rowCountReport = m_settings != null ? m_settings.RowsCount : 0;
+            m_colCountReport = m_settings != null ? m_settings.ColumnsCount : 0;
             m_selectedRow = -1;
             m_selectedColumn = -1;
         }

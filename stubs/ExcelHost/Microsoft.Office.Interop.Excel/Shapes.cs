@@ -27,8 +27,20 @@ namespace Microsoft.Office.Interop.Excel
         public MsoShapeType Type { get; internal set; }
         public int ID { get; }
         public string Name { get; set; }
-        public float Left { get; set; }
-        public float Top { get; set; }
+        // A shape moves with the cell under its top left corner (as Excel's xlMove and xlMoveAndSize placements do)
+        // when rows or columns above or left of it change size.
+        int anchorRow = 1, anchorColumn = 1;
+        double offsetTop, offsetLeft;
+        public float Left
+        {
+            get { return (float)(Sheet.ColumnLeft(anchorColumn) + offsetLeft); }
+            set { anchorColumn = Sheet.ColumnAt(value); offsetLeft = value - Sheet.ColumnLeft(anchorColumn); }
+        }
+        public float Top
+        {
+            get { return (float)(Sheet.RowTop(anchorRow) + offsetTop); }
+            set { anchorRow = Sheet.RowAt(value); offsetTop = value - Sheet.RowTop(anchorRow); }
+        }
         public float Width { get; set; }
         public float Height { get; set; }
         public MsoTriState Visible { get; set; } = MsoTriState.msoTrue;
