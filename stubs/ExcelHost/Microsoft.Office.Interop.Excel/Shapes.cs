@@ -57,7 +57,7 @@ namespace Microsoft.Office.Interop.Excel
         public MsoTriState HasChart { get { return ChartPart != null ? MsoTriState.msoTrue : MsoTriState.msoFalse; } }
         public Chart Chart { get { return ChartPart; } }
 
-        public Range TopLeftCell { get { int r = Sheet.RowAt(Top), c = Sheet.ColumnAt(Left); return new Range(Sheet, new CellRect(r, c, r, c)); } }
+        public Range TopLeftCell { get { return new Range(Sheet, new CellRect(anchorRow, anchorColumn, anchorRow, anchorColumn)); } }
         public Range BottomRightCell
         {
             get
