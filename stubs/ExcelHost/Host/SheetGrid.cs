@@ -119,8 +119,8 @@ namespace ExcelHost
                         DrawBorders(g, d, b);
                         string text = d.Text;
                         if (text.Length == 0) continue;
-                        // text runs on over empty cells to the right, as in Excel
-                        if (!merged && !d.Wrap && d.Value is string)
+                        // left-aligned text runs on over empty cells to the right, as in Excel
+                        if (!merged && !d.Wrap && d.Value is string && (d.HAlign == (int)Excel.XlHAlign.xlHAlignGeneral || d.HAlign == (int)Excel.XlHAlign.xlHAlignLeft))
                             for (int n = c + 1; n <= lastCol && ws.GetCell(r, n, false)?.IsEmpty != false; n++) b.Width += ColumnPixels(ws, n);
                         FontStyle st = (d.Bold ? FontStyle.Bold : 0) | (d.Italic ? FontStyle.Italic : 0) | (d.Underline > 0 ? FontStyle.Underline : 0);
                         using (System.Drawing.Font f = new System.Drawing.Font(d.FontName ?? "Arial", (float)Math.Max(6, Math.Min(d.FontSize, 40)) * 0.9f, st))
