@@ -276,6 +276,10 @@ namespace MeldeTra.Web.Site
                     MDConnection connection = connections.Find(delegate (MDConnection c) { return c.Name == file.Name; });
                     CubeProject project = projects.Find(delegate (CubeProject p) { return string.Format(EmbeddedCubeProjectConnection, p.CubeName) == file.Name; });
                     string fileName = project != null ? project.CubeName + ".cub" : Path.GetFileName(connection != null ? connection.Path : file.Name);
+                    // a project's cube keeps CubeName.cub (003 LoadCubeProject finds it so, and builds it there); another
+                    // file of that name is stored under its connection's name beside it
+                    if (project == null && projects.Exists(delegate (CubeProject p) { return string.Equals(p.CubeName + ".cub", fileName, StringComparison.OrdinalIgnoreCase); }))
+                        fileName = Path.GetFileNameWithoutExtension(fileName) + " (" + file.Name + ")" + Path.GetExtension(fileName);
                     File.WriteAllBytes(Path.Combine(folder, fileName), file.Data);
                     MappingInfo mapping = new MappingInfo() { Type = MappingInfo.MappingType.Excel, Path = book.Id + "/" + fileName, Reference = file.Name };
                     RepositoryObject cube = Child(sm, book, fileName, ObjectType.CubeFile) ?? new RepositoryObject(Guid.NewGuid().ToString(), fileName);
