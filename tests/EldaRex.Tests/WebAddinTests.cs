@@ -141,28 +141,32 @@ namespace EldaRex.Tests
 
         /// <summary>
         /// A workbook with the embedded cube project Sales (Amount by Region, from the table sales of the source) published
-        /// as name through the add-in, beside a server connection of the same name: the objects the server made under it, the
-        /// book's id, and the service as the add-in calls it.
+        /// as name through the add-in, beside a local cube connection of the same name (its own Sales.cub, built from the
+        /// source's first rows): the objects the server made under it, the book's id, and the service as the add-in calls it.
         /// </summary>
         private EldaRex.Designer.WebService.RepositoryObject[] PublishSalesCube(string name, out string bookId, out EldaRex.Designer.WebService.RepositoryService service)
         {
             Directory.CreateDirectory(_folder);
             Execute("CREATE TABLE sales (Region VARCHAR(20), Amount DOUBLE)", "INSERT INTO sales VALUES ('East',10),('West',20)");
-            var project = new CubeProject() { CubeName = "Sales", SQL = "SELECT Region, Amount FROM sales", CubeFile = Path.Combine(_folder, "Sales.cub") };
+            string own = Path.Combine(Directory.CreateDirectory(Path.Combine(_folder, "own")).FullName, "Sales.cub"), folder, file;
+            var project = new CubeProject() { CubeName = "Sales", SQL = "SELECT Region, Amount FROM sales", CubeFile = own };
             project.ConnectionInfo = new ConnectionInfo { ConnectionName = "sales", ConnectionType = ConnectionTypes.ODBC, ConnectionString = "Driver=SQLite3;Database=" + Path.Combine(_folder, "sales.db") };
             var region = new CubeDimension("Region", "Region", CubeDimension.eDimensionType.Regular);
             region.Levels.Add(new CubeLevel("Region", "Region"));
             project.CubeDimensionList.Add(region);
             project.CubeMeasuresList.Add(new CubeMeasure("Amount", "Amount"));
+            Assert.True(DatasetTransformation.TransformAnBuildCubeSync(project, out folder, out file, 30), DatasetTransformation.ErrorMessage);
+            project.CubeFile = Path.Combine(_folder, "Sales.cub");
             File.WriteAllBytes(project.CubeFile, new byte[] { 0 });
 
             Excel.Application excel = new Excel.ApplicationClass();
             Excel.Workbook book = excel.Workbooks.Add();
             ((Excel.Worksheet)book.Worksheets[1]).Cells[1, 1].Formula = "=CUBEVALUE(\"(Embedded Cube Project 'Sales')\",\"[Measures].[Amount]\")";
+            ((Excel.Worksheet)book.Worksheets[1]).Cells[2, 1].Formula = "=CUBEVALUE(\"Sales\",\"[Measures].[Amount]\")";
             LansaNo.ExcelStorage.DefineLongNameFromObject(book, "EmbeddedCubeProjectList", new List<CubeProject> { project });
             LansaNo.ExcelStorage.DefineLongNameFromObject(book, "Connections", new List<MDConnection> {
                 new MDConnection("Provider=MSOLAP.2;Data Source=" + project.CubeFile) { Name = "(Embedded Cube Project 'Sales')", CubeName = "Sales", MappingInfo = new MappingInfo() },
-                new MDConnection("Provider=MSOLAP.3;Data Source=localhost;Catalog=Sales") { Name = "Sales" } });
+                new MDConnection("Provider=MSOLAP.3;Data Source=" + own) { Name = "Sales", CubeName = "Sales" } });
             EldaRex.Designer.Properties.Settings.Default.WebServiceApplicationURL = _site.ApplicationPath;
             using (frmPublish form = new frmPublish() { ExcelApp = excel, UserName = RepositorySite.User, Password = RepositorySite.Password })
             {
@@ -176,9 +180,9 @@ namespace EldaRex.Tests
         }
 
         // W3/W4: a workbook with an embedded cube project (beside a connection of the same name) goes up; on the server its
-        // connection is mapped to the uploaded cube file, the project is scheduled and built from its source, the
-        // connection then checks out, the viewer computes the book's cube formula on that built copy (V3), and the viewer
-        // link reaches the view (which refuses without a licence)
+        // connection is mapped to the uploaded cube file, the project is scheduled and built from its source (with a row
+        // added since), the connection then checks out, the viewer computes the book's cube formulas on that built copy and
+        // on the other connection's own cube (V3), and the viewer link reaches the view (which refuses without a licence)
         [Fact]
         public void PublishedCubeProjectIsScheduledBuiltAndItsConnectionChecked()
         {
@@ -194,9 +198,12 @@ namespace EldaRex.Tests
 
             string connection = service.LoadObjectWithContent(connectionId).TextContent;
             Assert.NotEqual("", service.TestConnection(connectionId, connection));
+            Execute("INSERT INTO sales VALUES ('East',5)");
             Assert.Equal(EldaRex.Designer.WebService.RespositoryServiceReturnType.OK, service.BuildCube(projectId));
             Assert.Equal("", service.TestConnection(connectionId, connection));
-            Assert.Contains(">30<", new WebClient().DownloadString(_site.ApplicationPath + "/Probe.ashx?rid=" + bookId));
+            string page = new WebClient().DownloadString(_site.ApplicationPath + "/Probe.ashx?rid=" + bookId);
+            Assert.Contains(">35<", page);
+            Assert.Contains(">30<", page);
 
             HttpWebRequest request = WebRequest.CreateHttp(_site.ApplicationPath + "/?Workbook=Cubes.xlsx&ShowTabs=true&UID=admin&PWD=secret");
             WebException refused = Assert.Throws<WebException>(() => request.GetResponse());
@@ -225,7 +232,7 @@ namespace EldaRex.Tests
             string bookId;
             var children = PublishSalesCube("Scheduled.xlsx", out bookId, out service);
             string projectId = children.Single(c => c.Type == EldaRex.Designer.WebService.ObjectType.CubeProject).Id;
-            string cube = Path.Combine(_site.Folder, "App_Data", "Data", children.Single(c => c.Type == EldaRex.Designer.WebService.ObjectType.CubeFile).Reference1);
+            string cube = Path.Combine(_site.Folder, "App_Data", "Data", children.Single(c => c.Name == "Sales.cub").Reference1);
             WebTaskDefinition task = new WebTaskDefinition() { TaskId = projectId, Type = WebTaskDefinition.TriggerType.Weekly, RepeatInterval = 60, RepeatDuration = 120, StartDate = new DateTime(2026, 1, 5, 3, 0, 0) };
             task.DayOfWeek[1] = task.DayOfWeek[4] = true;
             service.UpdateScheduleTask(projectId, GenericXmlSerializer.Serialize(task));
