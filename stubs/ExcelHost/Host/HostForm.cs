@@ -39,7 +39,7 @@ namespace ExcelHost
             {
                 Panel panel = new Panel { BorderStyle = BorderStyle.FixedSingle };
                 panel.Dock = p == ADXExcelTaskPanePosition.Left ? DockStyle.Left : p == ADXExcelTaskPanePosition.Right ? DockStyle.Right : p == ADXExcelTaskPanePosition.Top ? DockStyle.Top : DockStyle.Bottom;
-                if (panel.Dock == DockStyle.Left || panel.Dock == DockStyle.Right) panel.Width = 0; else panel.Height = 0;
+                if (panel.Dock == DockStyle.Left || panel.Dock == DockStyle.Right) panel.Width = 3; else panel.Height = 3;
                 docks[p] = panel;
                 Controls.Add(panel);
             }
@@ -233,13 +233,14 @@ namespace ExcelHost
                     ADXCommandBarControl bc = kv.Value as ADXCommandBarControl;
                     if (bc != null) { item.Enabled = bc.Enabled; item.Visible = bc.Visible; }
                 }
-                // a pane's Visible reads true only inside a shown parent: the docks stay shown and close to nothing
+                // a pane's Visible reads true only inside a shown parent: the docks stay shown and close to 3 px (a pane in a
+                // 0-px dock gets a window of no size, which Mono maps from inside its own SetWindowPos, without end)
                 foreach (var dock in docks)
                 {
                     bool any = false;
                     foreach (Control c in dock.Value.Controls) any |= c.Visible;
                     Panel p = dock.Value;
-                    if (p.Dock == DockStyle.Left || p.Dock == DockStyle.Right) p.Width = any ? 300 : 0; else p.Height = any ? 260 : 0;
+                    if (p.Dock == DockStyle.Left || p.Dock == DockStyle.Right) p.Width = any ? 300 : 3; else p.Height = any ? 260 : 3;
                 }
                 SyncSheetTabs();
                 object sb = excel.StatusBar;
