@@ -296,12 +296,14 @@ namespace ExcelHost
                 if (d.ShowDialog(this) == DialogResult.OK) Try(() => excel.ActiveWorkbook.SaveAs(d.FileName));
         }
 
-        /// <summary>An add-in's exception would show in Excel as an error box; it does not end the host.</summary>
         void Try(Action a)
         {
             try { a(); }
-            catch (Exception ex) { MessageBox.Show(this, ex.ToString(), "Add-in error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
+            catch (Exception ex) { ShowError(ex); }
             SyncAll();
         }
+
+        /// <summary>An add-in's exception would show in Excel as an error box; it does not end the host.</summary>
+        public void ShowError(Exception ex) { MessageBox.Show(this, ex.ToString(), "Add-in error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
     }
 }

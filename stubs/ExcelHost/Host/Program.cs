@@ -48,6 +48,7 @@ namespace ExcelHost
             Excel.Application excel = new Excel.ApplicationClass();
             using (HostForm form = new HostForm(excel, module, args.Length > 1 ? Path.GetFullPath(args[1]) : null))
             {
+                Application.ThreadException += (s, e) => form.ShowError(e.Exception);   // what an add-in's form event lets out
                 Application.Run(form);
             }
             return 0;
