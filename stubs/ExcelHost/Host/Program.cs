@@ -12,6 +12,8 @@ using System.Windows.Forms;
 using AddinExpress.MSO;
 using Excel = Microsoft.Office.Interop.Excel;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("LansaNo.Tests")]
+
 namespace ExcelHost
 {
     static class Program
