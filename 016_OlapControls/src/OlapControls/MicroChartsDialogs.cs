@@ -23,7 +23,7 @@ namespace OlapControls
             microChartFunction.MicroChartMemberName = "MicroChart " + (++s_count) + " " + member.Caption;
             if (!ChangeChartType(ref microChartFunction))
                 return false;
-            return EditDatasource(ref microChartFunction, connection, cubeName, settings);
+            return EditDatasource(ref microChartFunction, connection, cubeName, settings, true);
         }
 
         public static bool ChangeChartType(ref MdMemberFunctionMicroChart func)
@@ -38,10 +38,12 @@ namespace OlapControls
             }
         }
 
-        public static bool EditDatasource(ref MdMemberFunctionMicroChart func, AdomdConnection connection, string cubeName, PivotTableControlSettings settings)
+        /// <summary>firstCall: the micro chart is new, so the dialog offers its first-use defaults.</summary>
+        public static bool EditDatasource(ref MdMemberFunctionMicroChart func, AdomdConnection connection, string cubeName, PivotTableControlSettings settings, bool firstCall = false)
         {
             using (EditMicroChartSourceDataDialog dlg = new EditMicroChartSourceDataDialog())
             {
+                dlg.FirstCall = firstCall;
                 dlg.Connection = connection;
                 dlg.CubeName = cubeName;
                 dlg.ChartType = (SparkRenderer.ChartType)func.ChartType;
