@@ -161,16 +161,7 @@ namespace OlapControls
 
             if(allowCategoryHierarchy)
             {
-                //Load Level and fill combobox
-                ListBuilder lb = new ListBuilder();
-                lb.Connection = this.Connection;
-                m_levelList = lb.GetLevelList(this.m_mdMemberFunctionMicroChart.MemberBrowserSettingsCategories.Hierarchy);
-                this.comboBoxLevel.Items.Clear();
-                foreach (MdLevel level in m_levelList)
-                {
-                    this.comboBoxLevel.Items.Add(level);
-                }
-                comboBoxLevel.SelectedIndex = 0;
+                FillLevelList();
 
                 if (m_firstCall && isTimeDimension)
                 {
@@ -250,6 +241,20 @@ namespace OlapControls
             UpdateSelectControls();
         }
 
+        private void FillLevelList()
+        {
+            //Load Level and fill combobox
+            ListBuilder lb = new ListBuilder();
+            lb.Connection = this.Connection;
+            m_levelList = lb.GetLevelList(this.m_mdMemberFunctionMicroChart.MemberBrowserSettingsCategories.Hierarchy);
+            this.comboBoxLevel.Items.Clear();
+            foreach (MdLevel level in m_levelList)
+            {
+                this.comboBoxLevel.Items.Add(level);
+            }
+            comboBoxLevel.SelectedIndex = 0;
+        }
+
         private void CheckDependentState()
         {
             bool isDependent = false;
@@ -323,6 +328,7 @@ namespace OlapControls
             {
                 this.m_mdMemberFunctionMicroChart.MemberBrowserSettingsCategories.Hierarchy = hierachy;
                 CheckDependentState();
+                FillLevelList();
             }
         }
 
