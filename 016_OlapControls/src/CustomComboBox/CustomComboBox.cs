@@ -1,7 +1,9 @@
 /*
  * A combo box whose drop-down part is any control (DropDownControl): pressing the box opens the
  * control in a popup under it instead of the item list, raising DropDown before and
- * DropDownClosed after, as the list would. Escape (or a click elsewhere) closes the popup. The
+ * DropDownClosed after, as the list would. Escape (or a click elsewhere) closes the popup, also
+ * the Escape a derived box sends to close it (see SendKeys). A drop-down list shows only its
+ * items, so the text set on one becomes its only item. The
  * popup size follows DropDownSizeMode: the combo width with DropDownHeight, the control's own
  * size (ControlSize), or DropSize.
  */
@@ -22,11 +24,12 @@ namespace CustomComboBox
         }
 
         private Control _dropDownControl;
-        private ToolStripDropDown _popup;
+        private Popup _popup;
         private ToolStripControlHost _host;
         private SizeMode _sizeMode = SizeMode.UseComboSize;
         private Size _dropSize = new Size(121, 106);
         private bool _allowResizeDropDown = true;
+        private static CustomComboBox s_droppedDown;
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public Control DropDownControl
@@ -46,7 +49,7 @@ namespace CustomComboBox
                 _host.Margin = Padding.Empty;
                 _host.Padding = Padding.Empty;
                 _host.AutoSize = false;
-                _popup = new ToolStripDropDown();
+                _popup = new Popup();
                 _popup.Padding = Padding.Empty;
                 _popup.AutoSize = false;
                 _popup.Items.Add(_host);
@@ -103,17 +106,19 @@ namespace CustomComboBox
             _dropDownControl.Size = size;
             _popup.Size = size;
             _popup.Show(this, new Point(0, Height));
+            s_droppedDown = this;
             _dropDownControl.Focus();
         }
 
         public void HideDropDown()
         {
             if (_popup != null && _popup.Visible)
-                _popup.Close();
+                _popup.Escape();
         }
 
         private void popup_Closed(object sender, ToolStripDropDownClosedEventArgs e)
         {
+            s_droppedDown = null;
             OnDropDownClosed(EventArgs.Empty);
         }
 
@@ -127,6 +132,49 @@ namespace CustomComboBox
             if (e.Button == MouseButtons.Left)
             {
                 if (IsDroppedDown) HideDropDown(); else ShowDropDown();
+            }
+        }
+
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                if (DropDownStyle == ComboBoxStyle.DropDownList)
+                {
+                    Items.Clear();
+                    if (!string.IsNullOrEmpty(value))
+                        Items.Add(value);
+                }
+                base.Text = value;
+            }
+        }
+
+        /// <summary>
+        /// The keys a derived box sends: "{ESC}" closes the open popup at once, as Escape does.
+        /// Mono's SendKeys sends to the active window, which it finds none of without a window
+        /// manager, and loses the key's code on the way, so the Escape would reach no popup.
+        /// </summary>
+        protected static class SendKeys
+        {
+            public static void Send(string keys)
+            {
+                if (keys == "{ESC}" && s_droppedDown != null)
+                    s_droppedDown.HideDropDown();
+                else
+                    System.Windows.Forms.SendKeys.Send(keys);
+            }
+        }
+
+        /// <summary>
+        /// The popup, closed as Escape pressed in it closes it: Mono's Close leaves the popup holding
+        /// the keyboard, so that the next key or click reaches the closed, later disposed, popup.
+        /// </summary>
+        private class Popup : ToolStripDropDown
+        {
+            public void Escape()
+            {
+                ProcessDialogKey(Keys.Escape);
             }
         }
 
