@@ -491,25 +491,40 @@ namespace LansaNo.Tests
             });
         }
 
-        // D11: a micro chart of a row member is inserted as a row of its own (chart type, then data source), its cells
-        // holding the chart font's strings, then formatted.
+        // D11: a micro chart of the measure is inserted as a column of its own (chart type, then data source: opened with
+        // its first-use defaults, Product picked from the drop-down tree, descendants on its level Item), each row's
+        // cell holding the chart font's string of the row's items, then formatted.
         [Fact]
         public void MicroChartIsInsertedAndFormatted()
         {
             WithSalesReport((host, cube) =>
             {
-                Select(host, 4, 2);
-                host.Dialogs.Then<BraneTiaUI.ChooseChartTypeDialog>(d => { }).Then<EditMicroChartSourceDataDialog>(d => { });
-                host.Call("CmdInsertMicroChart");
-                Assert.StartsWith("MicroChart", RowCaptions(host, 1)[0]);
-                Assert.Equal("Fruit", RowCaptions(host, 2)[1]);
-                foreach (int column in new[] { 3, 4 })
+                Select(host, 3, 3);
+                string picked = null;
+                bool open = true;
+                host.Dialogs.Then<BraneTiaUI.ChooseChartTypeDialog>(d => { }).Then<EditMicroChartSourceDataDialog>(d =>
                 {
-                    Excel.Range chart = (Excel.Range)host.Sheet.Cells[4, column];
-                    Assert.NotEqual("", System.Convert.ToString(chart.Value2));
-                }
+                    var box = (DropDownHierachyTree)d.GetType().GetField("dropDownHierachyTreeCategories", Private).GetValue(d);
+                    box.ShowDropDown();
+                    box.MemberTree.TreeView.Nodes.First(n => n.Text == "Product").Selected = true;
+                    CallOn(box.MemberTree.TreeView, "OnDoubleClick", EventArgs.Empty);
+                    picked = box.Text;
+                    open = box.IsDroppedDown;
+                    CallOn(d.GetType().GetField("pictureCheckBoxSelectDesc", Private).GetValue(d), "OnClick", EventArgs.Empty);
+                    var levels = (ComboBox)d.GetType().GetField("comboBoxLevel", Private).GetValue(d);
+                    levels.SelectedIndex = levels.Items.Count - 1;
+                    d.buttonOK.PerformClick();
+                });
+                host.Call("CmdInsertMicroChart");
+                Assert.Equal("[Product]", picked);
+                Assert.False(open);
+                Assert.StartsWith("MicroChart", System.Convert.ToString(host.Cell(3, 3)));
+                var fruit = new BraneTia.BraneTiaenderer();
+                BraneTiaUI.Util.WriteLineChart(fruit, new MdMemberFunctionMicroChart().Parameters, System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
+                fruit.Calculate(new double?[] { 10, 20 });
+                Assert.Equal(fruit.ChartString, host.Cell(4, 3));
 
-                Select(host, 4, 2);
+                Select(host, 3, 3);
                 host.Dialogs.Then<BraneTiaUI.FormatChartDialog>(d => { });
                 host.Call("CmdFormatMicroChart");
                 Assert.Equal(0, host.Dialogs.Pending);
