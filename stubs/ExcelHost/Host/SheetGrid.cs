@@ -131,8 +131,11 @@ namespace ExcelHost
                             sf.Alignment = d.HAlign == (int)Excel.XlHAlign.xlHAlignCenter ? StringAlignment.Center
                                 : d.HAlign == (int)Excel.XlHAlign.xlHAlignRight || (d.HAlign == (int)Excel.XlHAlign.xlHAlignGeneral && numeric) ? StringAlignment.Far : StringAlignment.Near;
                             sf.LineAlignment = d.VAlign == (int)Excel.XlVAlign.xlVAlignTop ? StringAlignment.Near : d.VAlign == (int)Excel.XlVAlign.xlVAlignCenter ? StringAlignment.Center : StringAlignment.Far;
-                            if (!d.Wrap) sf.FormatFlags = StringFormatFlags.NoWrap;
+                            // libgdiplus clips a small font's last glyph short of the layout box: the cell clips instead
+                            sf.FormatFlags = StringFormatFlags.NoClip | (d.Wrap ? 0 : StringFormatFlags.NoWrap);
+                            g.SetClip(b);
                             g.DrawString(text, f, tb, new RectangleF(b.X + 2, b.Y + 1, b.Width - 4, b.Height - 2), sf);
+                            g.ResetClip();
                         }
                     }
                 // shapes: outlined boxes with their names
