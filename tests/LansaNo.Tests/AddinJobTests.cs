@@ -501,11 +501,13 @@ namespace LansaNo.Tests
             {
                 Select(host, 3, 3);
                 string picked = null;
-                bool open = true;
+                bool open = true, treeInPlace = false;
                 host.Dialogs.Then<BraneTiaUI.ChooseChartTypeDialog>(d => { }).Then<EditMicroChartSourceDataDialog>(d =>
                 {
                     var box = (DropDownHierachyTree)d.GetType().GetField("dropDownHierachyTreeCategories", Private).GetValue(d);
                     box.ShowDropDown();
+                    // from the popup's top, in the box's font: in the popup's larger one Mono's tree wrapped its labels
+                    treeInPlace = box.MemberTree.Top == 0 && box.MemberTree.Font.Equals(box.Font);
                     box.MemberTree.TreeView.Nodes.First(n => n.Text == "Product").Selected = true;
                     CallOn(box.MemberTree.TreeView, "OnDoubleClick", EventArgs.Empty);
                     picked = box.Text;
@@ -518,6 +520,7 @@ namespace LansaNo.Tests
                 host.Call("CmdInsertMicroChart");
                 Assert.Equal("[Product]", picked);
                 Assert.False(open);
+                Assert.True(treeInPlace);
                 Assert.StartsWith("MicroChart", System.Convert.ToString(host.Cell(3, 3)));
                 var fruit = new BraneTia.BraneTiaenderer();
                 BraneTiaUI.Util.WriteLineChart(fruit, new MdMemberFunctionMicroChart().Parameters, System.Globalization.CultureInfo.InvariantCulture.NumberFormat);

@@ -102,9 +102,14 @@ namespace CustomComboBox
                 case SizeMode.UseDropDownSize: size = _dropSize; break;
                 default: size = new Size(Width, DropDownHeight); break;
             }
+            // The control takes the popup's font on being placed in it (Mono's tool strip font
+            // is larger), and Mono's TreeView keeps the label widths laid out in the old one.
+            _popup.Font = Font;
             _host.Size = size;
             _dropDownControl.Size = size;
             _popup.Size = size;
+            // Mono's host centres a growing control in the host's old size, above the popup's top.
+            _dropDownControl.Location = Point.Empty;
             _popup.Show(this, new Point(0, Height));
             s_droppedDown = this;
             _dropDownControl.Focus();
