@@ -271,15 +271,18 @@ namespace MeldeTra.Web.Site
             {
                 string folder = Path.Combine((string)Application[Constants.DataPath], book.Id);
                 Directory.CreateDirectory(folder);
+                HashSet<string> stored = new HashSet<string>(projects.ConvertAll(delegate (CubeProject p) { return p.CubeName + ".cub"; }), StringComparer.OrdinalIgnoreCase);
                 foreach (DataContainer file in dataFiles)
                 {
                     MDConnection connection = connections.Find(delegate (MDConnection c) { return c.Name == file.Name; });
                     CubeProject project = projects.Find(delegate (CubeProject p) { return string.Format(EmbeddedCubeProjectConnection, p.CubeName) == file.Name; });
                     string fileName = project != null ? project.CubeName + ".cub" : Path.GetFileName(connection != null ? connection.Path : file.Name);
-                    // a project's cube keeps CubeName.cub (003 LoadCubeProject finds it so, and builds it there); another
-                    // file of that name is stored under its connection's name beside it
-                    if (project == null && projects.Exists(delegate (CubeProject p) { return string.Equals(p.CubeName + ".cub", fileName, StringComparison.OrdinalIgnoreCase); }))
-                        fileName = Path.GetFileNameWithoutExtension(fileName) + " (" + file.Name + ")" + Path.GetExtension(fileName);
+                    // a project's cube keeps CubeName.cub (003 LoadCubeProject finds it so, and builds it there); another file
+                    // of that name, or of the name of an earlier file of this upload, is stored under its connection's name
+                    // (what no file name holds made "_") beside it
+                    if (project == null && stored.Contains(fileName))
+                        fileName = Path.GetFileNameWithoutExtension(fileName) + " (" + string.Join("_", file.Name.Split(Path.GetInvalidFileNameChars())) + ")" + Path.GetExtension(fileName);
+                    stored.Add(fileName);
                     File.WriteAllBytes(Path.Combine(folder, fileName), file.Data);
                     MappingInfo mapping = new MappingInfo() { Type = MappingInfo.MappingType.Excel, Path = book.Id + "/" + fileName, Reference = file.Name };
                     RepositoryObject cube = Child(sm, book, fileName, ObjectType.CubeFile) ?? new RepositoryObject(Guid.NewGuid().ToString(), fileName);

@@ -6,6 +6,7 @@ using System.IO;
 using System.Net;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Web.Services.Protocols;
 using System.Windows.Forms;
 using System.Xml;
@@ -142,31 +143,42 @@ namespace EldaRex.Tests
         /// <summary>
         /// A workbook with the embedded cube project Sales (Amount by Region, from the table sales of the source) published
         /// as name through the add-in, beside a local cube connection of the same name (its own Sales.cub, built from the
-        /// source's first rows): the objects the server made under it, the book's id, and the service as the add-in calls it.
+        /// source's first rows), one named Sales/EU on that cube, and A and B on two cubes of one file name (a/Totals.cub of
+        /// those rows, b/Totals.cub of West's alone): the objects the server made under it, the book's id, and the service
+        /// as the add-in calls it.
         /// </summary>
         private EldaRex.Designer.WebService.RepositoryObject[] PublishSalesCube(string name, out string bookId, out EldaRex.Designer.WebService.RepositoryService service)
         {
             Directory.CreateDirectory(_folder);
             Execute("CREATE TABLE sales (Region VARCHAR(20), Amount DOUBLE)", "INSERT INTO sales VALUES ('East',10),('West',20)");
             string own = Path.Combine(Directory.CreateDirectory(Path.Combine(_folder, "own")).FullName, "Sales.cub"), folder, file;
-            var project = new CubeProject() { CubeName = "Sales", SQL = "SELECT Region, Amount FROM sales", CubeFile = own };
+            string a = Path.Combine(Directory.CreateDirectory(Path.Combine(_folder, "a")).FullName, "Totals.cub"), b = Path.Combine(Directory.CreateDirectory(Path.Combine(_folder, "b")).FullName, "Totals.cub");
+            var project = new CubeProject() { CubeName = "Sales", SQL = "SELECT Region, Amount FROM sales WHERE Region = 'West'", CubeFile = b };
             project.ConnectionInfo = new ConnectionInfo { ConnectionName = "sales", ConnectionType = ConnectionTypes.ODBC, ConnectionString = "Driver=SQLite3;Database=" + Path.Combine(_folder, "sales.db") };
             var region = new CubeDimension("Region", "Region", CubeDimension.eDimensionType.Regular);
             region.Levels.Add(new CubeLevel("Region", "Region"));
             project.CubeDimensionList.Add(region);
             project.CubeMeasuresList.Add(new CubeMeasure("Amount", "Amount"));
             Assert.True(DatasetTransformation.TransformAnBuildCubeSync(project, out folder, out file, 30), DatasetTransformation.ErrorMessage);
+            project.SQL = "SELECT Region, Amount FROM sales";
+            project.CubeFile = own;
+            Assert.True(DatasetTransformation.TransformAnBuildCubeSync(project, out folder, out file, 30), DatasetTransformation.ErrorMessage);
+            File.Copy(own, a);
             project.CubeFile = Path.Combine(_folder, "Sales.cub");
             File.WriteAllBytes(project.CubeFile, new byte[] { 0 });
 
             Excel.Application excel = new Excel.ApplicationClass();
             Excel.Workbook book = excel.Workbooks.Add();
-            ((Excel.Worksheet)book.Worksheets[1]).Cells[1, 1].Formula = "=CUBEVALUE(\"(Embedded Cube Project 'Sales')\",\"[Measures].[Amount]\")";
-            ((Excel.Worksheet)book.Worksheets[1]).Cells[2, 1].Formula = "=CUBEVALUE(\"Sales\",\"[Measures].[Amount]\")";
+            string[] names = { "(Embedded Cube Project 'Sales')", "Sales", "A", "B", "Sales/EU" };
+            for (int row = 0; row < names.Length; row++)
+                ((Excel.Worksheet)book.Worksheets[1]).Cells[row + 1, 1].Formula = "=CUBEVALUE(\"" + names[row] + "\",\"[Measures].[Amount]\")";
             LansaNo.ExcelStorage.DefineLongNameFromObject(book, "EmbeddedCubeProjectList", new List<CubeProject> { project });
             LansaNo.ExcelStorage.DefineLongNameFromObject(book, "Connections", new List<MDConnection> {
                 new MDConnection("Provider=MSOLAP.2;Data Source=" + project.CubeFile) { Name = "(Embedded Cube Project 'Sales')", CubeName = "Sales", MappingInfo = new MappingInfo() },
-                new MDConnection("Provider=MSOLAP.3;Data Source=" + own) { Name = "Sales", CubeName = "Sales" } });
+                new MDConnection("Provider=MSOLAP.3;Data Source=" + own) { Name = "Sales", CubeName = "Sales" },
+                new MDConnection("Provider=MSOLAP.3;Data Source=" + a) { Name = "A", CubeName = "Sales" },
+                new MDConnection("Provider=MSOLAP.3;Data Source=" + b) { Name = "B", CubeName = "Sales" },
+                new MDConnection("Provider=MSOLAP.3;Data Source=" + own) { Name = "Sales/EU", CubeName = "Sales" } });
             EldaRex.Designer.Properties.Settings.Default.WebServiceApplicationURL = _site.ApplicationPath;
             using (frmPublish form = new frmPublish() { ExcelApp = excel, UserName = RepositorySite.User, Password = RepositorySite.Password })
             {
@@ -182,7 +194,7 @@ namespace EldaRex.Tests
         // W3/W4: a workbook with an embedded cube project (beside a connection of the same name) goes up; on the server its
         // connection is mapped to the uploaded cube file, the project is scheduled and built from its source (with a row
         // added since), the connection then checks out, the viewer computes the book's cube formulas on that built copy and
-        // on the other connection's own cube (V3), and the viewer link reaches the view (which refuses without a licence)
+        // on each other connection's own cube (V3), and the viewer link reaches the view (which refuses without a licence)
         [Fact]
         public void PublishedCubeProjectIsScheduledBuiltAndItsConnectionChecked()
         {
@@ -202,8 +214,7 @@ namespace EldaRex.Tests
             Assert.Equal(EldaRex.Designer.WebService.RespositoryServiceReturnType.OK, service.BuildCube(projectId));
             Assert.Equal("", service.TestConnection(connectionId, connection));
             string page = new WebClient().DownloadString(_site.ApplicationPath + "/Probe.ashx?rid=" + bookId);
-            Assert.Contains(">35<", page);
-            Assert.Contains(">30<", page);
+            Assert.Equal(new[] { "35", "30", "30", "20", "30" }, Regex.Matches(page, ">([0-9.]+)<").Cast<Match>().Select(m => m.Groups[1].Value));
 
             HttpWebRequest request = WebRequest.CreateHttp(_site.ApplicationPath + "/?Workbook=Cubes.xlsx&ShowTabs=true&UID=admin&PWD=secret");
             WebException refused = Assert.Throws<WebException>(() => request.GetResponse());
