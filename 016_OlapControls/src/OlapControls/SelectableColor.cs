@@ -409,8 +409,9 @@ namespace OlapControls
             this.Hover = true;
 
             // The hover tooltip is created only if none is showing. It appears five pixels right
-            // of and below the cursor and lives until OnMouseLeave disposes it.
-            if (!string.IsNullOrEmpty(this.ToolTipText))
+            // of and below the cursor and lives until OnMouseLeave disposes it. Mono's ToolTip.Show
+            // casts the top-level control to Form, so a swatch in a drop-down's popup shows none.
+            if (!string.IsNullOrEmpty(this.ToolTipText) && this.TopLevelControl is Form)
             {
                 if (_colorToolTip == null)
                 {
