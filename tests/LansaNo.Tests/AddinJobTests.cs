@@ -439,6 +439,35 @@ namespace LansaNo.Tests
             });
         }
 
+        // D13: Format Table's gridline colour picked with the mouse in its box's palette (the swatch in the palette's popup
+        // entered, then clicked) is the report's gridline colour after OK.
+        [Fact]
+        public void FormatTableGridlineColourIsPickedInThePalette()
+        {
+            WithSalesReport((host, cube) =>
+            {
+                Select(host, 4, 3);
+                int picked = -2;
+                host.Dialogs.Then<FormatTableDialog>(d =>
+                {
+                    var box = (ComboBoxColorPicker)d.GetType().GetField("comboBoxColorPickerGridlines", Private).GetValue(d);
+                    box.ShowDropDown();
+                    Func<Control, System.Collections.Generic.IEnumerable<Control>> all = null;
+                    all = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(all(x)));
+                    SelectableColor swatch = all(box.ColorPicker).OfType<SelectableColor>().Last(s => s.Visible && s.Color != box.SelectedColor);
+                    CallOn(swatch, "OnMouseEnter", EventArgs.Empty);
+                    CallOn(swatch, "OnClick", EventArgs.Empty);
+                    CallOn(swatch, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+                    Assert.Equal(swatch.Color, box.SelectedColor);
+                    Assert.False(box.IsDroppedDown);
+                    picked = box.ColorPicker.SelectedColorIndex;
+                });
+                host.Call("CmdFormatTable");
+                Assert.Equal(0, host.Dialogs.Pending);
+                Assert.Equal(picked, host.ReportPane.Settings.TableFormatSetttings.GridLineColor);
+            });
+        }
+
         static string[] RowCaptions(AddinHost host, int count)
         {
             return Enumerable.Range(4, count).Select(r => System.Convert.ToString(host.Cell(r, 2)).Trim()).ToArray();
