@@ -536,6 +536,7 @@ namespace JaldeRix
             this.dropDownMemberTree.TextChanged += new EventHandler(this.dropDownMemberTree_TextChanged);
             this.dropDownMemberTree.MemberSelectedEvent += new OlapControls.DropDownMemberTree.MemberSelectedDelegate(this.dropDownMemberTree_MemberSelectedEvent);
             this.ultraExpandableGroupBoxPanel1.Name = "ultraExpandableGroupBoxPanel1";
+            this.ultraExpandableGroupBoxPanel1.Size = new Size(476, 65);
             this.ultraExpandableGroupBoxPanel1.Controls.AddRange(new Control[] { this.label3, this.dropDownHierachyTree,
                 this.checkBoxCalculatedMemberParentMember, this.dropDownMemberTree });
             this.ultraExpandableGroupBoxCalculatedMembersParentProperties.Name = "ultraExpandableGroupBoxCalculatedMembersParentProperties";
@@ -588,6 +589,7 @@ namespace JaldeRix
             this.tabPageMDXCalculation.Name = "tabPageMDXCalculation";
             this.tabPageMDXCalculation.Text = "Calculated Member";
             this.tabPageMDXCalculation.AutoScroll = true;
+            this.tabPageMDXCalculation.Size = new Size(484, 450);
             this.tabPageMDXCalculation.Controls.AddRange(new Control[] { this.labelName, this.textBoxCalculationName,
                 this.buttonHelpMdxExpression, this.ultraExpandableGroupBoxCalculatedMembersParentProperties,
                 this.ultraExpandableGroupBoxCalculatedMembersExpression, this.ultraExpandableGroupBoxCalculatedMembersAdvancedOptions });
@@ -636,6 +638,7 @@ namespace JaldeRix
             this.tabPageMDXSet.Name = "tabPageMDXSet";
             this.tabPageMDXSet.Text = "Named Set";
             this.tabPageMDXSet.AutoScroll = true;
+            this.tabPageMDXSet.Size = new Size(484, 350);
             this.tabPageMDXSet.Controls.AddRange(new Control[] { this.tableLayoutPanel1, this.ultraExpandableGroupBoxSetExpression,
                 this.ultraExpandableGroupBoxSetAdvancedOptions });
 

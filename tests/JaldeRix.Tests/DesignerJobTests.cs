@@ -290,6 +290,10 @@ namespace JaldeRix.Tests
                     ListView calculations = designer.Get<ListView>("listViewCalculations");
                     designer.Click("toolStripButtonNewCalculatedMember");
                     calculations.Items[0].Selected = true;
+                    // the Parent boxes lie inside their tab, arrows and all
+                    TabPage page = designer.Get<TabPage>("tabPageMDXCalculation");
+                    foreach (Control box in new[] { designer.Get<Control>("dropDownHierachyTree"), designer.Get<Control>("dropDownMemberTree") })
+                        Assert.True(page.RectangleToScreen(page.ClientRectangle).Contains(box.RectangleToScreen(box.ClientRectangle)), box.Name);
                     designer.Get<TextBox>("textBoxCalculationName").Text = "Average";
                     designer.Get<RichTextBox>("textBoxCalculationExpression").Text = "[Measures].[Amount]/[Measures].[Qty]";
                     designer.Click("toolStripButtonNewSet");
