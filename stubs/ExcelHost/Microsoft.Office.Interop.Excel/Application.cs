@@ -107,6 +107,7 @@ namespace Microsoft.Office.Interop.Excel
             path = System.IO.Path.GetFullPath(path);
             Workbook open = WorkbookList.FirstOrDefault(w => string.Equals(w.FilePath, path, StringComparison.OrdinalIgnoreCase));
             if (open != null) { open.Activate(); return open; }
+            if (!System.IO.File.Exists(path)) throw new COMException("'" + path + "' could not be found.");
             Workbook wb = CreateWorkbook(System.IO.Path.GetFileName(path));
             wb.FilePath = path;
             XlsxFile.Load(wb, path);
