@@ -631,5 +631,22 @@ namespace LansaNo.Tests
                 Assert.Equal(7.0, host.Cell(4, 3));
             });
         }
+
+        // D13: the tutorial pane's sample link of a missing sample workbook shows the add-in's error box and adds no workbook.
+        [Fact]
+        public void TutorialSampleOfAMissingFileShowsTheError()
+        {
+            UiThread.Run(() =>
+            {
+                using (var host = new AddinHost())
+                {
+                    host.BehindLicenceCheck();
+                    int books = host.Excel.Workbooks.Count;
+                    host.Call("m_tutorialTaskPane_ExecuteTutorialCommandEvent", TutorialTaskPane.eTutorialCommands.OpenBicycleSalesSample);
+                    Assert.Contains("Error Executing Tutorial: OK", host.Dialogs.Messages);
+                    Assert.Equal(books, host.Excel.Workbooks.Count);
+                }
+            });
+        }
     }
 }
