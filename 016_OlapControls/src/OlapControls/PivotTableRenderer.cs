@@ -515,6 +515,8 @@ namespace OlapControls
             if (columns == null || m_rowCountColumnHeaders == 0)
                 return;
             int top = m_rowCellset - m_rowCountColumnHeaders;
+            // The axis labels' font first: the bold of non-leaf members goes over it.
+            FormatTextSettings(top, m_colCellset, m_rowCellset - 1, m_colCellset + m_colCountCellset - 1, m_settings.TableFormatSetttings.TextSettingsAxisLabel);
             for (int c = 0; c < columns.Positions.Count; c++)
             {
                 Position p = columns.Positions[c];
@@ -529,7 +531,6 @@ namespace OlapControls
                         FormatBold(top + i, m_colCellset + c);
                 }
             }
-            FormatTextSettings(top, m_colCellset, m_rowCellset - 1, m_colCellset + m_colCountCellset - 1, m_settings.TableFormatSetttings.TextSettingsAxisLabel);
             FormatHAlignment(top, m_colCellset, m_rowCellset - 1, m_colCellset + m_colCountCellset - 1, TextSettings.eHAlign.Center);
         }
 
@@ -546,6 +547,7 @@ namespace OlapControls
             Axis rows = RowAxis;
             if (rows == null || m_colCountRowHeaders == 0)
                 return;
+            FormatTextSettings(m_rowCellset, m_colReport, m_rowCellset + m_rowCountCellset - 1, m_colCellset - 1, m_settings.TableFormatSetttings.TextSettingsAxisLabel);
             for (int r = 0; r < rows.Positions.Count; r++)
             {
                 Position p = rows.Positions[r];
@@ -561,7 +563,6 @@ namespace OlapControls
                         FormatBold(m_rowCellset + r, m_colReport + i);
                 }
             }
-            FormatTextSettings(m_rowCellset, m_colReport, m_rowCellset + m_rowCountCellset - 1, m_colCellset - 1, m_settings.TableFormatSetttings.TextSettingsAxisLabel);
         }
 
         /// <summary>Depth of a member below the shallowest member of its hierarchy on the axis.</summary>
