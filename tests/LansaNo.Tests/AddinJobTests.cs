@@ -419,23 +419,48 @@ namespace LansaNo.Tests
                 }
             });
         }
-            // D13: the VisualTable options rename the report and set "refresh when opening" for the workbook, kept in
-        // the workbook's hidden names.
+            // D13: Format Table with "members bold" ticked makes Fruit, drilled to Apple and Pear, bold and its items not, on
+        // rows and (swapped) on columns; the VisualTable options rename the report, set "refresh when opening" for the
+        // workbook, kept in the workbook's hidden names, and show the axes' hierarchies' captions in the dimension-caption
+        // font in a row above the column headers and above the row headers; unticked, the report is laid out as before.
         [Fact]
         public void VisualTableOptionsAreKeptInTheWorkbook()
         {
             WithSalesReport((host, cube) =>
             {
+                Func<int, int, Excel.Font> font = (row, column) => ((Excel.Range)host.Sheet.Cells[row, column]).Font;
+                Select(host, 4, 2);
+                host.Call("CmdDrilldown");
+                host.Dialogs.Then<FormatTableDialog>(d =>
+                {
+                    ((CheckBox)d.GetType().GetField("checkBoxFormatNonLeafRowMembersBold", Private).GetValue(d)).Checked = true;
+                    ((CheckBox)d.GetType().GetField("checkBoxFormatNonLeafColumnMembersBold", Private).GetValue(d)).Checked = true;
+                    ((TextSettingsControl)d.GetType().GetField("textSettingsControlDimensionCaptions", Private).GetValue(d)).TextSettings = new TextSettings("Arial", 9) { FontItalic = true };
+                });
+                host.Call("CmdFormatTable");
+                Assert.Equal(new object[] { true, false }, new[] { 4, 5 }.Select(r => font(r, 2).Bold));
+
                 Select(host, 4, 3);
                 host.Dialogs.Then<PivotTableOptionsDialog>(d =>
                 {
                     ((TextBox)d.GetType().GetField("textBoxName", Private).GetValue(d)).Text = "Sales by year";
                     ((CheckBox)d.GetType().GetField("checkBoxRefreshDataWhenOpeningTheWorkbook", Private).GetValue(d)).Checked = true;
+                    ((CheckBox)d.GetType().GetField("checkBoxDisplayDimensionCaptions", Private).GetValue(d)).Checked = true;
                 });
                 host.Call("CmdPivotTableOptions");
 
                 Assert.Equal("Sales by year", host.ReportPane.Settings.LongName);
                 Assert.Contains("<RefreshDataWhenOpeningTheWorkbook>true</RefreshDataWhenOpeningTheWorkbook>", ExcelStorage.GetLongName(host.Excel.ActiveWorkbook, "WorkbookSettings"));
+                Assert.Equal(new object[] { "Time", "2008", "Product", "Fruit", 30.0 }, new[] { host.Cell(2, 3), host.Cell(3, 3), host.Cell(4, 2), host.Cell(5, 2), host.Cell(5, 3) }.Select(v => v is string ? ((string)v).Trim() : v));
+                Assert.Equal(new object[] { true, true, false }, new[] { font(2, 3), font(4, 2), font(5, 2) }.Select(f => f.Italic));
+
+                host.Dialogs.Then<PivotTableOptionsDialog>(d => ((CheckBox)d.GetType().GetField("checkBoxDisplayDimensionCaptions", Private).GetValue(d)).Checked = false);
+                host.Call("CmdPivotTableOptions");
+                Assert.Equal(new object[] { "2008", "Fruit", 30.0, null }, new[] { host.Cell(2, 3), System.Convert.ToString(host.Cell(4, 2)).Trim(), host.Cell(4, 3), host.Cell(8, 2) });
+
+                host.Call("CmdSwapAxis");
+                host.Call("CmdRefreshReport");
+                Assert.Equal(new object[] { "Fruit", true, "Apple", false }, new[] { 4, 5 }.SelectMany(c => new[] { System.Convert.ToString(host.Cell(2, c)).Trim(), font(2, c).Bold }));
             });
         }
 

@@ -51,6 +51,7 @@ namespace OlapControls
         protected int m_rowCountCellset, m_colCountCellset;
         protected int m_rowFilters, m_rowCountFilters;
         protected int m_rowCountColumnHeaders, m_colCountRowHeaders;
+        private int m_rowCountDimensionCaptions;
         protected MicroChartData m_currentMicroChartsData;
         protected List<MicroChartData> m_microChartsData = new List<MicroChartData>();
         protected List<double> m_colorValues = new List<double>();
@@ -271,6 +272,7 @@ namespace OlapControls
                 if (IsFormulaRender) DisplayFormulaFiters(); else DisplayFilters();
                 DisplayColumnHeaders();
                 DisplayRowHeaders();
+                DisplayDimensionCaptions();
                 // Chart cells and the header columns left of them get their size before the
                 // charts are laid over the cells.
                 if (m_settings.QueryHasCharts)
@@ -381,6 +383,7 @@ namespace OlapControls
             m_colCountRowHeaders = rows == null || rows.Positions.Count == 0 ? 0 : rows.Positions[0].Members.Count;
             m_rowCountFilters = m_settings.ShowFilters && m_renderType != eRenderType.RenderAsPivotTable && m_settings.FilterSettings.Count > 0
                 ? m_settings.FilterSettings.Count + 1 : 0;
+            m_rowCountDimensionCaptions = m_settings.DisplayDimensionCaptions && m_rowCountColumnHeaders > 0 ? 1 : 0;
 
             m_colAxisMeasures = new string[m_colCountCellset];
             m_rowAxisMeasures = new string[m_rowCountCellset];
@@ -447,10 +450,10 @@ namespace OlapControls
         protected void CalculateReportSize()
         {
             m_rowFilters = m_rowReport;
-            m_rowCellset = m_rowReport + m_rowCountFilters + m_rowCountColumnHeaders;
+            m_rowCellset = m_rowReport + m_rowCountFilters + m_rowCountDimensionCaptions + m_rowCountColumnHeaders;
             m_colCellset = m_colReport + m_colCountRowHeaders;
             m_rowCountReport = m_rowCellset - m_rowReport + m_rowCountCellset;
-            m_colCountReport = Math.Max(m_colCellset - m_colReport + m_colCountCellset, m_rowCountFilters > 0 ? 2 : 0);
+            m_colCountReport = Math.Max(m_colCellset - m_colReport + Math.Max(m_colCountCellset, m_rowCountDimensionCaptions * ColumnAxisSettings.Count), m_rowCountFilters > 0 ? 2 : 0);
             m_settings.RowsCount = m_rowCountReport;
             m_settings.ColumnsCount = m_colCountReport;
             m_settings.ReportCellsetCardinality = m_rowCountCellset * m_colCountCellset;
@@ -563,6 +566,26 @@ namespace OlapControls
                         FormatBold(m_rowCellset + r, m_colReport + i);
                 }
             }
+        }
+
+        /// <summary>
+        /// With DisplayDimensionCaptions, the captions of the axes' hierarchies in the dimension-caption font: the
+        /// columns' in a row of their own above the column headers, the rows' in the corner right above the row headers.
+        /// </summary>
+        private void DisplayDimensionCaptions()
+        {
+            if (m_rowCountDimensionCaptions == 0)
+                return;
+            for (int i = 0; i < ColumnAxisSettings.Count; i++)
+                DisplayDimensionCaption(m_rowCellset - m_rowCountColumnHeaders - 1, m_colCellset + i, ColumnAxisSettings[i]);
+            for (int i = 0; i < RowAxisSettings.Count && i < m_colCountRowHeaders; i++)
+                DisplayDimensionCaption(m_rowCellset - 1, m_colReport + i, RowAxisSettings[i]);
+        }
+
+        private void DisplayDimensionCaption(int row, int column, MemberBrowserSettings mbs)
+        {
+            SetText(row, column, mbs.Hierarchy != null ? mbs.Hierarchy.Caption : "");
+            FormatTextSettings(row, column, m_settings.TableFormatSetttings.TextSettingsDimensionCaptions);
         }
 
         /// <summary>Depth of a member below the shallowest member of its hierarchy on the axis.</summary>
