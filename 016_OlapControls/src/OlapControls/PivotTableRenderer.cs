@@ -51,6 +51,7 @@ namespace OlapControls
         protected int m_rowCountCellset, m_colCountCellset;
         protected int m_rowFilters, m_rowCountFilters;
         protected int m_rowCountColumnHeaders, m_colCountRowHeaders;
+        private int m_rowCountDimensionCaptions;
         protected MicroChartData m_currentMicroChartsData;
         protected List<MicroChartData> m_microChartsData = new List<MicroChartData>();
         protected List<double> m_colorValues = new List<double>();
@@ -271,6 +272,7 @@ namespace OlapControls
                 if (IsFormulaRender) DisplayFormulaFiters(); else DisplayFilters();
                 DisplayColumnHeaders();
                 DisplayRowHeaders();
+                DisplayDimensionCaptions();
                 // Chart cells and the header columns left of them get their size before the
                 // charts are laid over the cells.
                 if (m_settings.QueryHasCharts)
@@ -381,6 +383,7 @@ namespace OlapControls
             m_colCountRowHeaders = rows == null || rows.Positions.Count == 0 ? 0 : rows.Positions[0].Members.Count;
             m_rowCountFilters = m_settings.ShowFilters && m_renderType != eRenderType.RenderAsPivotTable && m_settings.FilterSettings.Count > 0
                 ? m_settings.FilterSettings.Count + 1 : 0;
+            m_rowCountDimensionCaptions = m_settings.DisplayDimensionCaptions && m_rowCountColumnHeaders > 0 ? 1 : 0;
 
             m_colAxisMeasures = new string[m_colCountCellset];
             m_rowAxisMeasures = new string[m_rowCountCellset];
@@ -447,10 +450,10 @@ namespace OlapControls
         protected void CalculateReportSize()
         {
             m_rowFilters = m_rowReport;
-            m_rowCellset = m_rowReport + m_rowCountFilters + m_rowCountColumnHeaders;
+            m_rowCellset = m_rowReport + m_rowCountFilters + m_rowCountDimensionCaptions + m_rowCountColumnHeaders;
             m_colCellset = m_colReport + m_colCountRowHeaders;
             m_rowCountReport = m_rowCellset - m_rowReport + m_rowCountCellset;
-            m_colCountReport = Math.Max(m_colCellset - m_colReport + m_colCountCellset, m_rowCountFilters > 0 ? 2 : 0);
+            m_colCountReport = Math.Max(m_colCellset - m_colReport + Math.Max(m_colCountCellset, m_rowCountDimensionCaptions * ColumnAxisSettings.Count), m_rowCountFilters > 0 ? 2 : 0);
             m_settings.RowsCount = m_rowCountReport;
             m_settings.ColumnsCount = m_colCountReport;
             m_settings.ReportCellsetCardinality = m_rowCountCellset * m_colCountCellset;
@@ -515,6 +518,8 @@ namespace OlapControls
             if (columns == null || m_rowCountColumnHeaders == 0)
                 return;
             int top = m_rowCellset - m_rowCountColumnHeaders;
+            // The axis labels' font first: the bold of non-leaf members goes over it.
+            FormatTextSettings(top, m_colCellset, m_rowCellset - 1, m_colCellset + m_colCountCellset - 1, m_settings.TableFormatSetttings.TextSettingsAxisLabel);
             for (int c = 0; c < columns.Positions.Count; c++)
             {
                 Position p = columns.Positions[c];
@@ -529,7 +534,6 @@ namespace OlapControls
                         FormatBold(top + i, m_colCellset + c);
                 }
             }
-            FormatTextSettings(top, m_colCellset, m_rowCellset - 1, m_colCellset + m_colCountCellset - 1, m_settings.TableFormatSetttings.TextSettingsAxisLabel);
             FormatHAlignment(top, m_colCellset, m_rowCellset - 1, m_colCellset + m_colCountCellset - 1, TextSettings.eHAlign.Center);
         }
 
@@ -546,6 +550,7 @@ namespace OlapControls
             Axis rows = RowAxis;
             if (rows == null || m_colCountRowHeaders == 0)
                 return;
+            FormatTextSettings(m_rowCellset, m_colReport, m_rowCellset + m_rowCountCellset - 1, m_colCellset - 1, m_settings.TableFormatSetttings.TextSettingsAxisLabel);
             for (int r = 0; r < rows.Positions.Count; r++)
             {
                 Position p = rows.Positions[r];
@@ -561,7 +566,26 @@ namespace OlapControls
                         FormatBold(m_rowCellset + r, m_colReport + i);
                 }
             }
-            FormatTextSettings(m_rowCellset, m_colReport, m_rowCellset + m_rowCountCellset - 1, m_colCellset - 1, m_settings.TableFormatSetttings.TextSettingsAxisLabel);
+        }
+
+        /// <summary>
+        /// With DisplayDimensionCaptions, the captions of the axes' hierarchies in the dimension-caption font: the
+        /// columns' in a row of their own above the column headers, the rows' in the corner right above the row headers.
+        /// </summary>
+        private void DisplayDimensionCaptions()
+        {
+            if (m_rowCountDimensionCaptions == 0)
+                return;
+            for (int i = 0; i < ColumnAxisSettings.Count; i++)
+                DisplayDimensionCaption(m_rowCellset - m_rowCountColumnHeaders - 1, m_colCellset + i, ColumnAxisSettings[i]);
+            for (int i = 0; i < RowAxisSettings.Count && i < m_colCountRowHeaders; i++)
+                DisplayDimensionCaption(m_rowCellset - 1, m_colReport + i, RowAxisSettings[i]);
+        }
+
+        private void DisplayDimensionCaption(int row, int column, MemberBrowserSettings mbs)
+        {
+            SetText(row, column, mbs.Hierarchy != null ? mbs.Hierarchy.Caption : "");
+            FormatTextSettings(row, column, m_settings.TableFormatSetttings.TextSettingsDimensionCaptions);
         }
 
         /// <summary>Depth of a member below the shallowest member of its hierarchy on the axis.</summary>
