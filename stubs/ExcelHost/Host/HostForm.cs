@@ -303,7 +303,8 @@ namespace ExcelHost
             SyncAll();
         }
 
-        /// <summary>An add-in's exception would show in Excel as an error box; it does not end the host.</summary>
-        public void ShowError(Exception ex) { MessageBox.Show(this, ex.ToString(), "Add-in error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
+        /// <summary>An add-in's exception would show in Excel as an error box (its type and message, which fit the screen
+        /// where a stack would not); it does not end the host.</summary>
+        public void ShowError(Exception ex) { MessageBox.Show(this, ex.GetType().FullName + ": " + ex.Message, "Add-in error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
     }
 }
