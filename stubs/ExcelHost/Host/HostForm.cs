@@ -128,7 +128,8 @@ namespace ExcelHost
                 strips.Add(strip);
             }
             strips.Reverse();
-            foreach (ToolStrip s in strips) { s.Dock = DockStyle.Top; Controls.Add(s); }
+            // the strips wrap, showing every group as the ribbon does: Mono's overflow does not open a split button's menu
+            foreach (ToolStrip s in strips) { s.Dock = DockStyle.Top; s.LayoutStyle = ToolStripLayoutStyle.Flow; Controls.Add(s); }
             menu.Dock = DockStyle.Top;
             Controls.Add(menu);
             MainMenuStrip = menu;
@@ -143,7 +144,7 @@ namespace ExcelHost
             else if (c is ADXRibbonSplitButton)
             {
                 ADXRibbonSplitButton sb = (ADXRibbonSplitButton)c;
-                ToolStripSplitButton split = new ToolStripSplitButton(sb.Caption, sb.GetImage());
+                ToolStripSplitButton split = new SplitButton(sb.Caption, sb.GetImage());
                 split.ButtonClick += (s, e) => Try(sb.Click);
                 foreach (ADXRibbonCustomControl sub in MenuChildren(sb)) AddControl(split.DropDownItems, sub, sb);
                 item = split;
@@ -301,6 +302,20 @@ namespace ExcelHost
             try { a(); }
             catch (Exception ex) { ShowError(ex); }
             SyncAll();
+        }
+
+        /// <summary>A split button whose arrow opens its menu on every row of a wrapped strip: Mono tests a click on the
+        /// arrow from the strip's top, so only on its first row.</summary>
+        sealed class SplitButton : ToolStripSplitButton
+        {
+            public SplitButton(string text, Image image) : base(text, image) { }
+
+            protected override void OnMouseDown(MouseEventArgs e)
+            {
+                if (ButtonBounds.Contains(e.Location)) base.OnMouseDown(e);
+                else if (DropDown.Visible) HideDropDown();
+                else ShowDropDown();
+            }
         }
 
         /// <summary>An add-in's exception would show in Excel as an error box (its type and message, which fit the screen
