@@ -62,7 +62,7 @@ namespace ExcelHost
             module.OnRibbonLoad(this);
             module.OnStartupComplete();
 
-            if (startWorkbook != null) excel.Workbooks.Open(startWorkbook);
+            if (startWorkbook != null) Try(() => excel.Workbooks.Open(startWorkbook));   // a missing book shows the error box
             else excel.UserNewWorkbook();
             SyncAll();
             refresh.Start();
