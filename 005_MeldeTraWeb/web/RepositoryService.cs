@@ -279,9 +279,15 @@ namespace MeldeTra.Web.Site
                     string fileName = project != null ? project.CubeName + ".cub" : Path.GetFileName(connection != null ? connection.Path : file.Name);
                     // a project's cube keeps CubeName.cub (003 LoadCubeProject finds it so, and builds it there); another file
                     // of that name, or of the name of an earlier file of this upload, is stored under its connection's name
-                    // (what no file name holds made "_") beside it
+                    // (what no file name holds made "_") beside it, numbered while that name is taken too
                     if (project == null && stored.Contains(fileName))
-                        fileName = Path.GetFileNameWithoutExtension(fileName) + " (" + string.Join("_", file.Name.Split(Path.GetInvalidFileNameChars())) + ")" + Path.GetExtension(fileName);
+                    {
+                        string renamed = Path.GetFileNameWithoutExtension(fileName) + " (" + string.Join("_", file.Name.Split(Path.GetInvalidFileNameChars()));
+                        string extension = Path.GetExtension(fileName);
+                        fileName = renamed + ")" + extension;
+                        for (int number = 2; stored.Contains(fileName); number++)
+                            fileName = renamed + " " + number + ")" + extension;
+                    }
                     stored.Add(fileName);
                     File.WriteAllBytes(Path.Combine(folder, fileName), file.Data);
                     MappingInfo mapping = new MappingInfo() { Type = MappingInfo.MappingType.Excel, Path = book.Id + "/" + fileName, Reference = file.Name };

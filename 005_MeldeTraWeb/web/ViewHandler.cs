@@ -61,7 +61,28 @@ namespace MeldeTra.Web.Site
             bool tabs = request[Constants.RequestShowTabs] != "0";
 
             response.ContentType = "text/html";
-            response.Write(RenderPage(book, sheet, context.Application["tmpPath"] as string, gridLines, tabs));
+            response.Write(RenderView(book, sheet, request, context.Application["tmpPath"] as string, gridLines, tabs));
+        }
+
+        /// <summary>
+        /// The page of the range r given without Value (with ca, its columns fitted to cw pixels, the sheet's widths restored
+        /// afterwards), else of the whole sheet.
+        /// </summary>
+        public static string RenderView(Webbook book, Websheet sheet, HttpRequest request, string imagePath, bool gridLines, bool tabs)
+        {
+            string range = request[Constants.RequestSetValue] == null ? Param(request, Constants.RequestRange, Constants.RequestRangeLong) : null;
+            double width;
+            if (range != null && request[Constants.RequestIsCamera] != null && request[Constants.RequestIsCamera] != "0"
+                && double.TryParse(request[Constants.RequestCameraWidth], NumberStyles.Float, CultureInfo.InvariantCulture, out width))
+                sheet.FixRangeToWidth(book.Id, range, width);
+            try
+            {
+                return RenderPage(book, sheet, imagePath, gridLines, tabs, range == null ? null : sheet.GetRange(range));
+            }
+            finally
+            {
+                sheet.RestoreOriginalWidth();
+            }
         }
 
         /// <summary>The form control (drop-down) whose new list index (0-based) comes as Value.</summary>
@@ -173,8 +194,8 @@ namespace MeldeTra.Web.Site
             return book.Sheets[0];
         }
 
-        /// <summary>The page: tabs, the sheet's CSS classes, its cells as HTML, shapes and drop-downs above them.</summary>
-        public static string RenderPage(Webbook book, Websheet sheet, string imagePath, bool gridLines, bool tabs)
+        /// <summary>The page: tabs, the sheet's CSS classes, its cells (or only range's) as HTML, shapes and drop-downs above them.</summary>
+        public static string RenderPage(Webbook book, Websheet sheet, string imagePath, bool gridLines, bool tabs, SpreadsheetGear.IRange range = null)
         {
             sheet.ImagePath = imagePath;
             sheet.GenerateCellStyles();
@@ -189,8 +210,8 @@ namespace MeldeTra.Web.Site
                 lastColumn = Math.Max(lastColumn, sheet.MergeRange.Column + sheet.MergeRange.ColSpan);
 
             BlockGrid grid = new BlockGrid(sheet,
-                new CellCoordinate(sheet.FirstVisibleRow, sheet.FirstVisibleColumn),
-                new CellCoordinate(lastRow, lastColumn),
+                range != null ? new CellCoordinate(range.Row, range.Column) : new CellCoordinate(sheet.FirstVisibleRow, sheet.FirstVisibleColumn),
+                range != null ? new CellCoordinate(range.Row + range.RowCount - 1, range.Column + range.ColumnCount - 1) : new CellCoordinate(lastRow, lastColumn),
                 new Size(int.MaxValue / 2, int.MaxValue / 2), new Size(int.MaxValue / 2, int.MaxValue / 2), Point.Empty);
             grid.ShowGridLines = gridLines;
             grid.ImagePath = imagePath;
@@ -209,7 +230,10 @@ namespace MeldeTra.Web.Site
                         self, Constants.RequestSheetNumber, s.Worksheet.Index, HttpUtility.HtmlEncode(s.Name)));
                 html.Append("</div>");
             }
-            html.Append("<div class='ewr-sheet' data-view='" + self + "&" + Constants.RequestSheetNumber + "=" + sheet.Worksheet.Index + "'>");
+            // a range alone: the shapes placed from its top left corner and clipped to it
+            Point origin = range == null ? Point.Empty : new Point(sheet.GetColumnPosition(range.Column), sheet.GetRowPosition(range.Row));
+            html.Append("<div class='ewr-sheet' data-view='" + self + "&" + Constants.RequestSheetNumber + "=" + sheet.Worksheet.Index + "'"
+                + (range == null ? "" : " style='display:inline-block;overflow:hidden;'") + ">");
             html.Append(grid.Render());
 
             foreach (WebImage image in sheet.GetImages(false))
@@ -219,7 +243,7 @@ namespace MeldeTra.Web.Site
                 string file = "X" + Guid.NewGuid().ToString() + ".png";
                 image.bmp.Save(Path.Combine(imagePath, file), ImageFormat.Png);
                 html.Append(string.Format("<img class='ewr-shape' src='Tmp/{0}' style='left:{1}px;top:{2}px;width:{3}px;height:{4}px;z-index:{5};'/>",
-                    file, image.Left, image.Top, image.Width, image.Height, 10 + image.zOrder));
+                    file, image.Left - origin.X, image.Top - origin.Y, image.Width, image.Height, 10 + image.zOrder));
             }
 
             foreach (FormsShape control in sheet.Shapes.GetShapes())
@@ -227,7 +251,7 @@ namespace MeldeTra.Web.Site
                 if (control.List == null)
                     continue;
                 html.Append(string.Format("<select class='ewr-control' data-id='{0}' style='left:{1}px;top:{2}px;width:{3}px;height:{4}px;'>",
-                    HttpUtility.HtmlAttributeEncode(control.Id), control.Left, control.Top, control.Width, control.Height));
+                    HttpUtility.HtmlAttributeEncode(control.Id), control.Left - origin.X, control.Top - origin.Y, control.Width, control.Height));
                 for (int i = 0; i < control.List.Length; i++)
                     html.Append(string.Format("<option{0}>{1}</option>", i == control.ListIndex ? " selected" : "", HttpUtility.HtmlEncode(control.List[i])));
                 html.Append("</select>");

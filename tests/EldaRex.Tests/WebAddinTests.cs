@@ -144,8 +144,9 @@ namespace EldaRex.Tests
         /// A workbook with the embedded cube project Sales (Amount by Region, from the table sales of the source) published
         /// as name through the add-in, beside a local cube connection of the same name (its own Sales.cub, built from the
         /// source's first rows), one named Sales/EU on that cube, and A and B on two cubes of one file name (a/Totals.cub of
-        /// those rows, b/Totals.cub of West's alone): the objects the server made under it, the book's id, and the service
-        /// as the add-in calls it.
+        /// those rows, b/Totals.cub of West's alone), C before them on x/Totals (B).cub (B's renamed name) of those rows, B/1
+        /// and B_1 on own/Sales.cub and c/Sales.cub (West's), both renamed Sales (B_1).cub: the objects the server made
+        /// under it, the book's id, and the service as the add-in calls it.
         /// </summary>
         private EldaRex.Designer.WebService.RepositoryObject[] PublishSalesCube(string name, out string bookId, out EldaRex.Designer.WebService.RepositoryService service)
         {
@@ -164,21 +165,27 @@ namespace EldaRex.Tests
             project.CubeFile = own;
             Assert.True(DatasetTransformation.TransformAnBuildCubeSync(project, out folder, out file, 30), DatasetTransformation.ErrorMessage);
             File.Copy(own, a);
+            string x = Path.Combine(Directory.CreateDirectory(Path.Combine(_folder, "x")).FullName, "Totals (B).cub"), west = Path.Combine(Directory.CreateDirectory(Path.Combine(_folder, "c")).FullName, "Sales.cub");
+            File.Copy(own, x);
+            File.Copy(b, west);
             project.CubeFile = Path.Combine(_folder, "Sales.cub");
             File.WriteAllBytes(project.CubeFile, new byte[] { 0 });
 
             Excel.Application excel = new Excel.ApplicationClass();
             Excel.Workbook book = excel.Workbooks.Add();
-            string[] names = { "(Embedded Cube Project 'Sales')", "Sales", "A", "B", "Sales/EU" };
+            string[] names = { "(Embedded Cube Project 'Sales')", "Sales", "C", "A", "B", "Sales/EU", "B/1", "B_1" };
             for (int row = 0; row < names.Length; row++)
                 ((Excel.Worksheet)book.Worksheets[1]).Cells[row + 1, 1].Formula = "=CUBEVALUE(\"" + names[row] + "\",\"[Measures].[Amount]\")";
             LansaNo.ExcelStorage.DefineLongNameFromObject(book, "EmbeddedCubeProjectList", new List<CubeProject> { project });
             LansaNo.ExcelStorage.DefineLongNameFromObject(book, "Connections", new List<MDConnection> {
                 new MDConnection("Provider=MSOLAP.2;Data Source=" + project.CubeFile) { Name = "(Embedded Cube Project 'Sales')", CubeName = "Sales", MappingInfo = new MappingInfo() },
                 new MDConnection("Provider=MSOLAP.3;Data Source=" + own) { Name = "Sales", CubeName = "Sales" },
+                new MDConnection("Provider=MSOLAP.3;Data Source=" + x) { Name = "C", CubeName = "Sales" },
                 new MDConnection("Provider=MSOLAP.3;Data Source=" + a) { Name = "A", CubeName = "Sales" },
                 new MDConnection("Provider=MSOLAP.3;Data Source=" + b) { Name = "B", CubeName = "Sales" },
-                new MDConnection("Provider=MSOLAP.3;Data Source=" + own) { Name = "Sales/EU", CubeName = "Sales" } });
+                new MDConnection("Provider=MSOLAP.3;Data Source=" + own) { Name = "Sales/EU", CubeName = "Sales" },
+                new MDConnection("Provider=MSOLAP.3;Data Source=" + own) { Name = "B/1", CubeName = "Sales" },
+                new MDConnection("Provider=MSOLAP.3;Data Source=" + west) { Name = "B_1", CubeName = "Sales" } });
             EldaRex.Designer.Properties.Settings.Default.WebServiceApplicationURL = _site.ApplicationPath;
             using (frmPublish form = new frmPublish() { ExcelApp = excel, UserName = RepositorySite.User, Password = RepositorySite.Password })
             {
@@ -214,7 +221,7 @@ namespace EldaRex.Tests
             Assert.Equal(EldaRex.Designer.WebService.RespositoryServiceReturnType.OK, service.BuildCube(projectId));
             Assert.Equal("", service.TestConnection(connectionId, connection));
             string page = new WebClient().DownloadString(_site.ApplicationPath + "/Probe.ashx?rid=" + bookId);
-            Assert.Equal(new[] { "35", "30", "30", "20", "30" }, Regex.Matches(page, ">([0-9.]+)<").Cast<Match>().Select(m => m.Groups[1].Value));
+            Assert.Equal(new[] { "35", "30", "30", "30", "20", "30", "30", "20" }, Regex.Matches(page, ">([0-9.]+)<").Cast<Match>().Select(m => m.Groups[1].Value));
 
             HttpWebRequest request = WebRequest.CreateHttp(_site.ApplicationPath + "/?Workbook=Cubes.xlsx&ShowTabs=true&UID=admin&PWD=secret");
             WebException refused = Assert.Throws<WebException>(() => request.GetResponse());

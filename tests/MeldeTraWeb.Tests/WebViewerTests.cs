@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.SessionState;
@@ -128,6 +129,26 @@ namespace MeldeTraWeb.Tests
             sheet.SetValueAndCalculate("B5", 3d);
 
             Assert.Contains(">30<", ViewHandler.RenderPage(book, sheet, Path.GetTempPath(), false, false));
+        }
+
+        [Fact]
+        public void RangeViewShowsOnlyThatRangeAndTheCameraFitsItToAWidth()
+        {
+            NewContext();
+            Webbook book = Open();
+            Websheet sheet = book.Sheets[0];
+            double width = sheet.Worksheet.Cells["A5"].ColumnWidth;
+            string html = ViewHandler.RenderView(book, sheet, NewContext("r=A5:B6").Request, Path.GetTempPath(), false, false);
+            Assert.Contains(">Units<", html);
+            Assert.Contains(">20<", html);
+            Assert.DoesNotContain("report", html);
+            Assert.DoesNotContain("Home", html);
+
+            // the camera: the range's columns fitted to 80 pixels (Excel's 5 pixels of padding a column aside), then the sheet's widths back
+            html = ViewHandler.RenderView(book, sheet, NewContext("r=A5:B6&ca=1&cw=80").Request, Path.GetTempPath(), false, false);
+            Assert.Contains(">Units<", html);
+            Assert.InRange(Regex.Matches(html, "width:(\\d+)px;' class='ewa-fr'").Cast<Match>().Sum(m => int.Parse(m.Groups[1].Value)), 80, 90);
+            Assert.Equal(width, sheet.Worksheet.Cells["A5"].ColumnWidth);
         }
 
         [Fact]
