@@ -673,5 +673,43 @@ namespace LansaNo.Tests
                 }
             });
         }
+
+        // Excel host: a click on a report cell shows the Report pane again, and the keys typed next still edit the
+        // clicked cell (Mono gives a form the focus as it shows, docked too); Refresh puts the cube's value back.
+        [Fact]
+        public void TypingAfterAClickEditsTheCellWhenAPaneShows()
+        {
+            WithSalesReport((host, cube) =>
+            {
+                host.Click(8, 6);
+                Assert.False(host.Panes.Items[0].TaskPaneInstance.Visible);
+                host.Click(4, 3);
+                Assert.True(host.Panes.Items[0].TaskPaneInstance.Visible);
+                host.Type("999\r");
+                Assert.Equal(999.0, host.Cell(4, 3));
+                host.Call("CmdRefreshReport");
+                Assert.Equal(30.0, host.Cell(4, 3));
+            });
+        }
+
+        // Excel host: the WARNING group's button shows only while the add-in shows the group (a workbook in
+        // compatibility mode, saved as .xls).
+        [Fact]
+        public void RibbonItemShowsOnlyWithItsGroup()
+        {
+            UiThread.Run(() =>
+            {
+                using (var cube = new SalesCube())
+                using (var host = new AddinHost())
+                {
+                    host.BehindLicenceCheck();
+                    host.Excel.Workbooks.Add();
+                    Assert.False(host.RibbonItem("Compatibility Mode!").Available);
+                    host.Excel.ActiveWorkbook.SaveAs(Path.Combine(cube.Folder, "old.xls"));
+                    host.Call("UpdateRibbonCommands");
+                    Assert.True(host.RibbonItem("Compatibility Mode!").Available);
+                }
+            });
+        }
     }
 }

@@ -33,6 +33,17 @@ namespace AddinExpress.XL
         public ADXExcelTaskPanePosition Position { get { return Item == null ? ADXExcelTaskPanePosition.Right : Item.Position; } }
 
         public void RefreshTaskPane() { Invalidate(true); }
+
+        /// <summary>A pane shows without taking the keyboard focus from the window's control that has it (the sheet), as
+        /// Excel's panes do: Mono's Form focuses its first control whenever it shows, docked in a window too, so the keys
+        /// typed next went to the pane.</summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            Control focused = TopLevelControl is ContainerControl ? ((ContainerControl)TopLevelControl).ActiveControl : null;
+            bool hadFocus = focused != null && focused.Focused;
+            base.SetVisibleCore(value);
+            if (hadFocus && !focused.Focused) focused.Focus();
+        }
     }
 
     public class ADXExcelTaskPanesCollectionItem : Component

@@ -23,6 +23,7 @@ namespace ExcelHost
         readonly StatusStrip status = new StatusStrip();
         readonly ToolStripStatusLabel statusText = new ToolStripStatusLabel { Spring = true, TextAlign = ContentAlignment.MiddleLeft };
         readonly List<KeyValuePair<ToolStripItem, object>> bound = new List<KeyValuePair<ToolStripItem, object>>();
+        readonly Dictionary<ToolStripItem, ADXRibbonCustomControl> groupOf = new Dictionary<ToolStripItem, ADXRibbonCustomControl>();
         readonly Dictionary<ADXExcelTaskPanePosition, Panel> docks = new Dictionary<ADXExcelTaskPanePosition, Panel>();
         readonly Timer refresh = new Timer { Interval = 300 };
         string tabsKey = "";
@@ -109,6 +110,7 @@ namespace ExcelHost
                     Bind(caption, group);
                     strip.Items.Add(caption);
                     foreach (ADXRibbonCustomControl c in group.Controls) AddControl(strip.Items, c, group);
+                    for (int i = strip.Items.IndexOf(caption) + 1; i < strip.Items.Count; i++) groupOf[strip.Items[i]] = group;
                 }
                 strips.Add(strip);
             }
@@ -219,7 +221,8 @@ namespace ExcelHost
                     if (rc != null)
                     {
                         item.Enabled = rc.Enabled;
-                        item.Visible = rc.Visible;
+                        ADXRibbonCustomControl group;
+                        item.Visible = rc.Visible && (!groupOf.TryGetValue(item, out group) || group.Visible);   // a hidden group hides its items
                         if (!(item is ToolStripSeparator) && !(item is ToolStripTextBox) && !(item is ToolStripComboBox) && !string.IsNullOrEmpty(rc.Caption))
                             item.Text = item is ToolStripLabel && rc is ADXRibbonGroup ? rc.Caption + ":" : rc.Caption;
                         ADXRibbonActionControl ac = rc as ADXRibbonActionControl;
