@@ -55,6 +55,12 @@ namespace MeldeTra.Web.Site
             }
 
             Websheet sheet = GetSheet(book, request);
+            if (request[RequestCubeField] != null && request[Constants.RequestSetValue] == null)
+            {
+                response.ContentType = "text/html";
+                response.Write(MemberOptions(sheet, request[RequestCubeField]));
+                return;
+            }
             ApplyChange(sheet, request);
 
             bool gridLines = Param(request, Constants.RequestGridLines, Constants.RequestGridLinesLong) != "0";
@@ -67,6 +73,13 @@ namespace MeldeTra.Web.Site
         /// <summary>The form control (drop-down) whose new list index (0-based) comes as Value.</summary>
         public const string RequestFormControl = "fc";
 
+        /// <summary>A report command of the page (drill, sorta, sortd, clearsort, refresh) on the report cell rc ("row|col").</summary>
+        public const string RequestReportCommand = "pc";
+        public const string RequestReportCell = "rc";
+
+        /// <summary>The cube-field cell (a report filter) whose new member (unique name) comes as Value; alone, its members are listed.</summary>
+        public const string RequestCubeField = "cf";
+
         /// <summary>
         /// Applies a change from the page and recalculates: Value written to the cell r, or chosen in the
         /// drop-down fc (the sheet's form control sets its linked cell).
@@ -77,7 +90,11 @@ namespace MeldeTra.Web.Site
             string control = request[RequestFormControl];
             string value = request[Constants.RequestSetValue];
             int index;
-            if (!string.IsNullOrEmpty(control) && sheet.Shapes.FormsShapes.ContainsKey(control) && int.TryParse(value, out index))
+            if (request[RequestReportCommand] != null && request[RequestReportCell] != null)
+                ReportCommand(sheet, request[RequestReportCommand], request[RequestReportCell]);
+            else if (request[RequestCubeField] != null && value != null)
+                ChooseMember(sheet, request[RequestCubeField], value);
+            else if (!string.IsNullOrEmpty(control) && sheet.Shapes.FormsShapes.ContainsKey(control) && int.TryParse(value, out index))
             {
                 sheet.Shapes.ListIndexChanged(control, index);
                 sheet.Calculate();
@@ -90,6 +107,111 @@ namespace MeldeTra.Web.Site
                 else
                     sheet.SetValueAndCalculate(range, value);
             }
+        }
+
+        /// <summary>
+        /// Runs a report command on a member or value cell ("row|col") of a report through the book, where the report's
+        /// matching Allow-Web option is on: drill (down, or up again, on a member), sorta / sortd / clearsort (on a member of
+        /// the rows or columns, or on a value), refresh. Other cells of a report, and refused commands, leave it as it was.
+        /// </summary>
+        public static bool ReportCommand(Websheet sheet, string command, string cell)
+        {
+            Webbook book = sheet.Book;
+            CellCoordinate coordinate = book.GetCellCoordinate(cell);
+            OlapControls.PivotTableControlSettings report = sheet.GetPivotTable(coordinate.Row, coordinate.Column);
+            if (report == null || !book.SetActivePivotTableRenderer(sheet.Name, coordinate))
+                return false;
+            Microsoft.AnalysisServices.AdomdClient.Member member;
+            OlapControls.MemberBrowserSettings button;
+            bool onMember = book.PivotTableRenderer.GetActiveMemberOnAxis(out member, out button);
+            bool onRows = onMember && report.RowSettings.Contains(button);
+            if (!onMember && !book.PivotTableRenderer.IsInCellset())
+                return false;
+            string css;
+            switch (command)
+            {
+                case "drill":
+                    if (!onMember || !(onRows ? report.AllowWebDrillDownRows : report.AllowWebDrillDownColumns))
+                        return false;
+                    book.PivotTableDoubleClicked(sheet.Name, coordinate);
+                    return true;
+                case "sorta":
+                case "sortd":
+                case "clearsort":
+                    if (!(onMember ? (onRows ? report.AllowWebSortRows : report.AllowWebSortColumns) : report.AllowWebSortCellset))
+                        return false;
+                    return book.PivotTableCommand(command, sheet.Name, cell, out css);
+                case "refresh":
+                    book.RefreshPivotTable(sheet.Name, coordinate);
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>The cube field of the sheet, where it is no report filter or its report allows filter operations; else null.</summary>
+        private static CubeFieldSettings OpenCubeField(Websheet sheet, string id, out OlapControls.PivotTableControlSettings report)
+        {
+            CubeFieldSettings field = sheet.GetCubeField(id);
+            report = field == null ? null : sheet.GetPivotTable(field.Coordinate.Row, field.Coordinate.Column);
+            return field != null && field.FilterSettings != null && (report == null || report.AllowWebReportFilter) ? field : null;
+        }
+
+        /// <summary>The members of a cube field's hierarchy, as MdWebTreeBuilder lists them (every level opened), in tree order.</summary>
+        public static List<OlapControls.MdMember> Members(Websheet sheet, CubeFieldSettings field)
+        {
+            OlapControls.MdHierarchy hierarchy = ((OlapControls.MemberBrowserSettings)field.FilterSettings).Hierarchy;
+            MeldeTra.Web.Controls.MdWebTreeBuilder builder = new MeldeTra.Web.Controls.MdWebTreeBuilder();
+            builder.Connection = sheet.Book.ConnectionManager.Get(sheet.Book.WorkBook.Name + "|" + field.ConnectionName).Connection;
+            MeldeTra.Web.Controls.UltraTree tree = new MeldeTra.Web.Controls.UltraTree();
+            builder.RebuidMemberBrowserTree(new OlapControls.MdHierarchy { CubeName = field.CubeName, UniqueName = hierarchy.UniqueName, Type = hierarchy.Type }, tree, field.CubeName);
+            List<MeldeTra.Web.Controls.UltraTreeNode> nodes = new List<MeldeTra.Web.Controls.UltraTreeNode>(tree.Nodes);
+            List<OlapControls.MdMember> members = new List<OlapControls.MdMember>();
+            for (int i = 0; i < nodes.Count; i++)
+            {
+                OlapControls.MdMember member = nodes[i].Tag as OlapControls.MdMember;
+                if (member == null)
+                    continue;
+                members.Add(member);
+                builder.ExpandNode(nodes[i], false);
+                nodes.InsertRange(i + 1, nodes[i].Nodes);
+            }
+            return members;
+        }
+
+        /// <summary>The page's list of the members a cube field may show (none where its report allows no filter operations).</summary>
+        public static string MemberOptions(Websheet sheet, string id)
+        {
+            OlapControls.PivotTableControlSettings report;
+            CubeFieldSettings field = OpenCubeField(sheet, id, out report);
+            StringBuilder html = new StringBuilder();
+            if (field != null)
+                foreach (OlapControls.MdMember member in Members(sheet, field))
+                    html.Append(string.Format("<option value='{0}'{1}>{2}</option>", HttpUtility.HtmlAttributeEncode(member.UniqueName),
+                        member.UniqueName == field.CurrentPageName ? " selected" : "", HttpUtility.HtmlEncode(member.Caption)));
+            return html.ToString();
+        }
+
+        /// <summary>
+        /// A member of its hierarchy becomes the cube field's current member (and its report filter's): the sheet is recalculated
+        /// and the field's report run again with it. Refused where the report allows no filter operations.
+        /// </summary>
+        public static bool ChooseMember(Websheet sheet, string id, string uniqueName)
+        {
+            OlapControls.PivotTableControlSettings report;
+            CubeFieldSettings field = OpenCubeField(sheet, id, out report);
+            OlapControls.MdMember member = field == null ? null : Members(sheet, field).Find(m => m.UniqueName == uniqueName);
+            if (member == null)
+                return false;
+            field.CurrentPageName = member.UniqueName;
+            OlapControls.MemberBrowserSettings filter = (OlapControls.MemberBrowserSettings)field.FilterSettings;
+            filter.SelectedMembers.Clear();
+            filter.SelectedMembers.Add(member);
+            sheet.Book.AsFormulaEngine.AddCubeMemberTag(sheet.Book.WorkBook.Name + "|" + field.ConnectionName, member.UniqueName,
+                field.Coordinate.Row, field.Coordinate.Column, sheet.Worksheet);
+            sheet.Calculate();
+            if (report != null)
+                sheet.Book.RefreshPivotTable(sheet.Name, field.Coordinate);
+            return true;
         }
 
         /// <summary>The session's book d, or a book opened from the repository (rid) or the data folder (b).</summary>
@@ -238,13 +360,24 @@ namespace MeldeTra.Web.Site
             return html.ToString();
         }
 
-        // links (link='sheet|row|col|url|tosheet') and drop-downs (a changed index goes to the form control, which sets its linked cell)
+        // links (link='sheet|row|col|url|tosheet') and drop-downs (a changed index goes to the form control, which sets its linked cell);
+        // report cells (data-pt): a double-click drills down or up, the right button opens the report commands; a filter cell's icon
+        // (data-cf) lists its hierarchy's members, the one chosen becomes the filter's member
         private const string Script = @"<script>
 (function(){var v=document.querySelector('.ewr-sheet').getAttribute('data-view');
 document.addEventListener('click',function(e){var t=e.target.closest('td[link]');if(!t)return;var p=t.getAttribute('link').split('|');
 if(p[3])window.open(p[3]);else if(p[4])location.href=v.replace(/&s=\d+/,'')+'&sn='+encodeURIComponent(p[4]);});
 document.querySelectorAll('select.ewr-control').forEach(function(s){s.addEventListener('change',function(){
-location.href=v+'&fc='+encodeURIComponent(s.getAttribute('data-id'))+'&Value='+s.selectedIndex;});});})();
+location.href=v+'&fc='+encodeURIComponent(s.getAttribute('data-id'))+'&Value='+s.selectedIndex;});});
+function menu(t,h,go){var o=document.querySelector('.ewr-menu');if(o)o.remove();var m=document.createElement('select'),r=t.getBoundingClientRect();
+m.className='ewr-menu';m.size=6;m.innerHTML=h;m.style.cssText='position:absolute;z-index:99;left:'+(r.left+scrollX)+'px;top:'+(r.bottom+scrollY)+'px';
+m.onchange=function(){location.href=v+go+encodeURIComponent(m.value);};document.body.appendChild(m);m.focus();}
+document.addEventListener('dblclick',function(e){var t=e.target.closest('td[data-pt]');if(t)location.href=v+'&pc=drill&rc='+encodeURIComponent(t.id);});
+document.addEventListener('contextmenu',function(e){var t=e.target.closest('td[data-pt]');if(!t)return;e.preventDefault();
+menu(t,'<option value=drill>Drill Down/Up</option><option value=sorta>Sort Ascending</option><option value=sortd>Sort Descending</option>'+
+'<option value=clearsort>Clear Sort</option><option value=refresh>Refresh Report</option>','&rc='+encodeURIComponent(t.id)+'&pc=');});
+document.addEventListener('click',function(e){var t=e.target.closest('td[data-cf]');if(!t||e.target.tagName!='IMG')return;var f=t.getAttribute('data-cf');
+fetch(v+'&cf='+encodeURIComponent(f)).then(function(r){return r.text();}).then(function(h){if(h)menu(t,h,'&cf='+encodeURIComponent(f)+'&Value=');});});})();
 </script>";
 
         private static string Param(HttpRequest request, string key, string longKey)

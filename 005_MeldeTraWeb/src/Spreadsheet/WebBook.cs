@@ -504,6 +504,8 @@ namespace MeldeTra.Web.Spreadsheet
             _pivotTableRenderer.Settings = s;
             if (runAndDisplay)
             {
+                // the run selects its remembered cell again: the report's commands then act on this one
+                _pivotTableRenderer.RemeberCellAddress();
                 _pivotTableRenderer.RunAndDisplay(false);
             }
             return true;
