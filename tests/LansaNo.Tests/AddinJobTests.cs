@@ -29,6 +29,13 @@ namespace LansaNo.Tests
         /// <summary>Drops a hierarchy (or the measure) on a drop area of the report pane, as its drag-and-drop does.</summary>
         static void Drop(PivotTableControl pane, AdomdConnection connection, string dimension, ButtonControls.ButtonListBox target)
         {
+            target.Items.Add((MemberBrowserSettings)CallOn(pane, "GetSettingFromTreeNode", Node(connection, dimension)));
+            CallOn(pane, "HandleButtonListBoxAdd", target);
+        }
+
+        /// <summary>The pane tree's node of a hierarchy (or of the measure).</summary>
+        static TreeNode Node(AdomdConnection connection, string dimension)
+        {
             var builder = new ListBuilder { Connection = connection };
             MdDimension d = builder.GetDimensionsList("Sales").First(x => x.UniqueName == dimension);
             var node = new TreeNode(d.Name) { Tag = builder.GetHierarchiesList(d)[0] };
@@ -38,8 +45,7 @@ namespace LansaNo.Tests
                 node.Nodes.Add(measure);
                 node = measure;
             }
-            target.Items.Add((MemberBrowserSettings)CallOn(pane, "GetSettingFromTreeNode", node));
-            CallOn(pane, "HandleButtonListBoxAdd", target);
+            return node;
         }
 
         /// <summary>
@@ -381,6 +387,29 @@ namespace LansaNo.Tests
         [Fact]
         public void ChartReportPutsAChartInEachCellAndShowsDataLabels()
         {
+            WithChartTable(ProductRowsTimeCategories, host =>
+            {
+                Assert.True(host.Reports.Single().QueryHasCharts);
+                Excel.ChartObjects charts = (Excel.ChartObjects)host.Sheet.ChartObjects(System.Type.Missing);
+                Assert.Equal(2, charts.Count);
+                host.Call("CmdRefreshReport");
+                Assert.Equal(2, ((Excel.ChartObjects)host.Sheet.ChartObjects(System.Type.Missing)).Count);
+
+                Select(host, 4, 3);
+                host.Call("CmdShowDataLabels", true);
+                charts = (Excel.ChartObjects)host.Sheet.ChartObjects(System.Type.Missing);
+                Assert.True(((Excel.Series)((Excel.ChartObject)charts.Item(1)).Chart.SeriesCollection(1)).HasDataLabels);
+
+                host.Dialogs.Then<FormatAxisDialog>(d => { }).Then<FormatAxisDialog>(d => { });
+                host.Call("CmdFormatFormatHorizontalAxis");
+                host.Call("CmdFormatFormatVerticalAxis");
+                Assert.Equal(0, host.Dialogs.Pending);
+            });
+        }
+
+        /// <summary>Inserts a chart table at B2 from the cube file, laid out in the chart editor by layout.</summary>
+        static void WithChartTable(Action<PivotTableControl> layout, Action<AddinHost> body)
+        {
             UiThread.Run(() =>
             {
                 using (var cube = new SalesCube())
@@ -392,33 +421,114 @@ namespace LansaNo.Tests
                         .Then<ConnectDialog>(d => ((TextBox)d.GetType().GetField("textBoxServer", Private).GetValue(d)).Text = cube.CubeFile)
                         .Then<InsertVisualTableDialog>(d => d.InsertVisualType = InsertVisualTableDialog.eInsertVisualTableType.InsertChartTable)
                         .Input("$B$2")
-                        .Then<EditChartTableDialog>(d =>
-                        {
-                            PivotTableControl layout = d.pivotTableControl;
-                            Drop(layout, layout.Connection, "[Product]", layout.buttonListBoxRows);
-                            Drop(layout, layout.Connection, "[Measures]", layout.buttonListBoxColumns);
-                            Drop(layout, layout.Connection, "[Time]", layout.buttonListBoxCategories);
-                        });
+                        .Then<EditChartTableDialog>(d => layout(d.pivotTableControl));
                     host.Call("CmdConnectToCubeFile");
-
-                    Assert.True(host.Reports.Single().QueryHasCharts);
-                    Excel.ChartObjects charts = (Excel.ChartObjects)host.Sheet.ChartObjects(System.Type.Missing);
-                    Assert.Equal(2, charts.Count);
-                    host.Call("CmdRefreshReport");
-                    Assert.Equal(2, ((Excel.ChartObjects)host.Sheet.ChartObjects(System.Type.Missing)).Count);
-
-                    Select(host, 4, 3);
-                    host.Call("CmdShowDataLabels", true);
-                    charts = (Excel.ChartObjects)host.Sheet.ChartObjects(System.Type.Missing);
-                    Assert.True(((Excel.Series)((Excel.ChartObject)charts.Item(1)).Chart.SeriesCollection(1)).HasDataLabels);
-
-                    host.Dialogs.Then<FormatAxisDialog>(d => { }).Then<FormatAxisDialog>(d => { });
-                    host.Call("CmdFormatFormatHorizontalAxis");
-                    host.Call("CmdFormatFormatVerticalAxis");
-                    Assert.Equal(0, host.Dialogs.Pending);
+                    body(host);
                 }
             });
         }
+
+        /// <summary>The chart editor's layout of the measure's charts by year, a row a product category.</summary>
+        static void ProductRowsTimeCategories(PivotTableControl layout)
+        {
+            Drop(layout, layout.Connection, "[Product]", layout.buttonListBoxRows);
+            Drop(layout, layout.Connection, "[Measures]", layout.buttonListBoxColumns);
+            Drop(layout, layout.Connection, "[Time]", layout.buttonListBoxCategories);
+        }
+
+        static T Field<T>(object owner, string name) { return (T)owner.GetType().GetField(name, Private).GetValue(owner); }
+
+        // D10: in the chart editor a hierarchy dragged from the tree drops on Categories and on Color: the drop takes the
+        // dragged node's settings, not the tree's selected node's (none is selected).
+        [Fact]
+        public void ChartEditorTakesHierarchiesDroppedByMouse()
+        {
+            WithChartTable(layout =>
+            {
+                foreach (var drop in new[] { Tuple.Create("[Time]", layout.buttonListBoxCategories), Tuple.Create("[Product]", layout.buttonListBoxColor) })
+                {
+                    var point = drop.Item2.PointToScreen(new System.Drawing.Point(5, drop.Item2.Height - 5));
+                    Func<DragEventArgs> args = () => new DragEventArgs(new DataObject(Node(layout.Connection, drop.Item1)), 0, point.X, point.Y, DragDropEffects.Move, DragDropEffects.Move);
+                    CallOn(layout, "TreeView_DragEnter", layout, args());
+                    CallOn(layout, "buttonListBox_DragDrop", drop.Item2, args());
+                }
+                Drop(layout, layout.Connection, "[Measures]", layout.buttonListBoxColumns);
+            }, host =>
+            {
+                Assert.Equal("[Time]", host.Reports.Single().CategoriesSettings.Single().Hierarchy.UniqueName);
+                Assert.Equal("[Product]", host.Reports.Single().ColorSettings.Single().Hierarchy.UniqueName);
+            });
+        }
+
+        // D13: Format Table's Chart Table tab: a chart table's header labels take its axis-label font, its row labels its direction.
+        [Fact]
+        public void ChartTableLabelsTakeTheChartTableFontAndDirection()
+        {
+            WithChartTable(ProductRowsTimeCategories, host =>
+            {
+                Select(host, 3, 3);
+                host.Dialogs.Then<FormatTableDialog>(d =>
+                {
+                    Field<TextSettingsControl>(d, "textSettingsAxisLabelsCharts").TextSettings = new TextSettings("Arial", 14) { FontBold = true };
+                    Field<TextDirectionControl>(d, "textDirectionControlRowAxisLabelsCharts").Direction = 90;
+                });
+                host.Call("CmdFormatTable");
+                Excel.Range row = (Excel.Range)host.Sheet.Cells[3, 2], column = (Excel.Range)host.Sheet.Cells[2, 3];
+                Assert.Equal(new object[] { "Fruit", 14.0, true, 90, 14.0 }, new object[] { System.Convert.ToString(row.Value2).Trim(), System.Convert.ToDouble(row.Font.Size), row.Font.Bold, System.Convert.ToInt32(row.Orientation), System.Convert.ToDouble(column.Font.Size) });
+            });
+        }
+
+        // D10: with colour members the chart table shows one legend beside the charts (each member's caption after its series
+        // colour), where the context menu offers Format Legend, whose title and font it takes; the option off shows none.
+        [Fact]
+        public void ChartLegendIsShownFormattedAndHidden()
+        {
+            WithChartTable(layout =>
+            {
+                Drop(layout, layout.Connection, "[Measures]", layout.buttonListBoxColumns);
+                Drop(layout, layout.Connection, "[Time]", layout.buttonListBoxCategories);
+                Drop(layout, layout.Connection, "[Product]", layout.buttonListBoxColor);
+            }, host =>
+            {
+                Assert.Equal(new object[] { "■ Fruit", "■ Veg" }, new[] { host.Cell(3, 4), host.Cell(4, 4) });
+                int fruit = System.Drawing.ColorTranslator.ToOle(host.ReportPane.Settings.GetChartSeriesFormatSettings(0).GetLegendColor());
+                Assert.Equal(fruit, System.Convert.ToInt32(((Excel.Range)host.Sheet.Cells[3, 4]).get_Characters(1, 1).Font.Color));
+
+                Select(host, 4, 4);
+                Assert.True((bool)host.Call("ConfigureContextMenue"));
+                Assert.True(host.Get<ToolStripMenuItem>("formatLegendToolStripMenuItem").Available);
+                host.Dialogs.Then<FormatLegend>(d =>
+                {
+                    Field<CheckBox>(d, "checkBoxLegendTitle").Checked = true;
+                    Field<TextSettingsControl>(d, "textSettingsLegend").TextSettings = new TextSettings("Arial", 12) { FontItalic = true };
+                });
+                host.Call("CmdFormatLegend");
+                Assert.Equal(new object[] { "Product", "■ Fruit", true }, new[] { host.Cell(3, 4), host.Cell(4, 4), ((Excel.Range)host.Sheet.Cells[5, 4]).Font.Italic });
+
+                host.Dialogs.Then<PivotTableOptionsDialog>(d => Field<CheckBox>(d, "checkBoxDisplayLegend").Checked = false);
+                host.Call("CmdPivotTableOptions");
+                Assert.Equal(new object[] { null, null }, new[] { host.Cell(3, 4), host.Cell(4, 4) });
+            });
+        }
+
+        // D10: Format Axis's category label format for time members ('YY') formats the chart cells' time categories.
+        [Fact]
+        public void TimeCategoriesTakeTheAxisTimeFormat()
+        {
+            WithChartTable(layout =>
+            {
+                Drop(layout, layout.Connection, "[Measures]", layout.buttonListBoxColumns);
+                Drop(layout, layout.Connection, "[Time]", layout.buttonListBoxCategories);
+            }, host =>
+            {
+                Select(host, 3, 2);
+                host.Dialogs.Then<FormatAxisDialog>(d => Field<ComboBox>(d, "comboBoxCategoryLabelFormat").SelectedIndex = 5);
+                host.Call("CmdFormatFormatHorizontalAxis");
+                var chart = ((Excel.ChartObject)((Excel.ChartObjects)host.Sheet.ChartObjects(System.Type.Missing)).Item(1)).Chart;
+                Assert.Equal("{\"08\",\"09\"}", ((Excel.Series)chart.SeriesCollection(1)).XValues);
+            });
+        }
+
             // D13: Format Table with "members bold" ticked makes Fruit, drilled to Apple and Pear, bold and its items not, on
         // rows and (swapped) on columns; the VisualTable options rename the report, set "refresh when opening" for the
         // workbook, kept in the workbook's hidden names, and show the axes' hierarchies' captions in the dimension-caption

@@ -947,7 +947,8 @@ namespace OlapControls {
         private void TreeView_DragEnter(object sender, DragEventArgs e) {
             e.Effect = DragDropEffects.Move;
 
-            TreeNode treeNode = buttonOLAPTreeControl1.TreeView.SelectedNode;
+            // The dragged node, which need not be the selected one.
+            TreeNode treeNode = e.Data.GetData(typeof(TreeNode)) as TreeNode ?? buttonOLAPTreeControl1.TreeView.SelectedNode;
             MemberBrowserSettings settings = GetSettingFromTreeNode(treeNode);
             if (settings != null)
                 this.SelectedMemberBrowserSettings = settings;
@@ -964,6 +965,10 @@ namespace OlapControls {
         }
 
         private void TreeView_ItemDrag(object sender, ItemDragEventArgs e) {
+            // The drop and its feedback use the dragged node's settings: under Mono DragEnter may not come first.
+            MemberBrowserSettings settings = GetSettingFromTreeNode(e.Item as TreeNode);
+            if (settings != null)
+                this.SelectedMemberBrowserSettings = settings;
             buttonOLAPTreeControl1.DoDragDrop(e.Item, DragDropEffects.Move);
         }
 

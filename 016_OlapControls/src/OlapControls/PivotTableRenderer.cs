@@ -284,6 +284,7 @@ namespace OlapControls
                 AfterReportSizeCalculated();
                 if (IsFormulaRender) DisplayFormulaCellset(); else DisplayCells();
                 FormatTable();
+                DisplayLegend();
                 AfterCellsetRendered();
                 // After the back end has written the values of the cells, which holds none for micro-chart cells.
                 RenderMicroCharts();
@@ -429,7 +430,7 @@ namespace OlapControls
                 cmd.CommandText = string.Format("SELECT {0} ON COLUMNS FROM [{1}]{2}", set, m_settings.CubeName, where);
                 CellSet cs = cmd.ExecuteCellSet();
                 foreach (Position p in cs.Axes[0].Positions)
-                    m_categoryLabels.Add(string.Join(" ", p.Members.Cast<Member>().Select(m => m.Caption).ToArray()));
+                    m_categoryLabels.Add(string.Join(" ", p.Members.Cast<Member>().Select((m, i) => CategoryLabel(m, i)).ToArray()));
 
                 // The colour members are the series of the charts and the items of the legend.
                 if (m_settings.QueryHasCategorialColorLegend)
@@ -447,6 +448,34 @@ namespace OlapControls
             }
         }
 
+        /// <summary>
+        /// A category member's caption; a time member's in the category axis's format for time members: a date format
+        /// (of the date its caption, or its caption with its ancestors', names; a number is a year), or its first or last characters.
+        /// </summary>
+        private string CategoryLabel(Member member, int index)
+        {
+            string format = m_settings.CategoryAxisSettings.CategoryLabelsTimeFormat, caption = member.Caption;
+            if (index >= m_settings.CategoriesSettings.Count || m_settings.CategoriesSettings[index].Hierarchy == null
+                || m_settings.CategoriesSettings[index].Hierarchy.Type != MdDimension.eDimensionType.Time
+                || string.IsNullOrEmpty(format) || format == "Automatic" || format == "@")
+                return caption;
+            if (format[0] == 'L')
+                return caption.Substring(0, Math.Min(format.Length, caption.Length));
+            if (format[0] == 'R')
+                return caption.Substring(Math.Max(0, caption.Length - format.Length));
+            string path = caption;
+            for (Member m = member.Parent; m != null && m.Type != MemberTypeEnum.All; m = m.Parent)
+                path += " " + m.Caption;
+            int year;
+            DateTime date;
+            if (int.TryParse(caption, out year) && year > 0 && year < 10000)
+                date = new DateTime(year, 1, 1);
+            else if (!DateTime.TryParse(caption, out date) && !DateTime.TryParse(path, out date))
+                return caption;
+            format = format.Replace("Y", "y");
+            return date.ToString(format.Length == 1 ? "%" + format : format.Replace("/", "'/'"));
+        }
+
         protected void CalculateReportSize()
         {
             m_rowFilters = m_rowReport;
@@ -454,6 +483,11 @@ namespace OlapControls
             m_colCellset = m_colReport + m_colCountRowHeaders;
             m_rowCountReport = m_rowCellset - m_rowReport + m_rowCountCellset;
             m_colCountReport = Math.Max(m_colCellset - m_colReport + Math.Max(m_colCountCellset, m_rowCountDimensionCaptions * ColumnAxisSettings.Count), m_rowCountFilters > 0 ? 2 : 0);
+            if (LegendRowCount > 0)
+            {
+                m_rowCountReport = Math.Max(m_rowCountReport, m_rowCellset - m_rowReport + LegendRowCount);
+                m_colCountReport = Math.Max(m_colCountReport, LegendColumn - m_colReport + 1);
+            }
             m_settings.RowsCount = m_rowCountReport;
             m_settings.ColumnsCount = m_colCountReport;
             m_settings.ReportCellsetCardinality = m_rowCountCellset * m_colCountCellset;
@@ -519,7 +553,7 @@ namespace OlapControls
                 return;
             int top = m_rowCellset - m_rowCountColumnHeaders;
             // The axis labels' font first: the bold of non-leaf members goes over it.
-            FormatTextSettings(top, m_colCellset, m_rowCellset - 1, m_colCellset + m_colCountCellset - 1, m_settings.TableFormatSetttings.TextSettingsAxisLabel);
+            FormatTextSettings(top, m_colCellset, m_rowCellset - 1, m_colCellset + m_colCountCellset - 1, AxisLabelTextSettings);
             for (int c = 0; c < columns.Positions.Count; c++)
             {
                 Position p = columns.Positions[c];
@@ -537,6 +571,12 @@ namespace OlapControls
             FormatHAlignment(top, m_colCellset, m_rowCellset - 1, m_colCellset + m_colCountCellset - 1, TextSettings.eHAlign.Center);
         }
 
+        /// <summary>The header labels' font: in a report with charts the Chart Table one.</summary>
+        private TextSettings AxisLabelTextSettings
+        {
+            get { return m_settings.QueryHasCharts ? m_settings.TableFormatSetttings.TextSettingsChartAxisLabel : m_settings.TableFormatSetttings.TextSettingsAxisLabel; }
+        }
+
         private static bool SameOuterMembers(Position previous, Position current, int depth)
         {
             for (int i = 0; i <= depth; i++)
@@ -550,7 +590,9 @@ namespace OlapControls
             Axis rows = RowAxis;
             if (rows == null || m_colCountRowHeaders == 0)
                 return;
-            FormatTextSettings(m_rowCellset, m_colReport, m_rowCellset + m_rowCountCellset - 1, m_colCellset - 1, m_settings.TableFormatSetttings.TextSettingsAxisLabel);
+            FormatTextSettings(m_rowCellset, m_colReport, m_rowCellset + m_rowCountCellset - 1, m_colCellset - 1, AxisLabelTextSettings);
+            if (m_settings.QueryHasCharts)
+                FormatOrientation(m_rowCellset, m_colReport, m_rowCellset + m_rowCountCellset - 1, m_colCellset - 1, m_settings.TableFormatSetttings.DirectionChartRowLabels);
             for (int r = 0; r < rows.Positions.Count; r++)
             {
                 Position p = rows.Positions[r];
@@ -1136,10 +1178,55 @@ namespace OlapControls
                 mbs.ShowAncestorsInMemberCaption = enabled;
         }
 
-        /// <summary>The rendered sheet holds no legend; a back end that draws one answers for it.</summary>
+        /// <summary>True when the active cell is in the chart legend.</summary>
         public virtual bool IsInLegend()
         {
-            return false;
+            int row, col;
+            return ActiveCell(out row, out col) && col == LegendColumn && row >= m_rowCellset && row < m_rowCellset + LegendRowCount;
+        }
+
+        /// <summary>Rows of the chart legend (the option on, charts with colour members): its title and a colour member a row.</summary>
+        private int LegendRowCount
+        {
+            get
+            {
+                if (m_settings == null || !m_settings.QueryHasCharts || !m_settings.ShowLegends || !m_settings.QueryHasCategorialColorLegend)
+                    return 0;
+                return m_settings.LegendMembers.Count == 0 ? 0 : m_settings.LegendMembers.Count + (m_settings.ChartFormatSetttings.HasLegendTitle ? 1 : 0);
+            }
+        }
+
+        /// <summary>The legend's column, one right of the charts.</summary>
+        private int LegendColumn { get { return m_colCellset + m_colCountCellset + 1; } }
+
+        /// <summary>
+        /// The chart legend beside the charts in the Format Legend settings: the colour hierarchy's caption as its title,
+        /// then each colour member's caption after a square in its series colour.
+        /// </summary>
+        private void DisplayLegend()
+        {
+            int row = m_rowCellset, col = LegendColumn, last = m_rowCellset + LegendRowCount - 1;
+            if (last < row)
+                return;
+            ChartFormatSetttings format = m_settings.ChartFormatSetttings;
+            FormatTextSettings(row, col, last, col, format.LegendTextSettings);
+            if (format.HasLegendTitle)
+            {
+                MdHierarchy hierarchy = m_settings.ColorSettings[0].Hierarchy;
+                SetText(row, col, hierarchy != null ? hierarchy.Caption : "");
+                FormatTextSettings(row, col, format.LegendTitleTextSettings);
+                row++;
+            }
+            for (int i = 0; row <= last; i++, row++)
+            {
+                SetText(row, col, "\u25A0 " + m_settings.LegendMembers[i].Caption);
+                FormatSubstring(row, col, 1, ColorTranslator.ToOle(m_settings.GetChartSeriesFormatSettings(i).GetLegendColor()));
+            }
+            if (format.LegendFillVisible)
+                SetCellFillColor(m_rowCellset, col, last, col, format.ValidLegendFillColor);
+            SetBorderColor(m_rowCellset, col, last, col, eBordersIndex.InsideHorizontal, -1);
+            foreach (eBordersIndex edge in new[] { eBordersIndex.EdgeTop, eBordersIndex.EdgeBottom, eBordersIndex.EdgeLeft, eBordersIndex.EdgeRight })
+                SetBorderColor(m_rowCellset, col, last, col, edge, format.LegendBorderVisible ? format.ValidLegendBorderColor : -1);
         }
 
         /// <summary>True when the user changed the width of a micro-chart column since the last render.</summary>

@@ -540,7 +540,7 @@ namespace Microsoft.Office.Interop.Excel
         /// <summary>OLE colour (0x00BBGGRR).</summary>
         public object Color
         {
-            get { return own != null ? Own("Color", 0.0) : (double)First.FontColor; }
+            get { return own != null ? Own("Color", 0.0) : (double)(chars != null ? chars.Run().Color ?? First.FontColor : First.FontColor); }
             set
             {
                 int c = Convert.ToInt32(value);
