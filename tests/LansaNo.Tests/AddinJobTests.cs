@@ -493,6 +493,107 @@ namespace LansaNo.Tests
             });
         }
 
+        static T Field<T>(Form dialog, string name) { return (T)dialog.GetType().GetField(name, Private).GetValue(dialog); }
+
+        // D13: Format Table's "Cells bold" of non-leaf rows and columns makes the value cells of Fruit, drilled to Apple and
+        // Pear, bold and its items' not, on rows and (swapped) on columns; unticked they stay normal weight.
+        [Fact]
+        public void CellsBoldMakesTheValueCellsOfNonLeafMembersBold()
+        {
+            WithSalesReport((host, cube) =>
+            {
+                Func<int, int, object> bold = (row, column) => ((Excel.Range)host.Sheet.Cells[row, column]).Font.Bold;
+                Select(host, 4, 2);
+                host.Call("CmdDrilldown");
+                Assert.Equal(false, bold(4, 3));
+                host.Dialogs.Then<FormatTableDialog>(d =>
+                {
+                    Field<CheckBox>(d, "checkBoxFormatNonLeafRowCellsBold").Checked = true;
+                    Field<CheckBox>(d, "checkBoxFormatNonLeafColumnCellsBold").Checked = true;
+                });
+                host.Call("CmdFormatTable");
+                Assert.Equal(new object[] { true, false }, new[] { 4, 5 }.Select(r => bold(r, 3)));
+
+                host.Call("CmdSwapAxis");
+                host.Call("CmdRefreshReport");
+                Assert.Equal(new object[] { true, false }, new[] { 4, 5 }.Select(c => bold(3, c)));
+            });
+        }
+
+        // D13: VisualTable Options' "For error values show" puts its text in the cells of a calculated measure of the cube
+        // whose evaluation fails; the other cells keep their values.
+        [Fact]
+        public void ErrorValuesShowTheTextOfTheOption()
+        {
+            UiThread.Run(() =>
+            {
+                using (var cube = new SalesCube("CREATE MEMBER CURRENTCUBE.[Measures].[Bad] AS '[Measures].[Amount] * [Product].CurrentMember.Name'"))
+                using (var host = new AddinHost())
+                {
+                    host.BehindLicenceCheck();
+                    host.Excel.Workbooks.Add();
+                    InsertSalesReport(host, cube);
+                    host.ReportPane.Settings.ColumnSettings[1].SelectedMembers.Add(new MdMember("Sales", "[Measures].[Bad]", "[Measures]", "Bad", "Measures", "Bad"));
+                    Select(host, 4, 3);
+                    host.Dialogs.Then<PivotTableOptionsDialog>(d =>
+                    {
+                        Field<CheckBox>(d, "checkBoxForErrorValuesShow").Checked = true;
+                        Field<Control>(d, "textBoxErrorValues").Text = "n/a";
+                    });
+                    host.Call("CmdPivotTableOptions");
+                    Assert.Equal(new object[] { 30.0, "n/a" }, new[] { host.Cell(4, 3), host.Cell(4, 4) });
+                }
+            });
+        }
+
+        // D13: VisualTable Options' "Paste cube member formulas on report axis" writes the report's member cells as the
+        // CUBEMEMBER formulas that Convert to Formulas writes, the value cells staying values; unticked, captions again.
+        [Fact]
+        public void PasteCubeMemberFormulasPutsFormulasOnTheAxes()
+        {
+            WithSalesReport((host, cube) =>
+            {
+                Func<int, int, string> formula = (row, column) => System.Convert.ToString(((Excel.Range)host.Sheet.Cells[row, column]).Formula);
+                Select(host, 4, 3);
+                host.Dialogs.Then<PivotTableOptionsDialog>(d => Field<CheckBox>(d, "checkBoxPasteCubeMemberFormulas").Checked = true);
+                host.Call("CmdPivotTableOptions");
+                Assert.Equal(new[] { "=CUBEMEMBER(\"sales\",\"[Product].[Fruit]\")", "=CUBEMEMBER(\"sales\",\"[Time].[2008]\")" }, new[] { formula(4, 2), formula(2, 3) });
+                Assert.Equal(30.0, host.Cell(4, 3));
+
+                host.Dialogs.Then<PivotTableOptionsDialog>(d => Field<CheckBox>(d, "checkBoxPasteCubeMemberFormulas").Checked = false);
+                host.Call("CmdPivotTableOptions");
+                Assert.Equal("Fruit", System.Convert.ToString(host.Cell(4, 2)).Trim());
+            });
+        }
+
+        // D3: a report with only Rows filled keeps them on the rows: the categories down column B, the default measure's
+        // values beside them (the facts' sums).
+        [Fact]
+        public void ReportWithOnlyRowsStaysOnTheRows()
+        {
+            WithSalesReport((host, cube) =>
+            {
+                Select(host, 4, 3);
+                PivotTableControl pane = host.ReportPane;
+                pane.buttonListBoxColumns.Items.Clear();
+                pane.UpdateQuery();
+                Assert.Equal(new object[] { "Fruit", 60.0, "Veg", 12.0 }, new[] { host.Cell(3, 2), host.Cell(3, 3), host.Cell(4, 2), host.Cell(4, 3) }.Select(v => v is string ? ((string)v).Trim() : v));
+            });
+        }
+
+        // D13: black, the palette's 56th colour, picked for Format Table's gridlines draws black lines.
+        [Fact]
+        public void BlackPickedForTheGridlinesIsBlack()
+        {
+            WithSalesReport((host, cube) =>
+            {
+                Select(host, 4, 3);
+                host.Dialogs.Then<FormatTableDialog>(d => Field<ComboBoxColorPicker>(d, "comboBoxColorPickerGridlines").SetColor(56));
+                host.Call("CmdFormatTable");
+                Assert.Equal(0.0, ((Excel.Range)host.Sheet.Cells[4, 3]).Borders[Excel.XlBordersIndex.xlEdgeBottom].Color);
+            });
+        }
+
         static string[] RowCaptions(AddinHost host, int count)
         {
             return Enumerable.Range(4, count).Select(r => System.Convert.ToString(host.Cell(r, 2)).Trim()).ToArray();

@@ -236,7 +236,7 @@ namespace OlapControls.Tests
         [Fact]
         public void SettingsGenerateTheReportQueryAndRoundTrip()
         {
-            var settings = new PivotTableControlSettings { CubeName = "Sales", ZeroSuppresionColumns = false };
+            var settings = new PivotTableControlSettings { CubeName = "Sales", ZeroSuppresionColumns = false, ZeroSuppresionRows = false };
             var product = new MemberBrowserSettings { Hierarchy = new MdHierarchy { UniqueName = "[Product]", Origin = MdHierarchy.eHierarchyOrigin.UserDefined } };
             product.SelectedLevels.Add(new MdLevel { UniqueName = "[Product].[Category]" });
             var time = new MemberBrowserSettings { Hierarchy = new MdHierarchy { UniqueName = "[Time]", Origin = MdHierarchy.eHierarchyOrigin.UserDefined } };
@@ -245,8 +245,8 @@ namespace OlapControls.Tests
             settings.FilterSettings.Add(time);
 
             string mdx = settings.GenerateMDX();
-            // A report with rows only puts them on the first axis; the filter is the slicer.
-            Assert.StartsWith("SELECT {{ADDCALCULATEDMEMBERS([Product].[Category].MEMBERS)}} ON COLUMNS FROM [Sales] WHERE ({{[Time].[2008]}})", mdx);
+            // A report with rows only keeps them on the rows, the default measure on the columns; the filter is the slicer.
+            Assert.StartsWith("SELECT {[Measures].DefaultMember} ON COLUMNS, {{ADDCALCULATEDMEMBERS([Product].[Category].MEMBERS)}} ON ROWS FROM [Sales] WHERE ({{[Time].[2008]}})", mdx);
             Assert.DoesNotContain("NON EMPTY", mdx);
 
             using (var cube = new SalesCube())

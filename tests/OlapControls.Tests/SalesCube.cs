@@ -13,7 +13,8 @@ namespace OlapControls.Tests
         public readonly string Folder;
         public readonly string CubeFile;
 
-        public SalesCube()
+        /// <summary>command: a cube command (e.g. a calculated member) built into the cube, as the cube designer adds one.</summary>
+        public SalesCube(string command = null)
         {
             Folder = Path.Combine(Path.GetTempPath(), "olapcontrols-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
@@ -30,7 +31,7 @@ namespace OlapControls.Tests
                 "LOCATION=" + CubeFile + ";SOURCE_DSN=\"Data Source=" + Folder + "\";" +
                 "CREATECUBE=CREATE CUBE [Sales] (DIMENSION [Product], LEVEL [All Product] TYPE ALL, LEVEL [Category], LEVEL [Item], " +
                 "DIMENSION [Time] TYPE TIME, LEVEL [All Time] TYPE ALL, LEVEL [Year], " +
-                "MEASURE [Amount] FUNCTION SUM);" +
+                "MEASURE [Amount] FUNCTION SUM" + (command == null ? "" : ", COMMAND (" + command + ")") + ");" +
                 "INSERTINTO=INSERT INTO [Sales] ([Product].[Category], [Product].[Item], [Time].[Year], [Amount]) " +
                 "SELECT Category, Item, Year, Amount FROM [facts.csv]");
         }

@@ -552,7 +552,7 @@ namespace OlapControls
 
         public static void LoadColors(Excel.Workbook workbook)
         {
-            for (int i = 1; i < 56; i++)
+            for (int i = 1; i <= 56; i++)
             {
                 Color color = ColorPalette.Instance.GetColorAtIndex(i);
                 int col = ColorTranslator.ToWin32(color);
@@ -1085,6 +1085,8 @@ namespace OlapControls
                                 string address = ((Excel.Range)m_worksheet.Cells[m_rowCellset + row, m_colCellset + col]).get_Address(true, true, Excel.XlReferenceStyle.xlA1, true, System.Reflection.Missing.Value);
                                 SetMicroChartCell(data, address);
                             }
+                            else if (Settings.ErrorValueString != null && IsErrorCell(cell))
+                                m_values[row - 1, col - 1] = Settings.ErrorValueString;
                         }
 
                     if (Settings.UseCubeNumberFormat && !Settings.PreserveFormatting)

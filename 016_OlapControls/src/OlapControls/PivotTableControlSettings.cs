@@ -420,6 +420,17 @@ namespace OlapControls
                 mf.MDX, MICRO_CHART_DATA_PREFIX, index, categories, value.Replace("'", "''"));
         }
 
+        /// <summary>
+        /// The settings on the column (or row) axis of the query: with no column hierarchies the measures placed on
+        /// Rows go to the columns and the other row hierarchies stay on the rows.
+        /// </summary>
+        public List<MemberBrowserSettings> QueryAxisSettings(bool columns)
+        {
+            if (ColumnSettings.Count > 0)
+                return columns ? ColumnSettings : RowSettings;
+            return RowSettings.FindAll(mbs => IsMeasures(mbs) == columns);
+        }
+
         /// <summary>The cross join of the areas' sets; with visual totals each set's totals are those of its shown members.</summary>
         private string AxisSet(List<MemberBrowserSettings> list, bool replaceChartPlaceholderMeasures, bool visualTotals = false)
         {
@@ -451,18 +462,16 @@ namespace OlapControls
             for (int i = 0; i < microCharts.Count; i++)
                 with.Append(MicroChartMember(microCharts[i], i)).Append(' ');
 
-            string columns = ColumnSettings.Count > 0 ? AxisSet(ColumnSettings, charts, VisualTotals) : "";
-            string rows = RowSettings.Count > 0 ? AxisSet(RowSettings, charts, VisualTotals) : "";
+            List<MemberBrowserSettings> columnSettings = QueryAxisSettings(true), rowSettings = QueryAxisSettings(false);
+            string columns = columnSettings.Count > 0 ? AxisSet(columnSettings, charts, VisualTotals) : "";
+            string rows = rowSettings.Count > 0 ? AxisSet(rowSettings, charts, VisualTotals) : "";
             if (charts && !measuresOnAxes)
             {
                 string chartMember = "{" + ChartMemberName("[Measures].DefaultMember") + "}";
                 columns = columns == "" ? chartMember : columns + "*" + chartMember;
             }
-            if (columns == "")
-            {
-                columns = rows;
-                rows = "";
-            }
+            if (columns == "" && rows != "")
+                columns = "{[Measures].DefaultMember}";
 
             StringBuilder mdx = new StringBuilder();
             if (with.Length > 0)

@@ -312,15 +312,15 @@ namespace OlapControls
         protected Axis ColumnAxis { get { return m_cellSet != null && m_cellSet.Axes.Count > 0 ? m_cellSet.Axes[0] : null; } }
         protected Axis RowAxis { get { return m_cellSet != null && m_cellSet.Axes.Count > 1 ? m_cellSet.Axes[1] : null; } }
 
-        /// <summary>The settings behind the hierarchies of the column axis (rows when the report has no columns).</summary>
+        /// <summary>The settings behind the hierarchies of the column axis (the measures on Rows when the report has no columns).</summary>
         protected List<MemberBrowserSettings> ColumnAxisSettings
         {
-            get { return m_settings.ColumnSettings.Count > 0 ? m_settings.ColumnSettings : m_settings.RowSettings; }
+            get { return m_settings.QueryAxisSettings(true); }
         }
 
         protected List<MemberBrowserSettings> RowAxisSettings
         {
-            get { return m_settings.ColumnSettings.Count > 0 ? m_settings.RowSettings : new List<MemberBrowserSettings>(); }
+            get { return m_settings.QueryAxisSettings(false); }
         }
 
         /// <summary>Forgets the last render of this renderer; the report's extent is then the one its settings keep.</summary>
@@ -468,10 +468,10 @@ namespace OlapControls
             get { return m_renderType == eRenderType.Formulas || m_renderType == eRenderType.FormulasWithoutFilters; }
         }
 
-        /// <summary>A header cell: its caption, or in formula rendering the member as a CUBEMEMBER formula.</summary>
+        /// <summary>A header cell: its caption, or in formula rendering (or with "paste cube member formulas") the member as a CUBEMEMBER formula.</summary>
         private void SetMemberCell(int row, int column, Member member, string caption)
         {
-            if (IsFormulaRender)
+            if (IsFormulaRender || m_settings.PasteCubeMemberFormulas)
                 SetFormula(row, column, string.Format("=CUBEMEMBER(\"{0}\",\"{1}\")", m_settings.ConnectionName, member.UniqueName));
             else
                 SetText(row, column, caption);
@@ -654,6 +654,10 @@ namespace OlapControls
             TableFormatSetttings tfs = m_settings.TableFormatSetttings;
             if (!m_settings.QueryHasCharts && m_microChartsData.Count == 0)
                 FormatTextSettings(m_rowCellset, m_colCellset, lastRow, lastCol, tfs.TextSettingsNumbers);
+            if (tfs.FormatNonLeafRowCellsBold)
+                FormatNonLeafCellsBold(RowAxis, true);
+            if (tfs.FormatNonLeafColumnCellsBold)
+                FormatNonLeafCellsBold(ColumnAxis, false);
             if (!m_settings.PreserveFormatting)
             {
                 int grid = tfs.ValidGridLineColor;
@@ -675,6 +679,26 @@ namespace OlapControls
                     AutoFitColumns(m_rowCellset, m_colCellset + pos.Column, lastRow, m_colCellset + pos.Column, data);
                     data.ColumnWidth = GetCellWidth(m_rowCellset + pos.Row, m_colCellset + pos.Column);
                 }
+        }
+
+        /// <summary>Format Table's "Cells bold": the value cells of each row (column) whose position holds a member with children.</summary>
+        private void FormatNonLeafCellsBold(Axis axis, bool rows)
+        {
+            for (int i = 0; axis != null && i < axis.Positions.Count; i++)
+            {
+                if (!axis.Positions[i].Members.Cast<Member>().Any(m => m.ChildCount > 0))
+                    continue;
+                if (rows)
+                    FormatBold(m_rowCellset + i, m_colCellset, m_rowCellset + i, m_colCellset + m_colCountCellset - 1);
+                else
+                    FormatBold(m_rowCellset, m_colCellset + i, m_rowCellset + m_rowCountCellset - 1, m_colCellset + i);
+            }
+        }
+
+        /// <summary>True when the cube answered an error for the cell (its formatted value "#Error ...").</summary>
+        protected static bool IsErrorCell(Cell cell)
+        {
+            return cell.Value == null && (cell.FormattedValue ?? "").StartsWith("#Error");
         }
 
         #endregion
