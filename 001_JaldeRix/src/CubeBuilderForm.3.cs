@@ -491,6 +491,9 @@ namespace JaldeRix
                     cubeBrowserControl1.OLAPBrowserControl.RefreshUI();
                     cubeBrowserControl1.OLAPBrowserControl.Refresh();
                 }
+
+                // the report's cells are those of the previous build until it runs on this one
+                cubeBrowserControl1.RefreshReport();
             }
 
             m_disableEvents = false;

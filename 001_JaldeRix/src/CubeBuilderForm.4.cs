@@ -603,6 +603,7 @@ namespace JaldeRix
 			this.cubeBrowserControl1.UpdateCubeBowserTools();
 
 			this.tabControlMDXCalculations.SelectedTab = this.tabPageNoCalculations;
+			this.listViewCalculations.Items.Clear();
 
 			DisconnectControls();
 			UpdateSelectedFieldsTree();

@@ -333,6 +333,76 @@ namespace JaldeRix.Tests
             });
         }
 
+        /// <summary>The browser's report item as the user moves it there from the browser's own field tree.</summary>
+        private static void MoveToColumns(OlapControls.PivotTableControl report, string field)
+        {
+            TreeView fields = ((OlapControls.ButtonOLAPTreeControl)Designer.Member(report, "buttonOLAPTreeControl1")).TreeView;
+            typeof(OlapControls.PivotTableControl).GetField("m_selectedTreeViewItem", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .SetValue(report, fields.Nodes.Cast<TreeNode>().First(n => n.Text == field));
+            ((ToolStripMenuItem)Designer.Member(report, "olapTreeMoveToColumnsToolStripMenuItem")).PerformClick();
+        }
+
+        /// <summary>The value under a column header of the browser's report.</summary>
+        private static object Below(OlapControls.CubeBrowserControl browser, string header)
+        {
+            SpreadsheetGear.IWorksheet sheet = ((OlapControls.PivotTableRendererSSG)browser.QueryRenderer).Worksheet;
+            for (int row = 0; row < 5; row++)
+                for (int column = 0; column < 10; column++)
+                    if (sheet.Cells[row, column].Text == header)
+                        return sheet.Cells[row + 1, column].Value;
+            return null;
+        }
+
+        [Fact]
+        public void C11_RebuildShowsTheNewCalculationAndMeasureInTheBrowser()
+        {
+            Ui.Run(() =>
+            {
+                using (Designer designer = new Designer())
+                {
+                    NewProject(designer, "Rebuilt", SalesQuery);
+                    Designer.Answer<CubeForm>(form =>
+                    {
+                        ((TextBox)Designer.Member(form, "textBoxCubeFile")).Text = Path.Combine(SalesSource.Folder, "C11.cub");
+                        Designer.Ok(form);
+                    });
+                    designer.Click("cubePropertiesToolStripMenuItem");
+                    Infragistics.Win.UltraWinTabControl.UltraTabControl tabs = designer.Get<Infragistics.Win.UltraWinTabControl.UltraTabControl>("ultraTabDesigner");
+                    tabs.Tabs[2].Selected = true;
+                    designer.Click("toolStripButtonNewCalculatedMember");
+                    designer.Get<ListView>("listViewCalculations").Items[0].Selected = true;
+                    designer.Get<TextBox>("textBoxCalculationName").Text = "Pair";
+                    RichTextBox expression = designer.Get<RichTextBox>("textBoxCalculationExpression");
+                    expression.Text = "([Region].[North], [Measures].[Amount]) + ([Region].[South], [Measures].[Amount])";
+                    designer.Click("toolStripButtonBuildCube");
+
+                    tabs.Tabs[3].Selected = true;
+                    OlapControls.CubeBrowserControl browser = designer.Get<OlapControls.CubeBrowserControl>("cubeBrowserControl1");
+                    MoveToColumns(browser.OLAPBrowserControl, "Measures");
+                    Assert.Equal(920.0 + 1000.0, Below(browser, "Pair"));
+
+                    // North + East, and a measure of the largest Amount: the browser shows both after the build
+                    tabs.Tabs[2].Selected = true;
+                    expression.Text = "([Region].[North], [Measures].[Amount]) + ([Region].[East], [Measures].[Amount])";
+                    tabs.Tabs[1].Selected = true;
+                    designer.SelectFields("Amount");
+                    designer.Drop(CubeNode(designer, "Measures", "<Drag New Measure>"));
+                    designer.Get<TreeView>("treeViewCubeStructure").SelectedNode = CubeNode(designer, "Measures").LastNode.PrevNode;
+                    Designer.Answer<CubeMeasureForm>(form =>
+                    {
+                        ((TextBox)Designer.Member(form, "textBoxName")).Text = "Largest";
+                        ((ComboBox)Designer.Member(form, "comboBoxAggregation")).SelectedItem = "MAX";
+                        Designer.Ok(form);
+                    });
+                    designer.Click("propertyToolStripMenuItem");
+                    designer.Click("toolStripButtonBuildCube");
+                    tabs.Tabs[3].Selected = true;
+                    Assert.Equal(920.0 + 1080.0, Below(browser, "Pair"));
+                    Assert.Equal(240.0, Below(browser, "Largest"));
+                }
+            });
+        }
+
         [Fact]
         public void C12_OptionsCubePropertiesAndAbout()
         {

@@ -13,13 +13,13 @@ namespace JaldeRix.Tests
     {
         private const string SalesQuery = "SELECT Region, Product, Amount, Qty FROM Sales";
 
-        private static void NewProject(Designer designer, string connectionName)
+        private static void NewProject(Designer designer, string connectionName, string sql = SalesQuery)
         {
             Designer.Answer<CreateNewProjectForm>(form =>
             {
                 ComboBox connections = (ComboBox)Designer.Member(form, "comboBoxConnection");
                 connections.SelectedItem = connections.Items.Cast<ConnectionInfo>().First(c => c.ConnectionName == connectionName);
-                ((TextBox)Designer.Member(form, "textBoxSQL")).Text = SalesQuery;
+                ((TextBox)Designer.Member(form, "textBoxSQL")).Text = sql;
                 Designer.Ok(form);
             });
             designer.Click("newCubeProjectToolStripMenuItem");
@@ -31,6 +31,57 @@ namespace JaldeRix.Tests
             foreach (string text in path)
                 node = node.Nodes.Cast<TreeNode>().First(n => n.Text == text);
             return node;
+        }
+
+        [Fact]
+        public void NewProjectStartsWithoutTheClosedProjectsCalculations()
+        {
+            Ui.Run(() =>
+            {
+                SalesSource.Connection();
+                using (Designer designer = new Designer())
+                {
+                    NewProject(designer, "Sales");
+                    Designer.Pump(() => designer.Form.CubeProject.CubeMeasuresList.Count > 0);
+                    Infragistics.Win.UltraWinTabControl.UltraTabControl tabs = designer.Get<Infragistics.Win.UltraWinTabControl.UltraTabControl>("ultraTabDesigner");
+                    tabs.Tabs[2].Selected = true;
+                    designer.Click("toolStripButtonNewCalculatedMember");
+                    designer.Get<ListView>("listViewCalculations").Items[0].Selected = true;
+                    tabs.Tabs[3].Selected = true;
+
+                    // a project without SQL, started from the Cube Browser tab: the selected calculation was selected again in the empty list
+                    Func<bool> error = Designer.AnswerMessageBox("OK");
+                    NewProject(designer, "Sales", "");
+                    Assert.False(error());
+                    Assert.Empty(designer.Get<ListView>("listViewCalculations").Items);
+                }
+            });
+        }
+
+        [Fact]
+        public void ParentMemberCheckBoxShowsItsWholeLabel()
+        {
+            Ui.Run(() =>
+            {
+                using (Designer designer = new Designer())
+                {
+                    CheckBox box = designer.Get<CheckBox>("checkBoxCalculatedMemberParentMember");
+                    Assert.True(box.Right <= designer.Get<Control>("dropDownMemberTree").Left);
+                    int shown = Ink(box);
+                    box.Width *= 2;
+                    Assert.Equal(Ink(box), shown);
+                }
+            });
+        }
+
+        /// <summary>The dark pixels of a control as it is drawn.</summary>
+        private static int Ink(Control control)
+        {
+            using (Bitmap bitmap = new Bitmap(control.Width, control.Height))
+            {
+                control.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+                return Enumerable.Range(0, bitmap.Width * bitmap.Height).Count(i => bitmap.GetPixel(i % bitmap.Width, i / bitmap.Width).GetBrightness() < 0.5f);
+            }
         }
 
         [Fact]
