@@ -383,6 +383,11 @@ namespace JaldeRix.Tests
 
                     // North + East, and a measure of the largest Amount: the browser shows both after the build
                     tabs.Tabs[2].Selected = true;
+                    // the build's progress box closed with the focus: a click into the box gives it the keyboard again
+                    System.Reflection.MethodInfo wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                    wndProc.Invoke(expression, new object[] { Message.Create(expression.Handle, 0x201, (IntPtr)1, (IntPtr)0x000A000A) });
+                    wndProc.Invoke(expression, new object[] { Message.Create(expression.Handle, 0x202, IntPtr.Zero, (IntPtr)0x000A000A) });
+                    Assert.True(expression.Focused);
                     expression.Text = "([Region].[North], [Measures].[Amount]) + ([Region].[East], [Measures].[Amount])";
                     tabs.Tabs[1].Selected = true;
                     designer.SelectFields("Amount");

@@ -1652,6 +1652,15 @@ namespace OlapControls {
             }
         }
 
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            // a click gives the box the keyboard, as Mono's TextBox takes it: Mono's RichTextBox does not
+            // while its window holds no focus (after a dialog or the build's progress box has closed)
+            if (!Focused)
+                Focus();
+            base.OnMouseDown(e);
+        }
+
         protected override void OnClick(EventArgs e)
         {
             m_AutoCompleteList.Hide();
