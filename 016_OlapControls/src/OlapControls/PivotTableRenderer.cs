@@ -554,6 +554,7 @@ namespace OlapControls
             int top = m_rowCellset - m_rowCountColumnHeaders;
             // The axis labels' font first: the bold of non-leaf members goes over it.
             FormatTextSettings(top, m_colCellset, m_rowCellset - 1, m_colCellset + m_colCountCellset - 1, AxisLabelTextSettings);
+            List<MemberBrowserSettings> settings = ColumnAxisSettings;
             for (int c = 0; c < columns.Positions.Count; c++)
             {
                 Position p = columns.Positions[c];
@@ -563,7 +564,7 @@ namespace OlapControls
                     // Repeated outer members are written once.
                     if (c > 0 && i < p.Members.Count - 1 && SameOuterMembers(columns.Positions[c - 1], p, i) && !IsFormulaRender)
                         continue;
-                    SetMemberCell(top + i, m_colCellset + c, m, MemberCaption(m, i < ColumnAxisSettings.Count ? ColumnAxisSettings[i] : null));
+                    SetMemberCell(top + i, m_colCellset + c, m, MemberCaption(m, i < settings.Count ? settings[i] : null));
                     if (m.ChildCount > 0 && m_settings.TableFormatSetttings.FormatNonLeafColumnMembersBold)
                         FormatBold(top + i, m_colCellset + c);
                 }
@@ -593,6 +594,7 @@ namespace OlapControls
             FormatTextSettings(m_rowCellset, m_colReport, m_rowCellset + m_rowCountCellset - 1, m_colCellset - 1, AxisLabelTextSettings);
             if (m_settings.QueryHasCharts)
                 FormatOrientation(m_rowCellset, m_colReport, m_rowCellset + m_rowCountCellset - 1, m_colCellset - 1, m_settings.TableFormatSetttings.DirectionChartRowLabels);
+            List<MemberBrowserSettings> settings = RowAxisSettings;
             for (int r = 0; r < rows.Positions.Count; r++)
             {
                 Position p = rows.Positions[r];
@@ -601,7 +603,7 @@ namespace OlapControls
                     Member m = p.Members[i];
                     if (r > 0 && i < p.Members.Count - 1 && SameOuterMembers(rows.Positions[r - 1], p, i) && !IsFormulaRender)
                         continue;
-                    MemberBrowserSettings mbs = i < RowAxisSettings.Count ? RowAxisSettings[i] : null;
+                    MemberBrowserSettings mbs = i < settings.Count ? settings[i] : null;
                     string indent = mbs != null && mbs.ShowAncestorsInMemberCaption ? "" : new string(' ', Math.Max(0, m_settings.IndentRowLabelsCharacters) * RelativeDepth(rows, i, m));
                     SetMemberCell(m_rowCellset + r, m_colReport + i, m, indent + MemberCaption(m, mbs));
                     if (m.ChildCount > 0 && m_settings.TableFormatSetttings.FormatNonLeafRowMembersBold)
