@@ -213,8 +213,8 @@ namespace MeldeTra.Web.Site
         }
 
         /// <summary>
-        /// A member of its hierarchy becomes the cube field's current member (and its report filter's): the sheet is recalculated
-        /// and the field's report run again with it. Refused where the report allows no filter operations.
+        /// A member of its hierarchy becomes the cube field's current member (and its report filter's): the field's report is run
+        /// again with it and then the sheet recalculated. Refused where the report allows no filter operations.
         /// </summary>
         public static bool ChooseMember(Websheet sheet, string id, string uniqueName)
         {
@@ -229,9 +229,9 @@ namespace MeldeTra.Web.Site
             filter.SelectedMembers.Add(member);
             sheet.Book.AsFormulaEngine.AddCubeMemberTag(sheet.Book.WorkBook.Name + "|" + field.ConnectionName, member.UniqueName,
                 field.Coordinate.Row, field.Coordinate.Column, sheet.Worksheet);
-            sheet.Calculate();
             if (report != null)
                 sheet.Book.RefreshPivotTable(sheet.Name, field.Coordinate);
+            sheet.Calculate();
             return true;
         }
 

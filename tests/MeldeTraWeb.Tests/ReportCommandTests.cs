@@ -138,12 +138,16 @@ namespace MeldeTraWeb.Tests
         {
             Webbook book = FilteredReport();
             Websheet sheet = book.Sheets[0];
+            sheet.Worksheet.Cells["E2"].Formula = "=C2";
             string field = sheet.GetCubeFields()[0].Id;
             Assert.Equal("<option value='[Time].[All Time]' selected>All Time</option><option value='[Time].[2008]'>2008</option>" +
                 "<option value='[Time].[2009]'>2009</option>", ViewHandler.MemberOptions(sheet, field));
 
             var page = Page(book, "cf=" + field + "&Value=[Time].[2009]");
             Assert.Equal("2009", page["C2"]);
+            // a formula reading the filter cell, in this page and the next
+            Assert.Equal("2009", page["E2"]);
+            Assert.Equal("2009", Page(book)["E2"]);
             Assert.Equal("50", page["C5"]);
             Assert.False(page.ContainsKey("C6"));
             Assert.Equal("[Time].[2009]", sheet.GetCubeField(field).CurrentPageName);
