@@ -886,7 +886,8 @@ namespace LansaNo.Tests
         }
 
         // Excel host: a click on a report cell shows the Report pane again, and the keys typed next still edit the
-        // clicked cell (Mono gives a form the focus as it shows, docked too); Refresh puts the cube's value back.
+        // clicked cell (Mono gives a form the focus as it shows, docked too), whatever letter the ribbon underlines;
+        // Refresh puts the cube's value back.
         [Fact]
         public void TypingAfterAClickEditsTheCellWhenAPaneShows()
         {
@@ -896,8 +897,8 @@ namespace LansaNo.Tests
                 Assert.False(host.Panes.Items[0].TaskPaneInstance.Visible);
                 host.Click(4, 3);
                 Assert.True(host.Panes.Items[0].TaskPaneInstance.Visible);
-                host.Type("999\r");
-                Assert.Equal(999.0, host.Cell(4, 3));
+                host.Type("Rome\r");   // R underlined in the ribbon's Refresh
+                Assert.Equal("Rome", host.Cell(4, 3));
                 host.Call("CmdRefreshReport");
                 Assert.Equal(30.0, host.Cell(4, 3));
             });

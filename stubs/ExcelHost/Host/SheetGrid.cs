@@ -246,6 +246,8 @@ namespace ExcelHost
         }
 
         protected override bool IsInputKey(Keys keyData) { return (keyData & Keys.KeyCode) >= Keys.Left && (keyData & Keys.KeyCode) <= Keys.Down || base.IsInputKey(keyData); }
+        // every typed character edits the active cell, none is taken as a ribbon item's shortcut letter (Alt keeps those)
+        protected override bool IsInputChar(char charCode) { return true; }
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
