@@ -460,6 +460,26 @@ namespace LansaNo.Tests
             });
         }
 
+        // D10: the chart editor tree's whole Measures node on Columns charts the measure (the button's default) once:
+        // its caption in the header and its charts under it, no column of plain measure values beside them.
+        [Fact]
+        public void MeasuresNodeOnColumnsChartsItsMeasureOnce()
+        {
+            WithChartTable(layout =>
+            {
+                Drop(layout, layout.Connection, "[Product]", layout.buttonListBoxRows);
+                TreeNode measures = Field<ButtonOLAPTreeControl>(layout, "buttonOLAPTreeControl1").TreeView.Nodes.Cast<TreeNode>().First(n => n.Text == "Measures");
+                layout.buttonListBoxColumns.Items.Add((MemberBrowserSettings)CallOn(layout, "GetSettingFromTreeNode", measures));
+                CallOn(layout, "HandleButtonListBoxAdd", layout.buttonListBoxColumns);
+                Drop(layout, layout.Connection, "[Time]", layout.buttonListBoxCategories);
+            }, host =>
+            {
+                Assert.Equal(new object[] { "Amount", null }, new[] { host.Cell(2, 3), host.Cell(2, 4) });
+                var chart = (Excel.ChartObject)((Excel.ChartObjects)host.Sheet.ChartObjects(System.Type.Missing)).Item(1);
+                Assert.Equal(new object[] { 3, "{30,30}" }, new object[] { chart.TopLeftCell.Column, ((Excel.Series)chart.Chart.SeriesCollection(1)).Values });
+            });
+        }
+
         // D13: Format Table's Chart Table tab: a chart table's header labels take its axis-label font, its row labels its direction.
         [Fact]
         public void ChartTableLabelsTakeTheChartTableFontAndDirection()

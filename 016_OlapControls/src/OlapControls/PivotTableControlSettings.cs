@@ -350,13 +350,21 @@ namespace OlapControls
                 if (!IsMeasures(mbs))
                     continue;
                 measuresOnAxes = true;
-                foreach (MdMember m in mbs.SelectedMembers)
-                    if (!m.Exclude && !measures.Contains(m.UniqueName))
-                        measures.Add(m.UniqueName);
-                if (mbs.SelectedMembers.Count == 0)
-                    measures.Add("[Measures].DefaultMember");
+                foreach (string m in MeasuresOf(mbs))
+                    if (!measures.Contains(m))
+                        measures.Add(m);
             }
             if (!measuresOnAxes)
+                measures.Add("[Measures].DefaultMember");
+            return measures;
+        }
+
+        /// <summary>The measures a measure button selects: its members; with none (also when it holds the Measures level, as the
+        /// whole Measures node gives) the default measure, as its caption "Measures:Default" says.</summary>
+        private static List<string> MeasuresOf(MemberBrowserSettings mbs)
+        {
+            List<string> measures = mbs.SelectedMembers.FindAll(m => !m.Exclude).ConvertAll(m => m.UniqueName);
+            if (mbs.SelectedMembers.Count == 0)
                 measures.Add("[Measures].DefaultMember");
             return measures;
         }
@@ -435,8 +443,11 @@ namespace OlapControls
         private string AxisSet(List<MemberBrowserSettings> list, bool replaceChartPlaceholderMeasures, bool visualTotals = false)
         {
             StringBuilder result = new StringBuilder();
+            // In a chart table a measure button's set is the chart-data members that the query defines for its measures
+            // (its level's plain measures would be cells without charts, and ADDCALCULATEDMEMBERS would add those members again).
             foreach (MemberBrowserSettings mbs in list)
-                result.AppendFormat(visualTotals ? "{{VisualTotals({{{0}}})}}*" : "{{{0}}}*", mbs.GenerateMDX(replaceChartPlaceholderMeasures));
+                result.AppendFormat(visualTotals ? "{{VisualTotals({{{0}}})}}*" : "{{{0}}}*", replaceChartPlaceholderMeasures && IsMeasures(mbs)
+                    ? string.Join(",", MeasuresOf(mbs).ConvertAll(ChartMemberName).ToArray()) : mbs.GenerateMDX(replaceChartPlaceholderMeasures));
             result.Length -= 1;
             return result.ToString();
         }
