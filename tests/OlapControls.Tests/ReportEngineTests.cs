@@ -150,6 +150,25 @@ namespace OlapControls.Tests
             }
         }
 
+        // C11/D2: a single measure dragged from the control's own tree onto Columns becomes its button and gives its values.
+        [Fact]
+        public void MeasureDroppedFromTheTreeGivesItsValues()
+        {
+            using (var b = new Browser())
+            {
+                TreeView tree = Field<ButtonOLAPTreeControl>(b.Layout, "buttonOLAPTreeControl1").TreeView;
+                TreeNode amount = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => n.Text == "Amount");
+                Drop(b.Layout, HierarchyNode(b.Connection, "[Product]"), b.Layout.buttonListBoxRows);
+                var point = b.Layout.buttonListBoxColumns.PointToScreen(new System.Drawing.Point(5, 5));
+                System.Func<DragEventArgs> args = () => new DragEventArgs(new DataObject(amount), 0, point.X, point.Y, DragDropEffects.Move, DragDropEffects.Move);
+                Call(b.Layout, "TreeView_DragEnter", b.Layout, args());
+                Call(b.Layout, "buttonListBox_DragDrop", b.Layout.buttonListBoxColumns, args());
+
+                Assert.Equal("[Measures].[Amount]", ((MemberBrowserSettings)b.Layout.buttonListBoxColumns.Items.Cast<object>().Single()).SelectedMembers.Single().UniqueName);
+                Assert.Equal(new object[] { "Fruit", 60.0, "Veg", 12.0 }, new[] { b.Sheet.Cells[2, 1].Text.Trim(), b.Sheet.Cells[2, 2].Value, b.Sheet.Cells[3, 1].Text.Trim(), b.Sheet.Cells[3, 2].Value });
+            }
+        }
+
         // C11/D2: with visual totals (toolbar, ribbon, options) a total shown with some of its children counts only those.
         [Fact]
         public void VisualTotalsCountOnlyTheMembersShown()

@@ -9,10 +9,15 @@ namespace OlapControls
     /// The cube browser tree of MdUltraTreeBuilder for a WinForms TreeView (ButtonOLAPTreeControl):
     /// the metadata nodes are built by MdUltraTreeBuilder and shown as TreeNodes with the same texts
     /// and tags; a node's children (the placeholders included) are loaded when it is expanded.
+    /// PivotTableControl takes a measure node by its MdMeasure below a node of the measures hierarchy,
+    /// so a measure's node gets its MdMeasure and the measure group's folder holding it that hierarchy.
     /// </summary>
     public class MdTreeBuilder : MdUltraTreeBuilder
     {
         private readonly Dictionary<TreeNode, UltraTreeNode> m_nodes = new Dictionary<TreeNode, UltraTreeNode>();
+        private ListBuilder m_listBuilder;
+        private MdObjectList<MdMeasure> m_measures;
+        private MdHierarchy m_measuresHierarchy;
 
         public MdTreeBuilder()
         {
@@ -22,6 +27,7 @@ namespace OlapControls
         public void RebuidOLAPCubeBrowserTree(TreeView treeView, string cubeName)
         {
             m_nodes.Clear();
+            m_listBuilder = null;
             UltraTree tree = new UltraTree();
             RebuidOLAPCubeBrowserTree(tree, cubeName);
             treeView.Nodes.Clear();
@@ -45,10 +51,28 @@ namespace OlapControls
             foreach (UltraTreeNode source in sourceNodes)
             {
                 TreeNode node = nodes.Add(source.Text);
-                node.Tag = source.Tag;
+                node.Tag = PivotTableTag(source.Tag, node.Parent);
                 m_nodes[node] = source;
                 AddNodes(node.Nodes, source.Nodes);
             }
+        }
+
+        private object PivotTableTag(object tag, TreeNode parent)
+        {
+            MdMember member = tag as MdMember;
+            if (member == null || member.HierarchyUniqueName != "[Measures]" || parent == null || !(parent.Tag == null || parent.Tag is MdHierarchy))
+                return tag;
+            if (m_listBuilder == null)
+            {
+                m_listBuilder = new ListBuilder();
+                m_listBuilder.Connection = Connection;
+                m_listBuilder.ShowHiddenObjects = ShowHiddenObjects;
+                m_measures = m_listBuilder.GetMeasuresList(member.CubeName);
+                MdDimension measures = m_listBuilder.GetDimensionsList(member.CubeName).Find(d => d.DimensionType == MdDimension.eDimensionType.Measure);
+                m_measuresHierarchy = m_listBuilder.GetHierarchiesList(measures)[0];
+            }
+            parent.Tag = m_measuresHierarchy;
+            return m_measures.Find(m => m.UniqueName == member.UniqueName);
         }
     }
 }
