@@ -169,6 +169,26 @@ namespace OlapControls.Tests
             }
         }
 
+        // C11/D2: a rows-only report whose filter holds a measure shows that measure's values.
+        [Fact]
+        public void MeasureInTheReportFilterGivesItsValues()
+        {
+            var product = new MemberBrowserSettings { Hierarchy = new MdHierarchy { UniqueName = "[Product]" } };
+            product.SelectedMembers.Add(new MdMember("Sales", "[Product].[Fruit]", "[Product]", "Fruit", "[Product].[Category]", "Fruit"));
+            var twice = new MemberBrowserSettings { Hierarchy = new MdHierarchy { UniqueName = "[Measures]" } };
+            twice.SelectedMembers.Add(new MdMember("Sales", "[Measures].[Twice]", "[Measures]", "Twice", "[Measures].[MeasuresLevel]", "Twice"));
+            var settings = new PivotTableControlSettings { CubeName = "Sales" };
+            settings.RowSettings.Add(product);
+            settings.FilterSettings.Add(twice);
+            using (var cube = new SalesCube("CREATE MEMBER CURRENTCUBE.[Measures].[Twice] AS '[Measures].[Amount] * 2'"))
+            using (AdomdConnection connection = cube.Open())
+            {
+                AdomdCommand command = connection.CreateCommand();
+                command.CommandText = settings.GenerateMDX();
+                Assert.Equal(120.0, command.ExecuteCellSet()[0].Value);
+            }
+        }
+
         // C11/D2: with visual totals (toolbar, ribbon, options) a total shown with some of its children counts only those.
         [Fact]
         public void VisualTotalsCountOnlyTheMembersShown()

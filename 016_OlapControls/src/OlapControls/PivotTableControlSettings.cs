@@ -481,8 +481,14 @@ namespace OlapControls
                 string chartMember = "{" + ChartMemberName("[Measures].DefaultMember") + "}";
                 columns = columns == "" ? chartMember : columns + "*" + chartMember;
             }
+            List<MemberBrowserSettings> slicers = FilterSettings;
+            MemberBrowserSettings filterMeasures = slicers.Find(IsMeasures);
             if (columns == "" && rows != "")
-                columns = "{[Measures].DefaultMember}";
+            {
+                // rows only: the columns show the report filter's measure (the measures can stand on one axis only), else the default
+                columns = "{" + (filterMeasures != null ? filterMeasures.GenerateMDX(false) : "[Measures].DefaultMember") + "}";
+                slicers = slicers.FindAll(mbs => mbs != filterMeasures);
+            }
 
             StringBuilder mdx = new StringBuilder();
             if (with.Length > 0)
@@ -507,8 +513,8 @@ namespace OlapControls
                 mdx.Append(' ');
             }
             mdx.AppendFormat("FROM [{0}]", CubeName);
-            if (FilterSettings.Count > 0)
-                mdx.AppendFormat(" WHERE ({0})", AxisSet(FilterSettings, false));
+            if (slicers.Count > 0)
+                mdx.AppendFormat(" WHERE ({0})", AxisSet(slicers, false));
             mdx.Append(" CELL PROPERTIES VALUE, FORMAT_STRING");
             return mdx.ToString();
         }
