@@ -139,6 +139,10 @@ namespace MeldeTraWeb.Tests
             Webbook book = FilteredReport();
             Websheet sheet = book.Sheets[0];
             sheet.Worksheet.Cells["E2"].Formula = "=C2";
+            // a CUBEVALUE on the filter cell, calculated as the page opens the book
+            sheet.Worksheet.Cells["F2"].Formula = "=CUBEVALUE(\"Sales\",C2,\"[Measures].[Amount]\")";
+            book.OnCalculate();
+            Assert.Equal("67", Page(book)["F2"]);
             string field = sheet.GetCubeFields()[0].Id;
             Assert.Equal("<option value='[Time].[All Time]' selected>All Time</option><option value='[Time].[2008]'>2008</option>" +
                 "<option value='[Time].[2009]'>2009</option>", ViewHandler.MemberOptions(sheet, field));
@@ -148,6 +152,7 @@ namespace MeldeTraWeb.Tests
             // a formula reading the filter cell, in this page and the next
             Assert.Equal("2009", page["E2"]);
             Assert.Equal("2009", Page(book)["E2"]);
+            Assert.Equal("50", page["F2"]);
             Assert.Equal("50", page["C5"]);
             Assert.False(page.ContainsKey("C6"));
             Assert.Equal("[Time].[2009]", sheet.GetCubeField(field).CurrentPageName);

@@ -202,8 +202,6 @@ namespace MeldeTra.Web.Spreadsheet
             }
             else
                 InitConnections();
-            //Register User Functions 
-            RegisterOlapFunctions();
             RegisterPivotTables();
 
             try
@@ -218,6 +216,8 @@ namespace MeldeTra.Web.Spreadsheet
                 {
                     s.SetupControls();
                 }
+                //Register User Functions, once the sheets hold their cube fields (the reports' filters among them)
+                RegisterOlapFunctions();
 
                 UpdatePivotTables();
 
