@@ -15,7 +15,6 @@ namespace OlapControls
     public class MdTreeBuilder : MdUltraTreeBuilder
     {
         private readonly Dictionary<TreeNode, UltraTreeNode> m_nodes = new Dictionary<TreeNode, UltraTreeNode>();
-        private ListBuilder m_listBuilder;
         private MdObjectList<MdMeasure> m_measures;
         private MdHierarchy m_measuresHierarchy;
 
@@ -27,7 +26,7 @@ namespace OlapControls
         public void RebuidOLAPCubeBrowserTree(TreeView treeView, string cubeName)
         {
             m_nodes.Clear();
-            m_listBuilder = null;
+            m_measures = null;
             UltraTree tree = new UltraTree();
             RebuidOLAPCubeBrowserTree(tree, cubeName);
             treeView.Nodes.Clear();
@@ -62,14 +61,14 @@ namespace OlapControls
             MdMember member = tag as MdMember;
             if (member == null || member.HierarchyUniqueName != "[Measures]" || parent == null || !(parent.Tag == null || parent.Tag is MdHierarchy))
                 return tag;
-            if (m_listBuilder == null)
+            if (m_measures == null)
             {
-                m_listBuilder = new ListBuilder();
-                m_listBuilder.Connection = Connection;
-                m_listBuilder.ShowHiddenObjects = ShowHiddenObjects;
-                m_measures = m_listBuilder.GetMeasuresList(member.CubeName);
-                MdDimension measures = m_listBuilder.GetDimensionsList(member.CubeName).Find(d => d.DimensionType == MdDimension.eDimensionType.Measure);
-                m_measuresHierarchy = m_listBuilder.GetHierarchiesList(measures)[0];
+                ListBuilder listBuilder = new ListBuilder();
+                listBuilder.Connection = Connection;
+                listBuilder.ShowHiddenObjects = ShowHiddenObjects;
+                m_measures = listBuilder.GetMeasuresList(member.CubeName);
+                MdDimension measures = listBuilder.GetDimensionsList(member.CubeName).Find(d => d.DimensionType == MdDimension.eDimensionType.Measure);
+                m_measuresHierarchy = listBuilder.GetHierarchiesList(measures)[0];
             }
             parent.Tag = m_measuresHierarchy;
             return m_measures.Find(m => m.UniqueName == member.UniqueName);

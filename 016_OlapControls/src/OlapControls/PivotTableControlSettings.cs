@@ -482,9 +482,9 @@ namespace OlapControls
                 columns = columns == "" ? chartMember : columns + "*" + chartMember;
             }
             List<MemberBrowserSettings> slicers = FilterSettings;
-            MemberBrowserSettings filterMeasures = slicers.Find(IsMeasures);
             if (columns == "" && rows != "")
             {
+                MemberBrowserSettings filterMeasures = slicers.Find(IsMeasures);
                 // rows only: the columns show the report filter's measure (the measures can stand on one axis only), else the default
                 columns = "{" + (filterMeasures != null ? filterMeasures.GenerateMDX(false) : "[Measures].DefaultMember") + "}";
                 slicers = slicers.FindAll(mbs => mbs != filterMeasures);
