@@ -137,14 +137,15 @@ namespace JaldeRix {
 
         void DeleteCubeStructureNode(bool showUI) {
             if (treeViewCubeStructure.SelectedNode != null) {
+                TreeNode newNode = null;
+                TreeNode parentNode = treeViewCubeStructure.SelectedNode.Parent;
                 if (treeViewCubeStructure.SelectedNode.Tag is CubeHierarchy && treeViewCubeStructure.SelectedNode.Parent.Nodes.Count == 1) {
                     // last hierachy level get's predefined
-                    TreeNode newNode = new TreeNode();
+                    newNode = new TreeNode();
                     newNode.Text = DRAG_NEW_LEVEL_TEXT;
                     newNode.ForeColor = Color.Silver;
                     newNode.ImageKey = "Level_New.png";
                     newNode.SelectedImageKey = "Level_New.png";
-                    treeViewCubeStructure.SelectedNode.Parent.Nodes.Add(newNode);
                 }
                 if (treeViewCubeStructure.SelectedNode.Tag is CubeObject) {
                     CubeObject co = treeViewCubeStructure.SelectedNode.Tag as CubeObject;
@@ -156,6 +157,9 @@ namespace JaldeRix {
                     } else {
                         treeViewCubeStructure.SelectedNode.Remove();
                     }
+                }
+                if (newNode != null && parentNode.Nodes.Count == 0) {
+                    parentNode.Nodes.Add(newNode);
                 }
             }
             CubeProjectChanged();
@@ -490,10 +494,13 @@ namespace JaldeRix {
 
                     CubeObject objOld = (CubeObject)listViewCalculations.Items[index - 1].Tag;
                     string strTemp = listViewCalculations.Items[index - 1].Text;
+                    string imgTemp = listViewCalculations.Items[index - 1].ImageKey;
                     listViewCalculations.Items[index - 1].Tag = listViewCalculations.Items[index].Tag;
                     listViewCalculations.Items[index - 1].Text = listViewCalculations.Items[index].Text;
+                    listViewCalculations.Items[index - 1].ImageKey = listViewCalculations.Items[index].ImageKey;
                     listViewCalculations.Items[index].Tag = objOld;
                     listViewCalculations.Items[index].Text = strTemp;
+                    listViewCalculations.Items[index].ImageKey = imgTemp;
                     listViewCalculations.Items[index - 1].Selected = true;
                 }
 
@@ -512,10 +519,13 @@ namespace JaldeRix {
 
                     CubeObject objOld = (CubeObject)listViewCalculations.Items[index + 1].Tag;
                     string strTemp = listViewCalculations.Items[index + 1].Text;
+                    string imgTemp = listViewCalculations.Items[index + 1].ImageKey;
                     listViewCalculations.Items[index + 1].Tag = listViewCalculations.Items[index].Tag;
                     listViewCalculations.Items[index + 1].Text = listViewCalculations.Items[index].Text;
+                    listViewCalculations.Items[index + 1].ImageKey = listViewCalculations.Items[index].ImageKey;
                     listViewCalculations.Items[index].Tag = objOld;
                     listViewCalculations.Items[index].Text = strTemp;
+                    listViewCalculations.Items[index].ImageKey = imgTemp;
                     listViewCalculations.Items[index + 1].Selected = true;
                 }
 
