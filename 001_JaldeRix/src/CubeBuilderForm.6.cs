@@ -149,7 +149,10 @@ namespace JaldeRix
 					int newSolveOrder = -1;
 					if (textBoxCalculationSolveOrder.Text != "")
 					{
-						int.TryParse(textBoxCalculationSolveOrder.Text, out newSolveOrder);
+						if (!int.TryParse(textBoxCalculationSolveOrder.Text, out newSolveOrder))
+						{
+							newSolveOrder = -1;
+						}
 					}
 					if (cubeCalculatedMember.Name != textBoxCalculationName.Text || cubeCalculatedMember.Expression != textBoxCalculationExpression.Text ||
 						 cubeCalculatedMember.FormatString != comboBoxCalculationNumberFormat.Text || cubeCalculatedMember.SolveOrder != newSolveOrder ||
@@ -343,8 +346,8 @@ namespace JaldeRix
 				calculatedColumn.FieldName = fieldName;
 				this.AddNewCalculatedColumn(ref fieldName, calculatedColumn.FieldType, calculatedColumn.Formula);
 				this.ProcessTransformationForQueryDataset();
+				CubeProjectChanged();
 			}
-			CubeProjectChanged();
 		}
 
 		private void insertToolStripMenuItemCalculatedDateColumn_Click(object sender, System.EventArgs e)
@@ -364,8 +367,8 @@ namespace JaldeRix
 				string fieldName = calculatedColumn.FieldName;
 				this.AddNewCalculatedColumn(ref fieldName, calculatedColumn.FieldType, calculatedColumn.Formula);
 				this.ProcessTransformationForQueryDataset();
+				CubeProjectChanged();
 			}
-			CubeProjectChanged();
 		}
 
 		private void insertToolStripMenuItemCalculatedNumericColumn_Click(object sender, System.EventArgs e)
@@ -385,8 +388,8 @@ namespace JaldeRix
 				string fieldName = calculatedColumn.FieldName;
 				this.AddNewCalculatedColumn(ref fieldName, calculatedColumn.FieldType, calculatedColumn.Formula);
 				this.ProcessTransformationForQueryDataset();
+				CubeProjectChanged();
 			}
-			CubeProjectChanged();
 		}
 
 		private void toolStripButtonAddCalculatedColumn_ButtonClick(object sender, System.EventArgs e)
