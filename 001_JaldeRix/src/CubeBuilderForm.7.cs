@@ -45,7 +45,6 @@ namespace JaldeRix
                 // The levels are directly below the dimension:
                 // move them into a default hierarchy named after the dimension
                 CubeDimension cubeDimension = treeViewCubeStructure.SelectedNode.Tag as CubeDimension;
-                cubeHierarchy.Levels = cubeDimension.Levels;
 
                 List<TreeNode> levelTreeNodes = new List<TreeNode>();
                 foreach (TreeNode treeNode in dimensionTreeNode.Nodes)
@@ -55,6 +54,7 @@ namespace JaldeRix
                 dimensionTreeNode.Nodes.Clear();
 
                 CubeHierarchy defaultHierarchy = new CubeHierarchy(cubeDimension.Name);
+                defaultHierarchy.Levels = cubeDimension.Levels;
                 TreeNode defaultHierarchyTreeNode = new TreeNode();
                 defaultHierarchyTreeNode.Tag = defaultHierarchy;
                 defaultHierarchyTreeNode.Text = defaultHierarchy.Name;
@@ -151,6 +151,7 @@ namespace JaldeRix
                 {
                     //Create bin dimsnsion
                     CreateBinDimensionForm createBinDimensionForm = new CreateBinDimensionForm();
+                    addBusinessIntelligenceForm.Disposed += delegate { createBinDimensionForm.Dispose(); };
                     createBinDimensionForm.ExecuteDatasetEvent += new CreateBinDimensionForm.ExecuteDatasetDelegate(createBinDimensionForm_ExecuteDatasetEvent);
                     createBinDimensionForm.DataTable = m_QueryTable;
                     createBinDimensionForm.Size = size;
@@ -207,6 +208,7 @@ namespace JaldeRix
                 {
                     //Create time dimsnsion
                     CreateTimeDimensionForm createTimeDimensionForm = new CreateTimeDimensionForm();
+                    addBusinessIntelligenceForm.Disposed += delegate { createTimeDimensionForm.Dispose(); };
                     createTimeDimensionForm.DataTable = m_QueryTable;
                     createTimeDimensionForm.Size = size;
                     createTimeDimensionForm.CalledFromBIWIzard = true;
@@ -260,6 +262,7 @@ namespace JaldeRix
                     //Create time Calculations
 
                     CreateTimeIntelligenceForm createTimeForm = new CreateTimeIntelligenceForm();
+                    addBusinessIntelligenceForm.Disposed += delegate { createTimeForm.Dispose(); };
                     createTimeForm.DataTable = m_QueryTable;
                     createTimeForm.Connection = m_QueryConnection;
                     createTimeForm.CubeName = m_cubeProject.CubeName;
@@ -357,6 +360,7 @@ namespace JaldeRix
                     size = createTimeForm.Size;
                 }
             }
+            addBusinessIntelligenceForm.Dispose();
         }
 
         #endregion //BI Menu Commands.
@@ -466,7 +470,7 @@ namespace JaldeRix
             SyntaxColoringRichEditBoxMDX textRichEditControl = sender as SyntaxColoringRichEditBoxMDX;
             cp = textRichEditControl.SelectionStart;
             s = textRichEditControl.Text.Substring(cp, textRichEditControl.Text.Length - cp);
-            textRichEditControl.Text2 = textRichEditControl.Text.Substring(0, cp) + e.Data.GetData(DataFormats.Text).ToString() + s;
+            textRichEditControl.Text2 = textRichEditControl.Text.Substring(0, cp) + (e.Data.GetData(DataFormats.Text) as string) + s;
         }
 
         #endregion //MDX Funcation Issues.
@@ -490,7 +494,7 @@ namespace JaldeRix
                     Rectangle rectangle = new Rectangle(m_DragAndDrop_LastMouseDownPoint, SystemInformation.DragSize);
                     rectangle.X -= (SystemInformation.DragSize.Width / 2);
                     rectangle.Y -= SystemInformation.DragSize.Height / 2;
-                    if (rectangle.Contains(currentPoint))
+                    if (!rectangle.Contains(currentPoint))
                     {
                         if (ultraTree.ActiveNode.Tag is IMdObject)
                         {
