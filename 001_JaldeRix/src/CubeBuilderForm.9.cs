@@ -139,25 +139,25 @@ private void queryBuilder_FilterTable(ActiveDatabaseSoftware.ActiveQueryBuilder.
         }
         private void toolStripButtonHelpDataSource_Click(object sender, EventArgs e)
         {
-            string helpFile = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase), @"Help\MeldeTra Dimensions.chm");
+            string helpFile = Path.Combine(Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).LocalPath), @"Help\MeldeTra Dimensions.chm");
             Help.ShowHelp(null, helpFile, "IDH_DATASOURCE_WINDOW.htm");
         }
 
         private void toolStripButtonHelpCubeStructur_Click(object sender, EventArgs e)
         {
-            string helpFile = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase), @"Help\MeldeTra Dimensions.chm");
+            string helpFile = Path.Combine(Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).LocalPath), @"Help\MeldeTra Dimensions.chm");
             Help.ShowHelp(null, helpFile, "IDH_CUBE_WINDOW.htm");
         }
 
         private void toolStripButtonHelpCalculations_Click(object sender, EventArgs e)
         {
-            string helpFile = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase), @"Help\MeldeTra Dimensions.chm");
+            string helpFile = Path.Combine(Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).LocalPath), @"Help\MeldeTra Dimensions.chm");
             Help.ShowHelp(null, helpFile, "IDH_CALCULATIONS_WINOW.htm");
         }
 
         private void helpToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            string helpFile = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase), @"Help\MeldeTra Dimensions.chm");
+            string helpFile = Path.Combine(Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).LocalPath), @"Help\MeldeTra Dimensions.chm");
             Help.ShowHelp(null, helpFile, HelpNavigator.TableOfContents);
         }
 
@@ -247,6 +247,7 @@ private void queryBuilder_FilterTable(ActiveDatabaseSoftware.ActiveQueryBuilder.
                 dpiX = graphics.DpiX;
                 dpiY = graphics.DpiY;
             }
+            form.Dispose();
             return (dpiX == 96 && dpiY == 96);
         }
 
