@@ -51,8 +51,9 @@ namespace MeldeTra.Documents.Repository
             List<string> ret = new List<string>();
             try
             {
-                ManagementObjectSearcher sch = new ManagementObjectSearcher(q);
-                foreach (ManagementObject mo in sch.Get())
+                using (ManagementObjectSearcher sch = new ManagementObjectSearcher(q))
+                using (ManagementObjectCollection res = sch.Get())
+                foreach (ManagementObject mo in res)
                 {
                     ret.Add(mo["Name"].ToString());                                        
                 }
@@ -72,8 +73,9 @@ namespace MeldeTra.Documents.Repository
             List<string> ret = new List<string>();
             try
             {
-                ManagementObjectSearcher sch = new ManagementObjectSearcher(q);
-                foreach (ManagementObject mo in sch.Get())
+                using (ManagementObjectSearcher sch = new ManagementObjectSearcher(q))
+                using (ManagementObjectCollection res = sch.Get())
+                foreach (ManagementObject mo in res)
                 {
                     ret.Add(mo["Name"].ToString());
                 }
@@ -103,9 +105,9 @@ namespace MeldeTra.Documents.Repository
             string wql = "SELECT * FROM Win32_GroupUser WHERE PartComponent = \"Win32_UserAccount.Domain='"
                 + EscapeWql(this._domainOrHost) + "',Name='" + EscapeWql(user) + "'\"";
             SelectQuery qu = new SelectQuery(wql);
-            ManagementObjectSearcher srch = new ManagementObjectSearcher(qu);
-
-            foreach (ManagementObject mobj in srch.Get())
+            using (ManagementObjectSearcher srch = new ManagementObjectSearcher(qu))
+            using (ManagementObjectCollection res = srch.Get())
+            foreach (ManagementObject mobj in res)
             {
                 string myGroup = mobj.GetPropertyValue("GroupComponent") as string;
                 // Regex.Replace swaps the whole matched path for the captured name; a path the
@@ -127,9 +129,9 @@ namespace MeldeTra.Documents.Repository
             string wql = "SELECT * FROM Win32_GroupUser WHERE GroupComponent = \"Win32_Group.Domain='"
                 + EscapeWql(this._domainOrHost) + "',Name='" + EscapeWql(group) + "'\"";
             SelectQuery qu = new SelectQuery(wql);
-            ManagementObjectSearcher srch = new ManagementObjectSearcher(qu);
-
-            foreach (ManagementObject mobj in srch.Get())
+            using (ManagementObjectSearcher srch = new ManagementObjectSearcher(qu))
+            using (ManagementObjectCollection res = srch.Get())
+            foreach (ManagementObject mobj in res)
             {
                 string myGroup = mobj.GetPropertyValue("PartComponent") as string;
                 string n = Regex.Replace(myGroup, PATTERNNAME, "${name}");
