@@ -29,8 +29,9 @@ namespace MeldeTra.Tools.ExcelHooks
 		{
 			// The version is read from the main module of the current process, which is the
 			// spreadsheet application hosting the add-in.
-			Process p = Process.GetCurrentProcess();
-			FileVersionInfo vi = p.MainModule.FileVersionInfo;
+			FileVersionInfo vi;
+			using (Process p = Process.GetCurrentProcess())
+				vi = p.MainModule.FileVersionInfo;
 			int verMajor = vi.ProductMajorPart;
 
 			// setup dock pane for the window instance
