@@ -108,7 +108,13 @@ namespace MeldeTra.Tools.ExcelHooks
 				int lKeyUp = unchecked((int)0x80000000);
 				bool keyUp = ((lParam.ToInt32() & lKeyUp) != 0);
 
-				Msgs msg = (keyUp ? Msgs.WM_KEYUP:Msgs.WM_KEYDOWN);
+				// Bit 29 of lParam is the context code, set while Alt is held down.
+				int lAltDown = 0x20000000;
+				bool altDown = ((lParam.ToInt32() & lAltDown) != 0);
+
+				Msgs msg = (altDown
+					? (keyUp ? Msgs.WM_SYSKEYUP:Msgs.WM_SYSKEYDOWN)
+					: (keyUp ? Msgs.WM_KEYUP:Msgs.WM_KEYDOWN));
 				Message m = Message.Create(hTarget, (int)msg, wParam, lParam);
 
 				Control ctlTarget = Control.FromHandle(hTarget);
