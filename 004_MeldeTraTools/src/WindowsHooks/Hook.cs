@@ -61,7 +61,11 @@ namespace MeldeTra.Tools.WindowsHooks
 		~Hook()
 		{
 			if (this.Installed)
-				this.Uninstall();
+			{
+				// Exceptions must not escape the finalizer thread.
+				try { this.Uninstall(); }
+				catch (Exception) { }
+			}
 		}
 		
 		public bool Installed
