@@ -90,56 +90,56 @@ namespace MeldeTra.Web
         {
             get
             {
-                var value = _cfg.AppSettings.Settings["SchedulerAccount"];
+                var value = _cfg.AppSettings.Settings["Scheduler"];
                 if (value != null) return value.Value; else return string.Empty;
             }
             set
             {
-                _cfg.AppSettings.Settings.Remove("SchedulerAccount");
+                _cfg.AppSettings.Settings.Remove("Scheduler");
                 if (!string.IsNullOrEmpty(value))
-                    _cfg.AppSettings.Settings.Add("SchedulerAccount", value);
+                    _cfg.AppSettings.Settings.Add("Scheduler", value);
             }
         }
         public string SqlServerAccount
         {
             get
             {
-                var value = _cfg.AppSettings.Settings["SqlServerAccount"];
+                var value = _cfg.AppSettings.Settings["SQLServer"];
                 if (value != null) return value.Value; else return string.Empty;
             }
             set
             {
-                _cfg.AppSettings.Settings.Remove("SqlServerAccount");
+                _cfg.AppSettings.Settings.Remove("SQLServer");
                 if (!string.IsNullOrEmpty(value))
-                    _cfg.AppSettings.Settings.Add("SqlServerAccount", value);
+                    _cfg.AppSettings.Settings.Add("SQLServer", value);
             }
         }
         public string ASAccount
         {
             get
             {
-                var value = _cfg.AppSettings.Settings["ASAccount"];
+                var value = _cfg.AppSettings.Settings["AnalysisServices"];
                 if (value != null) return value.Value; else return string.Empty;
             }
             set
             {
-                _cfg.AppSettings.Settings.Remove("ASAccount");
+                _cfg.AppSettings.Settings.Remove("AnalysisServices");
                 if (!string.IsNullOrEmpty(value))
-                    _cfg.AppSettings.Settings.Add("ASAccount", value);
+                    _cfg.AppSettings.Settings.Add("AnalysisServices", value);
             }
         }
         public string RepositoryAccount
         {
             get
             {
-                var value = _cfg.AppSettings.Settings["RepositoryAccount"];
+                var value = _cfg.AppSettings.Settings["Repository"];
                 if (value != null) return value.Value; else return string.Empty;
             }
             set
             {
-                _cfg.AppSettings.Settings.Remove("RepositoryAccount");
+                _cfg.AppSettings.Settings.Remove("Repository");
                 if (!string.IsNullOrEmpty(value))
-                    _cfg.AppSettings.Settings.Add("RepositoryAccount", value);
+                    _cfg.AppSettings.Settings.Add("Repository", value);
             }
         }
         #endregion
