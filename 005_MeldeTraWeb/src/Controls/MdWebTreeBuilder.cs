@@ -697,10 +697,11 @@ namespace MeldeTra.Web.Controls
 
                 foreach (string s in itens)
                 {
-                    UltraTreeNode displayFolderNode = Find(treeView.Nodes, s);
+                    TreeNodesCollection levelNodes = parentNode == null ? treeView.Nodes : parentNode.Nodes;
+                    UltraTreeNode displayFolderNode = Find(levelNodes, s);
                     if (displayFolderNode == null)
                     {
-                        displayFolderNode = treeView.Nodes.Add(null, s);
+                        displayFolderNode = levelNodes.Add(null, s);
                         displayFolderNode.Override.NodeAppearance.Image = "FolderClosed.png";
                         displayFolderNode.Override.ExpandedNodeAppearance.Image = "FolderOpen.png";
                         parentNode = displayFolderNode;
