@@ -65,8 +65,8 @@ namespace MeldeTra.Web
         public Credentials(string NameAndDomain, string password)
         {
             string[] parts = NameAndDomain.Split('\\');
-            _name = parts[1];
-            _domain = parts[0];
+            _name = parts.Length == 1 ? parts[0] : parts[1];
+            _domain = parts.Length == 1 ? null : parts[0];
             _password = password;
         }
     }
