@@ -183,13 +183,16 @@ namespace MeldeTra.Web.Renderer
         {
             switch (style)
             {
+                case LineStyle.Dot:
                 case LineStyle.RoundedDot:
                 case LineStyle.SquareDot:
                 case LineStyle.SquareHatch:
                     return @"dotted";
 
+                case LineStyle.Dash:
                 case LineStyle.DashDot:
                 case LineStyle.DashDotDot:
+                case LineStyle.SlantDashDot:
                     return @"dashed";
 
                 case LineStyle.Double:
@@ -283,6 +286,10 @@ namespace MeldeTra.Web.Renderer
 
                 case SpreadsheetGear.ValueType.Text:
                     FormulaPart = "\"" + cell.Value.ToString().Replace("\"", "\"\"") + "\"";
+                    break;
+
+                case SpreadsheetGear.ValueType.Logical:
+                    FormulaPart = ((bool)cell.Value) ? "TRUE" : "FALSE";
                     break;
 
                 default:
