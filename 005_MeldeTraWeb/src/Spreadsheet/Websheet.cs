@@ -137,10 +137,8 @@ namespace MeldeTra.Web.Spreadsheet
                         }
                         catch (System.Exception ex)
                         {
-                            if (Book.ErrorList != null)
-                            {
-                                Book.ErrorList.Add(ex.Message, ex.Message);
-                            }
+                            Book.AddError(ex.Message);
+                            continue;
                         }
                     }
                     OlapControls.MdMember mdMember = OlapControls.MdxHelper.CreateMdMemberFromName(conn.Connection, cfSettings.CubeName,
@@ -221,8 +219,9 @@ namespace MeldeTra.Web.Spreadsheet
                 if (Book._events != null)
                     Book._events.OnWorksheetInitialize(args);
             }
-            catch
+            catch (System.Exception ex)
             {
+                Book.AddError(ex.Message);
             }
         }
 
@@ -459,6 +458,7 @@ namespace MeldeTra.Web.Spreadsheet
                                             grx.DrawImage(bMap, 0, 0);
                                             grx.Flush();
                                         }
+                                        bMap.Dispose();
                                         bMap = bMap2;
                                         cfc.Width = bMap.Width;
                                         cfc.Height = bMap.Height;
@@ -564,7 +564,10 @@ namespace MeldeTra.Web.Spreadsheet
                                 if (!this.IsIe6())
                                     bmap.MakeTransparent(Color.White);
                                 if (bmpToUri)
+                                {
                                     bmap.Save(this.ImagePath + fn, ImageFormat.Png);
+                                    bmap.Dispose();
+                                }
                                 else
                                 {
                                     string imgUrl = HttpHandler + "?d=" + Book.Id + "&s=" + this.Worksheet.Index + "&fn=" +
@@ -580,14 +583,18 @@ namespace MeldeTra.Web.Spreadsheet
                                     bmap.MakeTransparent(Color.White);
                                     bmap.Save(ms, ImageFormat.Png);
                                     byte[] bmapBytes = ms.ToArray();
+                                    bmap.Dispose();
                                     cellInfo.ImageString =
                                         System.Convert.ToBase64String(bmapBytes);
                                 }
                             }
                             _microChartsCellInfos.AddOrReplace(cellInfo.Row, cellInfo.Column, cellInfo);
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            cellInfo.IsRendered = false;
+                            cellInfo.ImageUrl = "";
+                            Book.AddError(ex.Message);
                         }
                     }
                 }
