@@ -632,7 +632,7 @@ namespace MeldeTra.Web.SpreadsheetFunctions
         }
 
         internal char ListSeparator { get { if (!m_ListSepInitialised) { string szSep = WorkbookProvider.CurrentCulture.TextInfo.ListSeparator; if (String.IsNullOrEmpty(szSep)) { m_ListSeparator = ','; } else { m_ListSeparator = szSep[0]; } m_ListSepInitialised = true; } return m_ListSeparator; } }
-        internal char DecimalSeparator { get { if (!m_DecimalSepInitialised) { string szSep = WorkbookProvider.CurrentCulture.NumberFormat.CurrencyDecimalSeparator; if (String.IsNullOrEmpty(szSep)) { m_DecimalSeparator = '.'; } else { m_DecimalSeparator = szSep[0]; } m_DecimalSepInitialised = true; } return m_DecimalSeparator; } }
+        internal char DecimalSeparator { get { if (!m_DecimalSepInitialised) { string szSep = WorkbookProvider.CurrentCulture.NumberFormat.NumberDecimalSeparator; if (String.IsNullOrEmpty(szSep)) { m_DecimalSeparator = '.'; } else { m_DecimalSeparator = szSep[0]; } m_DecimalSepInitialised = true; } return m_DecimalSeparator; } }
 
         internal string LocalizeFormula(string Formula)
         {
