@@ -958,7 +958,7 @@ namespace MeldeTra.Web.SpreadsheetFunctions.MicroChartFunctions
                         }
                         else
                         {
-                            dNeg += Arguments[i].Values[j].Value;
+                            dNeg += Arguments[i].Values[j].GetValueOrDefault();
                         }
                         if (dPos > highest)
                         {
