@@ -198,6 +198,7 @@ namespace MeldeTra.Web.SpreadsheetFunctions.MicroChartFunctions
 
                 // bug 3475 pass in dimensions
                 SizeF size = new SizeF((float)graphImage.Width, (float)graphImage.Height);
+                graphImage.Dispose();
 
                 this.FuncRuntime.SignalMicroChartAdded(cell.Worksheet, cell.Column, cell.Row, ri.FunctionInfo, (float)cell.Font.Size, this.FuncRuntime.WorkbookProvider.ClientDpi, size);
             }
@@ -499,7 +500,9 @@ namespace MeldeTra.Web.SpreadsheetFunctions.MicroChartFunctions
             double maxAxis = max;
 
             float fontSize = (float)Sheet.Cells[Row, Column].Font.Size;
-            BraneTia.Functions.Image.MicroAxis(fontSize , 1, ref localMin, ref localMax, units, width, (BraneTia.SparkAxisRenderer.TickmarkLabelStyleType)tickmarkLabelStyle, autoRoundMinMax, autoUnits, numberTickmarks, numberFormatTickmarkLabel, ExcelColours, -1);
+            using (BraneTia.Functions.Image.MicroAxis(fontSize , 1, ref localMin, ref localMax, units, width, (BraneTia.SparkAxisRenderer.TickmarkLabelStyleType)tickmarkLabelStyle, autoRoundMinMax, autoUnits, numberTickmarks, numberFormatTickmarkLabel, ExcelColours, -1))
+            {
+            }
                 
             min = localMin;
             max = localMax;
@@ -534,7 +537,9 @@ namespace MeldeTra.Web.SpreadsheetFunctions.MicroChartFunctions
 
             Point firstCell = AxisCells[0];
             float fontSize = (float)Sheet.Cells[firstCell.Y, firstCell.X].Font.Size;
-            BraneTia.Functions.Image.MicroAxis(fontSize, 1, ref localMin, ref localMax, units, width, (BraneTia.SparkAxisRenderer.TickmarkLabelStyleType)tickmarkLabelStyle, autoRoundMinMax, autoUnits, numberTickmarks, numberFormatTickmarkLabel, ExcelColours, -1);
+            using (BraneTia.Functions.Image.MicroAxis(fontSize, 1, ref localMin, ref localMax, units, width, (BraneTia.SparkAxisRenderer.TickmarkLabelStyleType)tickmarkLabelStyle, autoRoundMinMax, autoUnits, numberTickmarks, numberFormatTickmarkLabel, ExcelColours, -1))
+            {
+            }
             min = localMin;
             max = localMax;
 
@@ -579,19 +584,19 @@ namespace MeldeTra.Web.SpreadsheetFunctions.MicroChartFunctions
             {
                 double[] val = valuesArray[i];
 
-                double[] border1 = GetFittingLastValueRanges(borderArray1, i, valuesArray.Length, val.Length);
-                double[] border2 = GetFittingLastValueRanges(borderArray2, i, valuesArray.Length, val.Length);
-                double[] border3 = GetFittingLastValueRanges(borderArray3, i, valuesArray.Length, val.Length);
-                double[] border4 = GetFittingLastValueRanges(borderArray4, i, valuesArray.Length, val.Length);
-
-                double[] rangeOrder = GetFittingValueRanges(rangeOrderArray, i, valuesArray.Length, val.Length, 1);
-
                 // val == null happens when excel formula Icon(range1, range2, range3,...) is being used.
                 if (val == null)
                 {
                     // OPS-1022: This is how the api processes cells without value. These are considered as 0.
                     val = new double[1];
                 }
+
+                double[] border1 = GetFittingLastValueRanges(borderArray1, i, valuesArray.Length, val.Length);
+                double[] border2 = GetFittingLastValueRanges(borderArray2, i, valuesArray.Length, val.Length);
+                double[] border3 = GetFittingLastValueRanges(borderArray3, i, valuesArray.Length, val.Length);
+                double[] border4 = GetFittingLastValueRanges(borderArray4, i, valuesArray.Length, val.Length);
+
+                double[] rangeOrder = GetFittingValueRanges(rangeOrderArray, i, valuesArray.Length, val.Length, 1);
 
                 for (int j = 0; j < val.Length; j++)
                 {
