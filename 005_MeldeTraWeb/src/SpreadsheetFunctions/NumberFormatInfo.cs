@@ -66,9 +66,9 @@ namespace MeldeTra.Web.SpreadsheetFunctions
             }
 
             NumberFormatInfo info;
-            if (!ParsedFormatStrings.TryGetValue(formatString, out info))
+            lock (ParsedFormatStrings)
             {
-                lock (ParsedFormatStrings)
+                if (!ParsedFormatStrings.TryGetValue(formatString, out info))
                 {
                     if (!ParsedFormatStrings.TryGetValue(formatString, out info))
                     {
@@ -173,7 +173,10 @@ namespace MeldeTra.Web.SpreadsheetFunctions
                             ConditionPart = part;
                             break;
                         default:
-                            ColourPart = part;
+                            if (part.ToLower().StartsWith("color") || Color.FromName(part).IsKnownColor)
+                            {
+                                ColourPart = part;
+                            }
                             break;
                     }
                 }
@@ -216,7 +219,7 @@ namespace MeldeTra.Web.SpreadsheetFunctions
                         break;
                 }
 
-                ConditionValue = double.Parse(ConditionPart.Substring(valueLength));
+                ConditionValue = double.Parse(ConditionPart.Substring(valueLength), System.Globalization.CultureInfo.InvariantCulture);
             }
         }
 
