@@ -142,8 +142,14 @@ namespace LansaNo
                 }
 
                 m_disableExcelEvents = true;
-                SetActivePivotTable();
-                m_disableExcelEvents = false;
+                try
+                {
+                    SetActivePivotTable();
+                }
+                finally
+                {
+                    m_disableExcelEvents = false;
+                }
             }
         }
 
@@ -168,8 +174,14 @@ namespace LansaNo
                 }
 
                 m_disableExcelEvents = true;
-                UpdateDependentPivotTables(workbook);
-                m_disableExcelEvents = false;
+                try
+                {
+                    UpdateDependentPivotTables(workbook);
+                }
+                finally
+                {
+                    m_disableExcelEvents = false;
+                }
             }
         }
 
