@@ -245,7 +245,7 @@ namespace LansaNo
 
             FillCubeProjectsCombo();
 
-            this.adxRibbonComboBoxCubeProjects.Text = cubeProject.CubeName;
+            this.adxRibbonComboBoxCubeProjects.Text = m_embeddedCubeProjectListUniqueNames[m_embeddedCubeProjectListUniqueNames.Count - 1];
         }
 
         private bool PivotTableSettigsAnConnectionAreValid()
@@ -503,15 +503,17 @@ namespace LansaNo
                     object oConnectionType = oConnection.GetType().InvokeMember("Type", BindingFlags.GetProperty,
                                     null, oConnection, null);
 
+                    bool isOLEDB = Convert.ToInt32(oConnectionType) == (int)Excel.XlConnectionType.xlConnectionTypeOLEDB;
+
                     // For OLAP cubes we need the OLEDB Connection
-                    object oOLEDBConnection = oConnection.GetType().InvokeMember("OLEDBConnection", BindingFlags.GetProperty,
-                                            null, oConnection, null);
+                    object oOLEDBConnection = isOLEDB ? oConnection.GetType().InvokeMember("OLEDBConnection", BindingFlags.GetProperty,
+                                            null, oConnection, null) : null;
 
                     // Test for OLAP
-                    object oOLAP = oOLEDBConnection.GetType().InvokeMember("OLAP", BindingFlags.GetProperty,
-                                        null, oOLEDBConnection, null);
+                    object oOLAP = isOLEDB ? oOLEDBConnection.GetType().InvokeMember("OLAP", BindingFlags.GetProperty,
+                                        null, oOLEDBConnection, null) : null;
 
-                    if (Convert.ToInt32(oConnectionType) == (int)Excel.XlConnectionType.xlConnectionTypeOLEDB && Convert.ToBoolean(oOLAP))
+                    if (isOLEDB && Convert.ToBoolean(oOLAP))
                     {
                         // Save only MDConnections
                         MDConnection conn = new MDConnection(oConnection);
