@@ -151,7 +151,7 @@ namespace LansaNo
         adxRibbonSplitButtonDataLabels.Enabled = false;
         adxRibbonSplitButtonGridlines.Enabled = false;
         adxRibbonDialogBoxLauncherFormatChartSeries.Enabled = false;
-        adxRibbonButtonConvertToFormulas.Enabled = true;
+        adxRibbonButtonConvertToFormulas.Enabled = commandsEnabled;
       }
       else
       {
@@ -331,19 +331,6 @@ namespace LansaNo
             }
           }
 
-          // Check if the filter range is empty
-          if (blankCells != filterRange.Cells.Count)
-          {
-            string rangeAsString = filterRange.get_Address(true, true, Excel.XlReferenceStyle.xlA1, true);
-            if (MessageBox.Show(String.Format("Do you want to overwrite the contents of {0}?", rangeAsString), "PivotTable", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.No)
-              return;
-            try
-            {
-              filterRange.ClearContents();
-            }
-            catch { }
-          }
-
           // Check if the worksheet has valid type
           if (((Excel._Worksheet)((Excel.Range)rng).Worksheet).Type != Excel.XlSheetType.xlWorksheet)
           {
@@ -362,6 +349,19 @@ namespace LansaNo
           {
             MessageBox.Show("You cannot insert a filter for a measures dimension.", "PivotTable", MessageBoxButtons.OK, MessageBoxIcon.Error);
             return;
+          }
+
+          // Check if the filter range is empty
+          if (blankCells != filterRange.Cells.Count)
+          {
+            string rangeAsString = filterRange.get_Address(true, true, Excel.XlReferenceStyle.xlA1, true);
+            if (MessageBox.Show(String.Format("Do you want to overwrite the contents of {0}?", rangeAsString), "PivotTable", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.No)
+              return;
+            try
+            {
+              filterRange.ClearContents();
+            }
+            catch { }
           }
 
           // Turn screen updates off
@@ -415,8 +415,9 @@ namespace LansaNo
           rngCellStart.Interior.ColorIndex = 55;
         }
       }
-      catch (Exception)
+      catch (Exception ex)
       {
+        MessageBox.Show(ex.Message, "PivotTable", MessageBoxButtons.OK, MessageBoxIcon.Error);
       }
       finally
       {
