@@ -143,9 +143,11 @@ namespace LansaNo
 					
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
-				// Don't do anything here
+				// Report the error to the user
+				m_disableExcelEvents = false;
+				ShowErrorMessageBox(ex.Message, "PivotTable");
 			}
 		}
 
@@ -255,9 +257,11 @@ namespace LansaNo
 				RefreshReport(true);
 				return true;
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
-				// Don't do anything here
+				// Report the error to the user
+				m_disableExcelEvents = false;
+				ShowErrorMessageBox(ex.Message, "PivotTable");
 				return false;
 			}
 		}
@@ -523,7 +527,7 @@ namespace LansaNo
 			if (setting.RowsCount == 0 && setting.ColumnsCount == 0)
 			{
 				if ((currentRow >= rg.Row && currentRow <= rg.Row + 18 - 1 &&
-					currentColumn >= rg.Column && currentColumn <= rg.Column) &&
+					currentColumn >= rg.Column && currentColumn <= rg.Column + 3 - 1) &&
 					(((Excel._Worksheet)rg.Worksheet).Name == worksheet))
 				{
 					return true;
