@@ -245,11 +245,11 @@ namespace LansaNo
                     return;
                 }
             }
+            bool serverActive = false;
             try
             {
                 //------we have to remove camera references, because they disturb the server plugin,
                 //------becouse the name of the camera reference is changing
-                bool serverActive = false;
                 if (m_camaraReferencesAreDeleted == false)
                 {
                     serverActive = true;
@@ -263,18 +263,22 @@ namespace LansaNo
 
                 m_pivotTableRenderer.RemeberCellAddress();
                 m_pivotTableRenderer.RunAndDisplay(resetInternalMetrics);
-                if (serverActive)
-                {
-                    ResetCameraReferences();
-                }
 
                 if (m_undoStackPush)
                 {
                     pivotTableControl1.UndoStackPush();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Refresh Report", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                if (serverActive)
+                {
+                    ResetCameraReferences();
+                }
             }
         }
 
@@ -384,7 +388,7 @@ namespace LansaNo
                 }
                 else
                 {
-                    this.drillDownToolStripMenuItem.Enabled = true;
+                    this.drillDownToolStripMenuItem.Enabled = !microChart;
                 }
 
                 if (pivotTableControl1.Settings.HierachyWithoutCommonScale ==
@@ -759,19 +763,23 @@ namespace LansaNo
                                 }
 
                                 m_pivotTableRenderer.DisableAllExcelEvents();
-
-                                if (m_pivotTableRenderer.RezizeGrid2())
+                                try
                                 {
-                                    if (m_undoStackPush)
+                                    if (m_pivotTableRenderer.RezizeGrid2())
                                     {
-                                        pivotTableControl1.UndoStackPush();
+                                        if (m_undoStackPush)
+                                        {
+                                            pivotTableControl1.UndoStackPush();
+                                        }
                                     }
+
+                                    this.SaveWorkbookData();
                                 }
-
-                                this.SaveWorkbookData();
-
-                                m_pivotTableRenderer.EnableAllExcelEvents();
-                                ResetCameraReferences();
+                                finally
+                                {
+                                    m_pivotTableRenderer.EnableAllExcelEvents();
+                                    ResetCameraReferences();
+                                }
                             }
                         }
                         else
