@@ -267,7 +267,7 @@ namespace LansaNo
 				positions.Add(pos);
 
 				i++;
-				if ( i >= 100 )
+				if ( i > 100 )
 				{
 					exceed = true;
 					break;
@@ -275,7 +275,10 @@ namespace LansaNo
 			}
 
 			if ( exceed )
+			{
 				this.ShowErrorMessageBox("<span style='font-weight:bold;'>Exclude Members Error</span><br/>Too many members selected.<br/>You can only exclude up to 100 members.","Exclude Members Error");
+				return;
+			}
 
 			this.m_pivotTableRenderer.ExcludeMembers(positions);
 
@@ -332,7 +335,7 @@ namespace LansaNo
 				positions.Add(pos);
 
 				i++;
-				if ( i >= 100 )
+				if ( i > 100 )
 				{
 					exceed = true;
 					break;
@@ -340,7 +343,10 @@ namespace LansaNo
 			}
 
 			if ( exceed )
+			{
 				this.ShowErrorMessageBox("<span style='font-weight:bold;'>Keep Members Error</span><br/>Too many members selected.<br/>You can only keep up to 100 members.","Keep Members Error");
+				return;
+			}
 
 			this.m_pivotTableRenderer.KeepMembers(positions);
 
@@ -413,20 +419,21 @@ namespace LansaNo
 			pivotTableControl.Settings.GetHorizontalAxisSettings(ref axisSettings);
 			pivotTableControl.Settings.GetHorizontalAxisScaleSettings(ref axisScaleSettings,this.m_pivotTableRenderer.GetAxisMeasureOfActiveCell());
 
-			FormatAxisDialog formatAxisDialog = new FormatAxisDialog();
-
-			pivotTableControl.Settings.WriteGridLineSettingsToAxisSettings();
-			
-			formatAxisDialog.AxisSettings		 = axisSettings;
-			formatAxisDialog.AxisScaleSettings	 = axisScaleSettings;
-
-			if ( formatAxisDialog.ShowDialog() == DialogResult.OK )
+			using ( FormatAxisDialog formatAxisDialog = new FormatAxisDialog() )
 			{
-				axisSettings		= formatAxisDialog.AxisSettings;
-				axisScaleSettings	= formatAxisDialog.AxisScaleSettings;
+				pivotTableControl.Settings.WriteGridLineSettingsToAxisSettings();
+			
+				formatAxisDialog.AxisSettings		 = axisSettings;
+				formatAxisDialog.AxisScaleSettings	 = axisScaleSettings;
 
-				pivotTableControl.Settings.ReadGridLineSettingsFromAxisSettings();
-				CmdRefreshReport();
+				if ( formatAxisDialog.ShowDialog() == DialogResult.OK )
+				{
+					axisSettings		= formatAxisDialog.AxisSettings;
+					axisScaleSettings	= formatAxisDialog.AxisScaleSettings;
+
+					pivotTableControl.Settings.ReadGridLineSettingsFromAxisSettings();
+					CmdRefreshReport();
+				}
 			}
 		}
 
@@ -603,17 +610,22 @@ namespace LansaNo
 		{
 			CubeBrowserTaskPane cubeBrowserTaskPane	= (CubeBrowserTaskPane)adxExcelTaskPanesManager.Items[0].TaskPaneInstance;
 			OlapControls.PivotTableControl  pivotTableControl		= cubeBrowserTaskPane.OlapBrowserControl;
-
-			EditChartTableDialog editChartTableDialog = new EditChartTableDialog();
 			
 			AdomdConnection conn = null;
 			try
 			{
 				conn = OlapControls.PivotTableRenderer.GetConnectionFromName(this.m_activePivotTableSettings.ConnectionName,this.m_mdConnectionList);
 			}
-			catch(Exception)
-			{				
+			catch(Exception ex)
+			{
+				this.ShowErrorMessageBox("<span style='font-weight:bold;'>Edit Report Error</span><br/>" + ex.Message, "Edit Report Error");
 			}
+
+			if ( conn == null )
+				return false;
+
+			using ( EditChartTableDialog editChartTableDialog = new EditChartTableDialog() )
+			{
 
 			editChartTableDialog.Connection		 = OlapControls.MdSchemaBuilder.GetSaveConnection(conn);
 			editChartTableDialog.Settings		 = m_activePivotTableSettings;
@@ -648,6 +660,7 @@ namespace LansaNo
 			}
 			else
 				return false;
+			}
 			
 		}
 
@@ -716,8 +729,13 @@ namespace LansaNo
 		
 				this.ExcelApp.EnableEvents	= true;
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				m_disableExcelEvents = false;
+				m_pivotTableRenderer.RenderType = PivotTableRenderer.eRenderType.HTML;
+				this.ExcelApp.ScreenUpdating = true;
+				this.ExcelApp.EnableEvents	= true;
+				this.ShowErrorMessageBox("<span style='font-weight:bold;'>Formula Conversion Error</span><br/>" + ex.Message, "Formula Conversion Error");
 			}
 		}
 		
