@@ -83,6 +83,8 @@ namespace LansaNo
                 {
                     errorList.AddError(DatasetTransformation.ErrorMessage + "|Cube Builder|-1", "Correct the settings of the data datasource.");
                     this.ShowErrorList(errorList);
+                    ResetConnectionList();
+                    ResetPivotTableControlSettigs(tempPivotTableSettings, olapBrowserControl1);
                     return;
                 }
             }
@@ -90,6 +92,8 @@ namespace LansaNo
             {
                 errorList.AddError(e.Message + "|Cube Builder|-1", "Correct the settings of the data datasource.");
                 this.ShowErrorList(errorList);
+                ResetConnectionList();
+                ResetPivotTableControlSettigs(tempPivotTableSettings, olapBrowserControl1);
                 return;
             }
 
@@ -105,6 +109,8 @@ namespace LansaNo
 
             if (errorList.ErrorCount != 0)
             {
+                ResetConnectionList();
+                ResetPivotTableControlSettigs(tempPivotTableSettings, olapBrowserControl1);
                 return;
             }
 
@@ -129,10 +135,13 @@ namespace LansaNo
                     ShowErrorList(errorList);
                 }
 
+                ResetConnectionList();
+                ResetPivotTableControlSettigs(tempPivotTableSettings, olapBrowserControl1);
                 return;
             }
             #endregion TransformAnBuildCubeAsync
 
+            connectionName = string.Format(EMBEDDED_CUBE_PROJECT_CONN_NAME, m_embeddedCubeProjectListUniqueNames[selectedIndex]);
             if (newCubefile)
             {
                 int selectedIndex1 = this.GetSelectedProjectIndex();
@@ -469,8 +478,9 @@ namespace LansaNo
                     WriteWorkbookConnectionsToWorkbook(this.ExcelApp.ActiveWorkbook);
                     InsertPivotTableWizard(olapConnectDialog.MdConnection.Name);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, "MeldeTra Dimensions", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 }
             }
 
@@ -493,8 +503,9 @@ namespace LansaNo
                     WriteWorkbookConnectionsToWorkbook(this.ExcelApp.ActiveWorkbook);
                     InsertPivotTableWizard(olapConnectDialog.MdConnection.Name);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, "MeldeTra Dimensions", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 }
             }
 
