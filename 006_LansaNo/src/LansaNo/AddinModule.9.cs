@@ -123,6 +123,7 @@ namespace LansaNo
                 ResetPivotTableControlSettigs(newSettings, olapBrowserControl);
                 SetActivePivotTable();
             }
+            dialog.Dispose();
         }
 
         void CmdConnectionProperties()
@@ -178,6 +179,7 @@ namespace LansaNo
                 ResetPivotTableControlSettigs(settings, olapBrowserControl);
                 SetActivePivotTable();
             }
+            dialog.Dispose();
         }
 
         void CmdShowDrillDownIndicators()
@@ -221,11 +223,12 @@ namespace LansaNo
         {
             AboutForm frm = new AboutForm();
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         void CmdHelp()
         {
-            string fileName = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase), "Help\\MeldeTra Dimensions.chm");
+            string fileName = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath), "Help\\MeldeTra Dimensions.chm");
             Help.ShowHelp(null, fileName, "");
         }
 
@@ -460,6 +463,7 @@ namespace LansaNo
                 DpiX = graphics.DpiX;
                 DpiY = graphics.DpiY;
             }
+            f.Dispose();
 
             return ((DpiX == 96.0) && (DpiY == 96.0));
         }
@@ -551,7 +555,7 @@ namespace LansaNo
             string samplesLocation="";
             try 
             {
-                samplesLocation = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase), "Samples");
+                samplesLocation = Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath), "Samples");
             } 
             catch {} 
 
@@ -559,7 +563,7 @@ namespace LansaNo
             string tutorialsLocation="";
             try 
             {
-                tutorialsLocation = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase), "Tutorials");
+                tutorialsLocation = Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath), "Tutorials");
             }
             catch { }
             Application.DoEvents();
