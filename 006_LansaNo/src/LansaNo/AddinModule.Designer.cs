@@ -659,7 +659,7 @@ namespace LansaNo
 			this.adxRibbonButtonVisualTotalsOn.Caption = "Visual Totals &On";
 			this.adxRibbonButtonVisualTotalsOn.Description = "Include filtered items in totals";
 			this.adxRibbonButtonVisualTotalsOn.Id = "adxRibbonButton_394fd6b4e2ae41b3bf087b52882374d4";
-			this.adxRibbonButtonVisualTotalsOn.Image = 8;
+			this.adxRibbonButtonVisualTotalsOn.Image = 9;
 			this.adxRibbonButtonVisualTotalsOn.ImageList = this.imageListRibbonIconsLarge;
 			this.adxRibbonButtonVisualTotalsOn.ImageTransparentColor = System.Drawing.Color.Transparent;
 			this.adxRibbonButtonVisualTotalsOn.Ribbons = AddinExpress.MSO.ADXRibbons.adxrbExcel;
@@ -673,7 +673,7 @@ namespace LansaNo
 			this.adxRibbonButtonVisualTotalsOff.Caption = "Visual Totals O&ff";
 			this.adxRibbonButtonVisualTotalsOff.Description = "Dont include filtered items in totals";
 			this.adxRibbonButtonVisualTotalsOff.Id = "adxRibbonButton_272ba6754034422ea4be71044f172220";
-			this.adxRibbonButtonVisualTotalsOff.Image = 9;
+			this.adxRibbonButtonVisualTotalsOff.Image = 8;
 			this.adxRibbonButtonVisualTotalsOff.ImageList = this.imageListRibbonIconsLarge;
 			this.adxRibbonButtonVisualTotalsOff.ImageTransparentColor = System.Drawing.Color.Transparent;
 			this.adxRibbonButtonVisualTotalsOff.Ribbons = AddinExpress.MSO.ADXRibbons.adxrbExcel;
