@@ -124,7 +124,7 @@ namespace LansaNo
                     sb.Append(part);
                 }
                 string result = sb.ToString();
-                if (result.IndexOf(ID_QUOTE_GUID) > 0)
+                if (result.IndexOf(ID_QUOTE_GUID) >= 0)
                 {
                     result = result.Replace(ID_QUOTE_GUID, "\"");
                 }
@@ -149,7 +149,7 @@ namespace LansaNo
         {
             const int BLOCK_WIDTH = 8;
 
-            if (value.IndexOf(ID_QUOTE_SHORT) > 0)
+            if (value.IndexOf(ID_QUOTE_SHORT) >= 0)
             {
                 value = value.Replace("\"", ID_QUOTE_GUID);
             }
@@ -194,10 +194,12 @@ namespace LansaNo
         public static void DeleteLongName(Workbook workbook, string name)
         {
             Names namelist = workbook.Names;
+            string prefix = string.Concat(GUID_LONG_NAMES, "_", name, "_");
             for (int n = namelist.Count - 1; n >= 0; n--)
             {
                 Name item = namelist.Item(n + 1);
-                if (item.Name.StartsWith(string.Concat(GUID_LONG_NAMES, "_", name)))
+                if (item.Name.StartsWith(prefix) && item.Name.Length > prefix.Length
+                    && (item.Name.Substring(prefix.Length) == "Count" || item.Name.Substring(prefix.Length).All(char.IsDigit)))
                 {
                     item.Delete();
                 }
