@@ -32,8 +32,9 @@ namespace LansaNo.Installer
 			{
 				string path = Context.Parameters["targetdir"].ToString();
 
-				SetSecurity(path + @"\Samples", "Users");
-				SetSecurity(path + @"\Datasources", "Users");
+				string users = new System.Security.Principal.SecurityIdentifier(System.Security.Principal.WellKnownSidType.BuiltinUsersSid, null).Translate(typeof(System.Security.Principal.NTAccount)).ToString();
+				SetSecurity(path + @"\Samples", users);
+				SetSecurity(path + @"\Datasources", users);
 			} catch {}
 
 		}
