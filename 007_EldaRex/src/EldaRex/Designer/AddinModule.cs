@@ -214,6 +214,7 @@ namespace EldaRex.Designer
             oFrmRepositoryAdmin.ShowDialog();
             _password = oFrmRepositoryAdmin.Password;
             _userName = oFrmRepositoryAdmin.UserName;
+            oFrmRepositoryAdmin.Dispose();
 
         }
 
