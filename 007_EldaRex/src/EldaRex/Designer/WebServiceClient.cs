@@ -236,6 +236,11 @@ namespace EldaRex.Designer
 						{
 							if (ex.Message.Contains("401") || ex.Message.Contains("FX"))
 								errorMessage = "User not authenticated.";
+							else
+							{
+								errorMessage = ex.Message;
+								break;
+							}
 
 							if (!viewCredentialsDialog) // No use to make the dialog anymore if there is no need for authentication anyway
 							{
