@@ -101,10 +101,10 @@ namespace BraneTiaUI
 
 			if(BorderStyle == BorderStyle.None)
 			{
-				e.Graphics.DrawRectangle(new Pen(											   
-					Color.FromArgb(127, 157, 185)),
-					new Rectangle(e.ClipRectangle.X, e.ClipRectangle.Y, 
-					e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1));
+				using(Pen borderPen = new Pen(Color.FromArgb(127, 157, 185)))
+					e.Graphics.DrawRectangle(borderPen,
+					new Rectangle(ClientRectangle.X, ClientRectangle.Y, 
+					ClientRectangle.Width - 1, ClientRectangle.Height - 1));
 			}
 
 			if(this.value_)
@@ -113,12 +113,12 @@ namespace BraneTiaUI
 				// of the control.
 				if(this.BorderStyle == BorderStyle.None)
 					e.Graphics.DrawRectangle(penBorder_, 
-						new Rectangle(e.ClipRectangle.X + 3, e.ClipRectangle.Y + 3, 
-						e.ClipRectangle.Width - 6, e.ClipRectangle.Height - 6));
+						new Rectangle(ClientRectangle.X + 3, ClientRectangle.Y + 3, 
+						ClientRectangle.Width - 6, ClientRectangle.Height - 6));
 				else
 					e.Graphics.DrawRectangle(penBorder_,
-						new Rectangle(e.ClipRectangle.X + 2, e.ClipRectangle.Y + 2, 
-						e.ClipRectangle.Width - 4, e.ClipRectangle.Height - 4));
+						new Rectangle(ClientRectangle.X + 2, ClientRectangle.Y + 2, 
+						ClientRectangle.Width - 4, ClientRectangle.Height - 4));
 				
 
 			}
