@@ -35,7 +35,7 @@ namespace CubeBuilder
             //Loop through them deleting each
             foreach (string dir in tempDirs)
             {
-                try { Directory.Delete(dir); }
+                try { Directory.Delete(dir, true); }
                 catch { }
             }
 
@@ -89,7 +89,7 @@ namespace CubeBuilder
                         webCV.Encoding = Encoding.UTF8;
 
                         string csv = webCV.DownloadString(mURL + (preview ? "&Preview=true" : ""));
-                        if (!Char.IsLetterOrDigit(csv[0]))
+                        if (!Char.IsLetterOrDigit(csv[0]) && csv[0] != '_' && csv[0] != '"' && csv[0] != '\'')
                             csv = csv.Substring(3);  // Header comes back with 3 extra bytes in front
 
                         int iLast = csv.IndexOf('\n');
