@@ -419,6 +419,7 @@ namespace OlapControls
             {
                 SendMessage(Handle, WM_SETREDRAW, 0, IntPtr.Zero);
                 eventMask = SendMessage(Handle, EM_GETEVENTMASK, 0, IntPtr.Zero);
+                SendMessage(Handle, EM_SETEVENTMASK, 0, IntPtr.Zero);
                 //Save current selection and any other form settings
                 int curSelectStart = SelectionStart;
                 int curSelectLen = SelectionLength;
