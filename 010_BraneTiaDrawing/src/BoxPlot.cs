@@ -216,13 +216,15 @@ namespace BraneTia.Drawing
             if (this.BoxPlotType != BoxPlotType.Box)
             {
                 float barwidth = PlotAreaHeight / 12f;
-                g.FillRectangle(new SolidBrush(lwhiskercolor), bottom, PlotAreaHeight / 2f - barwidth, (top - bottom), 2 * barwidth);
+                using (SolidBrush whiskerBrush = new SolidBrush(lwhiskercolor))
+                    g.FillRectangle(whiskerBrush, bottom, PlotAreaHeight / 2f - barwidth, (top - bottom), 2 * barwidth);
             }
 
             if (this.BoxPlotType != BoxPlotType.Whisker)
             {
                 float boxmargin = (float)Math.Max(1, Math.Round(PlotAreaHeight / 20f));
-                g.FillRectangle(new SolidBrush(lboxcolor), bottom_box, boxmargin, top_box - bottom_box, PlotAreaHeight - (2 * boxmargin + 1));
+                using (SolidBrush boxBrush = new SolidBrush(lboxcolor))
+                    g.FillRectangle(boxBrush, bottom_box, boxmargin, top_box - bottom_box, PlotAreaHeight - (2 * boxmargin + 1));
             }
 
             if (this.BoxPlotType != BoxPlotType.BoxAndWhisker)
@@ -231,11 +233,13 @@ namespace BraneTia.Drawing
                 float centermarkmargin = (float)Math.Max(3, Math.Round(PlotAreaHeight / 10f));
                 if (this.CenterMarkType != CenterMarkType.Circle)
                 {
-                    g.FillRectangle(new SolidBrush(this.CenterMarkColor), widthCength - offset, centermarkmargin, offset * 2, PlotAreaHeight - (2 * centermarkmargin + 1));
+                    using (SolidBrush markBrush = new SolidBrush(this.CenterMarkColor))
+                        g.FillRectangle(markBrush, widthCength - offset, centermarkmargin, offset * 2, PlotAreaHeight - (2 * centermarkmargin + 1));
                 }
                 else
                 {
-                    g.FillEllipse(new SolidBrush(this.CenterMarkColor), widthCength - centermarkmargin, PlotAreaHeight / 2f - centermarkmargin, 2 * centermarkmargin, 2 * centermarkmargin);
+                    using (SolidBrush markBrush = new SolidBrush(this.CenterMarkColor))
+                        g.FillEllipse(markBrush, widthCength - centermarkmargin, PlotAreaHeight / 2f - centermarkmargin, 2 * centermarkmargin, 2 * centermarkmargin);
                 }
             }
         }
