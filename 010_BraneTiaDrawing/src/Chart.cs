@@ -78,7 +78,7 @@ namespace BraneTia.Drawing
         public bool AutoSize
         {
             get { return autoSize_; }
-            set { autoSize_ = value; if (autoSize_) { Width = Width; Height = Height; } }
+            set { autoSize_ = value; if (autoSize_) { Width = (FixedPlotAreaWidth > 0 && AutoSize) ? PlotAreaWidth + PlotAreaPadding.Left + PlotAreaPadding.Right : width_; Height = Height; } }
         }
 
         public virtual float ReferenceFontSize
@@ -148,7 +148,7 @@ namespace BraneTia.Drawing
             set
             {
                 plotAreaPadding_ = value;
-                Width = Width;
+                Width = (FixedPlotAreaWidth > 0 && AutoSize) ? PlotAreaWidth + PlotAreaPadding.Left + PlotAreaPadding.Right : width_;
                 Height = Height;
             }
         }
@@ -220,14 +220,18 @@ namespace BraneTia.Drawing
                     }
                     try
                     {
-                        measuredWidth = graphics.MeasureString(labelText, new Font(DataLabelFontName, DataLabelFontSize)).Width;
+                        using (Font labelFont = new Font(DataLabelFontName, DataLabelFontSize)) measuredWidth = graphics.MeasureString(labelText, labelFont).Width;
                     }
                     catch
                     {
                         measuredWidth = 0;
                     }
+                    graphics.Dispose();
+                    fromImage.Dispose();
                     return measuredWidth;
                 }
+                graphics.Dispose();
+                fromImage.Dispose();
             }
             return 0;
         }
@@ -444,13 +448,13 @@ namespace BraneTia.Drawing
                             if (i > zeroIndex_ + 1)
                             {
                                 pixelColor = Colors[(secondColorIndex % Colors.Count)];
-                                g.FillRectangle(new SolidBrush(pixelColor), (float)(previousPixel + labelWidth), 0, barWidth, PlotAreaHeight);
+                                using (SolidBrush barBrush = new SolidBrush(pixelColor)) g.FillRectangle(barBrush, (float)(previousPixel + labelWidth), 0, barWidth, PlotAreaHeight);
                                 secondColorIndex += 1;
                             }
                             else
                             {
                                 pixelColor = Colors[(firstColorIndex % Colors.Count)];
-                                g.FillRectangle(new SolidBrush(pixelColor), (float)(previousPixel + labelWidth), 0, barWidth, PlotAreaHeight);
+                                using (SolidBrush barBrush = new SolidBrush(pixelColor)) g.FillRectangle(barBrush, (float)(previousPixel + labelWidth), 0, barWidth, PlotAreaHeight);
                                 firstColorIndex -= 1;
 
                             }
@@ -587,7 +591,7 @@ namespace BraneTia.Drawing
             set { ValueRanges = value; }
        }
 
-        public void Draw(Graphics g)
+        public override void Draw(Graphics g)
         {
             IsStacked = true;
             base.Draw(g);
@@ -803,11 +807,11 @@ namespace BraneTia.Drawing
                 {
                     if (maxY > 0 && minY > 0 && !Min.HasValue)
                     {
-                        YMin = 0;
+                        minY = 0;
                     }
                     if (maxY < 0 && minY < 0 && !Min.HasValue)
                     {
-                        YMax = 0;
+                        maxY = 0;
                     }
                 }
                 if(Max.HasValue)
