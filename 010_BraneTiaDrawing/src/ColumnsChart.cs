@@ -132,7 +132,7 @@ namespace BraneTia.Drawing
 
         public override void CalculateWidth()
         {
-            if (FixedPlotAreaHeight > 0 && ReferenceFontSize > 0)
+            if (FixedPlotAreaHeight > 0 && ReferenceFontSize > 0 && values_ != null)
             {
                 FixedPlotAreaWidth = (CharWidth * CharsPerColumnAndGap()) * (float)values_.Length;
             }
@@ -326,11 +326,16 @@ namespace BraneTia.Drawing
                     float wHeight = Math.Max(tmpY - (float)Math.Ceiling(zero), 1);
                     g.FillRectangle(myBrush, wColumnStartingAtX, (float)Math.Ceiling(zero), wWidth, wHeight);
                 }
+                if (myBrush != brush) myBrush.Dispose();
             }
+            brush.Dispose();
 
             if (referenceValueColor_ != System.Drawing.Color.Empty && referenceValue_.Length == 1)
             {
-                g.DrawLine(new Pen(referenceValueColor_, PlotAreaHeight / 50f), 0f, YToDevice((float)referenceValue_[0]), ((float)Values.Length) * wColumnAndGap - CharWidth, YToDevice((float)referenceValue_[0]));
+                using (Pen referencePen = new Pen(referenceValueColor_, PlotAreaHeight / 50f))
+                {
+                    g.DrawLine(referencePen, 0f, YToDevice((float)referenceValue_[0]), ((float)Values.Length) * wColumnAndGap - CharWidth, YToDevice((float)referenceValue_[0]));
+                }
             }
         }
 
