@@ -188,7 +188,7 @@ namespace BraneTia.Drawing
             }
             else
             {
-                iconCode = icons[4].ToString();
+                iconCode = (icons[4] ?? "").ToString();
                 if (colors[4] != -1)
                 {
                     colorIndex = 4;
@@ -308,6 +308,7 @@ namespace BraneTia.Drawing
                         Pen pen = new Pen(brush, this.PlotAreaHeight / 6f);
                         g.DrawLine(pen, borderPercentage / 2f, borderPercentage / 2f, wPlotAreaWidth - (borderPercentage / 2f), wPlotAreaHeight);
                         g.DrawLine(pen, (wPlotAreaWidth - (borderPercentage / 2f)), borderPercentage / 2f, borderPercentage / 2f, wPlotAreaHeight);
+                        pen.Dispose();
                         break;
                     }
                 case "Checkmark":
@@ -315,6 +316,7 @@ namespace BraneTia.Drawing
                         Pen pen = new Pen(brush, this.PlotAreaHeight / 6f);
                         g.DrawLine(pen, borderPercentage / 2f, wPlotAreaHeight * 0.6f, wPlotAreaWidth / 3f, wPlotAreaHeight);
                         g.DrawLine(pen, wPlotAreaWidth / 3f, wPlotAreaHeight, wPlotAreaWidth, 0);
+                        pen.Dispose();
 
                         break;
                     }
@@ -329,6 +331,7 @@ namespace BraneTia.Drawing
                     }
 
             }
+            brush.Dispose();
         }
 
         public enum OperatorType
