@@ -145,12 +145,18 @@ namespace BraneTia.Drawing
 				for (int index = ValueRanges.Length-1; index>0;index--)
 				{
 					double sweep = 360f/XMax*ValueRanges[index] ;
-					g.FillPie(new SolidBrush(Colors[(index-1)%Colors.Count]), 0, 0, PlotAreaWidth-1, PlotAreaHeight-1, -90, (float)sweep);
+					using(SolidBrush brush = new SolidBrush(Colors[(index-1)%Colors.Count]))
+					{
+						g.FillPie(brush, 0, 0, PlotAreaWidth-1, PlotAreaHeight-1, -90, (float)sweep);
+					}
 				}
 			}
 			if(monochrome_)
 			{
-				g.DrawPie(new Pen(Colors[0%Colors.Count]), 0, 0, PlotAreaWidth-1, PlotAreaHeight-1, -90,  360f);
+				using(Pen pen = new Pen(Colors[0%Colors.Count]))
+				{
+					g.DrawPie(pen, 0, 0, PlotAreaWidth-1, PlotAreaHeight-1, -90,  360f);
+				}
 			}
 		}
 	}
