@@ -128,7 +128,7 @@ namespace BraneTia
 					{
 						annual = 0;
 
-						if (i == sampledLength - 1 && (-scaleFactor_) * i > sampledLength)
+						if (i == sampledLength - 1 && (-scaleFactor_) * (i + 1) > unscaledValues.GetUpperBound(0) + 1)
 						{
 							indexCount = (unscaledValues.GetUpperBound(0) - (-scaleFactor_) * i) + 1;
 						}
@@ -238,7 +238,7 @@ namespace BraneTia
 					for (i = 0; i < sampledLength; i++)
 					{
 						annual = 0;
-						if (i == sampledLength - 1 && (-scaleFactor_) * i > sampledLength)
+						if (i == sampledLength - 1 && (-scaleFactor_) * (i + 1) > unscaledValues.GetUpperBound(0) + 1)
 						{
 							indexCount = (unscaledValues.GetUpperBound(0) - (-scaleFactor_) * i) + 1;
 						}
@@ -609,6 +609,10 @@ namespace BraneTia
 
 		private double[] lowerBoundNormalBandRange_ = new double[1];
 		private double[] upperBoundNormalBandRange_ = new double[1];
+		private double[] lowerBoundDeviationFactors_ = null;
+		private double[] upperBoundDeviationFactors_ = null;
+		private double[] lowerBoundFromDeviation_ = null;
+		private double[] upperBoundFromDeviation_ = null;
 		private string normalBandRangeString_ = "";
 		
 		private string axisString_ = "";
@@ -887,7 +891,7 @@ namespace BraneTia
 		public override bool PopulateValuesFromString(string valueList, char separator)
 		{
 			string[] tempStrings = valueList.Split(separator);
-			if (tempStrings.Rank == 0)
+			if (valueList.Length == 0)
 			{
 				nullableValues_ = null;
 				return false;
@@ -1164,8 +1168,18 @@ namespace BraneTia
 					}
 					double average = Stat.Average(values2);
 					double standardDeviation = Stat.StandardDeviation(values2);
-					lowerBoundNormalBandRange_[0] = average - (lowerBoundNormalBandRange_[0] * standardDeviation);
-					upperBoundNormalBandRange_[0] = average + (upperBoundNormalBandRange_[0] * standardDeviation);
+					if (lowerBoundNormalBandRange_ != lowerBoundFromDeviation_)
+					{
+						lowerBoundDeviationFactors_ = lowerBoundNormalBandRange_;
+					}
+					if (upperBoundNormalBandRange_ != upperBoundFromDeviation_)
+					{
+						upperBoundDeviationFactors_ = upperBoundNormalBandRange_;
+					}
+					lowerBoundFromDeviation_ = new double[] { average - (lowerBoundDeviationFactors_[0] * standardDeviation) };
+					upperBoundFromDeviation_ = new double[] { average + (upperBoundDeviationFactors_[0] * standardDeviation) };
+					lowerBoundNormalBandRange_ = lowerBoundFromDeviation_;
+					upperBoundNormalBandRange_ = upperBoundFromDeviation_;
 				}
 			}
 			if (referenceValue_.GetUpperBound(0) == 0 ||
@@ -1191,16 +1205,16 @@ namespace BraneTia
 				CalculateMetrics(values1);
 			}
 			CalculateAxis();
-			if (hasReferenceArray)
-			{
-				ScaleValues(ref referenceValue_, true);
-			}
-			ScaleValues(ref values_, true);
-			ScaleNullableValues(ref nullableValues, true, ref firstNotMissingElement, ref lastNotMissingElement);
 			if (nullableValues != null)
 			{
 				nullableValues_ = (System.Nullable<double>[])nullableValues.Clone();
 			}
+			ScaleValues(ref values_, true);
+			if (hasReferenceArray)
+			{
+				ScaleValues(ref referenceValue_, true);
+			}
+			ScaleNullableValues(ref nullableValues, true, ref firstNotMissingElement, ref lastNotMissingElement);
 
 			CalculateMetrics(values_);
 			if (hasBoundArray)
