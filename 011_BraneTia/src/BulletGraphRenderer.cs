@@ -282,7 +282,7 @@ namespace BraneTia
 		public double[] QualitativeRanges
 		{
 			get { return qualitativeRanges_; }
-			set { qualitativeRanges_=value; }
+			set { qualitativeRangesInput_=value; qualitativeRanges_=value; }
 		}
 
 		public double ReferenceValue
@@ -342,7 +342,7 @@ namespace BraneTia
 		public int [] Colors
 		{
 			get	{	return colors;	}
-			set	{	colors=value;	}
+			set	{	colors=value; colorsInput_=null;	}
 		}
 
 		public double Width
@@ -360,13 +360,13 @@ namespace BraneTia
 		public double Min
 		{
 			get { return min_; }
-			set { min_=value; }
+			set { min_=value; autoMinMax_=false; }
 		}
 
 		public double Max
 		{
 			get { return max_; }
-			set { max_=value; }
+			set { max_=value; autoMinMax_=false; }
 		}
 
 		public bool Stacked100Percent
@@ -381,6 +381,7 @@ namespace BraneTia
 		private int referenceValueColor_=-1;
 		private int referenceValue2Color_=-1;
 		private int[] colors=new int[8];
+		private int[] colorsInput_;
 		private double totalSegmentWidth;
 		private int currentSegmentOffset;
 
@@ -388,6 +389,8 @@ namespace BraneTia
 
 		public double widthRelative_=1;
 		private double[] qualitativeRanges_;
+		private double[] qualitativeRangesInput_;
+		private bool autoMinMax_;
 		private double[] qualitativeRangesScaled_;
 		private double min_;
 		private double max_;
@@ -406,7 +409,10 @@ namespace BraneTia
 
 		private void SetRangeOrder()
 		{
-			int[] originalOrder =(int[])Colors.Clone();
+			if(colorsInput_==null)
+				colorsInput_=(int[])Colors.Clone();
+			int[] originalOrder =colorsInput_;
+			colors=(int[])colorsInput_.Clone();
 			if(rangeOrder_!=1)
 			{
 				if(qualitativeRanges_.GetUpperBound(0)==1)//only 2 ranges
@@ -442,11 +448,13 @@ namespace BraneTia
 
 		private void CalculateMetrics()
 		{
+			qualitativeRanges_=new double[qualitativeRangesInput_.Length];
 			for(int i=0;i!=qualitativeRanges_.GetUpperBound(0)+1;i++)
-				qualitativeRanges_[i]=QualitativeRanges[i];
+				qualitativeRanges_[i]=qualitativeRangesInput_[i];
 
-			if(min_==max_ || Stacked100Percent)
+			if(min_==max_ || autoMinMax_ || Stacked100Percent)
 			{
+				autoMinMax_=true;
 				min_=(double)qualitativeRanges_[0];
 				max_=(double)qualitativeRanges_[0];
 				sum_=0;
