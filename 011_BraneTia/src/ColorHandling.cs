@@ -58,7 +58,7 @@ namespace BraneTia
             {
                 if (colorInt == excelPalette_[i])
                 {
-                    return colorInt;
+                    return colorInt + 100;
                 }
             }
 
