@@ -39,8 +39,10 @@ namespace BraneTia
         private double[] qualitativeRangesScaled_;
 
         private double min_;
+        private double userMin_;
         private bool hasMin_;
         private double max_;
+        private double userMax_;
         private bool hasMax_;
         private double sum_;
         private double low_;
@@ -139,13 +141,13 @@ namespace BraneTia
         public double Min
         {
             get { return min_; }
-            set { min_ = value; }
+            set { min_ = value; userMin_ = value; }
         }
 
         public double Max
         {
             get { return max_; }
-            set { max_ = value; }
+            set { max_ = value; userMax_ = value; }
         }
 
         public bool Stacked100Percent
@@ -485,6 +487,9 @@ namespace BraneTia
             }
 
             double totalValue = GetSum(this.QualitativeRanges);
+            min_ = userMin_;
+            max_ = userMax_;
+            isSegmentDrawn = false;
             
             this.QualitativeRanges = PrepareValues(this.QualitativeRanges);
             qualitativeRangesScaled_ = new double[this.qualitativeRanges_.GetUpperBound(0)];
