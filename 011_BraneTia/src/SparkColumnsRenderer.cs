@@ -447,12 +447,13 @@ namespace BraneTia
 
 			if (values != null)
 			{
-				this.values_ = values;
+				this.values_ = (double[])values.Clone();
 			}
 
 			rawValues_ = (double[])this.values_.Clone();
 
 			this.stringBuilder = new System.Text.StringBuilder();
+			this.hasReferenceArray = true;
 			if (!(referenceValue_.GetUpperBound(0) != 0 && referenceValue_.GetUpperBound(0) == this.values_.GetUpperBound(0)))
 			{
 				this.hasReferenceArray = false;
