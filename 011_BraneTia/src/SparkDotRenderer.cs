@@ -351,7 +351,7 @@ namespace BraneTia
                     break;
                 }
             }
-            if (minValue != double.NaN)
+            if (!double.IsNaN(minValue) && !double.IsNaN(maxValue))
             {
                 if (minValue < 0 && maxValue <= 0)
                 {
@@ -411,20 +411,17 @@ namespace BraneTia
             int rightDotCode = Code_Dot_Right;
             int chartSize = (int)(width_ * 0.825 * 14);
 
-            List<SparkDotRenderer.IndexedValue> valueList = CalculateMetrics(nullableValues, out min_, out max_);
+            List<SparkDotRenderer.IndexedValue> valueList = CalculateMetrics(nullableValues_, out min_, out max_);
 
             bool completed = false;
             bool adjust = false;
             int prevPos = 0;
-            fullCircles_ = false;
             if (fullCircles_)
             {
-                double extra = (upperBoundaryGap + 1) / ((chartSize) / (max_ - min_)) + min_;
+                double extra = (upperBoundaryGap + 1) / ((chartSize) / (max_ - min_));
                 min_ -= extra;
                 max_ += extra;
             }
-
-            lineType_ = LineType.Grid;
 
             double minVal;
             double maxVal;
