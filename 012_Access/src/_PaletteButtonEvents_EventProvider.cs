@@ -970,10 +970,31 @@ namespace Access {
         }
 
         /// <summary>
-        /// Only suppresses finalization; disconnection happens through the remove methods when the
-        /// last helper is detached.
+        /// Unadvises every helper still listed, releases the connection point and suppresses
+        /// finalization.
         /// </summary>
         public void Dispose() {
+            Monitor.Enter(this);
+
+            try {
+                if (this.m_ConnectionPoint != null) {
+                    int count = this.m_aEventSinkHelpers.Count;
+
+                    for (int i = 0; (i < count); i += 1) {
+                        Access._PaletteButtonEvents_SinkHelper helper = ((Access._PaletteButtonEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
+                        this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+
+                    this.m_aEventSinkHelpers.Clear();
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            finally {
+                Monitor.Exit(this);
+            }
+
             GC.SuppressFinalize(this);
         }
 
