@@ -25,7 +25,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			{
 				this.theLevels = theLevels;
 				this.location = -1;
-				this.count = theLevels.Count;
+				this.count = LEVELCOUNT;
 			}
 
 			#region IEnumerator Members
@@ -34,7 +34,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			{
 				for(location=location+1;location < count;location++)
 				{
-					if (theLevels[location] != null)
+					if (theLevels.item(location) != null)
 						return true;
 				}
 
@@ -54,7 +54,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			public void Reset()
 			{
 				location = -1;
-				count = theLevels.Count;
+				count = LEVELCOUNT;
 			}
 
 			#endregion
@@ -218,9 +218,11 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// </summary>
 		void ICollection.CopyTo(Array array, int index)
 		{
-			for(int i = 0; i < this.Count; i++)
+			int j = index;
+			for(int i = 0; i < LEVELCOUNT; i++)
 			{
-				array.SetValue(this[i], i);
+				if (levels[i] != null)
+					array.SetValue(levels[i], j++);
 			}
 		}
 
@@ -269,7 +271,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 					return c;
 				}
 			}
-			return 0;
+			return -1;
 		}
 
 		void IList.Insert(int index, object value)
