@@ -697,6 +697,13 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			NodeCollapse = "";
 			NodeExpand = "";
 			DemandLoad = "";
+			DragStart = "";
+			Drag = "";
+			Drop = "";
+			DragEnd = "";
+			DragEnter = "";
+			DragLeave = "";
+			DragOver = "";
 		}
 
 		/// <summary>
@@ -722,6 +729,13 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			NodeCollapse = passin.NodeCollapse;
 			NodeExpand = passin.NodeExpand;
 			DemandLoad = passin.DemandLoad;
+			DragStart = passin.DragStart;
+			Drag = passin.Drag;
+			Drop = passin.Drop;
+			DragEnd = passin.DragEnd;
+			DragEnter = passin.DragEnter;
+			DragLeave = passin.DragLeave;
+			DragOver = passin.DragOver;
 			return passin;
 		}
 
@@ -802,6 +816,34 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			if(passin.DemandLoad!=null)
 			{
                 DemandLoad = passin.DemandLoad;
+			}
+			if(passin.DragStart!=null)
+			{
+                DragStart = passin.DragStart;
+			}
+			if(passin.Drag!=null)
+			{
+                Drag = passin.Drag;
+			}
+			if(passin.Drop!=null)
+			{
+                Drop = passin.Drop;
+			}
+			if(passin.DragEnd!=null)
+			{
+                DragEnd = passin.DragEnd;
+			}
+			if(passin.DragEnter!=null)
+			{
+                DragEnter = passin.DragEnter;
+			}
+			if(passin.DragLeave!=null)
+			{
+                DragLeave = passin.DragLeave;
+			}
+			if(passin.DragOver!=null)
+			{
+                DragOver = passin.DragOver;
 			}
 			return passin;
 		}
