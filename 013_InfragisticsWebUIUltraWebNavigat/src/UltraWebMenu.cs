@@ -578,6 +578,11 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			return false;
 		}
 
+		private bool ShouldSerializeLeafItemImageUrl()
+		{
+			return false;
+		}
+
 		[LocalizedDescription("LD_ParentItemImageUrl")]
 		[Browsable(false)]
 		[DefaultValue("")]
@@ -1777,7 +1782,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			{
 				int index = System.Convert.ToInt16(pieces[i]) - 1;
 
-				if (index < 0 || index > items.Count)
+				if (index < 0 || index >= items.Count)
 					return null;
  
 				item = (Item)items[index];
@@ -1803,7 +1808,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			{
 				int index = System.Convert.ToInt16(pieces[i]) - 1;
 
-				if (index < 0 || index > items.Count)
+				if (index < 0 || index >= items.Count)
 					return null;
  
 				item = (Item)items[index];
@@ -1974,17 +1979,25 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			{
 				XmlTextReader xmlReader = new XmlTextReader(fullPath);
 				xmlReader.XmlResolver = null;
-				count = ReadXmlText(xmlReader, bReadData, bReadStyles);
-				xmlReader.Close();
+				try
+				{
+					count = ReadXmlText(xmlReader, bReadData, bReadStyles);
+				}
+				finally
+				{
+					xmlReader.Close();
+				}
 			}
 			catch (Exception exp)
 			{
 				if (this.Page.Site == null || !this.Page.Site.DesignMode)
 					throw exp;
 			}
-
-			if (currentDir.Length > 0)
-				Directory.SetCurrentDirectory(currentDir);
+			finally
+			{
+				if (currentDir.Length > 0)
+					Directory.SetCurrentDirectory(currentDir);
+			}
 
 			return count;
 		}
@@ -2012,10 +2025,15 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			String currentDir = Directory.GetCurrentDirectory();
 			Directory.SetCurrentDirectory(rootDir);
  
-			XmlRead tranform = new XmlRead();
-			tranform.TransformXmlDocIn(xslFile, dataUrl, rp.projectProps, rp);
-
-			Directory.SetCurrentDirectory(currentDir);
+			try
+			{
+				XmlRead tranform = new XmlRead();
+				tranform.TransformXmlDocIn(xslFile, dataUrl, rp.projectProps, rp);
+			}
+			finally
+			{
+				Directory.SetCurrentDirectory(currentDir);
+			}
 		}
 		#endregion
 
@@ -2380,7 +2398,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			object baseStyleState = ((IStateManager)rp).SaveViewState();
 			object dataState = ((IStateManager)this.DataBindings).SaveViewState();
 
-			if (baseState != null || baseStyleState != null)
+			if (baseState != null || baseStyleState != null || dataState != null)
 			{
 				object[] myState = new object[3];
 				myState[0] = baseState;
