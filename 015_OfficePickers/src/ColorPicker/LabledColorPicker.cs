@@ -361,14 +361,17 @@ namespace OfficePickers.ColorPicker
 				// SelectionAndHoverBorderColor. Hovered but not selected: filled with
 				// HoverFillColor.
 				if (ExtensionButtonSelected)
-					e.Graphics.FillRectangle(new SolidBrush(this.SelectionFillColor), buttonRect_);
+					using (SolidBrush brush = new SolidBrush(this.SelectionFillColor))
+						e.Graphics.FillRectangle(brush, buttonRect_);
 				e.Graphics.DrawRectangle(Pens.DarkGray, buttonRect_.Left,
 					buttonRect_.Top, buttonRect_.Width, buttonRect_.Height);
 				if (extensionButtonHotTrack_ || ExtensionButtonSelected)
-					e.Graphics.DrawRectangle(new Pen(SelectionAndHoverBorderColor), buttonRect_);
+					using (Pen pen = new Pen(SelectionAndHoverBorderColor))
+						e.Graphics.DrawRectangle(pen, buttonRect_);
 				if (extensionButtonHotTrack_ && !ExtensionButtonSelected)
-					e.Graphics.FillRectangle(new SolidBrush(this.HoverFillColor), buttonRect_.Left,
-						buttonRect_.Top, buttonRect_.Width, buttonRect_.Height);
+					using (SolidBrush brush = new SolidBrush(this.HoverFillColor))
+						e.Graphics.FillRectangle(brush, buttonRect_.Left,
+							buttonRect_.Top, buttonRect_.Width, buttonRect_.Height);
 			}
 
 			if (extensionButtonStyle_ ==  ExtensionButtonStyleType.Label)
@@ -396,6 +399,7 @@ namespace OfficePickers.ColorPicker
 				r.Height  = r.Height  * e.Graphics.DpiX / 96;
 
 				e.Graphics.DrawString(extensionButtonText_,Font,Brushes.Black, r, format);
+				format.Dispose();
 				e.Graphics.ScaleTransform(e.Graphics.DpiX / 96, e.Graphics.DpiX / 96);
 
 			}
@@ -449,7 +453,8 @@ namespace OfficePickers.ColorPicker
 					float posY = pos.Y * e.Graphics.DpiX / 96 ;
 					if (e.Graphics.DpiX > 96)
 						posX += 4;
-					e.Graphics.DrawString(label.text_, this.Font, new SolidBrush(ForeColor), posX,posY);
+					using (SolidBrush brush = new SolidBrush(ForeColor))
+						e.Graphics.DrawString(label.text_, this.Font, brush, posX,posY);
 					e.Graphics.ScaleTransform(e.Graphics.DpiX / 96, e.Graphics.DpiX / 96);
 				}
 			}
@@ -474,14 +479,17 @@ namespace OfficePickers.ColorPicker
 
 		private void LabledColorPicker_MouseMove(object sender, MouseEventArgs e)
 		{
-			// Hover is cleared on every move, but a repaint happens only while the pointer is
-			// inside the strip. Leaving the strip is repainted by MouseLeave.
+			// Hover is cleared on every move; a repaint happens while the pointer is inside the
+			// strip or when it has just left it.
+			bool wasHotTrack = extensionButtonHotTrack_;
 			extensionButtonHotTrack_ = false;
 			if (buttonRect_.Contains(e.Location))
 			{
 				extensionButtonHotTrack_ = true;
 				Refresh();
 			}
+			else if (wasHotTrack)
+				Refresh();
 
 		}
 
@@ -529,11 +537,11 @@ namespace OfficePickers.ColorPicker
 			if (ExtensionButtonStyle == ExtensionButtonStyleType.Button)
 				if (buttonRect_.Contains(e.Location))
 				{
-					OnButtonSelectionChanged(EventArgs.Empty);
 					// Setting _currentSelected to -1 before ExtensionButtonSelected makes the
 					// strip, not a grid cell, the current selection.
 					_currentSelected = -1;
 					ExtensionButtonSelected = true;
+					OnButtonSelectionChanged(EventArgs.Empty);
 					Refresh();
 				}
 			return ExtensionButtonSelected;
