@@ -53,11 +53,10 @@ namespace OfficePickers.Util
 
         protected override void OnPaintBackground(System.Windows.Forms.PaintEventArgs pevent)
         {
-            // The gradient is fitted to ClipRectangle, not to the whole client area, so when only
-            // part of the panel is repainted, the full colour range is spread across that part
-            // alone.
+            // The gradient is fitted to the whole client area, not to ClipRectangle, so when only
+            // part of the panel is repainted, that part still matches the rest of the gradient.
             System.Drawing.Drawing2D.LinearGradientBrush bkBrush = new System.Drawing.Drawing2D.LinearGradientBrush(
-                pevent.ClipRectangle, _startColor, _endColor, _gradientMode);
+                this.ClientRectangle, _startColor, _endColor, _gradientMode);
             pevent.Graphics.FillRectangle(bkBrush, pevent.ClipRectangle);
             // The brush is created on every paint, so it is disposed at once to free its GDI+
             // resources.
