@@ -167,6 +167,7 @@ namespace BraneTia.Dialogs
             {
                 this.textBoxQualitativeRangesRange.Text = diag.QualitatiVeRangesMdxExpression;
             }
+            diag.Dispose();
         }
 
 
@@ -254,6 +255,7 @@ namespace BraneTia.Dialogs
             {
                 control.Text = diag.Expression;
             }
+            diag.Dispose();
         }
 
         private void ShowMdxExpressionEditor(
@@ -271,6 +273,7 @@ namespace BraneTia.Dialogs
             {
                 control.Text = diag.Expression;
             }
+            diag.Dispose();
         }
     }
 }
