@@ -610,10 +610,6 @@ namespace CubeFormulas
             connection = mdconnection.Connection;
 
             cubeName = mdconnection.CubeName;
-            if (String.IsNullOrEmpty(cubeName))
-            {
-                cubeName = mdconnection.Connection.Cubes[0].Name;
-            }
             if (!mdconnection.ConnectionIsValid)
             {
                 return false;
@@ -640,10 +636,18 @@ namespace CubeFormulas
                     failedToConnect = true;
                 }
                 mdconnection.ConnectionIsValid = !failedToConnect;
+                if (failedToConnect)
+                {
+                    return false;
+                }
 
 
             }
 
+            if (String.IsNullOrEmpty(cubeName))
+            {
+                cubeName = connection.Cubes[0].Name;
+            }
             return true;
         }
 
@@ -1561,7 +1565,7 @@ namespace CubeFormulas
             }
             else
             {
-                dbl_result = (Double)ob;
+                dbl_result = Convert.ToDouble(ob);
             }            
             return true;
         }
@@ -1781,7 +1785,7 @@ namespace CubeFormulas
                 //Record usage of the column in cache
                 if (CubeSetCountTagCache.ContainsKey(cellRef))
                 {
-                    setCountTag = CubeSetCountTagCache[cellRef];
+                    CubeSetCountTagCache[cellRef] = setCountTag;
                 }
                 else
                 {
