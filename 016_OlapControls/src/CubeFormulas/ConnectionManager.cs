@@ -20,7 +20,7 @@ namespace CubeFormulas
         // MDConnection objects as values.
         public Dictionary<string, MDConnection> _connections = new Dictionary<string, MDConnection>();
 
-        private object _lock = new object();
+        private static object _lock = new object();
         
         private void CopyLocalCubeFile(MDConnection connection)
         {
