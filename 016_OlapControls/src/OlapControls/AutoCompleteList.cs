@@ -99,26 +99,26 @@ namespace OlapControls
 			e.DrawFocusRectangle();
 			Rectangle rect = e.Bounds;
 
-			if (m_ImageList != null)
 			{
-				Size imageSize = m_ImageList.ImageSize;
+				Size imageSize = m_ImageList != null ? m_ImageList.ImageSize : Size.Empty;
 
 				// The count guard skips drawing when the list is empty. The cast below throws if
 				// an entry is not an AutoCompleteListItem.
 				if (Items.Count > 0)
 				{
 					AutoCompleteListItem item = (AutoCompleteListItem)Items[e.Index];
-					if(item.ImageIndex != -1) 
+					using (SolidBrush brush = new SolidBrush(e.ForeColor))
+					if(m_ImageList != null && item.ImageIndex != -1) 
 						{
 							m_ImageList.Draw(e.Graphics,rect.Left,rect.Top,item.ImageIndex);
 							// The text starts one image width to the right so it sits beside the
 							// icon. Items with ImageIndex -1 start their text at the left edge
 							// instead.
-							e.Graphics.DrawString(item.Text, e.Font, new SolidBrush(e.ForeColor), rect.Left + imageSize.Width, rect.Top);
+							e.Graphics.DrawString(item.Text, e.Font, brush, rect.Left + imageSize.Width, rect.Top);
 						}
 					else
 						{
-							e.Graphics.DrawString(item.Text, e.Font, new SolidBrush(e.ForeColor), rect.Left , rect.Top);
+							e.Graphics.DrawString(item.Text, e.Font, brush, rect.Left , rect.Top);
 						}
 				}
 			}
