@@ -82,14 +82,13 @@ namespace OlapControls
                 m_treeBuilder.RebuidOLAPCubeBrowserTree(treeOlapObjects,m_cubeName);
                 treeOlapObjects.BeforeExpand -= new TreeViewCancelEventHandler(treeOlapObjects_BeforeExpand);
                 treeOlapObjects.BeforeExpand += new TreeViewCancelEventHandler(treeOlapObjects_BeforeExpand); 
-
-                treeOlapObjects.ResumeLayout();
             }
             catch (Exception)
             {
             }
             finally
             {
+                treeOlapObjects.ResumeLayout();
                 this.Cursor = Cursors.Default;
             }
         }
