@@ -29,6 +29,8 @@ namespace OlapControls
     /// </summary>
     protected override void Dispose(bool disposing)
     {
+      if (disposing)
+        _colorPalette.ColorChanged -= _colorPalette_ColorChanged;
       if (disposing && components != null)
       {
         components.Dispose();
@@ -520,7 +522,8 @@ namespace OlapControls
     /// <returns></returns>
     private int ToDpiInt(int i)
     {
-      return (int)Math.Round((double)i * CreateGraphics().DpiX / 96);
+      using (Graphics g = CreateGraphics())
+        return (int)Math.Round((double)i * g.DpiX / 96);
     }
 
     private void TamerDefaultsDialog_Load(object sender, EventArgs e)
