@@ -32,14 +32,14 @@ namespace OlapControls
 
 			if(relVal < 0 || relVal > 1)
 			{
-				;
+				relVal = relVal < 0 ? 0 : 1;
 			}
 
 			return GetColorFromRelativeValue0To1(valueScaleLegend, relVal);
 		}
 		public Color GetColorFromRelativeValue0To1(ValueScaleLegend valueScaleLegend, double valueIn)
 		{
-			return GetColorFromRelativeValue0To1(valueScaleLegend, valueIn, 0);
+			return GetColorFromRelativeValue0To1(valueScaleLegend, valueIn, 255);
 		}
 		public Color GetColorFromRelativeValue0To1(ValueScaleLegend valueScaleLegend, double valueIn, int aplha)
 		{
@@ -50,7 +50,7 @@ namespace OlapControls
 				upperRange = 1;
 				relMin = 1;
 			}
-			else if(valueScaleLegend.Min < 0 && valueScaleLegend.Max < 0)
+			else if(valueScaleLegend.Min >= 0 && valueScaleLegend.Max >= 0)
 			{
 				upperRange = 1;
 				relMin = 0;
@@ -105,7 +105,7 @@ namespace OlapControls
 		}
 		public Color GetColorFromRelativeValue(ValueScaleLegend valueScaleLegend, double valueIn)
 		{
-			return GetColorFromRelativeValue(valueScaleLegend, valueIn, 0);
+			return GetColorFromRelativeValue(valueScaleLegend, valueIn, 255);
 		}
 		public Color GetColorFromRelativeValue(ValueScaleLegend valueScaleLegend, double valueIn, int alpha)
 		{
