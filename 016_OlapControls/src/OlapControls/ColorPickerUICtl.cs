@@ -12,6 +12,7 @@ namespace OlapControls
         private const ushort COLS = 8;
 
         private ContextMenuForm _contextForm;
+        private ContextMenu _customColorMenu;
         private Control _parentControl;
         public int _selectedColorIndex = -1;
         private bool _reservedPickerSet = false;
@@ -674,7 +675,7 @@ namespace OlapControls
                     _colorPickerList.ColorPickers[0].ButtonTextFont = _controlsFont;
                     if (_defaultButtonText2 != "")
                     {
-                        _colorPickerList.ColorPickers[0].SetColor(0, 1, c, -2, _defaultButtonText);
+                        _colorPickerList.ColorPickers[0].SetColor(0, 1, c, -2, _defaultButtonText2);
                         _colorPickerList.ColorPickers[0].ButtonText2 = _defaultButtonText2;
                         _colorPickerList.ColorPickers[0].ButtonTextFont = _controlsFont;
                         _colorPickerList.ColorPickers[0].ButtonText2Color = Color.DimGray;
@@ -757,7 +758,11 @@ namespace OlapControls
 
         private void ApplyDefaultsToPicker(ref ColorPicker picker)
         {
-            int textWidth = (int)this.CreateGraphics().MeasureString("Dark fills and text", this.Font).Width;
+            int textWidth;
+            using (Graphics g = this.CreateGraphics())
+            {
+                textWidth = (int)g.MeasureString("Dark fills and text", this.Font).Width;
+            }
             picker.AutoInitialize = false;
             picker.AutoHeight = true;
             picker.AutoWidth = true;
@@ -799,13 +804,18 @@ namespace OlapControls
                 {
                     if (sender.Equals(customPicker.ColorControls[0][i]))
                     {
-                        ContextMenu cm = new ContextMenu();
-                        MenuItem modify = new MenuItem("Modify...");
-                        modify.Click += new EventHandler(this.modifyColorMenuItem_Click);
-                        MenuItem reset = new MenuItem("Reset");
-                        reset.Click += new EventHandler(this.resetMenu_Click);
-                        cm.MenuItems.Add(modify);
-                        cm.MenuItems.Add(reset);
+                        ContextMenu cm = _customColorMenu;
+                        if (cm == null)
+                        {
+                            cm = new ContextMenu();
+                            MenuItem modify = new MenuItem("Modify...");
+                            modify.Click += new EventHandler(this.modifyColorMenuItem_Click);
+                            MenuItem reset = new MenuItem("Reset");
+                            reset.Click += new EventHandler(this.resetMenu_Click);
+                            cm.MenuItems.Add(modify);
+                            cm.MenuItems.Add(reset);
+                            _customColorMenu = cm;
+                        }
                         cm.Show(picker, e.Location);
                     }
                 }
