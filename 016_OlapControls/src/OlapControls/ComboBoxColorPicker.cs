@@ -237,8 +237,11 @@ namespace OlapControls
 
                 using (Pen p = new Pen(Color.LightGray, 1))
                 {
+                    using (Brush b = new SolidBrush(this.SelectedColor))
+                    {
+                        e.Graphics.FillRectangle(b, r2);
+                    }
                     e.Graphics.DrawRectangle(p, r2);
-                    e.Graphics.FillRectangle(new SolidBrush(this.SelectedColor), r2);
                 }
 
 
@@ -248,9 +251,12 @@ namespace OlapControls
             {
                 using (Pen p = new Pen(Color.Gray, 1))
                 {
-                    e.Graphics.DrawRectangle(p, r2);
+                    using (Brush b = new SolidBrush(SystemColors.ControlDark))
+                    {
+                        e.Graphics.FillRectangle(b, r2);
+                    }
 
-                    e.Graphics.FillRectangle(new SolidBrush(SystemColors.ControlDark), r2);
+                    e.Graphics.DrawRectangle(p, r2);
                 }
 
 
@@ -311,7 +317,8 @@ namespace OlapControls
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            this.ColorPicker.Dispose();
+            if (disposing)
+                this.ColorPicker.Dispose();
             base.Dispose(disposing);
         }
 
