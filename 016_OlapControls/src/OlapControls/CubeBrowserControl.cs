@@ -204,7 +204,7 @@ namespace OlapControls
             {
 
                 ((ButtonTool)this.ultraToolbarsManager.Tools["ButtonChartType"]).SharedProps.Enabled = true;
-                ((ButtonTool)this.ultraToolbarsManager.Tools["ButtonShowDatalabels"]).SharedProps.Enabled = true;
+                ((StateButtonTool)this.ultraToolbarsManager.Tools["ButtonShowDatalabels"]).SharedProps.Enabled = true;
                 ((StateButtonTool)this.ultraToolbarsManager.Tools["ButtonShowHorizontalGridlines"]).SharedProps.Enabled = true;
                 ((StateButtonTool)this.ultraToolbarsManager.Tools["ButtonShowVerticalGridlines"]).SharedProps.Enabled = true;
 
@@ -222,9 +222,9 @@ namespace OlapControls
             {
 
                 ((ButtonTool)this.ultraToolbarsManager.Tools["ButtonChartType"]).SharedProps.Enabled = false;
-                ((ButtonTool)this.ultraToolbarsManager.Tools["ButtonShowHorizontalGridlines"]).SharedProps.Enabled = false;
-                ((ButtonTool)this.ultraToolbarsManager.Tools["ButtonShowVerticalGridlines"]).SharedProps.Enabled = false;
-                ((ButtonTool)this.ultraToolbarsManager.Tools["ButtonShowDatalabels"]).SharedProps.Enabled = false;
+                ((StateButtonTool)this.ultraToolbarsManager.Tools["ButtonShowHorizontalGridlines"]).SharedProps.Enabled = false;
+                ((StateButtonTool)this.ultraToolbarsManager.Tools["ButtonShowVerticalGridlines"]).SharedProps.Enabled = false;
+                ((StateButtonTool)this.ultraToolbarsManager.Tools["ButtonShowDatalabels"]).SharedProps.Enabled = false;
                 ((StateButtonTool)this.ultraToolbarsManager.Tools["ButtonShowHorizontalGridlines"]).SharedProps.Enabled = false;
                 ((StateButtonTool)this.ultraToolbarsManager.Tools["ButtonShowVerticalGridlines"]).SharedProps.Enabled = false;
 
@@ -344,8 +344,10 @@ namespace OlapControls
 
         private void CmdChartDefaults()
         {
-            ChartDefaultsDialog dlg = new ChartDefaultsDialog();
-            dlg.ShowDialog();
+            using (ChartDefaultsDialog dlg = new ChartDefaultsDialog())
+            {
+                dlg.ShowDialog();
+            }
         }
         private void CmdChartType()
         {
@@ -377,22 +379,24 @@ namespace OlapControls
             olapBrowserControl.Settings.GetVerticalAxisSettings(ref vertAxisSettings);
             olapBrowserControl.Settings.GetVerticalAxisScaleSettings(ref vertAxisScaleSettings, m_pivotTableRenderer.GetAxisMeasureOfActiveCell());
 
-            FormatAxisDialog dlg = new FormatAxisDialog();
-
-
-            olapBrowserControl.Settings.WriteGridLineSettingsToAxisSettings();
-            dlg.AxisSettings = vertAxisSettings;
-            dlg.AxisScaleSettings = vertAxisScaleSettings;
-
-            if (dlg.ShowDialog() == DialogResult.OK)
+            using (FormatAxisDialog dlg = new FormatAxisDialog())
             {
-                vertAxisSettings = dlg.AxisSettings;
-                vertAxisScaleSettings = dlg.AxisScaleSettings;
 
-                olapBrowserControl.Settings.ReadGridLineSettingsFromAxisSettings();
-                
 
-                RefreshReport();
+                olapBrowserControl.Settings.WriteGridLineSettingsToAxisSettings();
+                dlg.AxisSettings = vertAxisSettings;
+                dlg.AxisScaleSettings = vertAxisScaleSettings;
+
+                if (dlg.ShowDialog() == DialogResult.OK)
+                {
+                    vertAxisSettings = dlg.AxisSettings;
+                    vertAxisScaleSettings = dlg.AxisScaleSettings;
+
+                    olapBrowserControl.Settings.ReadGridLineSettingsFromAxisSettings();
+                    
+
+                    RefreshReport();
+                }
             }
 
 
@@ -406,22 +410,24 @@ namespace OlapControls
             olapBrowserControl.Settings.GetHorizontalAxisSettings(ref horizontalAxisSettings);
             olapBrowserControl.Settings.GetHorizontalAxisScaleSettings(ref horizontalAxisScaleSettings, m_pivotTableRenderer.GetAxisMeasureOfActiveCell());
 
-            FormatAxisDialog dlg = new FormatAxisDialog();
-
-
-            olapBrowserControl.Settings.WriteGridLineSettingsToAxisSettings();
-            dlg.AxisSettings = horizontalAxisSettings;
-            dlg.AxisScaleSettings = horizontalAxisScaleSettings;
-
-            if (dlg.ShowDialog() == DialogResult.OK)
+            using (FormatAxisDialog dlg = new FormatAxisDialog())
             {
-                horizontalAxisSettings = dlg.AxisSettings;
-                horizontalAxisScaleSettings = dlg.AxisScaleSettings;
-
-                olapBrowserControl.Settings.ReadGridLineSettingsFromAxisSettings();
 
 
-                RefreshReport();
+                olapBrowserControl.Settings.WriteGridLineSettingsToAxisSettings();
+                dlg.AxisSettings = horizontalAxisSettings;
+                dlg.AxisScaleSettings = horizontalAxisScaleSettings;
+
+                if (dlg.ShowDialog() == DialogResult.OK)
+                {
+                    horizontalAxisSettings = dlg.AxisSettings;
+                    horizontalAxisScaleSettings = dlg.AxisScaleSettings;
+
+                    olapBrowserControl.Settings.ReadGridLineSettingsFromAxisSettings();
+
+
+                    RefreshReport();
+                }
             }
 
 
@@ -984,8 +990,14 @@ namespace OlapControls
         private void debugToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.workbookViewCubeBrowser.GetLock();
-            this.workbookViewCubeBrowser.ActiveWorkbook.SaveAs(@"c:\temp\currectsheet.xls", FileFormat.Excel8);
-            this.workbookViewCubeBrowser.ReleaseLock();
+            try
+            {
+                this.workbookViewCubeBrowser.ActiveWorkbook.SaveAs(@"c:\temp\currectsheet.xls", FileFormat.Excel8);
+            }
+            finally
+            {
+                this.workbookViewCubeBrowser.ReleaseLock();
+            }
         }
 
     }
