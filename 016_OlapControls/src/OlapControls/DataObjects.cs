@@ -215,7 +215,9 @@ namespace OlapControls
         /// <summary> Applies defaults to a color picker</summary>
         private void ApplyDefaultsToPicker(ColorPicker picker)
         {
-            int w = (int)(CreateGraphics().MeasureString("Dark fills and text", Font)).Width; // 0-dpi
+            int w;
+            using (Graphics g = CreateGraphics())
+                w = (int)(g.MeasureString("Dark fills and text", Font)).Width; // 0-dpi
             picker.AutoHeight = true;
             picker.AutoWidth = true;
             picker.Label.Font = Font;
@@ -331,7 +333,7 @@ namespace OlapControls
         /// Gets current Dpi
         /// </summary>
         /// <returns>DPI</returns>
-        public int Dpi {get{return (int)CreateGraphics().DpiX;}}
+        public int Dpi {get{using (Graphics g = CreateGraphics()) return (int)g.DpiX;}}
 
         #region Borders
         private void radioBordersNone_CheckedChanged(object sender, EventArgs e)
