@@ -78,7 +78,10 @@ namespace OlapControls
 
             if (_center != Color.Empty)
             {
-                e.Graphics.DrawLine(new Pen(_center, 2), 0, barHeight / 2, barWidth, barHeight / 2);
+                using (Pen centerPen = new Pen(_center, 2))
+                {
+                    e.Graphics.DrawLine(centerPen, 0, barHeight / 2, barWidth, barHeight / 2);
+                }
             }
 
             if (_line != Color.Empty)
