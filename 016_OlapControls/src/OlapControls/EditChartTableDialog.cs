@@ -123,7 +123,7 @@ namespace OlapControls
             // 75 and 80.
             picker.SetDefaultHeightAndWidth((ushort)ToDpiInt(50), (ushort)ToDpiInt(53), 0, 0);
 
-            var dpiX = (int)CreateGraphics().DpiX;
+            using (Graphics g = CreateGraphics()) { var dpiX = (int)g.DpiX; }
 
             int requiredWidth = 129 - picker.Left;
             picker.CellMouseHoverColor = Color.Empty;
@@ -204,7 +204,7 @@ namespace OlapControls
             {
                 if (_dpi == 0)
                 {
-                    _dpi = (int)CreateGraphics().DpiX;
+                    using (Graphics g = CreateGraphics()) { _dpi = (int)g.DpiX; }
                 }
                 return _dpi;
             }
