@@ -319,6 +319,7 @@ namespace OlapControls
             {
                 this.m_mdMemberFunctionMicroChart.MemberBrowserSettingsCategories = mbd.MemberBrowser.MemberBrowserSettings;
             }
+            mbd.Dispose();
         }
 
         private void dropDownHierachyTreeCategories_HierachySelectedEvent(MdHierarchy hierachy)
