@@ -133,7 +133,8 @@ namespace OlapControls
 
                 // Drawn after base painting so the grey outline lies over the normal glyph at the
                 // left edge.
-                pevent.Graphics.DrawRectangle(new Pen(_disabledCheckRectangleColor), rectangleX, rectangleY, rectangleWidth, rectangleHeight);
+                using (Pen pen = new Pen(_disabledCheckRectangleColor))
+                    pevent.Graphics.DrawRectangle(pen, rectangleX, rectangleY, rectangleWidth, rectangleHeight);
             }
         }
     }
