@@ -297,14 +297,14 @@ namespace OlapControls
 				m_axisScaleSettings.MajorUnitIsAuto = checkBoxMajorUnit.Checked;
 					
 				double tmp;
-				double.TryParse(textBoxMinimum.Text,out tmp);
-				m_axisScaleSettings.MinimumScale = tmp;
+				if (double.TryParse(textBoxMinimum.Text,out tmp))
+					m_axisScaleSettings.MinimumScale = tmp;
 
-				double.TryParse(textBoxMaximum.Text,out tmp);
-				m_axisScaleSettings.MaximumScale = tmp;
+				if (double.TryParse(textBoxMaximum.Text,out tmp))
+					m_axisScaleSettings.MaximumScale = tmp;
 
-				double.TryParse(textBoxMajorUnit.Text,out tmp);
-				m_axisScaleSettings.MajorUnit = tmp;
+				if (double.TryParse(textBoxMajorUnit.Text,out tmp))
+					m_axisScaleSettings.MajorUnit = tmp;
 			}
 
 			if (m_axisSettings.Type == AxisSettings.eAxisType.Category)
@@ -328,12 +328,12 @@ namespace OlapControls
 				}
 
 				int num = 0;
-				int.TryParse(textBoxTickmarkSpacing.Text, out num);
-				m_axisSettings.TickMarkSpacing = num;
+				if (int.TryParse(textBoxTickmarkSpacing.Text, out num))
+					m_axisSettings.TickMarkSpacing = num;
 
 				int num2 = 0;
-				int.TryParse(textBoxTicklabelSpacing.Text, out num2);
-				m_axisSettings.TickLabelSpacing = num2;
+				if (int.TryParse(textBoxTicklabelSpacing.Text, out num2))
+					m_axisSettings.TickLabelSpacing = num2;
 
 				m_axisSettings.TickLabelSpacingIsAuto = !checkBoxIntervalsbetweenTickmarkLabels.Checked;
 
