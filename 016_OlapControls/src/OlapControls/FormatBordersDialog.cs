@@ -59,6 +59,10 @@ namespace OlapControls
                 if (_defaultPenStyles[i].LineStyle == lineStyle && _defaultPenStyles[i].Weight == weight)
                 {
 
+                    if (_borderStyles[(int)part].Pen != null)
+                    {
+                        _borderStyles[(int)part].Pen.Dispose();
+                    }
                     _borderStyles[(int)part].Pen = (Pen)_defaultPenStyles[i].Pen.Clone();
                     _borderStyles[(int)part].LineStyle = lineStyle;
                     _borderStyles[(int)part].Weight = weight;
@@ -671,6 +675,7 @@ namespace OlapControls
                 pen = new Pen(Color.Black);
                 pen.DashStyle = DashStyle.Dot;
                 e.Graphics.DrawRectangle(pen, margin, margin, e.Bounds.Width - margin * 2, e.Bounds.Height - margin * 2);
+                pen.Dispose();
 
             }
 
@@ -822,7 +827,10 @@ namespace OlapControls
 
             colorPickerUICtl1.DefaultButtonText = "Default";
 
-            this.listBoxLineType.ItemHeight = (int)Math.Round(0.15625 * this.CreateGraphics().DpiX);
+            using (Graphics g = this.CreateGraphics())
+            {
+                this.listBoxLineType.ItemHeight = (int)Math.Round(0.15625 * g.DpiX);
+            }
 
             listBoxLineType.ClientSize = new System.Drawing.Size(listBoxLineType.ClientSize.Width, 5 * listBoxLineType.ItemHeight);
 
@@ -833,9 +841,12 @@ namespace OlapControls
 
             ColorDefaults.SetControls(this);
 
-            if (this.CreateGraphics().DpiX >= 120)
+            using (Graphics g = this.CreateGraphics())
             {
-                this.colorPickerUICtl1.Width = colorPickerUICtl1.Width - 5;
+                if (g.DpiX >= 120)
+                {
+                    this.colorPickerUICtl1.Width = colorPickerUICtl1.Width - 5;
+                }
             }
 
             if (!showInnerBordersHorizontal && !showInnerBordersVertical)
