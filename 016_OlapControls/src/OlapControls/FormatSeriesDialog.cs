@@ -137,8 +137,12 @@ namespace OlapControls
                 SeriesFormatSettings seriesFormatSettings = m_seriesFormatSettingsEdit[seriesName];
 
                 e.Graphics.FillRectangle(Brushes.White, r.Left + 1, r.Top + 1, r.Height - 2, r.Height - 2);
-                e.Graphics.FillRectangle(new SolidBrush(seriesFormatSettings.GetLegendColor()), r.Left + 3, r.Top + 3, r.Height - 6, r.Height - 6);
-                e.Graphics.DrawString(comboBoxSeries.Items[e.Index].ToString().ToString(), e.Font, new SolidBrush(e.ForeColor), r.Left + r.Height, r.Top + (r.Height - e.Font.Height) / 2);
+                using (SolidBrush legendBrush = new SolidBrush(seriesFormatSettings.GetLegendColor()))
+                using (SolidBrush textBrush = new SolidBrush(e.ForeColor))
+                {
+                    e.Graphics.FillRectangle(legendBrush, r.Left + 3, r.Top + 3, r.Height - 6, r.Height - 6);
+                    e.Graphics.DrawString(comboBoxSeries.Items[e.Index].ToString().ToString(), e.Font, textBrush, r.Left + r.Height, r.Top + (r.Height - e.Font.Height) / 2);
+                }
             }
         }
         
