@@ -4,8 +4,7 @@
  * the Load handler reads it at once. LoadSettings copies every value from TableFormatSetttings and
  * the two banding flags into the tab controls, and SaveSettings copies them back. OK calls
  * SaveSettings. Set as Default calls it as well, then copies the saved values into
- * UserSettings.Instance. Each tab's reset button writes fixed values into the settings object and
- * then calls LoadSettings to show them.
+ * UserSettings.Instance. Each tab's reset button writes fixed values into that tab's controls only.
  */
 using System;
 using System.Collections.Generic;
@@ -16,7 +15,7 @@ using System.Windows.Forms;
 namespace OlapControls
 {
 	/// <summary>
-	/// Keeps no private copy of the values being edited: every load, save and reset reads or writes
+	/// Keeps no private copy of the values being edited: every load and save reads or writes
 	/// m_pivotTableControlSettings directly.
 	/// </summary>
 	public class FormatTableDialog : System.Windows.Forms.Form
@@ -736,9 +735,7 @@ namespace OlapControls
 
 
         /// <summary>
-        /// Pushes every stored value into its control, covering all four tabs at once. It is also
-        /// called after each reset, so a reset on one tab also replaces any unsaved edits on the
-        /// other tabs with the values held in the object.
+        /// Pushes every stored value into its control, covering all four tabs at once.
         /// </summary>
         private void LoadSettings()
         {
@@ -888,57 +885,49 @@ namespace OlapControls
         }
 
         /// <summary>
-        /// Writes the literal colour index, the size and the four bold flags directly into the
-        /// settings object, not into the controls. LoadSettings then shows them. The size of 2
-        /// equals the spinner's minimum, so the reload cannot fail on it.
+        /// Writes the literal colour index, the size and the four bold flags into this tab's
+        /// controls only; the settings object changes only when SaveSettings runs. The size of 2
+        /// equals the spinner's minimum, so setting it cannot fail.
         /// </summary>
         private void buttonResetRowsAndColumns_Click(object sender, EventArgs e)
         {
-            m_pivotTableControlSettings.TableFormatSetttings.BandedRowsAndColumnsColor = 49;
-            m_pivotTableControlSettings.TableFormatSetttings.BandedRowsAndColumnsSize = 2;
-            m_pivotTableControlSettings.TableFormatSetttings.FormatNonLeafRowMembersBold = false;
-            m_pivotTableControlSettings.TableFormatSetttings.FormatNonLeafColumnMembersBold = false;
-            m_pivotTableControlSettings.TableFormatSetttings.FormatNonLeafRowCellsBold = false;
-            m_pivotTableControlSettings.TableFormatSetttings.FormatNonLeafColumnCellsBold = false;
-
-            LoadSettings();
+            comboBoxColorPickerBandedRowsAndColumns.SetColor(49);
+            numericUpDownBandedRowsAndColumnsSize.Value = 2;
+            checkBoxFormatNonLeafRowMembersBold.Checked = false;
+            checkBoxFormatNonLeafColumnMembersBold.Checked = false;
+            checkBoxFormatNonLeafRowCellsBold.Checked = false;
+            checkBoxFormatNonLeafColumnCellsBold.Checked = false;
         }
 
         /// <summary>
-        /// Replaces both text styles with new TextSettings instances, which carry whatever defaults
-        /// that constructor sets. LoadSettings then displays them.
+        /// Shows new TextSettings instances, which carry whatever defaults that constructor sets,
+        /// in both text controls of this tab.
         /// </summary>
         private void buttonResetFilterAnCaptions_Click(object sender, EventArgs e)
         {
-            m_pivotTableControlSettings.TableFormatSetttings.TextSettingsFilters = new TextSettings();
-            m_pivotTableControlSettings.TableFormatSetttings.TextSettingsDimensionCaptions = new TextSettings();
-
-            LoadSettings();
+            textSettingsControlFilterLabels.TextSettings = new TextSettings();
+            textSettingsControlDimensionCaptions.TextSettings = new TextSettings();
         }
 
         /// <summary>
-        /// Resets the chart axis-label style to a new TextSettings and the row-label direction to
-        /// the literal 90, then reloads every control from the object.
+        /// Resets the chart axis-label control to a new TextSettings and the row-label direction
+        /// control to the literal 90.
         /// </summary>
         private void buttonResetChartTable_Click(object sender, EventArgs e)
         {
-            m_pivotTableControlSettings.TableFormatSetttings.TextSettingsChartAxisLabel = new TextSettings();
-            m_pivotTableControlSettings.TableFormatSetttings.DirectionChartRowLabels = 90;
-            
-            LoadSettings();
+            textSettingsAxisLabelsCharts.TextSettings = new TextSettings();
+            textDirectionControlRowAxisLabelsCharts.Direction = 90;
         }
 
         /// <summary>
-        /// Resets the axis-label and number styles to new TextSettings instances and the gridline
-        /// colour index to the literal 15. LoadSettings then refreshes every tab.
+        /// Resets the axis-label and number controls to new TextSettings instances and the gridline
+        /// picker to the literal colour index 15.
         /// </summary>
         private void buttonResetTable_Click(object sender, EventArgs e)
         {
-            m_pivotTableControlSettings.TableFormatSetttings.TextSettingsAxisLabel = new TextSettings();
-            m_pivotTableControlSettings.TableFormatSetttings.TextSettingsNumbers = new TextSettings();
-            m_pivotTableControlSettings.TableFormatSetttings.GridLineColor = 15;
-
-            LoadSettings();
+            textSettingsControlAxisLabels.TextSettings = new TextSettings();
+            textSettingsControlNumbers.TextSettings = new TextSettings();
+            comboBoxColorPickerGridlines.SetColor(15);
         }
 
 	}
