@@ -158,14 +158,13 @@ namespace OlapControls
 				m_treeBuilder.RebuidHierachyBrowserTree(m_cubeName,treeView);
 				treeView.BeforeExpand -= new BeforeNodeChangedEventHandler(treeView_BeforeExpand);
 				treeView.BeforeExpand += new BeforeNodeChangedEventHandler(treeView_BeforeExpand); 
-
-				treeView.ResumeLayout();
 			}
 			catch (Exception)
 			{
 			}
 			finally
 			{
+				treeView.ResumeLayout();
 				this.Cursor = Cursors.Default;
 			}
 		}
