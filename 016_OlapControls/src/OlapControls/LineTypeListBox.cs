@@ -245,6 +245,7 @@ namespace OlapControls
                     xoffset, xoffset,
                     e.Bounds.Width - xoffset * 2,
                     e.Bounds.Height - xoffset * 2);
+                p.Dispose();
             }
 
             e.Graphics.ResetTransform();
