@@ -15,7 +15,7 @@ namespace OlapControls
   {
     private string mDatabaseName;
     private string mDescription;
-    private MdObjectList<MdDimension> mCubeList;
+    private MdObjectList<MdDimension> mCubeList = new MdObjectList<MdDimension>();
     private int m_id;
     private bool m_exclude = false;
 
