@@ -242,7 +242,7 @@ namespace OlapControls
                             mServerVersion = eServerVersion.AS2008;
                             break;
                         default:
-                            mServerVersion = eServerVersion.Unknown;
+                            mServerVersion = GetOlapServerVersion().Major > 10 ? eServerVersion.AS2008 : eServerVersion.Unknown;
                             break;
                     }
                 }
