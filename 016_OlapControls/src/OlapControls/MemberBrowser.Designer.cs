@@ -166,7 +166,7 @@ namespace OlapControls {
                     selectedNodes.Add(node.Nodes[0]);
                     return true;
                 }
-                if (MdSchemaBuilder.MemberIsDescendant(this.Connection, this.Hierarchy.CubeName, member.UniqueName, memberFunction.UniqueName)) {
+                if (member != null && MdSchemaBuilder.MemberIsDescendant(this.Connection, this.Hierarchy.CubeName, member.UniqueName, memberFunction.UniqueName)) {
                     node.Expanded = true;
                     if (SelectMemberFunctionNodes(memberFunction, node, selectedNodes)) {
                         return true;
