@@ -224,6 +224,7 @@ namespace OlapControls
             {
                 Cursor = Cursors.WaitCursor;
                 treeView.SuspendLayout();
+                treeView.BeforeExpand -= new BeforeNodeChangedEventHandler(treeView_BeforeExpand);
 
                 // The old nodes are cleared before the null check, so a null hierarchy leaves an
                 // empty tree.
@@ -246,13 +247,13 @@ namespace OlapControls
 
                 // Subscribing here means expanding a node loads its children through the builder.
                 treeView.BeforeExpand +=new BeforeNodeChangedEventHandler(treeView_BeforeExpand);
-                treeView.ResumeLayout();
             }
             catch (Exception)
             {
             }
             finally 
             {
+                treeView.ResumeLayout();
                 Cursor = Cursors.Default;
             }
         }
