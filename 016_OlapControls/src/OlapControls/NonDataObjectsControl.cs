@@ -100,7 +100,8 @@ namespace OlapControls
         Color[] colors_ = new Color[10];
         int ToDpiInt(int i)
         {
-            return (int)Math.Round(i * CreateGraphics().DpiX / 96);
+            using (Graphics g = CreateGraphics())
+                return (int)Math.Round(i * g.DpiX / 96);
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -110,17 +111,20 @@ namespace OlapControls
             Pen pen = new Pen(Color.Black);
             Pen p = Pens.DarkGray;
 
-            e.Graphics.FillRectangle(new SolidBrush(
+            using (SolidBrush bgBrush = new SolidBrush(
               colors_[(int)NonDataObjectColor.Background]
-              ), new Rectangle(0, 0, Width, Height));
+              ))
+                e.Graphics.FillRectangle(bgBrush, new Rectangle(0, 0, Width, Height));
 
             float wi = 1.0f;
             if (e.Graphics.DpiX > 96)
                 wi = 2.0f;
 
-            e.Graphics.DrawRectangle(new Pen(colors_[(int)NonDataObjectColor.BorderInner], wi), new Rectangle(1, 1, Width - 2, Height - 2));
+            using (Pen borderPen = new Pen(colors_[(int)NonDataObjectColor.BorderInner], wi))
+                e.Graphics.DrawRectangle(borderPen, new Rectangle(1, 1, Width - 2, Height - 2));
 
-            e.Graphics.FillRectangle(new SolidBrush(colors_[(int)NonDataObjectColor.PlotArea]), BorderRect);
+            using (SolidBrush plotBrush = new SolidBrush(colors_[(int)NonDataObjectColor.PlotArea]))
+                e.Graphics.FillRectangle(plotBrush, BorderRect);
 
             int nSteps = 8;
             Pen gridPen = new Pen(colors_[(int)NonDataObjectColor.Grid]);
@@ -135,31 +139,44 @@ namespace OlapControls
                 for (int i = 1; i < nSteps; i++)
                     e.Graphics.DrawLine(gridPen, BorderRect.Left, BorderRect.Top + i * BorderRect.Height / nSteps, BorderRect.Left + BorderRect.Width, BorderRect.Top + i * BorderRect.Height / nSteps);
             }
+            gridPen.Dispose();
+            pen.Dispose();
 
             {
                 for (int i = 0; i <= nSteps; i++)
                 {
-                    Pen pb = new Pen(colors_[(int)NonDataObjectColor.BorderOuter], 2f);
-                    if (i == 0)
-                        e.Graphics.DrawLine(pb, BorderRect.Left - 6, BorderRect.Top + i * BorderRect.Height / nSteps + 1, BorderRect.Left, BorderRect.Top + i * BorderRect.Height / nSteps + 1);
-                    else
-                        e.Graphics.DrawLine(pb, BorderRect.Left - 6, BorderRect.Top + i * BorderRect.Height / nSteps, BorderRect.Left, BorderRect.Top + i * BorderRect.Height / nSteps);
+                    using (Pen pb = new Pen(colors_[(int)NonDataObjectColor.BorderOuter], 2f))
+                    {
+                        if (i == 0)
+                            e.Graphics.DrawLine(pb, BorderRect.Left - 6, BorderRect.Top + i * BorderRect.Height / nSteps + 1, BorderRect.Left, BorderRect.Top + i * BorderRect.Height / nSteps + 1);
+                        else
+                            e.Graphics.DrawLine(pb, BorderRect.Left - 6, BorderRect.Top + i * BorderRect.Height / nSteps, BorderRect.Left, BorderRect.Top + i * BorderRect.Height / nSteps);
+                    }
                 }
             }
 
-            e.Graphics.DrawRectangle(new Pen(colors_[(int)NonDataObjectColor.BackGrid]), BorderRect);
-            e.Graphics.DrawLine(new Pen(colors_[(int)NonDataObjectColor.BorderOuter], 2f), BorderRect.Left, BorderRect.Top, BorderRect.Left, BorderRect.Top + BorderRect.Height);
-            e.Graphics.DrawLine(new Pen(colors_[(int)NonDataObjectColor.BorderOuter], 2f), BorderRect.Left - 1, BorderRect.Top + BorderRect.Height, BorderRect.Left + BorderRect.Width, BorderRect.Top + BorderRect.Height);
+            using (Pen backGridPen = new Pen(colors_[(int)NonDataObjectColor.BackGrid]))
+                e.Graphics.DrawRectangle(backGridPen, BorderRect);
+            using (Pen axisPen = new Pen(colors_[(int)NonDataObjectColor.BorderOuter], 2f))
+            {
+                e.Graphics.DrawLine(axisPen, BorderRect.Left, BorderRect.Top, BorderRect.Left, BorderRect.Top + BorderRect.Height);
+                e.Graphics.DrawLine(axisPen, BorderRect.Left - 1, BorderRect.Top + BorderRect.Height, BorderRect.Left + BorderRect.Width, BorderRect.Top + BorderRect.Height);
+            }
 
             Rectangle rRect = new Rectangle(BorderRect.Left + BorderRect.Width + 5,
               BorderRect.Top + ToDpiInt(8), Width - BorderRect.Width - 10 - BorderRect.Left, ToDpiInt(41));
 
-            e.Graphics.FillRectangle(new SolidBrush(colors_[(int)NonDataObjectColor.FrontFur]), rRect);
-            e.Graphics.DrawRectangle(new Pen(colors_[(int)NonDataObjectColor.FrontBox]), rRect);
+            using (SolidBrush furBrush = new SolidBrush(colors_[(int)NonDataObjectColor.FrontFur]))
+                e.Graphics.FillRectangle(furBrush, rRect);
+            using (Pen boxPen = new Pen(colors_[(int)NonDataObjectColor.FrontBox]))
+                e.Graphics.DrawRectangle(boxPen, rRect);
             e.Graphics.FillRectangle(Brushes.Gray, new Rectangle(rRect.Left + 5, rRect.Top + ToDpiInt(8), 8, ToDpiInt(10)));
             e.Graphics.FillRectangle(Brushes.Gray, new Rectangle(rRect.Left + 5, rRect.Top + ToDpiInt(23), 8, ToDpiInt(10)));
-            e.Graphics.DrawString("Item1", new Font("Arial", 7.0f), Brushes.Gray, rRect.Left + 15, rRect.Top + ToDpiInt(8));
-            e.Graphics.DrawString("Item2", new Font("Arial", 7.0f), Brushes.Gray, rRect.Left + 15, rRect.Top + ToDpiInt(23));
+            using (Font itemFont = new Font("Arial", 7.0f))
+            {
+                e.Graphics.DrawString("Item1", itemFont, Brushes.Gray, rRect.Left + 15, rRect.Top + ToDpiInt(8));
+                e.Graphics.DrawString("Item2", itemFont, Brushes.Gray, rRect.Left + 15, rRect.Top + ToDpiInt(23));
+            }
 
         }
     }
