@@ -533,6 +533,9 @@ namespace OlapControls
 
         private void textBoxCustomNumberFormat_TextChanged(object sender, EventArgs e)
         {
+            if (m_disableEvents)
+                return;
+
             UpdateNumberFormatString();
         }
 
