@@ -52,6 +52,7 @@ namespace OlapControls
 			set
 			{
 				value_ = value;
+				Invalidate();
 			}
 		}
 
@@ -59,6 +60,13 @@ namespace OlapControls
 		{
 			penBorder_ =  new Pen(SystemColors.ControlDarkDark,2);
 			DoubleBuffered = false;
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && penBorder_ != null)
+				penBorder_.Dispose();
+			base.Dispose(disposing);
 		}
 		#region Component Designer generated code
 
@@ -101,7 +109,8 @@ namespace OlapControls
 			}
 
             if (BorderStyle == System.Windows.Forms.BorderStyle.None)
-                e.Graphics.DrawRectangle(new System.Drawing.Pen(Color.FromArgb(127, 157, 185)), new System.Drawing.Rectangle(this.ClientRectangle.X, this.ClientRectangle.Y, this.ClientRectangle.Width - 1, this.ClientRectangle.Height - 1));
+                using (System.Drawing.Pen framePen = new System.Drawing.Pen(Color.FromArgb(127, 157, 185)))
+                    e.Graphics.DrawRectangle(framePen, new System.Drawing.Rectangle(this.ClientRectangle.X, this.ClientRectangle.Y, this.ClientRectangle.Width - 1, this.ClientRectangle.Height - 1));
             
 
 			if (value_ && Enabled)
