@@ -138,7 +138,7 @@ namespace OlapControls
                 pe.Graphics.DrawRectangle(_framePen, halfFrame, halfFrame, width, height);
             }
 
-            if (this.TextImageRelation != TextImageRelation.TextBeforeImage)
+            if (this.TextImageRelation != TextImageRelation.TextBeforeImage && _pictureBox.Width > 0 && _pictureBox.Height > 0)
             {
                 using (Bitmap tempBitmap = new Bitmap(_pictureBox.Width, _pictureBox.Height))
                 {
