@@ -274,8 +274,9 @@ namespace OlapControls {
             get { return m_settings.CubeName; }
             set {
                 if (m_settings.CubeName != value) {
+                    m_settings.CubeName = value;
                     ClearReport();
-                    
+                    InitUndoRedoBuffer();
                 }
                 this.buttonOLAPTreeControl1.CubeName = value;
                 m_settings.CubeName = value;
@@ -400,7 +401,7 @@ namespace OlapControls {
 		    #region Public Methods
 
         public bool ChartTypeDialog () {
-            ChartPickerDialog chartPickerDialog = new ChartPickerDialog ();
+            using (ChartPickerDialog chartPickerDialog = new ChartPickerDialog ()) {
             chartPickerDialog.DialogType = ChartPickerDialog.DialogTypeType.Dialog;
             chartPickerDialog.SelectedChartOnInit = this.Settings.ChartType;
             chartPickerDialog.ChartFeatureFlags = this.Settings.ChartFeatureFlags;
@@ -411,6 +412,7 @@ namespace OlapControls {
                 DeleteInvalidMeasuresButtonsForCharts (chartPickerDialog.SelectedChart);
                 this.Settings.ChartType = chartPickerDialog.SelectedChart;
                 return true;
+            }
             }
             return false;
         }
@@ -513,7 +515,7 @@ namespace OlapControls {
         }
         public void ConfigureReportPanes(ChartType chartType) {
 
-            if (Settings.ChartType.ToString().Contains ("Bubble") || this.Settings.ChartType.ToString ().Contains ("Scatter")) {
+            if (chartType.ToString().Contains ("Bubble") || chartType.ToString ().Contains ("Scatter")) {
                 // Show three data measure buttons: x-axis, Y-Axis, Size
                 tableLayoutPanelDataareas.RowStyles[4] = new RowStyle (SizeType.Absolute, 15);
                 tableLayoutPanelDataareas.RowStyles[5] = new RowStyle (SizeType.Absolute, 26);
@@ -573,7 +575,8 @@ namespace OlapControls {
 
                     mUndoStack.Push(srcWalkNode);
                     if (string.IsNullOrEmpty(srcWalkNode)) {
-                        ClearReport();
+                        m_settings.ClearSelections ();
+                        ClearReportAreas();
                     }
                     else {
                         this.SettingsStringInternal = srcWalkNode;
@@ -788,7 +791,7 @@ namespace OlapControls {
                     buttonListBox = m_selectedButtonListBox;
                 }
 
-                MemberBrowserDialog memberBrowserDialog = new MemberBrowserDialog();
+                using (MemberBrowserDialog memberBrowserDialog = new MemberBrowserDialog()) {
                 if (SettingIsDependent(settings, buttonListBox)) {
                     memberBrowserDialog.IsDependent = true;
                     settings.setIsDependent(true);
@@ -823,6 +826,7 @@ namespace OlapControls {
 
                 this.Invalidate(true);
                 return ok;
+                }
             } catch (Exception) { }
                 return false;
         }
@@ -1527,7 +1531,7 @@ namespace OlapControls {
                     DrawButtonCursor (SelectedMemberBrowserSettings, MouseCursorHelper.eButtonCursorState.Change, buttonListBoxRows.Width);
                     m_changeButton = true;
                 }
-            } catch (Exception) { }
+            } catch (Exception) { m_DragAndDropIsValid = false; }
         }
 
         private bool TargetDataareaButtonListBoxIsValid(ButtonControls.ButtonListBox targetButtonListBox) {
