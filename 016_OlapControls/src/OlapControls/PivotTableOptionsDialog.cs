@@ -296,9 +296,11 @@ namespace OlapControls
 
 		private void buttonShowMDX_Click(object sender, EventArgs e)
 		{
-			MdxStatementDialog dialog = new MdxStatementDialog();
-			dialog.SetMdx(m_olapBrowserControlSettings.GenerateMDX());
-			dialog.ShowDialog();
+			using (MdxStatementDialog dialog = new MdxStatementDialog())
+			{
+				dialog.SetMdx(m_olapBrowserControlSettings.GenerateMDX());
+				dialog.ShowDialog();
+			}
 		}
 
 		private void checkBoxAllowDrillDownOperations_CheckedChanged(object sender, EventArgs e)
