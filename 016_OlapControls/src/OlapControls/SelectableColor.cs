@@ -122,7 +122,7 @@ namespace OlapControls
         {
             if (!string.IsNullOrEmpty(_toolTipText))
             {
-                if (_toolTip != null) { _toolTip.RemoveAll(); }
+                if (_toolTip != null) { _toolTip.RemoveAll(); _toolTip.Dispose(); }
                 _toolTip = new ToolTip();
                 _toolTip.SetToolTip(this, _toolTipText);
             }
@@ -206,6 +206,7 @@ namespace OlapControls
             if (_colorindex == -1 && DrawHatchIfColorEmpty)
             {
                 var hatchbrush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.Percent60, Color.Black, this.BackColor);
+                brush.Dispose();
                 brush = hatchbrush;
             }
             // Extra inset used by NoFill, so a coloured ring about this wide stays visible around
@@ -221,11 +222,13 @@ namespace OlapControls
                 {
                     Bitmap bitmap = this.GetColoredBitmap(_image, _imageColorToOverride, _color);
                     e.Graphics.DrawImage(bitmap, 1, 1);
+                    bitmap.Dispose();
                 }
                 if (selcetedColor != Color.Empty)
                 {
-                    e.Graphics.DrawRectangle(new Pen(selcetedColor), 0, 0, this.ClientRectangle.Width - 1, this.ClientRectangle.Height - 1);
+                    using (Pen outlinePen = new Pen(selcetedColor)) e.Graphics.DrawRectangle(outlinePen, 0, 0, this.ClientRectangle.Width - 1, this.ClientRectangle.Height - 1);
                 }
+                brush.Dispose();
             }
             else
             {
@@ -236,7 +239,7 @@ namespace OlapControls
                     // wide.
                     if (_drawStyle == OlapControls.DrawStyle.Rectangle || this.DrawStyle == OlapControls.DrawStyle.EllipseWithRectagleSelection)
                     {
-                        e.Graphics.FillRectangle(new SolidBrush(selcetedColor),
+                        using (Brush fillBrush = new SolidBrush(selcetedColor)) e.Graphics.FillRectangle(fillBrush,
                         0, 0,
                         this.ClientRectangle.Width, this.ClientRectangle.Height);
                     }
@@ -245,7 +248,7 @@ namespace OlapControls
                     if (_drawStyle == OlapControls.DrawStyle.Ellipse)
                     {
                         e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
-                        e.Graphics.DrawEllipse(new Pen(selcetedColor),
+                        using (Pen outlinePen = new Pen(selcetedColor)) e.Graphics.DrawEllipse(outlinePen,
                         0,0,
                         this.ClientRectangle.Width-1, 
                         this.ClientRectangle.Height-1);
@@ -260,7 +263,7 @@ namespace OlapControls
                     {
                         if (_drawStyle == OlapControls.DrawStyle.Rectangle)
                         {
-                            e.Graphics.FillRectangle(new SolidBrush(_innerSelectionColor),
+                            using (Brush fillBrush = new SolidBrush(_innerSelectionColor)) e.Graphics.FillRectangle(fillBrush,
                             borderGap, borderGap,
                             this.ClientRectangle.Width - borderGap * 2,
                             this.ClientRectangle.Height - borderGap * 2);
@@ -273,7 +276,7 @@ namespace OlapControls
 
                             if (NoFill)
                             {
-                                e.Graphics.FillRectangle(new SolidBrush(this.BackColor), borderGap + 1 + standardBorderGap, borderGap + 1 + standardBorderGap,
+                                using (Brush backBrush = new SolidBrush(this.BackColor)) e.Graphics.FillRectangle(backBrush, borderGap + 1 + standardBorderGap, borderGap + 1 + standardBorderGap,
                                 this.ClientRectangle.Width - borderGap * 2 - 2 - standardBorderGap*2,
                                 this.ClientRectangle.Height - borderGap * 2 - 2 - standardBorderGap*2);
                             }
@@ -291,7 +294,7 @@ namespace OlapControls
 
                             if (NoFill)
                             {
-                                e.Graphics.FillEllipse(new SolidBrush(this.BackColor), borderGap +1, borderGap + 1,
+                                using (Brush backBrush = new SolidBrush(this.BackColor)) e.Graphics.FillEllipse(backBrush, borderGap +1, borderGap + 1,
                                 this.ClientRectangle.Width - borderGap * 2-1 - 1,
                                 this.ClientRectangle.Height - borderGap * 2-1 - 1);
                             }
@@ -307,7 +310,7 @@ namespace OlapControls
 
                             if (NoFill)
                             {
-                                e.Graphics.FillEllipse(new SolidBrush(this.BackColor), borderGap + 3, borderGap +3,
+                                using (Brush backBrush = new SolidBrush(this.BackColor)) e.Graphics.FillEllipse(backBrush, borderGap + 3, borderGap +3,
                                 this.ClientRectangle.Width - borderGap * 2 - 3-4,
                                 this.ClientRectangle.Height - borderGap * 2 - 3-4);
                             }
@@ -322,8 +325,8 @@ namespace OlapControls
                             this.ClientRectangle.Height - borderGap * 2);
                         if (NoFill)
                         {
-                            e.Graphics.FillRectangle(new SolidBrush(this.BackColor), borderGap + standardBorderGap, borderGap + standardBorderGap,
-                                this.ClientRectangle.Width - borderGap * 2-1 - standardBorderGap*2,
+                            using (Brush backBrush = new SolidBrush(this.BackColor)) e.Graphics.FillRectangle(backBrush, borderGap + standardBorderGap, borderGap + standardBorderGap,
+                                this.ClientRectangle.Width - borderGap * 2 - standardBorderGap*2,
                                 this.ClientRectangle.Height - borderGap * 2 - standardBorderGap*2);
                         }
                     }
@@ -340,7 +343,7 @@ namespace OlapControls
                        this.ClientRectangle.Height - borderGap * 2 + 1);
                         if (NoFill)
                         {
-                            e.Graphics.FillRectangle(new SolidBrush(this.BackColor), borderGap + standardBorderGap + 1, borderGap + standardBorderGap + 1, this.ClientRectangle.Width - borderGap * 2 - standardBorderGap * 2 - 1,
+                            using (Brush backBrush = new SolidBrush(this.BackColor)) e.Graphics.FillRectangle(backBrush, borderGap + standardBorderGap + 1, borderGap + standardBorderGap + 1, this.ClientRectangle.Width - borderGap * 2 - standardBorderGap * 2 - 1,
                            this.ClientRectangle.Height - borderGap * 2 - standardBorderGap * 2 - 1);
                         }
                     }
@@ -352,7 +355,7 @@ namespace OlapControls
                        this.ClientRectangle.Height - borderGap * 2-1);
                         if (NoFill)
                         {
-                            e.Graphics.FillEllipse(new SolidBrush(this.BackColor), borderGap + standardBorderGap, borderGap + standardBorderGap, this.ClientRectangle.Width - borderGap * 2-1 - standardBorderGap*2,
+                            using (Brush backBrush = new SolidBrush(this.BackColor)) e.Graphics.FillEllipse(backBrush, borderGap + standardBorderGap, borderGap + standardBorderGap, this.ClientRectangle.Width - borderGap * 2-1 - standardBorderGap*2,
                            this.ClientRectangle.Height - borderGap * 2-1 - standardBorderGap*2);
                         }
                     }
@@ -361,14 +364,14 @@ namespace OlapControls
                     // rectangle.
                     if (_hasBorder && _innerSelectionColor != Color.Empty && _drawStyle != OlapControls.DrawStyle.Ellipse)
                     {
-                        e.Graphics.DrawRectangle(new Pen(_borderColor, 1), borderGap, borderGap, this.ClientRectangle.Width - borderGap * 2,
+                        using (Pen borderPen = new Pen(_borderColor, 1)) e.Graphics.DrawRectangle(borderPen, borderGap, borderGap, this.ClientRectangle.Width - borderGap * 2,
                         this.ClientRectangle.Height - borderGap * 2);
                     }
 
                     if (_hasBorder && _innerSelectionColor != Color.Empty && _drawStyle == OlapControls.DrawStyle.Ellipse)
                     {
                         e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-                        e.Graphics.DrawEllipse(new Pen(_borderColor, 1), borderGap, borderGap,
+                        using (Pen borderPen = new Pen(_borderColor, 1)) e.Graphics.DrawEllipse(borderPen, borderGap, borderGap,
                         this.ClientRectangle.Width - borderGap * 2 - 1,
                         this.ClientRectangle.Height - borderGap * 2 - 1);
                     }
@@ -389,15 +392,15 @@ namespace OlapControls
                     // DimGray to black.
                     if (this.Selected)
                     {
-                        e.Graphics.FillRectangle(new SolidBrush(Color.WhiteSmoke),
+                        e.Graphics.FillRectangle(Brushes.WhiteSmoke,
                         1, 1,
                         this.ClientRectangle.Width - 2,
                         this.ClientRectangle.Height - 2);
-                        e.Graphics.DrawString(_buttonText, this.Font, new SolidBrush(Color.Black), x, y);
+                        e.Graphics.DrawString(_buttonText, this.Font, Brushes.Black, x, y);
                     }
                     else
                     {
-                        e.Graphics.DrawString(_buttonText, this.Font, new SolidBrush(Color.DimGray), x, y);
+                        e.Graphics.DrawString(_buttonText, this.Font, Brushes.DimGray, x, y);
                     }
                 }
                 brush.Dispose();
