@@ -201,8 +201,8 @@ namespace OlapControls {
                 mdxFuncs.Add("ISGENERATION", new FuncDescriptor("Logical Functions", "IsGeneration", "IsGeneration(«Member»,«Numeric Expression»)", "Determines whether a specified member is in a specified generation."));
                 mdxFuncs.Add("ISLEAF", new FuncDescriptor("Logical Functions", "IsLeaf", "IsLeaf(«Member»)", "Determines whether a specified member is a leaf member."));
                 mdxFuncs.Add("ISSIBLING", new FuncDescriptor("Logical Functions", "IsSibling", "IsSibling(«Member1»,«Member2»)", "Determines whether a specified member is a sibling of another specified member."));
-                mdxFuncs.Add("ANCESTOR", new FuncDescriptor("Member Functions", "Ancestor", "IsSibling(«Member1»,«Member2»)", "Returns the ancestor of a member at a specified level or at a specified distance from the member."));
-                mdxFuncs.Add("CLOSINGPERIOD", new FuncDescriptor("Member Functions", "ClosingPeriod", "IsSibling(«Member1»,«Member2»)", "Returns the last sibling among the descendants of a member at a level."));
+                mdxFuncs.Add("ANCESTOR", new FuncDescriptor("Member Functions", "Ancestor", "Ancestor(«Member», «Level»)", "Returns the ancestor of a member at a specified level or at a specified distance from the member."));
+                mdxFuncs.Add("CLOSINGPERIOD", new FuncDescriptor("Member Functions", "ClosingPeriod", "ClosingPeriod([«Level»[, «Member»]])", "Returns the last sibling among the descendants of a member at a level."));
                 mdxFuncs.Add("COUSIN", new FuncDescriptor("Member Functions", "Cousin", "Cousin(«Member1», «Member2»)", "Returns the member with the same relative position under a member as the member specified."));
                 mdxFuncs.Add("CURRENTMEMBER", new FuncDescriptor("Member Functions", "CurrentMember", "«Dimension».CurrentMember", "Returns the current member along a dimension during an iteration."));
                 mdxFuncs.Add("DEFAULTMEMBER", new FuncDescriptor("Member Functions", "DefaultMember", "«Dimension».DefaultMember", "Returns the default member of a dimension or hierarchy."));
@@ -257,7 +257,7 @@ namespace OlapControls {
                 mdxFuncs.Add("VARP", new FuncDescriptor("Numeric Functions", "VarP", "VaP(«Set»[, «Numeric Expression»])", "Returns the population variance of a numeric expression evaluated over a set, using the biased population formula."));
                 mdxFuncs.Add("ADDCALCULATEDMEMBERS", new FuncDescriptor("Set Functions", "AddCalculatedMembers", "AddCalculatedMembers(«Set»)", "Adds calculated members to a set."));
                 mdxFuncs.Add("ALLMEMBERS", new FuncDescriptor("Set Functions", "AllMembers", "«Dimension».AllMembers", "Returns a set containing all members of a specified dimension or level, including calculated members."));
-                mdxFuncs.Add("ANCESTORS", new FuncDescriptor("Set Functions", "Ancestors", "«Dimension».AllMembers", "Returns the set of all ancestors of a specified member at a specified level or at a specified distance from the member."));
+                mdxFuncs.Add("ANCESTORS", new FuncDescriptor("Set Functions", "Ancestors", "Ancestors(«Member», «Level»)", "Returns the set of all ancestors of a specified member at a specified level or at a specified distance from the member."));
                 mdxFuncs.Add("ASCENDANTS", new FuncDescriptor("Set Functions", "Ascendants", "Ascendants(«Member»)", "Returns the set of the ascendants of the member, including the member itself."));
                 mdxFuncs.Add("AXIS", new FuncDescriptor("Set Functions", "Axis", "Axis(«Numeric Expression»)", "Returns the set associated with the main axis."));
                 mdxFuncs.Add("BOTTOMCOUNT", new FuncDescriptor("Set Functions", "BottomCount", "BottomCount(«Set», «Count»[, «Numeric Expression»])", "Returns a specified number of items from the bottom of a set, optionally ordering the set first."));
@@ -296,8 +296,8 @@ namespace OlapControls {
                 mdxFuncs.Add("TAIL", new FuncDescriptor("Set Functions", "Tail", "Tail(«Set»[, «Count»])", "Returns a subset from the end of a set."));
                 mdxFuncs.Add("TOGGLEDRILLSTATE", new FuncDescriptor("Set Functions", "ToggleDrillState", "ToggleDrillState(«Set1», «Set2»[, RECURSIVE])", "Toggles the drill state of members. This function is a combination of DrillupMember and DrilldownMember."));
                 mdxFuncs.Add("TOPCOUNT", new FuncDescriptor("Set Functions", "TopCount", "TopCount(«Set», «Count»[, «Numeric Expression»])", "Returns a specified number of items from the top of a set, optionally ordering the set first."));
-                mdxFuncs.Add("TOPPERCENT", new FuncDescriptor("Set Functions", "TopPercent", "TopCount(«Set», «Count»[, «Numeric Expression»])", "Sorts a set and returns the top n elements whose cumulative total is at least a specified percentage."));
-                mdxFuncs.Add("TOPSUM", new FuncDescriptor("Set Functions", "TopSum", "TopPercent(«Set», «Percentage», «Numeric Expression»)", "Sorts a set and returns the top n elements whose cumulative total is at least a specified value."));
+                mdxFuncs.Add("TOPPERCENT", new FuncDescriptor("Set Functions", "TopPercent", "TopPercent(«Set», «Percentage», «Numeric Expression»)", "Sorts a set and returns the top n elements whose cumulative total is at least a specified percentage."));
+                mdxFuncs.Add("TOPSUM", new FuncDescriptor("Set Functions", "TopSum", "TopSum(«Set», «Value», «Numeric Expression»)", "Sorts a set and returns the top n elements whose cumulative total is at least a specified value."));
                 mdxFuncs.Add("UNION", new FuncDescriptor("Set Functions", "Union", "Union(«Set1», «Set2»[, ALL])", "Returns the union of two sets, optionally retaining duplicates."));
                 mdxFuncs.Add("VISUALTOTALS", new FuncDescriptor("Set Functions", "VisualTotals", "VisualTotals(«Set», «Pattern»)", "Dynamically totals child members specified in a set using a pattern for the total label in the result set."));
                 mdxFuncs.Add("WTD", new FuncDescriptor("Set Functions", "Wtd", "Wtd([«Member»])", "A shortcut function for the PeriodsToDate function that specifies the level to be Week."));
@@ -701,7 +701,7 @@ namespace OlapControls {
 
                     if (m_excelNames != null && m_excelNames.Count > 0 && GetExcelNamesRegExExpression() != "")
                     {
-                        rxComments = new Regex(@"(<[a-zA-Z][1-65536]>|" + GetExcelNamesRegExExpression() + ")", RegexOptions.Compiled);
+                        rxComments = new Regex(@"(<[a-zA-Z][1-9][0-9]*>|" + GetExcelNamesRegExExpression() + ")", RegexOptions.Compiled);
                         m = rxComments.Match(Text);
                         while (m.Success)
                         {
@@ -746,6 +746,7 @@ namespace OlapControls {
                     firstVisibleLine = TextBoxAPIHelper.GetFirstVisibleLine(this);
 
                     mUndoStack.Push(new UndoRedoEntry(Rtf, selectionStart, 0));
+                    mRedoStack.Clear();
 
                 }
                 finally
@@ -837,7 +838,7 @@ namespace OlapControls {
         }
 
         private void ShowHelp() {
-            string helpFile = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase), @"Help\MdxHelp.chm");
+            string helpFile = Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath), @"Help\MdxHelp.chm");
 
             string currentWord = GetCurrentWord2();
             if(!string.IsNullOrEmpty(currentWord) && MdxFuncs.ContainsKey(currentWord.ToUpper())) {
@@ -1173,7 +1174,7 @@ namespace OlapControls {
                         {
                             if (prevWord.Equals("FROM", StringComparison.InvariantCultureIgnoreCase))
                             {
-                                if (cn != null && cn.Cubes.Count > 0)
+                                if (cn != null && cn.State == ConnectionState.Open && cn.Cubes.Count > 0)
                                 {
                                     foreach (Microsoft.AnalysisServices.AdomdClient.CubeDef c in cn.Cubes)
                                     {
@@ -1488,7 +1489,7 @@ namespace OlapControls {
         public void AddTextToSelection(string textToAdd)
         {
             int firstLine = GetLineFromCharIndex(SelectionStart);
-            int lastLine = GetLineFromCharIndex(SelectionStart + SelectionLength - 1);
+            int lastLine = GetLineFromCharIndex(SelectionLength > 0 ? SelectionStart + SelectionLength - 1 : SelectionStart);
 
             int s = SelectionStart;
             int l = SelectionLength;
@@ -1507,6 +1508,9 @@ namespace OlapControls {
 
                 idx++;
             }
+
+            if (text.Length > 0)
+                text = text.Substring(0, text.Length - 1);
 
             Text2 = text;
             SelectionStart = s;
@@ -1535,6 +1539,9 @@ namespace OlapControls {
 
                 idx++;
             }
+
+            if (text.Length > 0)
+                text = text.Substring(0, text.Length - 1);
 
             Text2 = text;
             SelectionStart = s;
