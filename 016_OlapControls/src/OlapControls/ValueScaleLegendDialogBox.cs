@@ -140,8 +140,11 @@ namespace OlapControls
             if (e.Index < 0) return;
 
             e.Graphics.DrawImage(m_legendBitmaps[e.Index], 3, BB.Top);
-            e.Graphics.DrawString(comboBoxPalette.Items[e.Index].ToString(),
-                e.Font, new SolidBrush(e.ForeColor), BB.Left + 63, BB.Top + ((BB.Height - e.Font.Height) / 2));
+            using (SolidBrush foreBrush = new SolidBrush(e.ForeColor))
+            {
+                e.Graphics.DrawString(comboBoxPalette.Items[e.Index].ToString(),
+                    e.Font, foreBrush, BB.Left + 63, BB.Top + ((BB.Height - e.Font.Height) / 2));
+            }
         }
 
         private void LoadImages()
@@ -162,7 +165,12 @@ namespace OlapControls
                 {
                     g.DrawRectangle(Pens.LightGray, rect);
                 }
+                g.Dispose();
 
+                if (m_legendBitmaps[(int)iPalette] != null)
+                {
+                    m_legendBitmaps[(int)iPalette].Dispose();
+                }
                 m_legendBitmaps[(int)iPalette] = bmp;
             }
         }
