@@ -84,8 +84,10 @@ namespace OlapControls
         // The value runs from 0 up to just below 1.
         double relativeValue = (double)i / (double)bounds.Width; // value based on relative position of pixel;
         Color color = ColorPalette.Instance.GetColorFromRelativeValue0To1(valueScaleLegend, relativeValue, 255);
-        Brush brush = new SolidBrush(color);
-        graphics.FillRectangle(brush, new RectangleF(bounds.Left + i, bounds.Top, 1.0f, bounds.Height));
+        using (Brush brush = new SolidBrush(color))
+        {
+          graphics.FillRectangle(brush, new RectangleF(bounds.Left + i, bounds.Top, 1.0f, bounds.Height));
+        }
       }
     }
 
