@@ -49,6 +49,7 @@ namespace SpreadsheetGear.Charts
             // the variable is overwritten below.
             testBitmap = image.GetBitmap();
             GetPlotAreaRectangle(testBitmap, out plotAreaRectangle);
+            testBitmap.Dispose();
 
             // Replaying only the data stack makes the series visible again but leaves the non-data
             // key colors in place for the second render.
@@ -550,7 +551,7 @@ namespace SpreadsheetGear.Charts
                         // A "#N/A" entry is left null, so "1,2,#N/A" gives 1, 2 and null.
                         if (stringLoop != "#N/A")
                             // Need to use this notation because SpreadSheetGear uses a nullable class
-                            seriesData[cellCounter] = double.Parse(stringLoop);
+                            seriesData[cellCounter] = double.Parse(stringLoop, System.Globalization.CultureInfo.InvariantCulture);
                         // The counter advances for every entry, so a skipped #N/A keeps its own
                         // null slot and later values stay at their positions.
                         cellCounter++;
