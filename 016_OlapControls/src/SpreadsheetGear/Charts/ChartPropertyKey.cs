@@ -24,14 +24,27 @@ namespace SpreadsheetGear.Charts
     }
 
     /// <summary>
-    /// Matches on chart ID, element and both arguments; a null other throws NullReferenceException.
+    /// Matches on chart ID, element, both arguments and property path; a null other throws NullReferenceException.
     /// </summary>
     public bool Equals(ChartPropertyKey other)
     {
-      if (other.Arg1 == Arg1 && other.Arg2 == Arg2 && other.ChartID == ChartID && other.ElementID == ElementID)
+      if (other.Arg1 == Arg1 && other.Arg2 == Arg2 && other.ChartID == ChartID && other.ElementID == ElementID && string.Equals(other.Property, Property))
         return true;
       else
         return false;
+    }
+
+    public override int GetHashCode()
+    {
+      unchecked
+      {
+        int hash = ChartID;
+        hash = hash * 31 + ElementID.GetHashCode();
+        hash = hash * 31 + Arg1.GetHashCode();
+        hash = hash * 31 + Arg2.GetHashCode();
+        hash = hash * 31 + (Property == null ? 0 : Property.GetHashCode());
+        return hash;
+      }
     }
   }
 }

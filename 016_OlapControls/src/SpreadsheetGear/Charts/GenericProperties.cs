@@ -68,7 +68,8 @@ namespace SpreadsheetGear.Charts
     public static void SetUndoableProperty(Dictionary<ChartPropertyKey, object> propertyStack, IShape chartShape, ChartItem chartItem, long arg1, long arg2, string propertyString, object value)
     {
       ChartPropertyKey key = new ChartPropertyKey(chartShape.ID, chartItem, arg1, arg2, propertyString);
-      propertyStack.Add(key, GetPropertyValue((IWorksheet)chartShape.Sheet, key));
+      if (!propertyStack.ContainsKey(key))
+        propertyStack.Add(key, GetPropertyValue((IWorksheet)chartShape.Sheet, key));
       SetPropertyValue((IWorksheet)chartShape.Sheet, key, value);
     }
 
