@@ -308,7 +308,7 @@ namespace SpreadsheetGear.Charts
       else if (key.ElementID == ChartItem.Legend && chart.HasLegend)
         return true;
       else if (key.ElementID == ChartItem.DataPoint && (int)key.Arg1 < chart.SeriesCollection.Count &&
-        (int)key.Arg2 < chart.SeriesCollection[0].Points.Count)
+        (int)key.Arg2 < chart.SeriesCollection[(int)key.Arg1].Points.Count)
         return true;
       else if (key.ElementID == ChartItem.Series && (int)key.Arg1 < chart.SeriesCollection.Count)
         return true;
