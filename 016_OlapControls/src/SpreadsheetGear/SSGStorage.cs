@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Xml.Serialization;
 using System.IO;
+using System.Globalization;
 
 namespace SpreadsheetGear
 {
@@ -83,7 +84,7 @@ namespace SpreadsheetGear
 
             string string_ = sb.ToString();
 
-            if (string_.IndexOf(ID_QUOTE_GUID) > 0)
+            if (string_.IndexOf(ID_QUOTE_GUID) >= 0)
                 string_ = string_.Replace(ID_QUOTE_GUID, "\"");
             else string_ = string_.Replace(ID_QUOTE_SHORT, "\"");
             return string_;
@@ -91,7 +92,7 @@ namespace SpreadsheetGear
 
         public static void DefineLongName(IWorkbook workbook, string name, string value)
         {
-            if (value.IndexOf(ID_QUOTE_SHORT) > 0)
+            if (value.IndexOf(ID_QUOTE_SHORT) >= 0)
                 value = value.Replace("\"", ID_QUOTE_GUID);
             else value = value.Replace("\"", ID_QUOTE_SHORT);
             DeleteLongName(workbook, name);
@@ -124,8 +125,11 @@ namespace SpreadsheetGear
             for (int i = names.Count - 1; i >= 0; i--)
             {
                 IName n = names[i];
+                string prefix = GUID_LONG_NAMES + "_" + name + "_";
+                int idx;
 
-                if (n.Name.StartsWith(GUID_LONG_NAMES + "_" + name))
+                if (n.Name == prefix + "Count" ||
+                    (n.Name.StartsWith(prefix) && int.TryParse(n.Name.Substring(prefix.Length), NumberStyles.None, CultureInfo.InvariantCulture, out idx)))
                 {
                     n.Delete();
                 }
