@@ -918,6 +918,7 @@ namespace BraneTia.Functions
                                       LineType = lineType,
                                       LowColor = colorLow,
                                       LowerBoundNormalBandRange = lowerBoundNormalBand,
+                                      UpperBoundNormalBandRange = upperBoundNormalBand,
                                   };
                 if (hasMax) objLine.Maximum = max;
                 if (hasMin) objLine.Minimum = min;
@@ -1716,7 +1717,7 @@ namespace BraneTia.Functions
                     foreach (string icon in icons)
                     {
                         sparkIconRenderer.Icons[i] = icon;
-                        if (i > rangeCount) break;
+                        if (i >= rangeCount - 1) break;
                         i++;
                     }
                 }
@@ -1828,7 +1829,7 @@ namespace BraneTia.Functions
                     foreach (string icon in icons)
                     {
                         sparkIconRenderer.Icons[i] = icon;
-                        if (i > rangeCount) break;
+                        if (i >= rangeCount - 1) break;
                         i++;
                     }
                 }
