@@ -31,6 +31,11 @@ namespace BraneTiaUI
       {
         components.Dispose();
       }
+      if (disposing)
+      {
+        tamerColorPickerDialog.Dispose();
+        excelColorPickerDialog.Dispose();
+      }
       base.Dispose(disposing);
     }
 
