@@ -58,7 +58,7 @@ namespace BraneTiaUI
             labelAreaColor.Enabled = disabled;
 
             // Normalbereich
-            disabled = radioButtonBoundModeStd.Checked;
+            disabled = radioButtonBoundModeStd.Checked || !pictureCheckBoxNormalBandRange.Value;
 
             textBoxLowerBound.Enabled = !disabled;
             labelLowerBound.Enabled = !disabled;
@@ -99,7 +99,7 @@ namespace BraneTiaUI
             buttonReferenceValue.Enabled = disabled;
             labelReferenceValue.Enabled = disabled;
 
-            disabled = radioButtonReferenceValueCustom.Checked;
+            disabled = radioButtonReferenceValueCustom.Checked && pictureCheckBoxFormatReferenceLine.Value;
 
             // Referenzlinie für Balken
             textBoxReferenceValue.Enabled = disabled;
@@ -381,7 +381,10 @@ namespace BraneTiaUI
                 Util.UpdateChartPreview(chartType_, FormulaParameters, Values, ref previewImage, ref chartString_, ref colorFormatters, ref chartFont, excelColors, NumberFormat, ListSeperator);
             }
             // Vorschauimage setzen
+            Image oldImage = pictureBoxChartPreview.Image;
             pictureBoxChartPreview.Image = (Image)previewImage;
+            if (oldImage != null && oldImage != pictureBoxChartPreview.Image)
+                oldImage.Dispose();
         }
 
         #endregion protected methods, e.g. SetControlDependencies()
