@@ -227,6 +227,8 @@ namespace BraneTiaUI
         private void comboBoxDimension_SelectedIndexChanged(object sender, EventArgs e)
         {
             int selectedIndex = comboBoxDimension.SelectedIndex;
+            if (selectedIndex < 0)
+                return;
             DimItem di = dimItems[selectedIndex];
             string[] levels = null;
             string[] uniqueLevels = null;
@@ -250,7 +252,8 @@ namespace BraneTiaUI
                         comboBoxLevel.Items.Add(levels[i]);
                         levelItems.Add(li);
                     }
-                    comboBoxLevel.SelectedIndex = 0;
+                    if (levels.Length > 0)
+                        comboBoxLevel.SelectedIndex = 0;
                 }
             }
         }
