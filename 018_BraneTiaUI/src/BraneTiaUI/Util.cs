@@ -263,7 +263,10 @@ namespace BraneTiaUI
     public static void WriteBarChart(SparkBarRenderer sparkBarRenderer, string[] parameters, double[] values, System.Globalization.NumberFormatInfo numberFormat)
     {
       double[] rangeValues = new double[values.GetLength(0)];
-      rangeValues[0] = 0;
+      if (rangeValues.Length > 0)
+      {
+        rangeValues[0] = 0;
+      }
       for (int i = 0; i <= values.GetUpperBound(0); i++)
       {
         rangeValues[i] = values[i];
@@ -401,7 +404,7 @@ namespace BraneTiaUI
       }
       else if (chartType_ == SparkRenderer.ChartType.IconChart)
       {
-        font_ = new System.Drawing.Font("Micro Pie Charts 3.0", 12.0f);
+        font_ = new System.Drawing.Font("Micro Icon Charts 3.0", 12.0f);
 
         SparkIconRenderer sparkIconRenderer = new SparkIconRenderer();
         WriteIconChart(sparkIconRenderer, formulaParameters, numberFormat);
@@ -910,7 +913,7 @@ namespace BraneTiaUI
 
     public static bool SetQualRangesArrayFromParameterString(out int count, out double[] qualitativeRanges, string paramString, System.Globalization.NumberFormatInfo numberFormat, string listSeperator)
     {
-      if ((paramString == "") || (paramString.Length <= 1) || ((paramString.Substring(0, 1) != "{") && (paramString.Substring(paramString.Length - 1, 1) != "}")))
+      if ((paramString == "") || (paramString.Length <= 1) || ((paramString.Substring(0, 1) != "{") || (paramString.Substring(paramString.Length - 1, 1) != "}")))
       {
         if ((getArrayFromRangeStringDelegate != null) && getArrayFromRangeStringDelegate(out qualitativeRanges, paramString))
         {
@@ -1271,17 +1274,23 @@ namespace BraneTiaUI
       // to simplify, this is only currently only implemented for statistical functions being
       // @AVG(1,1)+number1 or @AVG(1,1)-number2
 
-      if (str.Length >= 6)
+      int pos = str.IndexOf(')') + 1;
+      if (pos == 0)
       {
-        if ((str.Substring(4, 1) == "+") || (str.Substring(4, 1) == "-"))
+        pos = 4;
+      }
+
+      if (str.Length >= pos + 2)
+      {
+        if ((str.Substring(pos, 1) == "+") || (str.Substring(pos, 1) == "-"))
         {
           if (numberFormat != null)
           {
-            return double.Parse(str.Substring(4), numberFormat);
+            return double.Parse(str.Substring(pos), numberFormat);
           }
           else
           {
-            return double.Parse(str.Substring(4));
+            return double.Parse(str.Substring(pos));
           }
         }
       }
@@ -1291,7 +1300,7 @@ namespace BraneTiaUI
 
     public static bool IsNumeric(string text)
     {
-      return !string.IsNullOrEmpty(text) && System.Text.RegularExpressions.Regex.IsMatch(text, @"^\s*\-?\d+(\.\d+)?\s*$");
+      return !string.IsNullOrEmpty(text) && System.Text.RegularExpressions.Regex.IsMatch(text, @"^\s*\-?\d+([\.,]\d+)?\s*$");
     }
 
     #endregion - conversions
