@@ -1,7 +1,8 @@
 /*
  * Restricts a text box to numeric input in a given number format. Key presses other than digits,
- * separators, the negative sign, backspace and, when enabled, space or the percent symbol are
- * swallowed and flagged. Leaving the box is blocked while the text does not parse as a double.
+ * separators, the negative sign, backspace, the copy, cut and paste shortcuts and, when enabled,
+ * space or the percent symbol are swallowed and flagged. Leaving the box is blocked while the
+ * text does not parse as a double.
  * Value, FormattedValue and IsPercentageValue all read the same Text, treating a trailing "%" as a
  * percentage. All instances share one ErrorProvider.
  */
@@ -34,6 +35,7 @@ public class NumericTextBox:TextBox
     /// </summary>
     protected override void OnValidating(CancelEventArgs e)
     {
+        base.OnValidating(e);
         bool validFormat = false;
         errProvider.Clear();
 
@@ -87,7 +89,7 @@ public class NumericTextBox:TextBox
             {
                 return;
             }
-            if (e.KeyChar == 8) // '\b' backspace character
+            if (e.KeyChar == 8 || e.KeyChar == 3 || e.KeyChar == 22 || e.KeyChar == 24) // '\b' backspace, Ctrl+C, Ctrl+V, Ctrl+X
             {
                 return;
             }
@@ -173,9 +175,9 @@ public class NumericTextBox:TextBox
     {
         set
         {
-            // Formats with the current culture, not numberFormatInfo; 0.25 becomes "25%", which
+            // Formats with numberFormatInfo, like Value; 0.25 becomes "25%", which
             // Value reads back as 0.25.
-            Text = (value*100).ToString()+"%";
+            Text = (value*100).ToString(numberFormatInfo)+"%";
         }
     }
     public bool AllowSpace
