@@ -480,7 +480,7 @@ namespace OlapControls
                         comboBoxScale.SelectedIndex = 2;
                         if (!m_useThousandAndMillionChar)
                         {
-                            testString = testString.Substring(0, testString.Length - 3);
+                            testString = testString.Substring(0, testString.Length - 2);
                         }
                         else
                         {
@@ -600,13 +600,16 @@ namespace OlapControls
             if (m_disableEvents) return;
             // Copies the picked preset into the text box, then rebuilds from it when the Custom
             // page is showing.
+            m_disableEvents = true;
             textBoxCustomNumberFormat.Text = listBoxCustomFormatStrings.SelectedItem.ToString();
+            m_disableEvents = false;
             UpdateNumberFormatString();
         }
 
         private void textBoxCustomNumberFormat_TextChanged(object sender, EventArgs e)
         {
-            // Unlike the other handlers this does not check m_disableEvents.
+            // Like the other handlers this returns early while m_disableEvents is set.
+            if (m_disableEvents) return;
             UpdateNumberFormatString();
         }
 
