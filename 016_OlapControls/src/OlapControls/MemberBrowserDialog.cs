@@ -2404,7 +2404,7 @@ namespace OlapControls
 
 		private void buttonHelp_Click(object sender, EventArgs e)
 		{
-			string helpFileName = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase), "Help\\MeldeTra Dimensions.chm");
+			string helpFileName = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).LocalPath), "Help\\MeldeTra Dimensions.chm");
 			if (ultraTabControlMemberBrowser.SelectedTab == ultraTabPageControlMemberBrowser.Tab)
 			{
 				System.Windows.Forms.Help.ShowHelp(null, helpFileName, "IDH_Topic_MemberBrowser.htm");
