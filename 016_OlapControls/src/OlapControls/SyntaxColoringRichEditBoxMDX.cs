@@ -630,6 +630,7 @@ namespace OlapControls {
 
                     SendMessage(Handle, WM_SETREDRAW, 0, IntPtr.Zero);
                     hEvent = SendMessage(Handle, EM_GETEVENTMASK, 0, IntPtr.Zero);
+                    SendMessage(Handle, EM_SETEVENTMASK, 0, IntPtr.Zero);
 
                     m_changingFlag = true;
                     m_ColorCoding.Clear();
