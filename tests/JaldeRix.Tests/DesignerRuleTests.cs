@@ -256,6 +256,64 @@ namespace JaldeRix.Tests
         }
 
         [Fact]
+        public void NewHierarchyLeavesTheLevelsInTheDefaultHierarchyAndAKeptHierarchyGetsNoPlaceholder()
+        {
+            Ui.Run(() =>
+            {
+                SalesSource.Connection();
+                using (Designer designer = new Designer())
+                {
+                    NewProject(designer, "Sales");
+                    Designer.Pump(() => designer.Form.CubeProject.CubeMeasuresList.Count > 0);
+                    TreeView tree = designer.Get<TreeView>("treeViewCubeStructure");
+                    TreeNode region = Node(designer, "Dimensions", "Region");
+                    tree.SelectedNode = region;
+                    Designer.Answer<CubeHierarchyForm>(form =>
+                    {
+                        ((TextBox)Designer.Member(form, "textBoxName")).Text = "By Region";
+                        Designer.Ok(form);
+                    });
+                    designer.Click("toolStripButtonNewHierachy");
+                    Assert.Equal(new[] { "Region" }, ((CubeHierarchy)region.Nodes[0].Tag).Levels.Select(l => l.Name));
+                    Assert.Empty(((CubeHierarchy)region.Nodes[1].Tag).Levels);
+
+                    // the new hierarchy is deleted; then the user answers No for the last one
+                    tree.SelectedNode = region.Nodes[1];
+                    designer.Click("toolStripButtonDeleteCubeObject");
+                    tree.SelectedNode = region.Nodes[0];
+                    Func<bool> asked = Designer.AnswerMessageBox("No");
+                    designer.Click("deleteToolStripMenuItem");
+                    Assert.True(asked());
+                    Assert.Equal(new[] { "Region" }, region.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                }
+            });
+        }
+
+        [Fact]
+        public void CalculationsKeepTheirIconsWhenMovedAndAnUnreadableSolveOrderStaysUnset()
+        {
+            Ui.Run(() =>
+            {
+                using (Designer designer = new Designer())
+                {
+                    designer.Get<Infragistics.Win.UltraWinTabControl.UltraTabControl>("ultraTabDesigner").Tabs[2].Selected = true;
+                    designer.Click("toolStripButtonNewCalculatedMember");
+                    designer.Click("toolStripButtonNewSet");
+                    ListView calculations = designer.Get<ListView>("listViewCalculations");
+                    foreach (ListViewItem item in calculations.Items)
+                        item.Selected = item.Index == 1;
+                    designer.Click("toolStripButtonCommandUp");
+                    Assert.Equal(new[] { "NamedSet.png", "Calculation.png" }, calculations.Items.Cast<ListViewItem>().Select(i => i.ImageKey));
+
+                    foreach (ListViewItem item in calculations.Items)
+                        item.Selected = item.Index == 1;
+                    designer.Get<Control>("textBoxCalculationSolveOrder").Text = "ten";
+                    Assert.Equal(-1, ((CubeCalculatedMember)calculations.Items[1].Tag).SolveOrder);
+                }
+            });
+        }
+
+        [Fact]
         public void CubeWithNoFileSetIsBuiltIntoTheDefaultFolder()
         {
             Ui.Run(() =>
