@@ -119,6 +119,32 @@ namespace MeldeTraWeb.Tests
         }
 
         [Fact]
+        public void DashedBordersAndConditionalFormatsOfLogicalCellsRender()
+        {
+            byte[] content;
+            using (var package = new ExcelPackage())
+            {
+                var ws = package.Workbook.Worksheets.Add("Sales");
+                ws.Cells["A1"].Value = "Dashed";
+                ws.Cells["A1"].Style.Border.BorderAround(ExcelBorderStyle.Dashed);
+                ws.Cells["A2"].Value = true;
+                var equal = ws.ConditionalFormatting.AddEqual(new ExcelAddress("A2"));
+                equal.Formula = "TRUE";
+                equal.Style.Font.Bold = true;
+                content = package.GetAsByteArray();
+            }
+            NewContext();
+            HttpContext.Current = null;
+            var book = new Webbook(content, null, null, null, CultureInfo.InvariantCulture, true);
+            book.OnCalculate();
+            NewContext();
+            string html = ViewHandler.RenderPage(book, book.Sheets[0], Path.GetTempPath(), true, true);
+
+            Assert.Contains("1px dashed", html);
+            Assert.Matches("<td id='1\\|0'[^>]*style='[^']*font-weight:bold", html);
+        }
+
+        [Fact]
         public void ChangedInputCellRecalculatesTheSheet()
         {
             NewContext();
