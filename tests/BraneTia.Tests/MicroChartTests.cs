@@ -100,6 +100,18 @@ public class MicroChartTests
     }
 
     [Fact]
+    public void BulletGraph_RecalculationKeepsTheRangeColoursAndTheCallersRanges()
+    {
+        double[] ranges = { 0, 50, 100 };
+        var renderer = new BulletGraphRenderer { QualitativeRanges = ranges, PerformanceColor = 1, Colors = new[] { 4, 5, 1, 1, 1, 1, 1, 1 }, RangeOrder = 2, Max = 80 };
+        string chart = renderer.Calculate(75);
+        string runs = Runs(renderer);
+        Assert.Equal(chart, renderer.Calculate(75));
+        Assert.Equal(runs, Runs(renderer));
+        Assert.Equal(100, ranges[2]);
+    }
+
+    [Fact]
     public void BarChart_SegmentsInProportion()
     {
         var renderer = new SparkBarRenderer { QualitativeRanges = new double[] { 30, 10 }, Colors = new[] { 3, 4, 5, 5, 5, 5, 5, 5 } };
