@@ -13,14 +13,13 @@ namespace MeldeTra.Documents.Repository
         public string Password;
 
         /// <summary>
-        /// Example: "CORP\bob" gives Domain CORP and Name bob. A value without a backslash has no
-        /// second part and makes the index access throw.
+        /// Example: "CORP\bob" gives Domain CORP and Name bob; "bob" gives Name bob and no Domain.
         /// </summary>
         public void SetDomainAndName(string value)
         {
             string[] names = value.Split('\\');
-            this.Name = names[1];
-            this.Domain = names[0];
+            this.Name = names.Length == 1 ? names[0] : names[1];
+            this.Domain = names.Length == 1 ? "" : names[0];
         }
 
         public string DomainAndName
