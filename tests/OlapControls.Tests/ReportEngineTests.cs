@@ -301,5 +301,19 @@ namespace OlapControls.Tests
             PivotTableControlSettings copy = PivotTableControlSettings.GetSettigsFromString(PivotTableControlSettings.GetSettigsAsString(settings));
             Assert.Equal(mdx, copy.GenerateMDX());
         }
+
+        /// <summary>
+        /// The value-scale legend's colours: a value past the scale takes the end colour, colours are
+        /// opaque, and a scale of positive values spreads over the ramp as a scale from zero does.
+        /// </summary>
+        [Fact]
+        public void ValueScaleLegendColoursCoverTheScale()
+        {
+            ColorPalette palette = ColorPalette.Instance;
+            var legend = new ValueScaleLegend { Min = 0, Max = 10 };
+            Assert.Equal(palette.GetColorFromValue(legend, 10), palette.GetColorFromValue(legend, 25));
+            Assert.Equal(255, palette.GetColorFromValue(legend, 5).A);
+            Assert.Equal(palette.GetColorFromValue(legend, 5), palette.GetColorFromValue(new ValueScaleLegend { Min = 10, Max = 20 }, 15));
+        }
     }
 }
