@@ -325,6 +325,24 @@ namespace OlapControls.Tests
         }
 
         [Fact]
+        public void FormatTableDialogResetKeepsOtherTabsEditsAndCancelUndoesIt()
+        {
+            foreach (string button in new[] { "buttonOK", "buttonCancel" })
+            {
+                var settings = new PivotTableControlSettings();
+                settings.TableFormatSetttings.GridLineColor = 3;
+                settings.TableFormatSetttings.FormatNonLeafRowMembersBold = false;
+                Run(new FormatTableDialog { PivotTableControlSettings = settings }, d =>
+                {
+                    Field<CheckBox>(d, "checkBoxFormatNonLeafRowMembersBold").Checked = true;
+                    Click(Field<Button>(d, "buttonResetTable"));
+                }, button);
+                Assert.Equal(button == "buttonOK" ? 15 : 3, settings.TableFormatSetttings.GridLineColor);
+                Assert.Equal(button == "buttonOK", settings.TableFormatSetttings.FormatNonLeafRowMembersBold);
+            }
+        }
+
+        [Fact]
         public void PivotTableOptionsDialogWritesTheOptionsOnOkOnly()
         {
             foreach (string button in new[] { "buttonOK", "buttonCancel" })
