@@ -116,17 +116,26 @@ namespace OlapControls.Tests
                 sheet.Cells["C1"].Formula = "=CUBEVALUE(\"Sales\",\"[Product].[Veg]\",\"[Time].[2008]\",\"[Measures].[Amount]\")";
                 sheet.Cells["A2"].Formula = "=CUBESET(\"Sales\",\"[Product].[Item].Members\")";
                 sheet.Cells["B2"].Formula = "=CUBESETCOUNT(A2)";
-
-                engine.CalculationPass = AsFormulaEngine.eCalculationPass.First;
-                set.Calculate();
-                engine.UpdateCaches();
-                engine.CalculationPass = AsFormulaEngine.eCalculationPass.Second;
-                set.Calculate();
+                sheet.Cells["A3"].Formula = "=CUBESET(\"Sales\",\"[Time].[Year].Members\")";
+                System.Action calculate = () =>
+                {
+                    engine.CalculationPass = AsFormulaEngine.eCalculationPass.First;
+                    set.Calculate();
+                    engine.UpdateCaches();
+                    engine.CalculationPass = AsFormulaEngine.eCalculationPass.Second;
+                    set.Calculate();
+                };
+                calculate();
 
                 Assert.Equal("Fruit", sheet.Cells["A1"].Text);
                 Assert.Equal(60.0, sheet.Cells["B1"].Value);
                 Assert.Equal(7.0, sheet.Cells["C1"].Value);
                 Assert.Equal(4.0, sheet.Cells["B2"].Value);
+
+                // a count pointed at another set counts that set
+                sheet.Cells["B2"].Formula = "=CUBESETCOUNT(A3)";
+                calculate();
+                Assert.Equal(2.0, sheet.Cells["B2"].Value);
             }
         }
     }
