@@ -527,7 +527,9 @@ namespace OlapControls
             if (m_disableEvents)
                 return;
 
+            m_disableEvents = true;
             textBoxCustomNumberFormat.Text = listBoxCustomFormatStrings.SelectedItem.ToString();
+            m_disableEvents = false;
             UpdateNumberFormatString();
         }
 
