@@ -263,6 +263,26 @@ namespace OlapControls.Tests
             }
         }
 
+        // C9: comment and indent act on the selected lines (or the caret's line) and add no line
+        [Fact]
+        public void MdxEditorCommentsAndIndentsTheSelectedLines()
+        {
+            using (var editor = new MdxEditor { Expression = "a\nb" })
+            {
+                editor.Show();
+                var box = Field<SyntaxColoringRichEditBoxMDX>(editor, "editor");
+                box.SelectAll();
+                box.AddTextToSelection("//");
+                Assert.Equal("//a\n//b", box.Text);
+                box.SelectAll();
+                box.RemoveTextFromSelection("//");
+                Assert.Equal("a\nb", box.Text);
+                box.Select(2, 0);
+                box.AddTextToSelection("\t");
+                Assert.Equal("a\n\tb", box.Text);
+            }
+        }
+
         [Fact]
         public void FormatSeriesDialogWritesTheSeriesOnOkOnly()
         {
