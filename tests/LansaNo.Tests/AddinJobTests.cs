@@ -67,14 +67,20 @@ namespace LansaNo.Tests
             });
         }
 
-        /// <summary>Inserts a report at B2 from the cube file and lays it out: Product on rows, Time and Amount on columns.</summary>
-        static void InsertSalesReport(AddinHost host, SalesCube cube)
+        /// <summary>Inserts a report at B2 from the cube file, still empty.</summary>
+        static void InsertEmptyReport(AddinHost host, SalesCube cube)
         {
             host.Dialogs
                 .Then<ConnectDialog>(d => ((TextBox)d.GetType().GetField("textBoxServer", Private).GetValue(d)).Text = cube.CubeFile)
                 .Then<InsertVisualTableDialog>(d => d.InsertVisualType = InsertVisualTableDialog.eInsertVisualTableType.InsertPivotTable)
                 .Input("$B$2");
             host.Call("CmdConnectToCubeFile");
+        }
+
+        /// <summary>Inserts a report at B2 from the cube file and lays it out: Product on rows, Time and Amount on columns.</summary>
+        static void InsertSalesReport(AddinHost host, SalesCube cube)
+        {
+            InsertEmptyReport(host, cube);
 
             PivotTableControl pane = host.ReportPane;
             Drop(pane, pane.Connection, "[Product]", pane.buttonListBoxRows);
@@ -219,6 +225,47 @@ namespace LansaNo.Tests
                     f => f.Orientation == Excel.XlPivotFieldOrientation.xlPageField && f.SourceName.StartsWith("[Product]"));
             });
         }
+        // D6: a filter asked for the measures is refused before the cells of its range, not empty, are cleared.
+        [Fact]
+        public void FilterForTheMeasuresLeavesTheCellsOfItsRange()
+        {
+            WithSalesReport((host, cube) =>
+            {
+                ((Excel.Range)host.Sheet.Cells[3, 11]).Value2 = "note";
+                host.Dialogs
+                    .Then<SheetConnectionsDialog>(d => d.SelectedConnectionIndex = 0)
+                    .Then<SelectHierachyDialog>(d =>
+                    {
+                        var tree = (TreeView)d.GetType().GetField("treeViewHierarchies", Private).GetValue(d);
+                        tree.SelectedNode = tree.Nodes.Cast<TreeNode>().First(n => n.Text == "Measures").Nodes[0];
+                    })
+                    .Input("$J$2");
+                host.Call("CmdInsertFilter");
+
+                Assert.Equal("note", host.Cell(3, 11));
+            });
+        }
+
+        // D2: a new report, still empty, stays the active report when a cell of its second or third column is selected.
+        [Fact]
+        public void EmptyReportStaysActiveInItsThirdColumn()
+        {
+            UiThread.Run(() =>
+            {
+                using (var cube = new SalesCube())
+                using (var host = new AddinHost())
+                {
+                    host.BehindLicenceCheck();
+                    host.Excel.Workbooks.Add();
+                    InsertEmptyReport(host, cube);
+
+                    Select(host, 5, 4);
+                    host.Call("SetActivePivotTable");
+                    Assert.Same(host.Reports.Single(), host.Get<PivotTableControlSettings>("m_activePivotTableSettings"));
+                }
+            });
+        }
+
             // D4: the selected report is copied and pasted at B10 as a second report; deleting that one clears its cells.
         [Fact]
         public void CopyPasteAndDeleteAReport()
@@ -339,6 +386,23 @@ namespace LansaNo.Tests
                 }
             });
         }
+        // D12: a second cube project of the same cube name is listed as "Regions(1)" and is the one selected.
+        [Fact]
+        public void SecondCubeProjectOfTheSameNameIsSelected()
+        {
+            UiThread.Run(() =>
+            {
+                using (var host = new AddinHost())
+                {
+                    host.BehindLicenceCheck();
+                    host.Excel.Workbooks.Add();
+                    host.Call("AddCubeProject", new CubeBuilder.CubeProject { CubeName = "Regions" });
+                    host.Call("AddCubeProject", new CubeBuilder.CubeProject { CubeName = "Regions" });
+                    Assert.Equal(1, host.Call("GetSelectedProjectIndex"));
+                }
+            });
+        }
+
         // D8: in a reopened workbook, a narrower layout (the column hierarchy removed, "update on layout change" on)
         // leaves none of the wider report's cells on the sheet.
         [Fact]
