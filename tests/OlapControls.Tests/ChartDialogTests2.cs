@@ -263,6 +263,26 @@ namespace OlapControls.Tests
             }
         }
 
+        // C9: comment and indent act on the selected lines (or the caret's line) and add no line
+        [Fact]
+        public void MdxEditorCommentsAndIndentsTheSelectedLines()
+        {
+            using (var editor = new MdxEditor { Expression = "a\nb" })
+            {
+                editor.Show();
+                var box = Field<SyntaxColoringRichEditBoxMDX>(editor, "editor");
+                box.SelectAll();
+                box.AddTextToSelection("//");
+                Assert.Equal("//a\n//b", box.Text);
+                box.SelectAll();
+                box.RemoveTextFromSelection("//");
+                Assert.Equal("a\nb", box.Text);
+                box.Select(2, 0);
+                box.AddTextToSelection("\t");
+                Assert.Equal("a\n\tb", box.Text);
+            }
+        }
+
         [Fact]
         public void FormatSeriesDialogWritesTheSeriesOnOkOnly()
         {
@@ -320,6 +340,24 @@ namespace OlapControls.Tests
                     Field<CheckBox>(d, "checkBoxFormatNonLeafRowMembersBold").Checked = true;
                 }, button);
                 Assert.Equal(button == "buttonOK", settings.BandedColumns);
+                Assert.Equal(button == "buttonOK", settings.TableFormatSetttings.FormatNonLeafRowMembersBold);
+            }
+        }
+
+        [Fact]
+        public void FormatTableDialogResetKeepsOtherTabsEditsAndCancelUndoesIt()
+        {
+            foreach (string button in new[] { "buttonOK", "buttonCancel" })
+            {
+                var settings = new PivotTableControlSettings();
+                settings.TableFormatSetttings.GridLineColor = 3;
+                settings.TableFormatSetttings.FormatNonLeafRowMembersBold = false;
+                Run(new FormatTableDialog { PivotTableControlSettings = settings }, d =>
+                {
+                    Field<CheckBox>(d, "checkBoxFormatNonLeafRowMembersBold").Checked = true;
+                    Click(Field<Button>(d, "buttonResetTable"));
+                }, button);
+                Assert.Equal(button == "buttonOK" ? 15 : 3, settings.TableFormatSetttings.GridLineColor);
                 Assert.Equal(button == "buttonOK", settings.TableFormatSetttings.FormatNonLeafRowMembersBold);
             }
         }

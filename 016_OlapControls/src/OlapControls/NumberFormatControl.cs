@@ -527,12 +527,17 @@ namespace OlapControls
             if (m_disableEvents)
                 return;
 
+            m_disableEvents = true;
             textBoxCustomNumberFormat.Text = listBoxCustomFormatStrings.SelectedItem.ToString();
+            m_disableEvents = false;
             UpdateNumberFormatString();
         }
 
         private void textBoxCustomNumberFormat_TextChanged(object sender, EventArgs e)
         {
+            if (m_disableEvents)
+                return;
+
             UpdateNumberFormatString();
         }
 

@@ -68,7 +68,8 @@ namespace SpreadsheetGear.Charts
     public static void SetUndoableProperty(Dictionary<ChartPropertyKey, object> propertyStack, IShape chartShape, ChartItem chartItem, long arg1, long arg2, string propertyString, object value)
     {
       ChartPropertyKey key = new ChartPropertyKey(chartShape.ID, chartItem, arg1, arg2, propertyString);
-      propertyStack.Add(key, GetPropertyValue((IWorksheet)chartShape.Sheet, key));
+      if (!propertyStack.ContainsKey(key))
+        propertyStack.Add(key, GetPropertyValue((IWorksheet)chartShape.Sheet, key));
       SetPropertyValue((IWorksheet)chartShape.Sheet, key, value);
     }
 
@@ -307,7 +308,7 @@ namespace SpreadsheetGear.Charts
       else if (key.ElementID == ChartItem.Legend && chart.HasLegend)
         return true;
       else if (key.ElementID == ChartItem.DataPoint && (int)key.Arg1 < chart.SeriesCollection.Count &&
-        (int)key.Arg2 < chart.SeriesCollection[0].Points.Count)
+        (int)key.Arg2 < chart.SeriesCollection[(int)key.Arg1].Points.Count)
         return true;
       else if (key.ElementID == ChartItem.Series && (int)key.Arg1 < chart.SeriesCollection.Count)
         return true;
