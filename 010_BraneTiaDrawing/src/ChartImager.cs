@@ -33,12 +33,12 @@ namespace BraneTia.Drawing
 			}
 			return Imager.CreateAutoSizeBitmap(colChart, referenceFontSize);
 		}
-		public static Bitmap GetBitmap(BraneTiaenderer renderer, float referenceFontSize, int[] excelPalette)
+		public static Bitmap GetBitmap(SparkLineRenderer renderer, float referenceFontSize, int[] excelPalette)
 		{
 			LineChart colChart = new LineChart(renderer, excelPalette);
 			return Imager.CreateAutoSizeBitmap(colChart, referenceFontSize);
 		}
-		public static Bitmap GetBitmap(BraneTiaenderer renderer, float referenceFontSize, int[] excelPalette, int backgroundColor)
+		public static Bitmap GetBitmap(SparkLineRenderer renderer, float referenceFontSize, int[] excelPalette, int backgroundColor)
 		{
 			LineChart colChart = new LineChart(renderer, excelPalette);
 			if(backgroundColor < 0)
@@ -218,7 +218,7 @@ namespace BraneTia.Drawing
 			colChart.ColumnsChartType = ColumnsChart.ColumnsChartTypeType.Standard;
 			return Imager.CreateInterpolatedBitmap(colChart, referenceFontSize, interpolateFromFontSize);
 		}
-		public static Bitmap GetInterpolatedBitmap(BraneTiaenderer renderer, float referenceFontSize, float interpolateFromFontSize, int[] excelPalette)
+		public static Bitmap GetInterpolatedBitmap(SparkLineRenderer renderer, float referenceFontSize, float interpolateFromFontSize, int[] excelPalette)
 		{
 			LineChart colChart = new LineChart(renderer, excelPalette);
 			return Imager.CreateInterpolatedBitmap(colChart, referenceFontSize, interpolateFromFontSize);
@@ -273,7 +273,7 @@ namespace BraneTia.Drawing
 			colChart.ColumnsChartType = ColumnsChart.ColumnsChartTypeType.Standard;
 			return Imager.CreateMetaFile(colChart, referenceFontSize);
 		}
-		public static Metafile GetMetafile(BraneTiaenderer renderer, float referenceFontSize, int[] excelPalette)
+		public static Metafile GetMetafile(SparkLineRenderer renderer, float referenceFontSize, int[] excelPalette)
 		{
 			LineChart colChart = new LineChart(renderer, excelPalette);
 			return Imager.CreateMetaFile(colChart, referenceFontSize);

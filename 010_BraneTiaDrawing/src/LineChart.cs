@@ -18,7 +18,7 @@ namespace BraneTia.Drawing
             set { nullableValues_ = value; }
         }
 
-        public BraneTiaenderer.MissingValueHandlingType MissingValueHandling
+        public SparkLineRenderer.MissingValueHandlingType MissingValueHandling
         {
             get { return missingValueHandling_; }
             set { missingValueHandling_ = value; }
@@ -30,8 +30,8 @@ namespace BraneTia.Drawing
 
         private System.Nullable<double>[] nullableValues_;
 
-        public BraneTiaenderer.LineTypeValues lineType_ =
-            BraneTiaenderer.LineTypeValues.Solid;
+        public SparkLineRenderer.LineTypeValues lineType_ =
+            SparkLineRenderer.LineTypeValues.Solid;
 
         private System.Drawing.Color areaColor_ = Color.Empty;
 
@@ -53,7 +53,7 @@ namespace BraneTia.Drawing
             set { normalBandMax = value; }
         }
 
-        private BraneTiaenderer.MissingValueHandlingType missingValueHandling_;
+        private SparkLineRenderer.MissingValueHandlingType missingValueHandling_;
 
         private float length_ = 1.0f;
 
@@ -99,61 +99,61 @@ namespace BraneTia.Drawing
         }
 
         /// <summary>
-        /// Ctor. Performs the intial population of values from an incoming BraneTiaenderer.
+        /// Ctor. Performs the intial population of values from an incoming SparkLineRenderer.
         /// </summary>
-        /// <param name="braneTiaenderer">
-        /// Incoming BraneTiaenderer to populate from.
+        /// <param name="sparkLineRenderer">
+        /// Incoming SparkLineRenderer to populate from.
         /// </param>
-        public LineChart(BraneTiaenderer braneTiaenderer, Int32[] excelPalette)
+        public LineChart(SparkLineRenderer sparkLineRenderer, Int32[] excelPalette)
         {
-            CopyValues(braneTiaenderer, excelPalette);
+            CopyValues(sparkLineRenderer, excelPalette);
         }
 
         /// <summary>
-        /// Populates properties from the BraneTiaenderer.
+        /// Populates properties from the SparkLineRenderer.
         /// </summary>
-        /// <param name="braneTiaenderer">
-        /// Incoming BraneTiaenderer instance.
+        /// <param name="sparkLineRenderer">
+        /// Incoming SparkLineRenderer instance.
         /// </param>
-        private void CopyValues(BraneTiaenderer braneTiaenderer, Int32[] excelPalette)
+        private void CopyValues(SparkLineRenderer sparkLineRenderer, Int32[] excelPalette)
         {
-            Values = braneTiaenderer.Values;
+            Values = sparkLineRenderer.Values;
             PlotAreaBackGroundColor = Color.White;
-            referenceValue_ = braneTiaenderer.ReferenceValue;
+            referenceValue_ = sparkLineRenderer.ReferenceValue;
             referenceValueColor_ =
-                PickerColor.IntToMatchingRGB(braneTiaenderer.ReferenceValueColor,
+                PickerColor.IntToMatchingRGB(sparkLineRenderer.ReferenceValueColor,
                 excelPalette);
-            axisColor_ = PickerColor.IntToMatchingRGB(braneTiaenderer.AxisColor,
+            axisColor_ = PickerColor.IntToMatchingRGB(sparkLineRenderer.AxisColor,
                 excelPalette);
-            ScaleFactor = braneTiaenderer.ScaleFactor;
-            axisPeriod_ = braneTiaenderer.AxisPeriod;
-            normalBandColor = PickerColor.IntToMatchingRGB(braneTiaenderer.NormalBandRangeColor,
+            ScaleFactor = sparkLineRenderer.ScaleFactor;
+            axisPeriod_ = sparkLineRenderer.AxisPeriod;
+            normalBandColor = PickerColor.IntToMatchingRGB(sparkLineRenderer.NormalBandRangeColor,
                 excelPalette);
-            NormalBandMax = (float)braneTiaenderer.UpperBoundNormalBandRange[0];
-            NormalBandMin = (float)braneTiaenderer.LowerBoundNormalBandRange[0];
-            referenceLineType_ = braneTiaenderer.ReferenceLineType;
-            Min = braneTiaenderer.Minimum;
-            Max = braneTiaenderer.Maximum;
-            closeColor_ = PickerColor.IntToMatchingRGB(braneTiaenderer.CloseColor,
+            NormalBandMax = (float)sparkLineRenderer.UpperBoundNormalBandRange[0];
+            NormalBandMin = (float)sparkLineRenderer.LowerBoundNormalBandRange[0];
+            referenceLineType_ = sparkLineRenderer.ReferenceLineType;
+            Min = sparkLineRenderer.Minimum;
+            Max = sparkLineRenderer.Maximum;
+            closeColor_ = PickerColor.IntToMatchingRGB(sparkLineRenderer.CloseColor,
                 excelPalette);
-            highColor_ = PickerColor.IntToMatchingRGB(braneTiaenderer.HighColor,
+            highColor_ = PickerColor.IntToMatchingRGB(sparkLineRenderer.HighColor,
                 excelPalette);
-            lowColor_ = PickerColor.IntToMatchingRGB(braneTiaenderer.LowColor,
+            lowColor_ = PickerColor.IntToMatchingRGB(sparkLineRenderer.LowColor,
                 excelPalette);
-            openColor_ = PickerColor.IntToMatchingRGB(braneTiaenderer.OpenColor,
+            openColor_ = PickerColor.IntToMatchingRGB(sparkLineRenderer.OpenColor,
                 excelPalette);
             pointColor_ = PickerColor.EmptyToDefault(PickerColor.IntToMatchingRGB(
-                braneTiaenderer.PointColor, excelPalette));
+                sparkLineRenderer.PointColor, excelPalette));
             lineColor_ =
                 PickerColor.EmptyToDefault(PickerColor.IntToMatchingRGB(
-                braneTiaenderer.LineColor, excelPalette));
-            lineType_ = braneTiaenderer.LineType;
-            areaColor_ = PickerColor.IntToMatchingRGB(braneTiaenderer.AreaColor,
+                sparkLineRenderer.LineColor, excelPalette));
+            lineType_ = sparkLineRenderer.LineType;
+            areaColor_ = PickerColor.IntToMatchingRGB(sparkLineRenderer.AreaColor,
                 excelPalette);
-            nullableValues_ = braneTiaenderer.NullableValues;
-            MissingValueHandling = braneTiaenderer.MissingValueHandling;
-            upperBoundNormalBandRange_ = braneTiaenderer.UpperBoundNormalBandRange;
-            lowerBoundNormalBandRange_ = braneTiaenderer.LowerBoundNormalBandRange;
+            nullableValues_ = sparkLineRenderer.NullableValues;
+            MissingValueHandling = sparkLineRenderer.MissingValueHandling;
+            upperBoundNormalBandRange_ = sparkLineRenderer.UpperBoundNormalBandRange;
+            lowerBoundNormalBandRange_ = sparkLineRenderer.LowerBoundNormalBandRange;
         }
 
         /// <summary>
@@ -258,7 +258,7 @@ namespace BraneTia.Drawing
             Int32 differenceBetweenValues = 0;
 
             double defaultValue;
-            if (MissingValueHandling == BraneTiaenderer.MissingValueHandlingType.ZeroValue)
+            if (MissingValueHandling == SparkLineRenderer.MissingValueHandlingType.ZeroValue)
             {
                 defaultValue = 0.0;
             }
@@ -284,14 +284,14 @@ namespace BraneTia.Drawing
                 else
                 {
                     if (MissingValueHandling ==
-                        BraneTiaenderer.MissingValueHandlingType.ZeroValue ||
+                        SparkLineRenderer.MissingValueHandlingType.ZeroValue ||
                         MissingValueHandling ==
-                        BraneTiaenderer.MissingValueHandlingType.IgnoreValue)
+                        SparkLineRenderer.MissingValueHandlingType.IgnoreValue)
                     {
                         values_[index] = defaultValue;
                     }
                     else if (MissingValueHandling ==
-                        BraneTiaenderer.MissingValueHandlingType.InterpolateValue)
+                        SparkLineRenderer.MissingValueHandlingType.InterpolateValue)
                     {
                         if (index == nullableValues.Length - 1)
                         {
@@ -438,7 +438,7 @@ namespace BraneTia.Drawing
                 NullableDoubleArrayToDoubleArray(nullableValues_, out values_, true);
             }
             NullableDoubleArrayToDoubleArray(nullableValues_, out nonNullableValues, false);
-            if (MissingValueHandling == BraneTiaenderer.MissingValueHandlingType.ZeroValue)
+            if (MissingValueHandling == SparkLineRenderer.MissingValueHandlingType.ZeroValue)
             {
                 CalculateMetrics(false);
             }
@@ -494,7 +494,7 @@ namespace BraneTia.Drawing
                 YMax = YMin + 1.0f;
             }
 
-            if (MissingValueHandling == BraneTiaenderer.MissingValueHandlingType.ZeroValue)
+            if (MissingValueHandling == SparkLineRenderer.MissingValueHandlingType.ZeroValue)
             {
                 firstNotMissingValue = 0;
                 lastNotMissingValue = nullableValues_.Length - 1;
@@ -567,7 +567,7 @@ namespace BraneTia.Drawing
                 if (index % scaleFactor_ == 0.0f || scaleFactor_ < 1.0f)
                 {
                     if (nullableValues_[index].HasValue == false && firstPointFound == false
-                        && MissingValueHandling == BraneTiaenderer.MissingValueHandlingType.IgnoreValue)
+                        && MissingValueHandling == SparkLineRenderer.MissingValueHandlingType.IgnoreValue)
                     {
                         firstPointFound = true;
                     }
@@ -575,7 +575,7 @@ namespace BraneTia.Drawing
                     if (firstPointFound == true)
                     {
                         if (MissingValueHandling ==
-                            BraneTiaenderer.MissingValueHandlingType.ZeroValue || nullableValues_[index].HasValue == true)
+                            SparkLineRenderer.MissingValueHandlingType.ZeroValue || nullableValues_[index].HasValue == true)
                         {
                             firstPoint = linePoints[index];
                             firstPointFound = false;
@@ -584,7 +584,7 @@ namespace BraneTia.Drawing
                     else
                     {
                         if (MissingValueHandling ==
-                            BraneTiaenderer.MissingValueHandlingType.ZeroValue || nullableValues_[index].HasValue == true)
+                            SparkLineRenderer.MissingValueHandlingType.ZeroValue || nullableValues_[index].HasValue == true)
                         {
                             secondPoint = linePoints[index];
                             secondPointAssigned = true;
@@ -646,7 +646,7 @@ namespace BraneTia.Drawing
 
                 if (secondPointAssigned == true)
                 {
-                    if (lineType_ != BraneTiaenderer.LineTypeValues.None)
+                    if (lineType_ != SparkLineRenderer.LineTypeValues.None)
                     {
                         g.DrawLine(pen, firstPoint, secondPoint);
                     }
@@ -689,18 +689,18 @@ namespace BraneTia.Drawing
                         }
 
                         if (MissingValueHandling ==
-                            BraneTiaenderer.MissingValueHandlingType.ZeroValue ||
+                            SparkLineRenderer.MissingValueHandlingType.ZeroValue ||
                             (nullableValues_[index].HasValue == true &&
                              MissingValueHandling ==
-                             BraneTiaenderer.MissingValueHandlingType.InterpolateValue) ||
+                             SparkLineRenderer.MissingValueHandlingType.InterpolateValue) ||
                             ((isolatedValue == false &&
                             nullableValues_[index].HasValue == true) ||
                             (nullableValues_[index].HasValue == true && lineType_ ==
-                            BraneTiaenderer.LineTypeValues.None ||
+                            SparkLineRenderer.LineTypeValues.None ||
                             nullableValues_[index].HasValue == true && lineType_ ==
-                            BraneTiaenderer.LineTypeValues.Area) && areaColor_ == Color.Empty) &&
+                            SparkLineRenderer.LineTypeValues.Area) && areaColor_ == Color.Empty) &&
                             MissingValueHandling ==
-                            BraneTiaenderer.MissingValueHandlingType.IgnoreValue)
+                            SparkLineRenderer.MissingValueHandlingType.IgnoreValue)
                         {
                             if (openColor_ != Color.Empty &&
                                 (index == 0 || index == firstNotMissingValue))
@@ -725,7 +725,7 @@ namespace BraneTia.Drawing
                                 highFound = true;
                             }
                             else if (pointColor_ != Color.Empty && lineType_ !=
-                                BraneTiaenderer.LineTypeValues.Solid)
+                                SparkLineRenderer.LineTypeValues.Solid)
                             {
                                 currentPointBrush = pointBrush;
                             }

@@ -17,7 +17,7 @@ namespace BraneTia.Drawing
         /// <summary>
         /// NormalBandTypeValues
         /// </summary>
-        public BraneTiaenderer.NormalBandTypeValues normalBandTye_ = BraneTiaenderer.NormalBandTypeValues.Custom;
+        public SparkLineRenderer.NormalBandTypeValues normalBandTye_ = SparkLineRenderer.NormalBandTypeValues.Custom;
         /// <summary>
         /// normalBandColor
         /// </summary>
@@ -25,7 +25,7 @@ namespace BraneTia.Drawing
         /// <summary>
         /// LineTypeValues
         /// </summary>
-        public BraneTiaenderer.LineTypeValues lineType_ = BraneTiaenderer.LineTypeValues.Line;
+        public SparkLineRenderer.LineTypeValues lineType_ = SparkLineRenderer.LineTypeValues.Line;
         /// <summary>
         /// extendedProperties_
         /// </summary>
@@ -36,8 +36,8 @@ namespace BraneTia.Drawing
             get { return nullableValues_; }
             set { nullableValues_ = value; }
         }
-        private BraneTiaenderer.MissingValueHandlingType missingValueHandling_ = BraneTiaenderer.MissingValueHandlingType.Empty;
-        public BraneTiaenderer.MissingValueHandlingType MissingValueHandling
+        private SparkLineRenderer.MissingValueHandlingType missingValueHandling_ = SparkLineRenderer.MissingValueHandlingType.Empty;
+        public SparkLineRenderer.MissingValueHandlingType MissingValueHandling
         {
             get { return missingValueHandling_; }
             set { missingValueHandling_ = value; }
@@ -93,31 +93,31 @@ namespace BraneTia.Drawing
         {
             extendedProperties_ = new ExtendedProperties(SmoothingMode.HighSpeed, false);
         }
-        public LineChartC(BraneTiaenderer braneTiaenderer, int[] excelPalette)
+        public LineChartC(SparkLineRenderer sparkLineRenderer, int[] excelPalette)
         {
             extendedProperties_ = new ExtendedProperties(SmoothingMode.HighSpeed, false);
-            CopyValues(braneTiaenderer, excelPalette);
+            CopyValues(sparkLineRenderer, excelPalette);
         }
 
-        public void CopyValues(BraneTiaenderer braneTiaenderer, int[] excelPalette)
+        public void CopyValues(SparkLineRenderer sparkLineRenderer, int[] excelPalette)
         {
-            this.Values = braneTiaenderer.Values;
+            this.Values = sparkLineRenderer.Values;
             this.PlotAreaBackGroundColor = Color.White;
-            this.referenceValue_ = braneTiaenderer.ReferenceValue;
-            this.axisPeriod_ = braneTiaenderer.AxisPeriod;
-            this.referenceLineType_ = braneTiaenderer.ReferenceLineType;
-            this.Min = braneTiaenderer.Minimum;
-            this.Max = braneTiaenderer.Maximum;
-            this.lineType_ = braneTiaenderer.LineType;
-            this.nullableValues_ = new Nullable<double>[braneTiaenderer.Values.Length];
-            for (int i = 0; i < braneTiaenderer.Values.Length; i++)
+            this.referenceValue_ = sparkLineRenderer.ReferenceValue;
+            this.axisPeriod_ = sparkLineRenderer.AxisPeriod;
+            this.referenceLineType_ = sparkLineRenderer.ReferenceLineType;
+            this.Min = sparkLineRenderer.Minimum;
+            this.Max = sparkLineRenderer.Maximum;
+            this.lineType_ = sparkLineRenderer.LineType;
+            this.nullableValues_ = new Nullable<double>[sparkLineRenderer.Values.Length];
+            for (int i = 0; i < sparkLineRenderer.Values.Length; i++)
             {
-                Nullable<double> value = braneTiaenderer.Values[i];
+                Nullable<double> value = sparkLineRenderer.Values[i];
                 this.nullableValues_[i] = value;
             }
-            this.MissingValueHandling = braneTiaenderer.MissingValueHandling;
-            this.upperBoundNormalBandRange_ = braneTiaenderer.UpperBoundNormalBandRange;
-            this.lowerBoundNormalBandRange_ = braneTiaenderer.LowerBoundNormalBandRange;
+            this.MissingValueHandling = sparkLineRenderer.MissingValueHandling;
+            this.upperBoundNormalBandRange_ = sparkLineRenderer.UpperBoundNormalBandRange;
+            this.lowerBoundNormalBandRange_ = sparkLineRenderer.LowerBoundNormalBandRange;
         }
 
         private bool IsAllValuesNull = false;
@@ -128,11 +128,11 @@ namespace BraneTia.Drawing
         {
             double calcMin = double.MaxValue;
             double calcMax = double.MinValue;
-            if (MissingValueHandling == BraneTiaenderer.MissingValueHandlingType.Zero)
+            if (MissingValueHandling == SparkLineRenderer.MissingValueHandlingType.Zero)
             {
                 nullableValues_ = BraneTia.Functions.Common.TransformNullValues(nullableValues_, BraneTia.Functions.Common.NullValueTransformation.Zero);
             }
-            else if (MissingValueHandling == BraneTiaenderer.MissingValueHandlingType.Interpolate)
+            else if (MissingValueHandling == SparkLineRenderer.MissingValueHandlingType.Interpolate)
             {
                 nullableValues_ = BraneTia.Functions.Common.TransformNullValues(nullableValues_, BraneTia.Functions.Common.NullValueTransformation.Interpolate);
             }
@@ -190,7 +190,7 @@ namespace BraneTia.Drawing
 
         public bool HasPoints()
         {
-            return !(openColor_ == Color.Empty && closeColor_ == Color.Empty && lowColor_ == Color.Empty && highColor_ == Color.Empty && lineType_ == BraneTiaenderer.LineTypeValues.Line);
+            return !(openColor_ == Color.Empty && closeColor_ == Color.Empty && lowColor_ == Color.Empty && highColor_ == Color.Empty && lineType_ == SparkLineRenderer.LineTypeValues.Line);
         }
 
         /// <summary>
@@ -325,7 +325,7 @@ namespace BraneTia.Drawing
             }
 
             //Settings for the standard deviation normal band
-            if (normalBandColor != Color.Empty && normalBandTye_ == BraneTiaenderer.NormalBandTypeValues.StandardDeviation)
+            if (normalBandColor != Color.Empty && normalBandTye_ == SparkLineRenderer.NormalBandTypeValues.StandardDeviation)
             {
                 y = Stat.Average(Common.NullableDoubleArrayToDouble(this.nullableValues_));
                 z = Stat.StandardDeviation(Common.NullableDoubleArrayToDouble(this.nullableValues_));
@@ -361,7 +361,7 @@ namespace BraneTia.Drawing
                     endPoint = new System.Drawing.PointF(i * unitWidth, YToDevice((float)nullableValues_[i].Value));
                     currentPolyLine.Add(endPoint);
 
-                    if (extremMinMaxValues[i].HasValue || missingValueHandling_ == BraneTiaenderer.MissingValueHandlingType.Zero) //Do not draw markers for Interpolate
+                    if (extremMinMaxValues[i].HasValue || missingValueHandling_ == SparkLineRenderer.MissingValueHandlingType.Zero) //Do not draw markers for Interpolate
                     {
                         markers.Add(endPoint);
                     }
@@ -513,7 +513,7 @@ namespace BraneTia.Drawing
                 g.DrawLines(new Pen(referenceValueColor_), referencePointsLine.ToArray());
             }
 
-            if (lineType_ != BraneTiaenderer.LineTypeValues.Point)
+            if (lineType_ != SparkLineRenderer.LineTypeValues.Point)
             {
                 foreach (List<System.Drawing.PointF> temp in pointsList)
                 {
@@ -548,7 +548,7 @@ namespace BraneTia.Drawing
 
 
             PointF[] extremPointPointsPassArray;
-            if (lowColor_ != Color.Empty || highColor_ != Color.Empty || lineType_ != BraneTiaenderer.LineTypeValues.Line)
+            if (lowColor_ != Color.Empty || highColor_ != Color.Empty || lineType_ != SparkLineRenderer.LineTypeValues.Line)
             {
 
                 startPoint.Y = Single.MinValue;
@@ -570,7 +570,7 @@ namespace BraneTia.Drawing
                         startPoint = extremPointPointsPassArray[i];
                     if (endPoint.Y > extremPointPointsPassArray[i].Y)
                         endPoint = extremPointPointsPassArray[i];
-                    if (lineType_ != BraneTiaenderer.LineTypeValues.Line)
+                    if (lineType_ != SparkLineRenderer.LineTypeValues.Line)
                     {
                         g.FillEllipse(pointBrush, extremPointPointsPassArray[i].X - offsetUnderlay / 2, extremPointPointsPassArray[i].Y - offsetUnderlay / 2, offsetUnderlay, offsetUnderlay);
                     }

@@ -8,7 +8,7 @@ namespace BraneTia
 	/// </summary>
 	public class SparkColumnsRenderer : SparkFormattedRenderer
 	{
-		// ReferenceLineTypeValues is the base class's, shared with BraneTiaenderer
+		// ReferenceLineTypeValues is the base class's, shared with SparkLineRenderer
 
 		private const int Resolution = 40;
 		private const int CodeOffset = 58000;

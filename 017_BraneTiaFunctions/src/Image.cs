@@ -37,7 +37,7 @@ namespace BraneTia.Functions
         /// <returns>Representation of the SparkLine Renderer's CMicroColumns.</returns>
         public static Bitmap CMicroColumns(double[] values, float fontSize, int colorBars, int colorNegativeBars, int colorPeriod,
                                            int colorPeriodNegativeValues, int periodLength, int colorOpen, int colorClose, int colorLow, int colorHigh, int colorReferenceValue,
-                                           BraneTiaenderer.ReferenceLineTypeValues referenceLineType, double[] referenceValues,
+                                           SparkLineRenderer.ReferenceLineTypeValues referenceLineType, double[] referenceValues,
                                            bool hasMin, double min, bool hasMax, double max, int[] customColorPalette, int colorBackground)
         {
             try
@@ -78,7 +78,7 @@ namespace BraneTia.Functions
                     {
                         chart.referenceValue_ = referenceValues;
                     }
-                    if (referenceLineType == BraneTiaenderer.ReferenceLineTypeValues.Average)
+                    if (referenceLineType == SparkLineRenderer.ReferenceLineTypeValues.Average)
                     {
                         chart.referenceValue_[0] = Stat.Average(values);
                     }
@@ -122,7 +122,7 @@ namespace BraneTia.Functions
         /// <returns>Representation of the SparkLine Renderer's CMicroColumns.</returns>
         public static Bitmap CMicroColumns(double[] values, Size size, int colorBars, int colorNegativeBars, int colorPeriod,
                                           int colorPeriodNegativeValues, int periodLength, int colorOpen, int colorClose, int colorLow, int colorHigh, int colorReferenceValue,
-                                          BraneTiaenderer.ReferenceLineTypeValues referenceLineType, double[] referenceValues,
+                                          SparkLineRenderer.ReferenceLineTypeValues referenceLineType, double[] referenceValues,
                                           bool hasMin, double min, bool hasMax, double max, int[] customColorPalette, int colorBackground)
         {
             try
@@ -163,7 +163,7 @@ namespace BraneTia.Functions
                     {
                         chart.referenceValue_ = referenceValues;
                     }
-                    if (referenceLineType == BraneTiaenderer.ReferenceLineTypeValues.Average)
+                    if (referenceLineType == SparkLineRenderer.ReferenceLineTypeValues.Average)
                     {
                         chart.referenceValue_[0] = Stat.Average(values);
                     }
@@ -212,7 +212,7 @@ namespace BraneTia.Functions
         /// <returns>Representation of the SparkLine Renderer's CMicroColumns.</returns>
         public static Bitmap CMicroColumns(double[] values, float fontSize, int colorBars, int colorNegativeBars, int colorPeriod,
                                            int colorPeriodNegativeValues, int periodLength, int colorOpen, int colorClose, int colorLow, int colorHigh, int colorReferenceValue,
-                                           BraneTiaenderer.ReferenceLineTypeValues referenceLineType, double[] referenceValues,
+                                           SparkLineRenderer.ReferenceLineTypeValues referenceLineType, double[] referenceValues,
                                            bool hasMin, double min, bool hasMax, double max, int[] customColorPalette, int colorBackground, float gapWidth)
         {
             try
@@ -253,7 +253,7 @@ namespace BraneTia.Functions
                     {
                         chart.referenceValue_ = referenceValues;
                     }
-                    if (referenceLineType == BraneTiaenderer.ReferenceLineTypeValues.Average)
+                    if (referenceLineType == SparkLineRenderer.ReferenceLineTypeValues.Average)
                     {
                         chart.referenceValue_[0] = Stat.Average(values);
                     }
@@ -299,7 +299,7 @@ namespace BraneTia.Functions
         /// <returns>Representation of the SparkLine Renderer's CMicroColumns.</returns>
         public static Bitmap CMicroColumns(double[] values, Size size, int colorBars, int colorNegativeBars, int colorPeriod,
                                           int colorPeriodNegativeValues, int periodLength, int colorOpen, int colorClose, int colorLow, int colorHigh, int colorReferenceValue,
-                                          BraneTiaenderer.ReferenceLineTypeValues referenceLineType, double[] referenceValues,
+                                          SparkLineRenderer.ReferenceLineTypeValues referenceLineType, double[] referenceValues,
                                           bool hasMin, double min, bool hasMax, double max, int[] customColorPalette, int colorBackground, float gapWidth)
         {
             try
@@ -338,7 +338,7 @@ namespace BraneTia.Functions
                     {
                         chart.referenceValue_ = referenceValues;
                     }
-                    if (referenceLineType == BraneTiaenderer.ReferenceLineTypeValues.Average)
+                    if (referenceLineType == SparkLineRenderer.ReferenceLineTypeValues.Average)
                     {
                         chart.referenceValue_[0] = Stat.Average(values);
                     }
@@ -381,7 +381,7 @@ namespace BraneTia.Functions
             try
             {
                 return CMicroColumns(values, fontSize, color, color, -1, -1,
-                                               0, -1, -1, -1, -1, -1, BraneTiaenderer.ReferenceLineTypeValues.None, null,
+                                               0, -1, -1, -1, -1, -1, SparkLineRenderer.ReferenceLineTypeValues.None, null,
                                                hasMin, min, hasMax, max, customColorPalette, colorBackground);
             }
             catch (Exception )
@@ -411,7 +411,7 @@ namespace BraneTia.Functions
             try
             {
                 return CMicroColumns(values, size, color, color, -1, -1,
-                                               0, -1, -1, -1, -1, -1, BraneTiaenderer.ReferenceLineTypeValues.None, null,
+                                               0, -1, -1, -1, -1, -1, SparkLineRenderer.ReferenceLineTypeValues.None, null,
                                                hasMin, min, hasMax, max, customColorPalette, colorBackground);
             }
             catch (Exception )
@@ -633,10 +633,10 @@ namespace BraneTia.Functions
         /// <param name="customColorPalette">The array of custom color palette of 56 colors.</param>
         /// <param name="colorBackground">The Excel color code of the background.</param>
         /// <returns>Representation of the SparkLine Renderer's CMicroLine.</returns>
-        public static Bitmap MicroLine(double?[] nullableValues, float fontSize, int color, BraneTiaenderer.LineTypeValues lineType, float scaleFactor,
-                                bool hasMin, double min, bool hasMax, double max, BraneTiaenderer.MissingValueHandlingType missingValueHandling, int[] customColorPalette, int colorBackground)
+        public static Bitmap MicroLine(double?[] nullableValues, float fontSize, int color, SparkLineRenderer.LineTypeValues lineType, float scaleFactor,
+                                bool hasMin, double min, bool hasMax, double max, SparkLineRenderer.MissingValueHandlingType missingValueHandling, int[] customColorPalette, int colorBackground)
         {
-            return CMicroLine(nullableValues, fontSize, color, color, -1, 1, lineType, scaleFactor, -1, -1, -1, -1, -1, BraneTiaenderer.NormalBandTypeValues.None, null, null, 0, -1, BraneTiaenderer.ReferenceLineTypeValues.None, null,
+            return CMicroLine(nullableValues, fontSize, color, color, -1, 1, lineType, scaleFactor, -1, -1, -1, -1, -1, SparkLineRenderer.NormalBandTypeValues.None, null, null, 0, -1, SparkLineRenderer.ReferenceLineTypeValues.None, null,
                              hasMin, min, hasMax, max, -1, missingValueHandling, customColorPalette, colorBackground);
         }
 
@@ -658,10 +658,10 @@ namespace BraneTia.Functions
         /// <param name="customColorPalette">The array of custom color palette of 56 colors.</param>
         /// <param name="colorBackground">The Excel color code of the background.</param>
         /// <returns>Representation of the SparkLine Renderer's CMicroLine.</returns>
-        public static Bitmap MicroLine(double?[] nullableValues, Size size, int color, BraneTiaenderer.LineTypeValues lineType, float scaleFactor,
-                               bool hasMin, double min, bool hasMax, double max, BraneTiaenderer.MissingValueHandlingType missingValueHandling, int[] customColorPalette, int colorBackground)
+        public static Bitmap MicroLine(double?[] nullableValues, Size size, int color, SparkLineRenderer.LineTypeValues lineType, float scaleFactor,
+                               bool hasMin, double min, bool hasMax, double max, SparkLineRenderer.MissingValueHandlingType missingValueHandling, int[] customColorPalette, int colorBackground)
         {
-            return CMicroLine(nullableValues, size, color, color, -1, 1, lineType, scaleFactor, -1, -1, -1, -1, -1, BraneTiaenderer.NormalBandTypeValues.None, null, null, 0, -1, BraneTiaenderer.ReferenceLineTypeValues.None, null,
+            return CMicroLine(nullableValues, size, color, color, -1, 1, lineType, scaleFactor, -1, -1, -1, -1, -1, SparkLineRenderer.NormalBandTypeValues.None, null, null, 0, -1, SparkLineRenderer.ReferenceLineTypeValues.None, null,
                              hasMin, min, hasMax, max, -1, missingValueHandling, customColorPalette, colorBackground);
         }
 
@@ -700,12 +700,12 @@ namespace BraneTia.Functions
         /// <param name="colorBackground">The Excel color code of the background.</param>
         /// <returns>Representation of the SparkLine Renderer's CMicroLine.</returns>
         public static Bitmap CMicroLine(double?[] nullableValues, float fontSize, int colorLine, int colorPoint, int colorPeriod,
-                                        int periodLength, BraneTiaenderer.LineTypeValues lineType, float scaleFactor,
-                                int colorOpen, int colorClose, int colorLow, int colorHigh, int colorNormalBandRange, BraneTiaenderer.NormalBandTypeValues normalBandType,
+                                        int periodLength, SparkLineRenderer.LineTypeValues lineType, float scaleFactor,
+                                int colorOpen, int colorClose, int colorLow, int colorHigh, int colorNormalBandRange, SparkLineRenderer.NormalBandTypeValues normalBandType,
                                 double[] lowerBoundNormalBand, double[] upperBoundNormalBand, double standardDeviationFactor,
-                                int colorReferenceValue, BraneTiaenderer.ReferenceLineTypeValues referenceLineType, double[] referenceValues,
+                                int colorReferenceValue, SparkLineRenderer.ReferenceLineTypeValues referenceLineType, double[] referenceValues,
                                 bool hasMin, double min, bool hasMax, double max, int colorArea,
-                                BraneTiaenderer.MissingValueHandlingType missingValueHandling, int[] customColorPalette, int colorBackground)
+                                SparkLineRenderer.MissingValueHandlingType missingValueHandling, int[] customColorPalette, int colorBackground)
         {
             var chart = new LineChartC {
                                            axisColor_ = ApiColorTranslator.ApiColorIndexToColor(colorPeriod, customColorPalette),
@@ -781,12 +781,12 @@ namespace BraneTia.Functions
         /// <param name="colorBackground">The Excel color code of the background.</param>
         /// <returns>Representation of the SparkLine Renderer's CMicroLine.</returns>
         public static Bitmap CMicroLine(double?[] nullableValues, Size size, int colorLine, int colorPoint, int colorPeriod,
-                                 int periodLength, BraneTiaenderer.LineTypeValues lineType, float scaleFactor,
-                                int colorOpen, int colorClose, int colorLow, int colorHigh, int colorNormalBandRange, BraneTiaenderer.NormalBandTypeValues normalBandType,
+                                 int periodLength, SparkLineRenderer.LineTypeValues lineType, float scaleFactor,
+                                int colorOpen, int colorClose, int colorLow, int colorHigh, int colorNormalBandRange, SparkLineRenderer.NormalBandTypeValues normalBandType,
                                 double[] lowerBoundNormalBand, double[] upperBoundNormalBand, double standardDeviationFactor,
-                                int colorReferenceValue, BraneTiaenderer.ReferenceLineTypeValues referenceLineType, double[] referenceValues,
+                                int colorReferenceValue, SparkLineRenderer.ReferenceLineTypeValues referenceLineType, double[] referenceValues,
                                 bool hasMin, double min, bool hasMax, double max, int colorArea,
-                                BraneTiaenderer.MissingValueHandlingType missingValueHandling, int[] customColorPalette, int colorBackground)
+                                SparkLineRenderer.MissingValueHandlingType missingValueHandling, int[] customColorPalette, int colorBackground)
         {
             var chart = new LineChartC
             {
@@ -864,12 +864,12 @@ namespace BraneTia.Functions
         /// <param name="properties">Represents extended properties to be used for sparkline.</param>
         /// <returns>Representation of the SparkLine Renderer's CMicroLine.</returns>
         public static Bitmap CMicroLine(double?[] nullableValues, float fontSize, int colorLine, int colorPoint, int colorPeriod,
-                                        int periodLength, BraneTiaenderer.LineTypeValues lineType, float scaleFactor,
-                                int colorOpen, int colorClose, int colorLow, int colorHigh, int colorNormalBandRange, BraneTiaenderer.NormalBandTypeValues normalBandType,
+                                        int periodLength, SparkLineRenderer.LineTypeValues lineType, float scaleFactor,
+                                int colorOpen, int colorClose, int colorLow, int colorHigh, int colorNormalBandRange, SparkLineRenderer.NormalBandTypeValues normalBandType,
                                 double[] lowerBoundNormalBand, double[] upperBoundNormalBand, double standardDeviationFactor,
-                                int colorReferenceValue, BraneTiaenderer.ReferenceLineTypeValues referenceLineType, double[] referenceValues,
+                                int colorReferenceValue, SparkLineRenderer.ReferenceLineTypeValues referenceLineType, double[] referenceValues,
                                 bool hasMin, double min, bool hasMax, double max, int colorArea,
-                                BraneTiaenderer.MissingValueHandlingType missingValueHandling, int[] customColorPalette, int colorBackground, ExtendedProperties properties)
+                                SparkLineRenderer.MissingValueHandlingType missingValueHandling, int[] customColorPalette, int colorBackground, ExtendedProperties properties)
         {
             var chart = new LineChartC
             {
@@ -907,7 +907,7 @@ namespace BraneTia.Functions
                 if (referenceValues == null) referenceValues = new double[1];
                 if (lowerBoundNormalBand == null) lowerBoundNormalBand = new double[0];
                 if (upperBoundNormalBand == null) upperBoundNormalBand = new double[0]; 
-                var objLine = new BraneTiaenderer
+                var objLine = new SparkLineRenderer
                                   {
                                       AreaColor = colorArea,
                                       AxisColor = colorPeriod,
@@ -987,12 +987,12 @@ namespace BraneTia.Functions
         /// <param name="properties">Represents extended properties to be used for sparkline.</param>
         /// <returns>Representation of the SparkLine Renderer's CMicroLine.</returns>
         public static Bitmap CMicroLine(double?[] nullableValues, Size size, int colorLine, int colorPoint, int colorPeriod,
-                                 int periodLength, BraneTiaenderer.LineTypeValues lineType, float scaleFactor,
-                                int colorOpen, int colorClose, int colorLow, int colorHigh, int colorNormalBandRange, BraneTiaenderer.NormalBandTypeValues normalBandType,
+                                 int periodLength, SparkLineRenderer.LineTypeValues lineType, float scaleFactor,
+                                int colorOpen, int colorClose, int colorLow, int colorHigh, int colorNormalBandRange, SparkLineRenderer.NormalBandTypeValues normalBandType,
                                 double[] lowerBoundNormalBand, double[] upperBoundNormalBand, double standardDeviationFactor,
-                                int colorReferenceValue, BraneTiaenderer.ReferenceLineTypeValues referenceLineType, double[] referenceValues,
+                                int colorReferenceValue, SparkLineRenderer.ReferenceLineTypeValues referenceLineType, double[] referenceValues,
                                 bool hasMin, double min, bool hasMax, double max, int colorArea,
-                                BraneTiaenderer.MissingValueHandlingType missingValueHandling, int[] customColorPalette, int colorBackground, ExtendedProperties properties)
+                                SparkLineRenderer.MissingValueHandlingType missingValueHandling, int[] customColorPalette, int colorBackground, ExtendedProperties properties)
         {
             var chart = new LineChartC
             {

@@ -50,7 +50,7 @@ namespace BraneTia.Functions
 
             if (hasPoints)
             {
-                lChart.lineType_ = BraneTiaenderer.LineTypeValues.LineDots;
+                lChart.lineType_ = SparkLineRenderer.LineTypeValues.LineDots;
             }
             lChart.AutoSize = true;
 

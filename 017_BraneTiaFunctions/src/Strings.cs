@@ -27,11 +27,11 @@ namespace BraneTia.Functions
 
         }
 
-        public static string MicroLine(double?[] nullableValues, BraneTiaenderer.LineTypeValues lineType, int scaleFactor, bool hasMin, double min, bool hasMax, double max, BraneTiaenderer.MissingValueHandlingType missingValueHandling)
+        public static string MicroLine(double?[] nullableValues, SparkLineRenderer.LineTypeValues lineType, int scaleFactor, bool hasMin, double min, bool hasMax, double max, SparkLineRenderer.MissingValueHandlingType missingValueHandling)
         {
             try
             {
-                BraneTiaenderer sParkRenderer = new BraneTiaenderer();
+                SparkLineRenderer sParkRenderer = new SparkLineRenderer();
                 sParkRenderer.LineType = lineType;
                 sParkRenderer.MissingValueHandling = missingValueHandling;
                 sParkRenderer.ScaleFactor = scaleFactor;

@@ -54,7 +54,7 @@ public class MicroChartTests
     [Fact]
     public void LineChart_RisesToTheHighestValue()
     {
-        var renderer = new BraneTiaenderer { LineColor = 3 };
+        var renderer = new SparkLineRenderer { LineColor = 3 };
         string chart = renderer.Calculate(new double[] { 0, 10, 5 });
         // line 0->10 from position 1 to 40, line 10->5 from 40 to 21, between single-width spaces
         Assert.Equal(Chars(0xE000, 0xE029, 0xE000 + 40, 0xE000, 0xE000 + 39 * 41 + 21, 0xE000, 0xEFD9), chart);
@@ -65,7 +65,7 @@ public class MicroChartTests
     public void LineChart_InterpolatesMissingValues()
     {
         // as LineChart.Draw fills the gaps of the values it plots
-        var chart = new LineChart { MissingValueHandling = BraneTiaenderer.MissingValueHandlingType.InterpolateValue };
+        var chart = new LineChart { MissingValueHandling = SparkLineRenderer.MissingValueHandlingType.InterpolateValue };
         int first, last;
         chart.CalculateMissingValues(new double?[] { 2, null, null, 8, 5 }, out first, out last);
         Assert.Equal(new double[] { 2, 4, 6, 8, 5 }, chart.Values);
@@ -186,9 +186,9 @@ public class MicroChartTests
     public void Info_PredictsTheDrawnWidths()
     {
         Assert.Equal(Info.ColumnsChartSize(10, 3).Width, BraneTia.Functions.Image.CMicroColumns(new double[] { 1, 2, 3 }, 10, 5, 5, -1, -1, 0, -1, -1, -1, -1, -1,
-            BraneTiaenderer.ReferenceLineTypeValues.None, null, false, 0, false, 0, null, -1).Width);
+            SparkLineRenderer.ReferenceLineTypeValues.None, null, false, 0, false, 0, null, -1).Width);
         Assert.Equal(Info.LineChartSize(10, 4, 1).Width, BraneTia.Functions.Image.MicroLine(new double?[] { 1, 3, null, 2 }, 10, 3,
-            BraneTiaenderer.LineTypeValues.Lines, 1, false, 0, false, 0, BraneTiaenderer.MissingValueHandlingType.Interpolated, null, -1).Width);
+            SparkLineRenderer.LineTypeValues.Lines, 1, false, 0, false, 0, SparkLineRenderer.MissingValueHandlingType.Interpolated, null, -1).Width);
         Assert.Equal(Info.PieChartWidth(10).Width, BraneTia.Functions.Image.CMicroPie(new double[] { 1, 1 }, 10, 3, 4, 5, 5, 5, 5, 5, 5, null, -1).Width);
         Assert.Equal(Info.ColumnsChartSize(10, 3).Width, BraneTia.Functions.Image.CMicroWinLose(new double[] { 1, -1, 0 }, 10, 4, 3, 1, null, -1).Width);
         Assert.Equal(Info.IconChartSize(10).Width, BraneTia.Functions.Image.CMicroIcon(7, 10, "Circle|Square", ">|>", 2, 5, 0, 0, 0, 3, 4, 1, 1, 1, 0, null, -1).Width);
@@ -199,7 +199,7 @@ public class MicroChartTests
     {
         Assert.True(ImageSettings.GetInstance().LicenseExpired());
         Bitmap bitmap = BraneTia.Functions.Image.CMicroColumns(new double[] { 1, 2, 3 }, 10, 5, 5, -1, -1, 0, -1, -1, -1, -1, -1,
-            BraneTiaenderer.ReferenceLineTypeValues.None, null, false, 0, false, 0, null, -1);
+            SparkLineRenderer.ReferenceLineTypeValues.None, null, false, 0, false, 0, null, -1);
         Assert.Equal(Info.ColumnsChartSize(10, 3).Width, bitmap.Width);
         Assert.Equal(bitmap.Width * bitmap.Height, Count(bitmap, Color.White));
     }

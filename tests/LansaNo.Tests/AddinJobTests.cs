@@ -871,7 +871,7 @@ namespace LansaNo.Tests
                 Assert.False(open);
                 Assert.True(treeInPlace);
                 Assert.StartsWith("MicroChart", System.Convert.ToString(host.Cell(3, 3)));
-                var fruit = new BraneTia.BraneTiaenderer();
+                var fruit = new BraneTia.SparkLineRenderer();
                 BraneTiaUI.Util.WriteLineChart(fruit, new MdMemberFunctionMicroChart().Parameters, System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
                 fruit.Calculate(new double?[] { 10, 20 });
                 Assert.Equal(fruit.ChartString, host.Cell(4, 3));

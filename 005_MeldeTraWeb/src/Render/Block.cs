@@ -1166,9 +1166,9 @@ namespace MeldeTra.Web.Render
 
                 Bitmap bmp = null;
 
-                if(renderer is BraneTia.BraneTiaenderer)
+                if(renderer is BraneTia.SparkLineRenderer)
                 {
-                    BraneTia.BraneTiaenderer lineRenderer = (BraneTia.BraneTiaenderer)renderer;
+                    BraneTia.SparkLineRenderer lineRenderer = (BraneTia.SparkLineRenderer)renderer;
                     LineChart chart = new LineChart(lineRenderer, null);
                     bmp = Imager.CreateAutoSizeBitmap(chart, (float)cell.Font.Size);
                 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using EldaRex;
 using CubeFormulas;
-using static BraneTia.BraneTiaenderer;
+using static BraneTia.SparkLineRenderer;
 using static BraneTia.SparkFormattedRenderer;
 using SpreadsheetGear;
 using SpreadsheetGear.CustomFunctions;

@@ -962,7 +962,7 @@ namespace OlapControls
                     case SparkRenderer.ChartType.Line:
                     case SparkRenderer.ChartType.Area:
                         {
-                            BraneTiaenderer r = new BraneTiaenderer();
+                            SparkLineRenderer r = new SparkLineRenderer();
                             BraneTiaUI.Util.WriteLineChart(r, parameters, nf);
                             r.ChartFontName = "Micro Line Charts 3.0";
                             r.Calculate(nullable);

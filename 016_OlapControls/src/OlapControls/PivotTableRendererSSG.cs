@@ -341,9 +341,9 @@ namespace OlapControls
                     break;
                 }
 
-                if (renderer is BraneTiaenderer)
+                if (renderer is SparkLineRenderer)
                 {
-                    BraneTiaenderer lineRenderer = renderer as BraneTiaenderer;
+                    SparkLineRenderer lineRenderer = renderer as SparkLineRenderer;
                     // A line needs at least two points. With one or zero values the column falls
                     // back to minSize.
                     if (lineRenderer.NullableValues.Length > 1)
@@ -572,9 +572,9 @@ namespace OlapControls
                 bar.DataLabelColor = FixMicroChartColor(bar.DataLabelColor);
             }
 
-            if (renderer is BraneTiaenderer)
+            if (renderer is SparkLineRenderer)
             {
-                BraneTiaenderer line = renderer as BraneTiaenderer;
+                SparkLineRenderer line = renderer as SparkLineRenderer;
                 line.AreaColor = FixMicroChartColor(line.AreaColor);
                 line.AxisColor = FixMicroChartColor(line.AxisColor);
                 line.CloseColor = FixMicroChartColor(line.CloseColor);

@@ -33,7 +33,7 @@ namespace BraneTiaUI
         private string dataLabelFontName = "Arial";
         private double dataLabelFontSize = 10.0;
 
-        private BraneTiaenderer braneTiaenderer = new BraneTiaenderer();
+        private SparkLineRenderer sparkLineRenderer = new SparkLineRenderer();
         private SparkColumnsRenderer sparkColumnsRenderer = new SparkColumnsRenderer();
         private SparkWinLoseRenderer sparkWinLoseRenderer = new SparkWinLoseRenderer();
         private BulletGraphRenderer bulletGraphRenderer = new BulletGraphRenderer();
@@ -480,10 +480,10 @@ namespace BraneTiaUI
         }
         #endregion
 
-        public BraneTiaenderer BraneTiaenderer
+        public SparkLineRenderer SparkLineRenderer
         {
-            get { return braneTiaenderer; }
-            set { braneTiaenderer = value; }
+            get { return sparkLineRenderer; }
+            set { sparkLineRenderer = value; }
         }
 
         public SparkColumnsRenderer SparkColumnsRenderer

@@ -49,74 +49,74 @@ namespace BraneTiaUI
 
     #region Static public methods to set properties of object from formula parameters
 
-    public static void WriteLineChart(BraneTiaenderer braneTiaenderer, string[] parameters, System.Globalization.NumberFormatInfo numberFormat)
+    public static void WriteLineChart(SparkLineRenderer sparkLineRenderer, string[] parameters, System.Globalization.NumberFormatInfo numberFormat)
     {
-      braneTiaenderer.LineColor = ColorIndexFromString(parameters[0]);
+      sparkLineRenderer.LineColor = ColorIndexFromString(parameters[0]);
 
-      braneTiaenderer.PointColor = ColorIndexFromString(parameters[1]);
-      braneTiaenderer.AxisColor = ColorIndexFromString(parameters[2]);
-      braneTiaenderer.AxisPeriod = GetLong(parameters[3], 1, numberFormat);
-      braneTiaenderer.LineType = (BraneTiaenderer.LineTypeValues)GetInt(parameters[4], 1, numberFormat);
+      sparkLineRenderer.PointColor = ColorIndexFromString(parameters[1]);
+      sparkLineRenderer.AxisColor = ColorIndexFromString(parameters[2]);
+      sparkLineRenderer.AxisPeriod = GetLong(parameters[3], 1, numberFormat);
+      sparkLineRenderer.LineType = (SparkLineRenderer.LineTypeValues)GetInt(parameters[4], 1, numberFormat);
 
-      braneTiaenderer.ScaleFactor = GetInt(parameters[5], 1, numberFormat);
-      braneTiaenderer.OpenColor = ColorIndexFromString(parameters[6]);
-      braneTiaenderer.CloseColor = ColorIndexFromString(parameters[7]);
-      braneTiaenderer.LowColor = ColorIndexFromString(parameters[8]);
-      braneTiaenderer.HighColor = ColorIndexFromString(parameters[9]);
-      braneTiaenderer.NormalBandRangeColor = ColorIndexFromString(parameters[10]);
+      sparkLineRenderer.ScaleFactor = GetInt(parameters[5], 1, numberFormat);
+      sparkLineRenderer.OpenColor = ColorIndexFromString(parameters[6]);
+      sparkLineRenderer.CloseColor = ColorIndexFromString(parameters[7]);
+      sparkLineRenderer.LowColor = ColorIndexFromString(parameters[8]);
+      sparkLineRenderer.HighColor = ColorIndexFromString(parameters[9]);
+      sparkLineRenderer.NormalBandRangeColor = ColorIndexFromString(parameters[10]);
 
       double[] lowerBound = new double[1];
       double[] upperBound = new double[1];
       if (HasStatFunction(StripQuotes(parameters[11])))
       {
-        braneTiaenderer.NormalBandType = BraneTiaenderer.NormalBandTypeValues.Stats;
+        sparkLineRenderer.NormalBandType = SparkLineRenderer.NormalBandTypeValues.Stats;
         lowerBound[0] = GetStatFunctionStdFactor(StripQuotes(parameters[12]), null); // last argument in @AVG(1,1)+0.5
         upperBound[0] = lowerBound[0];
       }
       else
       {
-        braneTiaenderer.NormalBandType = BraneTiaenderer.NormalBandTypeValues.Values;
+        sparkLineRenderer.NormalBandType = SparkLineRenderer.NormalBandTypeValues.Values;
         lowerBound[0] = GetDouble(parameters[11], 0.0, numberFormat);
         upperBound[0] = GetDouble(parameters[12], 0.0, numberFormat);
       }
 
-      braneTiaenderer.LowerBoundNormalBandRange = lowerBound;
-      braneTiaenderer.UpperBoundNormalBandRange = upperBound;
+      sparkLineRenderer.LowerBoundNormalBandRange = lowerBound;
+      sparkLineRenderer.UpperBoundNormalBandRange = upperBound;
 
-      braneTiaenderer.ReferenceValueColor = ColorIndexFromString(parameters[13]);
+      sparkLineRenderer.ReferenceValueColor = ColorIndexFromString(parameters[13]);
 
       double[] referenceValue = new double[1];
 
       if (HasStatFunction(StripQuotes(parameters[14])))
       {
-        braneTiaenderer.ReferenceLineType = BraneTiaenderer.ReferenceLineTypeValues.Stats;
+        sparkLineRenderer.ReferenceLineType = SparkLineRenderer.ReferenceLineTypeValues.Stats;
       }
       else
       {
-        braneTiaenderer.ReferenceLineType = BraneTiaenderer.ReferenceLineTypeValues.Values;
+        sparkLineRenderer.ReferenceLineType = SparkLineRenderer.ReferenceLineTypeValues.Values;
         referenceValue[0] = GetDouble(parameters[14], 0.0, numberFormat);
       }
 
-      braneTiaenderer.ReferenceValue = referenceValue;
+      sparkLineRenderer.ReferenceValue = referenceValue;
 
-      braneTiaenderer.Minimum = GetDoubleNullable(parameters[15], null, numberFormat);
-      braneTiaenderer.Maximum = GetDoubleNullable(parameters[16], null, numberFormat);
+      sparkLineRenderer.Minimum = GetDoubleNullable(parameters[15], null, numberFormat);
+      sparkLineRenderer.Maximum = GetDoubleNullable(parameters[16], null, numberFormat);
 
-      braneTiaenderer.AreaColor = ColorIndexFromString(parameters[17]);
+      sparkLineRenderer.AreaColor = ColorIndexFromString(parameters[17]);
 
-      braneTiaenderer.MissingValueHandling = (BraneTiaenderer.MissingValueHandlingType)GetInt(parameters[18], 1, numberFormat);
+      sparkLineRenderer.MissingValueHandling = (SparkLineRenderer.MissingValueHandlingType)GetInt(parameters[18], 1, numberFormat);
 
       if (parameters[18] == "0") // don't plot
       {
-        braneTiaenderer.MissingValueHandling = BraneTiaenderer.MissingValueHandlingType.DoNotPlot;
+        sparkLineRenderer.MissingValueHandling = SparkLineRenderer.MissingValueHandlingType.DoNotPlot;
       }
       else if (parameters[18] == "2") // interpret
       {
-        braneTiaenderer.MissingValueHandling = BraneTiaenderer.MissingValueHandlingType.InterpretValues;
+        sparkLineRenderer.MissingValueHandling = SparkLineRenderer.MissingValueHandlingType.InterpretValues;
       }
       else // "1" for zeros, or anything else
       {
-        braneTiaenderer.MissingValueHandling = BraneTiaenderer.MissingValueHandlingType.UseZeros;
+        sparkLineRenderer.MissingValueHandling = SparkLineRenderer.MissingValueHandlingType.UseZeros;
       }
     }
 
@@ -355,13 +355,13 @@ namespace BraneTiaUI
       {
         font_ = new System.Drawing.Font("Micro Line Charts 3.0", 12.0f);
 
-        BraneTiaenderer braneTiaenderer = new BraneTiaenderer();
-        WriteLineChart(braneTiaenderer, formulaParameters, numberFormat);
+        SparkLineRenderer sparkLineRenderer = new SparkLineRenderer();
+        WriteLineChart(sparkLineRenderer, formulaParameters, numberFormat);
         try
         {
-          chartString = braneTiaenderer.Calculate(vals);
-          colorFormatters = braneTiaenderer.Formatters;
-          LineChart lineChart = new LineChart(braneTiaenderer, excelColors);
+          chartString = sparkLineRenderer.Calculate(vals);
+          colorFormatters = sparkLineRenderer.Formatters;
+          LineChart lineChart = new LineChart(sparkLineRenderer, excelColors);
           image = Imager.CreateMetaFile(lineChart, font_.Size);
         }
         catch
@@ -500,13 +500,13 @@ namespace BraneTiaUI
       {
         font_ = new Font("Micro Line Charts 3.0", 12.0f);
 
-        var braneTiaenderer = new BraneTiaenderer();
-        WriteLineChart(braneTiaenderer, formulaParameters, numberFormat);
+        var sparkLineRenderer = new SparkLineRenderer();
+        WriteLineChart(sparkLineRenderer, formulaParameters, numberFormat);
         try
         {
-          chartString = braneTiaenderer.Calculate(vals);
-          colorFormatters = braneTiaenderer.Formatters;
-          image = ChartImager.GetInterpolatedBitmap(braneTiaenderer, font_.Size, 20f, excelColors);
+          chartString = sparkLineRenderer.Calculate(vals);
+          colorFormatters = sparkLineRenderer.Formatters;
+          image = ChartImager.GetInterpolatedBitmap(sparkLineRenderer, font_.Size, 20f, excelColors);
         }
         catch
         {
@@ -625,13 +625,13 @@ namespace BraneTiaUI
       {
         font_ = new Font("Micro Line Charts 3.0", 12.0f);
 
-        var braneTiaenderer = new BraneTiaenderer();
-        WriteLineChart(braneTiaenderer, formulaParameters, numberFormat);
+        var sparkLineRenderer = new SparkLineRenderer();
+        WriteLineChart(sparkLineRenderer, formulaParameters, numberFormat);
         try
         {
-          chartString = braneTiaenderer.Calculate(vals);
-          colorFormatters = braneTiaenderer.Formatters;
-          image = ChartImager.GetInterpolatedBitmap(braneTiaenderer, font_.Size, 20f, excelColors);
+          chartString = sparkLineRenderer.Calculate(vals);
+          colorFormatters = sparkLineRenderer.Formatters;
+          image = ChartImager.GetInterpolatedBitmap(sparkLineRenderer, font_.Size, 20f, excelColors);
         }
         catch
         {
@@ -653,12 +653,12 @@ namespace BraneTiaUI
         {
         }
       }
-      if (sparkRenderer is BraneTiaenderer)
+      if (sparkRenderer is SparkLineRenderer)
       {
-        var braneTiaenderer____ = (BraneTiaenderer)sparkRenderer;
+        var sparkLineRenderer____ = (SparkLineRenderer)sparkRenderer;
         try
         {
-          bitmap = ChartImager.GetBitmap(braneTiaenderer____, fontSize, excelColors);
+          bitmap = ChartImager.GetBitmap(sparkLineRenderer____, fontSize, excelColors);
         }
         catch
         {
@@ -668,17 +668,17 @@ namespace BraneTiaUI
 
     public static void UpdateChartPreview(double[] values, ref Metafile image, SparkRenderer sparkRenderer, float fontSize, int[] excelColors, int colorFont)
     {
-      if (sparkRenderer is BraneTiaenderer)
+      if (sparkRenderer is SparkLineRenderer)
       {
-        var braneTiaenderer____ = (BraneTiaenderer)sparkRenderer;
+        var sparkLineRenderer____ = (SparkLineRenderer)sparkRenderer;
         try
         {
-          if (braneTiaenderer____.Monochrome)
+          if (sparkLineRenderer____.Monochrome)
           {
             excelColors[0] = colorFont;
           }
 
-          image = ChartImager.GetMetafile(braneTiaenderer____, fontSize, excelColors);
+          image = ChartImager.GetMetafile(sparkLineRenderer____, fontSize, excelColors);
         }
         catch
         {
@@ -988,9 +988,9 @@ namespace BraneTiaUI
       {
         case SparkRenderer.ChartType.LineChart:
         case SparkRenderer.ChartType.LineChartWithDots:
-          var braneTiaenderer = new BraneTiaenderer();
-          WriteLineChart(braneTiaenderer, formulaParameters, null);
-          return braneTiaenderer;
+          var sparkLineRenderer = new SparkLineRenderer();
+          WriteLineChart(sparkLineRenderer, formulaParameters, null);
+          return sparkLineRenderer;
 
         case SparkRenderer.ChartType.ColumnsChart:
           SparkColumnsRenderer sparkColumnsRenderer = new SparkColumnsRenderer();

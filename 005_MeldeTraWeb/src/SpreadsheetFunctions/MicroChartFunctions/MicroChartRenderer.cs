@@ -225,7 +225,7 @@ namespace MeldeTra.Web.SpreadsheetFunctions.MicroChartFunctions
             }
         }
 
-        internal void AddSparkLine(SpreadsheetGear.IWorksheet Sheet, string OutputAddress, bool InRows, double?[][] values, long colourLine, long colourPoint, long colourPeriod, long periodLength, BraneTia.BraneTiaenderer.LineTypeValues lineType, int scaleFactor, long colourOpen, long colourClose, long colourLow, long colourHigh, long colourNormalBand, bool useStandardDeviationForNormalBandLowerBound, double[][] normalBandLowerBound, bool useStandardDeviationForNormalBandUpperBound, double[][] normalBandUpperBound, double standardDeviationFactor, long colourReference, BraneTia.BraneTiaenderer.ReferenceLineTypeValues referenceLineType, double[][] referenceValue, bool useMin, double minValue, bool useMax, double maxValue, BraneTia.BraneTiaenderer.MissingValueHandlingType missingValueHandling, long colourArea)
+        internal void AddSparkLine(SpreadsheetGear.IWorksheet Sheet, string OutputAddress, bool InRows, double?[][] values, long colourLine, long colourPoint, long colourPeriod, long periodLength, BraneTia.SparkLineRenderer.LineTypeValues lineType, int scaleFactor, long colourOpen, long colourClose, long colourLow, long colourHigh, long colourNormalBand, bool useStandardDeviationForNormalBandLowerBound, double[][] normalBandLowerBound, bool useStandardDeviationForNormalBandUpperBound, double[][] normalBandUpperBound, double standardDeviationFactor, long colourReference, BraneTia.SparkLineRenderer.ReferenceLineTypeValues referenceLineType, double[][] referenceValue, bool useMin, double minValue, bool useMax, double maxValue, BraneTia.SparkLineRenderer.MissingValueHandlingType missingValueHandling, long colourArea)
         {
             FormulaMicrochartOutput output = new FormulaMicrochartOutput(Sheet, OutputAddress, InRows);
             for (int i = 0; i < values.Length; i++)
@@ -238,13 +238,13 @@ namespace MeldeTra.Web.SpreadsheetFunctions.MicroChartFunctions
 
                 output.Renderers.Add(new RenderInfo(delegate(CellInfo cellInfo)
                 {
-                    return BraneTia.Functions.Common.Rotate(BraneTia.Functions.Image.CMicroLine(val, ConvertFontSize(BraneTia.SparkRenderer.ChartType.Line, cellInfo.FontSize), (int)colourLine, (int)colourPoint, (int)colourPeriod, (int)periodLength, lineType, scaleFactor, (int)colourOpen, (int)colourClose, (int)colourLow, (int)colourHigh, (int)colourNormalBand, useStandardDeviationForNormalBandLowerBound ? BraneTia.BraneTiaenderer.NormalBandTypeValues.LowerStandardDeviationOfSeries : BraneTia.BraneTiaenderer.NormalBandTypeValues.LowerValue, lower, upper, standardDeviationFactor, (int)colourReference, referenceLineType, refval, useMin, minValue, useMax, maxValue, (int)colourArea, missingValueHandling, ExcelColours, cellInfo.BackgroundColor), cellInfo.TextOrientation);
+                    return BraneTia.Functions.Common.Rotate(BraneTia.Functions.Image.CMicroLine(val, ConvertFontSize(BraneTia.SparkRenderer.ChartType.Line, cellInfo.FontSize), (int)colourLine, (int)colourPoint, (int)colourPeriod, (int)periodLength, lineType, scaleFactor, (int)colourOpen, (int)colourClose, (int)colourLow, (int)colourHigh, (int)colourNormalBand, useStandardDeviationForNormalBandLowerBound ? BraneTia.SparkLineRenderer.NormalBandTypeValues.LowerStandardDeviationOfSeries : BraneTia.SparkLineRenderer.NormalBandTypeValues.LowerValue, lower, upper, standardDeviationFactor, (int)colourReference, referenceLineType, refval, useMin, minValue, useMax, maxValue, (int)colourArea, missingValueHandling, ExcelColours, cellInfo.BackgroundColor), cellInfo.TextOrientation);
                 }, MicroChartsFunctionType.Line, val.Length, 0, (float)scaleFactor));
             }
             m_FormulaOutputs.Add(output); 
         }
 
-        internal void AddSparkLine(SpreadsheetGear.IWorksheet Sheet, List<Point> Cells, MicroLineArguments Arguments, long colourLine, long colourPoint, long colourPeriod, long periodLength, BraneTia.BraneTiaenderer.LineTypeValues lineType, int scaleFactor, long colourOpen, long colourClose, long colourLow, long colourHigh, long colourNormalBand, bool useStandardDeviationForNormalBandLowerBound, double[][] normalBandLowerBound, bool useStandardDeviationForNormalBandUpperBound, double[][] normalBandUpperBound, double standardDeviationFactor, long colourReference, BraneTia.BraneTiaenderer.ReferenceLineTypeValues referenceLineType, double[][] referenceValue, bool useMin, double minValue, bool useMax, double maxValue, BraneTia.BraneTiaenderer.MissingValueHandlingType missingValueHandling, long colourArea)
+        internal void AddSparkLine(SpreadsheetGear.IWorksheet Sheet, List<Point> Cells, MicroLineArguments Arguments, long colourLine, long colourPoint, long colourPeriod, long periodLength, BraneTia.SparkLineRenderer.LineTypeValues lineType, int scaleFactor, long colourOpen, long colourClose, long colourLow, long colourHigh, long colourNormalBand, bool useStandardDeviationForNormalBandLowerBound, double[][] normalBandLowerBound, bool useStandardDeviationForNormalBandUpperBound, double[][] normalBandUpperBound, double standardDeviationFactor, long colourReference, BraneTia.SparkLineRenderer.ReferenceLineTypeValues referenceLineType, double[][] referenceValue, bool useMin, double minValue, bool useMax, double maxValue, BraneTia.SparkLineRenderer.MissingValueHandlingType missingValueHandling, long colourArea)
         {
             ExternalMicrochartOutput output = new ExternalMicrochartOutput(Sheet, Cells);
             for (int i = 0; i < Arguments.Count; i++)
@@ -287,7 +287,7 @@ namespace MeldeTra.Web.SpreadsheetFunctions.MicroChartFunctions
 
                     output.Renderers.Add(new RenderInfo(delegate(CellInfo cellInfo)
                     {
-                        return BraneTia.Functions.Common.Rotate(BraneTia.Functions.Image.CMicroLine(nullableValues, this.ConvertFontSize(BraneTia.SparkRenderer.ChartType.Line, cellInfo.FontSize), (int)colourLine, (int)colourPoint, (int)colourPeriod, (int)periodLength, lineType, scaleFactor, (int)colourOpen, (int)colourClose, (int)colourLow, (int)colourHigh, (int)colourNormalBand, useStandardDeviationForNormalBandLowerBound ? BraneTia.BraneTiaenderer.NormalBandTypeValues.LowerStandardDeviationOfSeries : BraneTia.BraneTiaenderer.NormalBandTypeValues.LowerValue, lower, upper, standardDeviationFactor, (int)colourReference, referenceLineType, refval, localUseMin, localMinValue, localUseMax, localMaxValue, (int)colourArea, missingValueHandling, this.ExcelColours, cellInfo.BackgroundColor), cellInfo.TextOrientation);
+                        return BraneTia.Functions.Common.Rotate(BraneTia.Functions.Image.CMicroLine(nullableValues, this.ConvertFontSize(BraneTia.SparkRenderer.ChartType.Line, cellInfo.FontSize), (int)colourLine, (int)colourPoint, (int)colourPeriod, (int)periodLength, lineType, scaleFactor, (int)colourOpen, (int)colourClose, (int)colourLow, (int)colourHigh, (int)colourNormalBand, useStandardDeviationForNormalBandLowerBound ? BraneTia.SparkLineRenderer.NormalBandTypeValues.LowerStandardDeviationOfSeries : BraneTia.SparkLineRenderer.NormalBandTypeValues.LowerValue, lower, upper, standardDeviationFactor, (int)colourReference, referenceLineType, refval, localUseMin, localMinValue, localUseMax, localMaxValue, (int)colourArea, missingValueHandling, this.ExcelColours, cellInfo.BackgroundColor), cellInfo.TextOrientation);
                     }, MicroChartsFunctionType.Line, nullableValues.Length, 0, (float)scaleFactor));
                 }
                 else
@@ -302,7 +302,7 @@ namespace MeldeTra.Web.SpreadsheetFunctions.MicroChartFunctions
         {
             AddRenderer(Sheet.Name, Column, Row, delegate(CellInfo cellInfo)
             {
-                Bitmap bm = BraneTia.Functions.Image.MicroLine(values, ConvertFontSize(BraneTia.SparkRenderer.ChartType.Line, cellInfo.FontSize), cellInfo.FontColor, (BraneTia.BraneTiaenderer.LineTypeValues)lineType, ((float)(scaleFactor)), UseMin, Min, UseMax, Max, (BraneTia.BraneTiaenderer.MissingValueHandlingType)missingValueHandling, this.ExcelColours, cellInfo.BackgroundColor);
+                Bitmap bm = BraneTia.Functions.Image.MicroLine(values, ConvertFontSize(BraneTia.SparkRenderer.ChartType.Line, cellInfo.FontSize), cellInfo.FontColor, (BraneTia.SparkLineRenderer.LineTypeValues)lineType, ((float)(scaleFactor)), UseMin, Min, UseMax, Max, (BraneTia.SparkLineRenderer.MissingValueHandlingType)missingValueHandling, this.ExcelColours, cellInfo.BackgroundColor);
                 return BraneTia.Functions.Common.Rotate(bm, cellInfo.TextOrientation);
             });
 
@@ -320,7 +320,7 @@ namespace MeldeTra.Web.SpreadsheetFunctions.MicroChartFunctions
                 double[] val = values[i];
                 output.Renderers.Add(new RenderInfo(delegate(CellInfo cellInfo)
                 {
-                    return BraneTia.Functions.Common.Rotate(BraneTia.Functions.Image.CMicroColumns(val, ConvertFontSize(BraneTia.SparkRenderer.ChartType.Columns, cellInfo.FontSize), (int)colourBar, (int)colourBarNegative, (int)colourPeriod, (int)colourPeriodNegative, (int)periodLength, (int)colourOpen, (int)colourClose, (int)colourLow, (int)colourHigh, (int)colourReference, (BraneTia.BraneTiaenderer.ReferenceLineTypeValues)referenceLineType, referenceValues, useMin, minValue, useMax, maxValue, ExcelColours, cellInfo.BackgroundColor), cellInfo.TextOrientation);
+                    return BraneTia.Functions.Common.Rotate(BraneTia.Functions.Image.CMicroColumns(val, ConvertFontSize(BraneTia.SparkRenderer.ChartType.Columns, cellInfo.FontSize), (int)colourBar, (int)colourBarNegative, (int)colourPeriod, (int)colourPeriodNegative, (int)periodLength, (int)colourOpen, (int)colourClose, (int)colourLow, (int)colourHigh, (int)colourReference, (BraneTia.SparkLineRenderer.ReferenceLineTypeValues)referenceLineType, referenceValues, useMin, minValue, useMax, maxValue, ExcelColours, cellInfo.BackgroundColor), cellInfo.TextOrientation);
                 }, MicroChartsFunctionType.Columns, val.Length, 0, 0));
             }
             m_FormulaOutputs.Add(output);            
@@ -367,7 +367,7 @@ namespace MeldeTra.Web.SpreadsheetFunctions.MicroChartFunctions
 
                     output.Renderers.Add(new RenderInfo(delegate(CellInfo cellInfo)
                     {
-                        return BraneTia.Functions.Common.Rotate(BraneTia.Functions.Image.CMicroColumns(val, ConvertFontSize(BraneTia.SparkRenderer.ChartType.Columns, cellInfo.FontSize), (int)colourBar, (int)colourBarNegative, (int)colourPeriod, (int)colourPeriodNegative, (int)periodLength, (int)colourOpen, (int)colourClose, (int)colourLow, (int)colourHigh, (int)colourReference, (BraneTia.BraneTiaenderer.ReferenceLineTypeValues)referenceLineType, refval, localUseMin, localMinValue, localUseMax, localMaxValue, ExcelColours, cellInfo.BackgroundColor), cellInfo.TextOrientation);
+                        return BraneTia.Functions.Common.Rotate(BraneTia.Functions.Image.CMicroColumns(val, ConvertFontSize(BraneTia.SparkRenderer.ChartType.Columns, cellInfo.FontSize), (int)colourBar, (int)colourBarNegative, (int)colourPeriod, (int)colourPeriodNegative, (int)periodLength, (int)colourOpen, (int)colourClose, (int)colourLow, (int)colourHigh, (int)colourReference, (BraneTia.SparkLineRenderer.ReferenceLineTypeValues)referenceLineType, refval, localUseMin, localMinValue, localUseMax, localMaxValue, ExcelColours, cellInfo.BackgroundColor), cellInfo.TextOrientation);
                     }, MicroChartsFunctionType.Columns, val.Length, 0, 0));
                 }
                 else

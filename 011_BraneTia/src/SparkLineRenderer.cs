@@ -3,7 +3,7 @@ using System.Text;
 
 namespace BraneTia
 {
-	public class BraneTiaenderer : SparkFormattedRenderer
+	public class SparkLineRenderer : SparkFormattedRenderer
 	{
 		// the numbers are those of the formula parameters; the other names are the aliases that the
 		// image charts, dialogs and functions use (ReferenceLineTypeValues is the base class's)
@@ -15,7 +15,7 @@ namespace BraneTia
 		private double min_, max_, low_, high_,span_;
 		private LineTypeValues lineType_;
 
-		public BraneTiaenderer() : base()
+		public SparkLineRenderer() : base()
 		{
 			values_ = null;
 			//below fields are initialized to 0 here because we don't want them to be initialized to
