@@ -642,12 +642,12 @@ namespace BraneTiaUI
     {
       if (sparkRenderer is SparkAxisRenderer)
       {
-        var sparkAxisRenderer____ = (SparkAxisRenderer)sparkRenderer;
+        var sparkAxisRenderer = (SparkAxisRenderer)sparkRenderer;
         try
         {
-          sparkAxisRenderer____.Color = colorFont;
+          sparkAxisRenderer.Color = colorFont;
 
-          bitmap = ChartImager.GetBitmap(sparkAxisRenderer____, fontSize, excelColors);
+          bitmap = ChartImager.GetBitmap(sparkAxisRenderer, fontSize, excelColors);
         }
         catch
         {
@@ -655,10 +655,10 @@ namespace BraneTiaUI
       }
       if (sparkRenderer is SparkLineRenderer)
       {
-        var sparkLineRenderer____ = (SparkLineRenderer)sparkRenderer;
+        var sparkLineRenderer = (SparkLineRenderer)sparkRenderer;
         try
         {
-          bitmap = ChartImager.GetBitmap(sparkLineRenderer____, fontSize, excelColors);
+          bitmap = ChartImager.GetBitmap(sparkLineRenderer, fontSize, excelColors);
         }
         catch
         {
@@ -670,15 +670,15 @@ namespace BraneTiaUI
     {
       if (sparkRenderer is SparkLineRenderer)
       {
-        var sparkLineRenderer____ = (SparkLineRenderer)sparkRenderer;
+        var sparkLineRenderer = (SparkLineRenderer)sparkRenderer;
         try
         {
-          if (sparkLineRenderer____.Monochrome)
+          if (sparkLineRenderer.Monochrome)
           {
             excelColors[0] = colorFont;
           }
 
-          image = ChartImager.GetMetafile(sparkLineRenderer____, fontSize, excelColors);
+          image = ChartImager.GetMetafile(sparkLineRenderer, fontSize, excelColors);
         }
         catch
         {
@@ -686,15 +686,15 @@ namespace BraneTiaUI
       }
       else if (sparkRenderer is SparkColumnsRenderer)
       {
-        var sparkColumnsRenderer____ = (SparkColumnsRenderer)sparkRenderer;
+        var sparkColumnsRenderer = (SparkColumnsRenderer)sparkRenderer;
         try
         {
-          if (sparkColumnsRenderer____.Monochrome)
+          if (sparkColumnsRenderer.Monochrome)
           {
             excelColors[0] = colorFont;
           }
 
-          image = ChartImager.GetMetafile(sparkColumnsRenderer____, fontSize, excelColors);
+          image = ChartImager.GetMetafile(sparkColumnsRenderer, fontSize, excelColors);
         }
         catch
         {
@@ -702,15 +702,15 @@ namespace BraneTiaUI
       }
       else if (sparkRenderer is SparkWinLoseRenderer)
       {
-        var sparkWinLoseRenderer____ = (SparkWinLoseRenderer)sparkRenderer;
+        var sparkWinLoseRenderer = (SparkWinLoseRenderer)sparkRenderer;
         try
         {
-          if (sparkWinLoseRenderer____.Monochrome)
+          if (sparkWinLoseRenderer.Monochrome)
           {
             excelColors[0] = colorFont;
           }
 
-          image = ChartImager.GetMetafile(sparkWinLoseRenderer____, fontSize, excelColors);
+          image = ChartImager.GetMetafile(sparkWinLoseRenderer, fontSize, excelColors);
         }
         catch
         {
@@ -718,15 +718,15 @@ namespace BraneTiaUI
       }
       else if (sparkRenderer is SparkPieRenderer)
       {
-        var sparkPieRenderer____ = (SparkPieRenderer)sparkRenderer;
+        var sparkPieRenderer = (SparkPieRenderer)sparkRenderer;
         try
         {
-          if (sparkPieRenderer____.Monochrome)
+          if (sparkPieRenderer.Monochrome)
           {
             excelColors[0] = colorFont;
           }
 
-          image = ChartImager.GetMetafile(sparkPieRenderer____, fontSize, excelColors);
+          image = ChartImager.GetMetafile(sparkPieRenderer, fontSize, excelColors);
         }
         catch
         {
@@ -734,15 +734,15 @@ namespace BraneTiaUI
       }
       else if (sparkRenderer is BulletGraphRenderer)
       {
-        var sparkBulletGraphRenderer____ = (BulletGraphRenderer)sparkRenderer;
+        var sparkBulletGraphRenderer = (BulletGraphRenderer)sparkRenderer;
         try
         {
-          if (sparkBulletGraphRenderer____.Monochrome)
+          if (sparkBulletGraphRenderer.Monochrome)
           {
-            sparkBulletGraphRenderer____.Colors[0] = colorFont;
+            sparkBulletGraphRenderer.Colors[0] = colorFont;
           }
 
-          image = ChartImager.GetMetafile(sparkBulletGraphRenderer____, fontSize, excelColors);
+          image = ChartImager.GetMetafile(sparkBulletGraphRenderer, fontSize, excelColors);
         }
         catch
         {
@@ -750,15 +750,15 @@ namespace BraneTiaUI
       }
       else if (sparkRenderer is SparkBarRenderer)
       {
-        var sparkBarRenderer____ = (SparkBarRenderer)sparkRenderer;
+        var sparkBarRenderer = (SparkBarRenderer)sparkRenderer;
         try
         {
-          if (sparkBarRenderer____.Monochrome)
+          if (sparkBarRenderer.Monochrome)
           {
-            sparkBarRenderer____.Colors[0] = colorFont;
+            sparkBarRenderer.Colors[0] = colorFont;
           }
 
-          image = ChartImager.GetMetafile(sparkBarRenderer____, fontSize, excelColors);
+          image = ChartImager.GetMetafile(sparkBarRenderer, fontSize, excelColors);
         }
         catch
         {
@@ -766,10 +766,10 @@ namespace BraneTiaUI
       }
       else if (sparkRenderer is SparkAxisRenderer)
       {
-        var sparkAxisRenderer____ = (SparkAxisRenderer)sparkRenderer;
+        var sparkAxisRenderer = (SparkAxisRenderer)sparkRenderer;
         try
         {
-          image = ChartImager.GetMetafile(sparkAxisRenderer____, fontSize, excelColors);
+          image = ChartImager.GetMetafile(sparkAxisRenderer, fontSize, excelColors);
         }
         catch
         {
@@ -777,10 +777,10 @@ namespace BraneTiaUI
       }
       else if (sparkRenderer is SparkIconRenderer)
       {
-        var sparkIconRenderer____ = (SparkIconRenderer)sparkRenderer;
+        var sparkIconRenderer = (SparkIconRenderer)sparkRenderer;
         try
         {
-          image = ChartImager.GetMetafile(sparkIconRenderer____, fontSize, excelColors);
+          image = ChartImager.GetMetafile(sparkIconRenderer, fontSize, excelColors);
         }
         catch
         {
@@ -936,10 +936,10 @@ namespace BraneTiaUI
       }
       
       paramString = paramString.Substring(1, paramString.Length - 2);
-      string[] ranges__;
+      string[] ranges;
       try
       {
-        ranges__ = paramString.Split(listSeperator[0]);
+        ranges = paramString.Split(listSeperator[0]);
       }
       catch
       {
@@ -954,7 +954,7 @@ namespace BraneTiaUI
         return false;
       }
 
-      if (ranges__.Length <= 1)
+      if (ranges.Length <= 1)
       {
         count = 3;
         qualitativeRanges = new double[1 + count];
@@ -967,12 +967,12 @@ namespace BraneTiaUI
         return false;
       }
       
-      count = ranges__.Length - 1;
+      count = ranges.Length - 1;
       qualitativeRanges = new double[1 + count];
 
       for (int i = 0; i != count + 1; i++)
       {
-        qualitativeRanges[i] = GetDouble(ranges__[i], 0.0, numberFormat);
+        qualitativeRanges[i] = GetDouble(ranges[i], 0.0, numberFormat);
       }
 
       return true;
