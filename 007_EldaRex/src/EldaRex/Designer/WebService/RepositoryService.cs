@@ -1,6 +1,6 @@
 // The web reference of the add-in: the SOAP client of the repository web service WebService/Repository.asmx
 // (005, namespace http://www.meldetrasystems.com/), with the types it exchanges. The enums are in
-// RepositoryService_HACK.cs.
+// RepositoryServiceTypes.cs.
 using System;
 using System.ComponentModel;
 using System.Threading;
