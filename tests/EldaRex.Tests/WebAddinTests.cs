@@ -47,7 +47,7 @@ namespace EldaRex.Tests
             tree.Connect(false);
         }
 
-        // W1: the admin tree connects with the SOAP header account, shows the root and adds a folder under it
+        // The admin tree connects with the SOAP header account, shows the root and adds a folder under it
         [Fact]
         public void AdminTreeBrowsesAndAddsAFolder()
         {
@@ -69,7 +69,7 @@ namespace EldaRex.Tests
             }
         }
 
-        // W2: the active workbook goes up with its publish settings (002 Publisher) and appears in the tree; V1: the site
+        // The active workbook goes up with its publish settings (002 Publisher) and appears in the tree; the site
         // renders it (with the native stand-in found beside the site's assemblies)
         [Fact]
         public void PublishUploadsTheActiveWorkbookWithItsSettings()
@@ -107,7 +107,7 @@ namespace EldaRex.Tests
             Assert.Equal("Locked", details.Message);
         }
 
-        // W4: the schedule dialog hands back the trigger, its days and the task it edits
+        // The schedule dialog hands back the trigger, its days and the task it edits
         [Fact]
         public void TaskSchedulerKeepsTheScheduleAndItsTask()
         {
@@ -198,10 +198,10 @@ namespace EldaRex.Tests
             }
         }
 
-        // W3/W4: a workbook with an embedded cube project (beside a connection of the same name) goes up; on the server its
+        // A workbook with an embedded cube project (beside a connection of the same name) goes up; on the server its
         // connection is mapped to the uploaded cube file, the project is scheduled and built from its source (with a row
         // added since), the connection then checks out, the viewer computes the book's cube formulas on that built copy and
-        // on each other connection's own cube (V3), and the viewer link reaches the view (which refuses without a licence)
+        // on each other connection's own cube, and the viewer link reaches the view (which refuses without a licence)
         [Fact]
         public void PublishedCubeProjectIsScheduledBuiltAndItsConnectionChecked()
         {
@@ -241,7 +241,7 @@ namespace EldaRex.Tests
             }
         }
 
-        // W4: the scheduled task's action (BuildCube.exe with the task id) builds the published project into the server's
+        // The scheduled task's action (BuildCube.exe with the task id) builds the published project into the server's
         // cube with the rows added since; an unknown task id is refused with a message and touches no cube
         [Fact]
         public void ScheduledTaskBuildsThePublishedCubeWithTheNewRows()

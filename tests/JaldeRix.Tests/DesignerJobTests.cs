@@ -11,7 +11,7 @@ using Xunit;
 
 namespace JaldeRix.Tests
 {
-    /// <summary>The cube designer's jobs (C1-C12), each run from the main window as a user would.</summary>
+    /// <summary>The cube designer's jobs, each run from the main window as a user would.</summary>
     public class DesignerJobTests
     {
         private const string SalesQuery = "SELECT Region, Product, Amount, Qty FROM Sales";

@@ -13,7 +13,7 @@ using Excel = Microsoft.Office.Interop.Excel;
 namespace LansaNo.Tests
 {
     /// <summary>
-    /// The Dimensions add-in's jobs (JOBS D1-D14) through AddinModule's own Cmd* methods, the module created
+    /// The Dimensions add-in's jobs through AddinModule's own Cmd* methods, the module created
     /// and connected as the Excel host does. Sales cube: Fruit 2008 = 30, Fruit 2009 = 30, Veg 2008 = 7, Veg 2009 = 5;
     /// the report at B2 has the years in row 2, the measure in row 3 and the categories from B4.
     /// </summary>
@@ -90,8 +90,8 @@ namespace LansaNo.Tests
             host.Call("CmdRefreshReport");
         }
 
-        // D1: without a licence key the ribbon and the panes stay gated (the user is told); behind the check,
-        // D2/D3/D8: a report from a cube file is inserted, laid out in the report pane and rendered; saved and
+        // Without a licence key the ribbon and the panes stay gated (the user is told); behind the check,
+        // A report from a cube file is inserted, laid out in the report pane and rendered; saved and
         // reopened, the workbook brings the report and its connection back from its hidden names, and Refresh All
         // renders it again.
         [Fact]
@@ -138,7 +138,7 @@ namespace LansaNo.Tests
             host.Excel.UserSelect((Excel.Range)host.Sheet.Cells[row, column], null);
         }
 
-        // D9/D11/D5/D14: a double-click on a category drills down (the host's SheetBeforeDoubleClick), sort
+        // A double-click on a category drills down (the host's SheetBeforeDoubleClick), sort
         // descending on a value column orders the rows, undo brings the last layout back, swap axes turns the report.
         [Fact]
         public void DoubleClickDrillsDownAndSortSwapAndUndoChangeTheReport()
@@ -164,7 +164,7 @@ namespace LansaNo.Tests
             });
         }
 
-        // D7: the connections dialog renames the report's connection; the report and the workbook follow the new name.
+        // The connections dialog renames the report's connection; the report and the workbook follow the new name.
         [Fact]
         public void ConnectionsDialogRenamesTheConnectionOfTheReports()
         {
@@ -180,7 +180,7 @@ namespace LansaNo.Tests
             [System.Runtime.InteropServices.DllImport("libmeldetrawin32.so")]
         static extern int MeldeTraCallMouseHooks(uint msg, int x, int y);
 
-        // D11: a right click on a report member reaches the add-in through its mouse hook (the native user32
+        // A right click on a report member reaches the add-in through its mouse hook (the native user32
         // stand-in calls it as the host does); its context menu drills down on the member.
         [Fact]
         public void RightClickOnAMemberOpensTheReportMenuThatDrillsDown()
@@ -201,7 +201,7 @@ namespace LansaNo.Tests
                 Assert.Equal(new[] { "Fruit", "Apple", "Pear", "Veg" }, Enumerable.Range(4, 4).Select(r => System.Convert.ToString(host.Cell(r, 2)).Trim()).ToArray());
             });
         }
-            // D6: a filter is inserted for a hierarchy of a workbook connection: an Excel PivotTable on that
+            // A filter is inserted for a hierarchy of a workbook connection: an Excel PivotTable on that
         // connection with the hierarchy as its page field.
         [Fact]
         public void InsertFilterPlacesAPivotTablePageField()
@@ -225,7 +225,7 @@ namespace LansaNo.Tests
                     f => f.Orientation == Excel.XlPivotFieldOrientation.xlPageField && f.SourceName.StartsWith("[Product]"));
             });
         }
-        // D6: a filter asked for the measures is refused before the cells of its range, not empty, are cleared.
+        // A filter asked for the measures is refused before the cells of its range, not empty, are cleared.
         [Fact]
         public void FilterForTheMeasuresLeavesTheCellsOfItsRange()
         {
@@ -246,7 +246,7 @@ namespace LansaNo.Tests
             });
         }
 
-        // D2: a new report, still empty, stays the active report when a cell of its second or third column is selected.
+        // A new report, still empty, stays the active report when a cell of its second or third column is selected.
         [Fact]
         public void EmptyReportStaysActiveInItsThirdColumn()
         {
@@ -266,7 +266,7 @@ namespace LansaNo.Tests
             });
         }
 
-            // D4: the selected report is copied and pasted at B10 as a second report; deleting that one clears its cells.
+            // The selected report is copied and pasted at B10 as a second report; deleting that one clears its cells.
         [Fact]
         public void CopyPasteAndDeleteAReport()
         {
@@ -293,7 +293,7 @@ namespace LansaNo.Tests
             });
         }
 
-        // D7: connection properties rename the report's connection (the cube file stays); the report follows.
+        // Connection properties rename the report's connection (the cube file stays); the report follows.
         [Fact]
         public void ConnectionPropertiesRenameTheReportConnection()
         {
@@ -311,7 +311,7 @@ namespace LansaNo.Tests
             });
         }
 
-        // D10: format category members hides the category labels of the report's charts.
+        // Format category members hides the category labels of the report's charts.
         [Fact]
         public void FormatCategoryMembersHidesTheCategoryLabels()
         {
@@ -324,7 +324,7 @@ namespace LansaNo.Tests
                 Assert.Equal(AxisSettings.eTickLabelPosition.None, host.ReportPane.Settings.CategoryAxisSettings.TickLabelPosition);
             });
         }
-            // D12: a cube project kept in the workbook (as the designer hands it back), with no cube file set, is built
+            // A cube project kept in the workbook (as the designer hands it back), with no cube file set, is built
         // into the default cube folder;
         // edited in the designer, its built cube becomes a workbook connection; deleted, it leaves the list, also
         // after save and reopen.
@@ -366,7 +366,7 @@ namespace LansaNo.Tests
                     host.Call("CmdEditCubeProject");
                     Assert.Contains(host.Connections, c => c.Name == "(Embedded Cube Project 'Regions')" && c.Path == project.CubeFile);
 
-                    // D2: a report from the embedded cube project's connection
+                    // A report from the embedded cube project's connection
                     host.Dialogs
                         .Then<InsertVisualTableDialog>(d => d.InsertVisualType = InsertVisualTableDialog.eInsertVisualTableType.InsertPivotTable)
                         .Input("$B$2");
@@ -386,7 +386,7 @@ namespace LansaNo.Tests
                 }
             });
         }
-        // D12: a second cube project of the same cube name is listed as "Regions(1)" and is the one selected.
+        // A second cube project of the same cube name is listed as "Regions(1)" and is the one selected.
         [Fact]
         public void SecondCubeProjectOfTheSameNameIsSelected()
         {
@@ -403,7 +403,7 @@ namespace LansaNo.Tests
             });
         }
 
-        // D8: in a reopened workbook, a narrower layout (the column hierarchy removed, "update on layout change" on)
+        // In a reopened workbook, a narrower layout (the column hierarchy removed, "update on layout change" on)
         // leaves none of the wider report's cells on the sheet.
         [Fact]
         public void NarrowerLayoutClearsTheOldReportArea()
@@ -423,7 +423,7 @@ namespace LansaNo.Tests
             });
         }
 
-            // D5: with a report filter, convert to formulas asks whether the filters are converted too; the report
+            // With a report filter, convert to formulas asks whether the filters are converted too; the report
         // becomes CUBEMEMBER/CUBEVALUE formulas on the workbook connection and leaves the list of reports.
         [Fact]
         public void ConvertToFormulasReplacesTheReportByCubeFormulas()
@@ -446,7 +446,7 @@ namespace LansaNo.Tests
                 Assert.Contains(formulas, f => f.StartsWith("=CUBEVALUE(\"sales\","));
             });
         }
-            // D2/D10: a chart report is laid out in the chart editor (categories Time, rows Product, the measure):
+            // A chart report is laid out in the chart editor (categories Time, rows Product, the measure):
         // each data cell gets a chart, which a Refresh replaces; Show Data Labels turns on the labels of the charts' series.
         [Fact]
         public void ChartReportPutsAChartInEachCellAndShowsDataLabels()
@@ -502,7 +502,7 @@ namespace LansaNo.Tests
 
         static T Field<T>(object owner, string name) { return (T)owner.GetType().GetField(name, Private).GetValue(owner); }
 
-        // D10: in the chart editor a hierarchy dragged from the tree drops on Categories and on Color: the drop takes the
+        // In the chart editor a hierarchy dragged from the tree drops on Categories and on Color: the drop takes the
         // dragged node's settings, not the tree's selected node's (none is selected).
         [Fact]
         public void ChartEditorTakesHierarchiesDroppedByMouse()
@@ -524,7 +524,7 @@ namespace LansaNo.Tests
             });
         }
 
-        // D10: the chart editor tree's whole Measures node on Columns charts the measure (the button's default) once:
+        // The chart editor tree's whole Measures node on Columns charts the measure (the button's default) once:
         // its caption in the header and its charts under it, no column of plain measure values beside them.
         [Fact]
         public void MeasuresNodeOnColumnsChartsItsMeasureOnce()
@@ -544,7 +544,7 @@ namespace LansaNo.Tests
             });
         }
 
-        // D13: Format Table's Chart Table tab: a chart table's header labels take its axis-label font, its row labels its direction.
+        // Format Table's Chart Table tab: a chart table's header labels take its axis-label font, its row labels its direction.
         [Fact]
         public void ChartTableLabelsTakeTheChartTableFontAndDirection()
         {
@@ -562,7 +562,7 @@ namespace LansaNo.Tests
             });
         }
 
-        // D10: with colour members the chart table shows one legend beside the charts (each member's caption after its series
+        // With colour members the chart table shows one legend beside the charts (each member's caption after its series
         // colour), where the context menu offers Format Legend, whose title and font it takes; the option off shows none.
         [Fact]
         public void ChartLegendIsShownFormattedAndHidden()
@@ -595,7 +595,7 @@ namespace LansaNo.Tests
             });
         }
 
-        // D10: Format Axis's category label format for time members ('YY') formats the chart cells' time categories.
+        // Format Axis's category label format for time members ('YY') formats the chart cells' time categories.
         [Fact]
         public void TimeCategoriesTakeTheAxisTimeFormat()
         {
@@ -613,7 +613,7 @@ namespace LansaNo.Tests
             });
         }
 
-            // D13: Format Table with "members bold" ticked makes Fruit, drilled to Apple and Pear, bold and its items not, on
+            // Format Table with "members bold" ticked makes Fruit, drilled to Apple and Pear, bold and its items not, on
         // rows and (swapped) on columns; the VisualTable options rename the report, set "refresh when opening" for the
         // workbook, kept in the workbook's hidden names, and show the axes' hierarchies' captions in the dimension-caption
         // font in a row above the column headers and above the row headers; unticked, the report is laid out as before.
@@ -658,7 +658,7 @@ namespace LansaNo.Tests
             });
         }
 
-        // D13: Format Table's gridline colour picked with the mouse in its box's palette (the swatch in the palette's popup
+        // Format Table's gridline colour picked with the mouse in its box's palette (the swatch in the palette's popup
         // entered, then clicked) is the report's gridline colour after OK.
         [Fact]
         public void FormatTableGridlineColourIsPickedInThePalette()
@@ -689,7 +689,7 @@ namespace LansaNo.Tests
 
         static T Field<T>(Form dialog, string name) { return (T)dialog.GetType().GetField(name, Private).GetValue(dialog); }
 
-        // D13: Format Table's "Cells bold" of non-leaf rows and columns makes the value cells of Fruit, drilled to Apple and
+        // Format Table's "Cells bold" of non-leaf rows and columns makes the value cells of Fruit, drilled to Apple and
         // Pear, bold and its items' not, on rows and (swapped) on columns; unticked they stay normal weight.
         [Fact]
         public void CellsBoldMakesTheValueCellsOfNonLeafMembersBold()
@@ -714,7 +714,7 @@ namespace LansaNo.Tests
             });
         }
 
-        // D13: VisualTable Options' "For error values show" puts its text in the cells of a calculated measure of the cube
+        // VisualTable Options' "For error values show" puts its text in the cells of a calculated measure of the cube
         // whose evaluation fails; the other cells keep their values.
         [Fact]
         public void ErrorValuesShowTheTextOfTheOption()
@@ -740,7 +740,7 @@ namespace LansaNo.Tests
             });
         }
 
-        // D13: VisualTable Options' "Paste cube member formulas on report axis" writes the report's member cells as the
+        // VisualTable Options' "Paste cube member formulas on report axis" writes the report's member cells as the
         // CUBEMEMBER formulas that Convert to Formulas writes, the value cells staying values; unticked, captions again.
         [Fact]
         public void PasteCubeMemberFormulasPutsFormulasOnTheAxes()
@@ -760,7 +760,7 @@ namespace LansaNo.Tests
             });
         }
 
-        // D3: a report with only Rows filled keeps them on the rows: the categories down column B, the default measure's
+        // A report with only Rows filled keeps them on the rows: the categories down column B, the default measure's
         // values beside them (the facts' sums).
         [Fact]
         public void ReportWithOnlyRowsStaysOnTheRows()
@@ -775,7 +775,7 @@ namespace LansaNo.Tests
             });
         }
 
-        // D13: black, the palette's 56th colour, picked for Format Table's gridlines draws black lines.
+        // Black, the palette's 56th colour, picked for Format Table's gridlines draws black lines.
         [Fact]
         public void BlackPickedForTheGridlinesIsBlack()
         {
@@ -793,7 +793,7 @@ namespace LansaNo.Tests
             return Enumerable.Range(4, count).Select(r => System.Convert.ToString(host.Cell(r, 2)).Trim()).ToArray();
         }
 
-        // D5: visual totals off and on, freeze panes at the report, clear report empties it.
+        // Visual totals off and on, freeze panes at the report, clear report empties it.
         [Fact]
         public void VisualTotalsFreezePanesAndClearReport()
         {
@@ -816,7 +816,7 @@ namespace LansaNo.Tests
             });
         }
 
-        // D11: keep and exclude members of the selected header cells; reset drill-down folds a drilled member.
+        // Keep and exclude members of the selected header cells; reset drill-down folds a drilled member.
         [Fact]
         public void KeepExcludeAndResetDrillDown()
         {
@@ -840,7 +840,7 @@ namespace LansaNo.Tests
             });
         }
 
-        // D11: a micro chart of the measure is inserted as a column of its own (chart type, then data source: opened with
+        // A micro chart of the measure is inserted as a column of its own (chart type, then data source: opened with
         // its first-use defaults, Product picked from the drop-down tree, descendants on its level Item), each row's
         // cell holding the chart font's string of the row's items, then formatted.
         [Fact]
@@ -884,7 +884,7 @@ namespace LansaNo.Tests
             });
         }
 
-        // D2: a report from an Analysis Services cube on this machine (the server's folder of cube files), then a
+        // A report from an Analysis Services cube on this machine (the server's folder of cube files), then a
         // second report from that workbook connection.
         [Fact]
         public void InsertReportFromServerCubeAndFromTheWorkbookConnection()
@@ -930,7 +930,7 @@ namespace LansaNo.Tests
             });
         }
 
-        // D8: a report whose rows come from an Excel name is rendered again when the name's cell changes.
+        // A report whose rows come from an Excel name is rendered again when the name's cell changes.
         [Fact]
         public void ReportFollowsTheExcelNameItUses()
         {
@@ -952,7 +952,7 @@ namespace LansaNo.Tests
             });
         }
 
-        // D13: the tutorial pane's sample link of a missing sample workbook shows the add-in's error box and adds no workbook.
+        // The tutorial pane's sample link of a missing sample workbook shows the add-in's error box and adds no workbook.
         [Fact]
         public void TutorialSampleOfAMissingFileShowsTheError()
         {

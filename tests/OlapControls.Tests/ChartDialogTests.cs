@@ -4,7 +4,7 @@ using Xunit;
 
 namespace OlapControls.Tests
 {
-    // D10/D13: the chart format dialogs show their settings object and write edits back on OK only.
+    // The chart format dialogs show their settings object and write edits back on OK only.
     public class ChartDialogTests
     {
         static T Field<T>(object form, string name)

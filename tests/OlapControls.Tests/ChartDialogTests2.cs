@@ -9,7 +9,7 @@ using Xunit;
 
 namespace OlapControls.Tests
 {
-    // D10/D11/D13: the chart dialogs and the micro-chart wizard (chart type, format chart, colours)
+    // The chart dialogs and the micro-chart wizard (chart type, format chart, colours)
     // show their settings, and write the edits back on OK only.
     public class ChartDialogTests2
     {
@@ -92,7 +92,7 @@ namespace OlapControls.Tests
         }
 
 
-        // D11: the micro-chart wizard: chart type and preset, then the OLAP source, then the format
+        // The micro-chart wizard: chart type and preset, then the OLAP source, then the format
         [Fact]
         public void MicroChartWizardCarriesThePresetIntoTheFormatDialog()
         {
@@ -148,7 +148,7 @@ namespace OlapControls.Tests
             Assert.Equal(0, EditPalette("buttonCancel"));
         }
 
-        // D10/D13: the report's chart dialogs
+        // The report's chart dialogs
         [Fact]
         public void FormatAxisDialogWritesTickMarksOnOkOnly()
         {
@@ -248,7 +248,7 @@ namespace OlapControls.Tests
             }
         }
 
-        // D10: the MDX editor box colours keywords and comments (RTF) and keeps the plain text
+        // The MDX editor box colours keywords and comments (RTF) and keeps the plain text
         [Fact]
         public void MdxEditorColoursKeywordsAndComments()
         {
@@ -263,7 +263,7 @@ namespace OlapControls.Tests
             }
         }
 
-        // C9: comment and indent act on the selected lines (or the caret's line) and add no line
+        // Comment and indent act on the selected lines (or the caret's line) and add no line
         [Fact]
         public void MdxEditorCommentsAndIndentsTheSelectedLines()
         {
@@ -301,7 +301,7 @@ namespace OlapControls.Tests
             }
         }
 
-        // D11: the wizard's source step of the report: the micro chart's categories are the last periods of a time hierarchy
+        // The wizard's source step of the report: the micro chart's categories are the last periods of a time hierarchy
         [Fact]
         public void EditMicroChartSourceDataDialogSetsTheLastPeriodsOnOkOnly()
         {
@@ -380,7 +380,7 @@ namespace OlapControls.Tests
             }
         }
 
-        // D10: OK is refused until a dimension is on the categories; then the caller reads the picked chart type
+        // OK is refused until a dimension is on the categories; then the caller reads the picked chart type
         [Fact]
         public void EditChartTableDialogReturnsThePickedChartTypeOnceCategoriesArePlaced()
         {

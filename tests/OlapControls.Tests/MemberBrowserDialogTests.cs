@@ -50,7 +50,7 @@ namespace OlapControls.Tests
             return dialog;
         }
 
-        // D11 "select members": members, a descendants function and a level picked in the tree, sorted, cut to the
+        // "select members": members, a descendants function and a level picked in the tree, sorted, cut to the
         // top 2 or filtered by Amount; OK writes the settings, whose MDX the engine answers with those members.
         [Fact]
         public void MemberBrowserSelectsSortsFiltersAndTakesTopN()

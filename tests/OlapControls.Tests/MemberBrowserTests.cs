@@ -42,7 +42,7 @@ namespace OlapControls.Tests
             return cmd.ExecuteCellSet().Axes[0].Positions.Cast<Position>().Select(p => p.Members[0].Caption).ToList();
         }
 
-        // C9: the hierarchy tree lists dimensions and hierarchies, the member tree members (loaded on expand) and levels.
+        // The hierarchy tree lists dimensions and hierarchies, the member tree members (loaded on expand) and levels.
         [Fact]
         public void HierarchyAndMemberTreesListTheCube()
         {
@@ -70,7 +70,7 @@ namespace OlapControls.Tests
             }
         }
 
-        // D3: the report pane's metadata tree (a WinForms tree) lists measures and dimensions; expanding loads the levels.
+        // The report pane's metadata tree (a WinForms tree) lists measures and dimensions; expanding loads the levels.
         [Fact]
         public void ButtonOlapTreeListsTheCube()
         {

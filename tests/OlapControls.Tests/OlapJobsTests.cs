@@ -17,7 +17,7 @@ namespace OlapControls.Tests
             return list;
         }
 
-        // C9 / D11: the hierarchy tree lists dimensions and hierarchies, the member tree levels and members.
+        // The hierarchy tree lists dimensions and hierarchies, the member tree levels and members.
         [Fact]
         public void TreeBuildersListTheCubesMetadataAndMembers()
         {
@@ -56,7 +56,7 @@ namespace OlapControls.Tests
             return result;
         }
 
-        // D11: the member browser's selection, sort, filter and top-N become MDX the engine answers.
+        // The member browser's selection, sort, filter and top-N become MDX the engine answers.
         [Fact]
         public void MemberBrowserSettingsGenerateMdxTheEngineAnswers()
         {
@@ -97,7 +97,7 @@ namespace OlapControls.Tests
             }
         }
 
-        // V3 / D5: cube formulas in a workbook give the cube's numbers after the two passes.
+        // Cube formulas in a workbook give the cube's numbers after the two passes.
         [Fact]
         public void CubeFormulasGiveTheCubesNumbers()
         {

@@ -85,7 +85,7 @@ namespace OlapControls.Tests
             public void Dispose() { Control.Dispose(); Connection.Close(); Cube.Dispose(); }
         }
 
-        // C11: Product on rows, Time on columns, Amount: the workbook view shows the totals; drill down,
+        // Product on rows, Time on columns, Amount: the workbook view shows the totals; drill down,
         // roll up, sort, swap axes, keep/exclude, undo and redo change the report.
         [Fact]
         public void CubeBrowserRendersAndNavigatesTheReport()
@@ -150,7 +150,7 @@ namespace OlapControls.Tests
             }
         }
 
-        // C11/D2: a single measure dragged from the control's own tree onto Columns becomes its button and gives its values.
+        // A single measure dragged from the control's own tree onto Columns becomes its button and gives its values.
         [Fact]
         public void MeasureDroppedFromTheTreeGivesItsValues()
         {
@@ -169,7 +169,7 @@ namespace OlapControls.Tests
             }
         }
 
-        // C11/D2: a rows-only report whose filter holds a measure shows that measure's values.
+        // A rows-only report whose filter holds a measure shows that measure's values.
         [Fact]
         public void MeasureInTheReportFilterGivesItsValues()
         {
@@ -189,7 +189,7 @@ namespace OlapControls.Tests
             }
         }
 
-        // C11/D2: with visual totals (toolbar, ribbon, options) a total shown with some of its children counts only those.
+        // With visual totals (toolbar, ribbon, options) a total shown with some of its children counts only those.
         [Fact]
         public void VisualTotalsCountOnlyTheMembersShown()
         {
@@ -213,7 +213,7 @@ namespace OlapControls.Tests
             }
         }
 
-        // D3/D7: a chart table renders one chart shape per data cell from the chart-data members.
+        // A chart table renders one chart shape per data cell from the chart-data members.
         [Fact]
         public void ChartCellRendersAChartOfTheCategories()
         {
@@ -237,7 +237,7 @@ namespace OlapControls.Tests
             }
         }
 
-        // D11: a micro-chart member on the rows renders the chart string of its values in its cell.
+        // A micro-chart member on the rows renders the chart string of its values in its cell.
         [Fact]
         public void MicroChartMemberRendersAChartString()
         {

@@ -1,6 +1,6 @@
 /*
  * The encryption of the registry values (licence key, trial start). Encrypting hands on to Hash, the only
- * encoding this version holds; the licence values stay hidden: DecryptString decodes nothing (PLAN.md, Licence),
+ * encoding this version holds; the licence values stay hidden: DecryptString decodes nothing,
  * so a stored value reads as no licence and a stored trial start as expired.
  */
 namespace Licensing
