@@ -56,7 +56,7 @@ namespace JaldeRix.Tests
         }
 
         [Fact]
-        public void C1_NewProjectWizardCreatesTheCubeFromTheQueryFields()
+        public void NewProjectWizardCreatesTheCubeFromTheQueryFields()
         {
             Ui.Run(() =>
             {
@@ -74,11 +74,11 @@ namespace JaldeRix.Tests
         }
 
         [Fact]
-        public void C2_SaveAsListsTheFileUnderRecentFilesAndReopensIt()
+        public void SaveAsListsTheFileUnderRecentFilesAndReopensIt()
         {
             Ui.Run(() =>
             {
-                string file = Path.Combine(SalesSource.Folder, "C2.CubeProject");
+                string file = Path.Combine(SalesSource.Folder, "Saved.CubeProject");
                 using (Designer designer = new Designer())
                 {
                     NewProject(designer, "Saved Cube", SalesQuery);
@@ -100,7 +100,7 @@ namespace JaldeRix.Tests
         }
 
         [Fact]
-        public void C3_C4_ConnectAddTableAndPreviewTheQuery()
+        public void ConnectAddTableAndPreviewTheQuery()
         {
             Ui.Run(() =>
             {
@@ -146,7 +146,7 @@ namespace JaldeRix.Tests
         }
 
         [Fact]
-        public void C5_BrowseTheDataSourceViewShowsAllRows()
+        public void BrowseTheDataSourceViewShowsAllRows()
         {
             Ui.Run(() =>
             {
@@ -162,7 +162,7 @@ namespace JaldeRix.Tests
         }
 
         [Fact]
-        public void C6_CalculatedColumnIsComputedPerRowEditedAndDeleted()
+        public void CalculatedColumnIsComputedPerRowEditedAndDeleted()
         {
             Ui.Run(() =>
             {
@@ -200,7 +200,7 @@ namespace JaldeRix.Tests
         }
 
         [Fact]
-        public void C7_FieldsDraggedIntoLevelsEditedMovedAndDeleted()
+        public void FieldsDraggedIntoLevelsEditedMovedAndDeleted()
         {
             Ui.Run(() =>
             {
@@ -238,7 +238,7 @@ namespace JaldeRix.Tests
         }
 
         [Fact]
-        public void C8_TimeAndBinWizardsAndTimeIntelligence()
+        public void TimeAndBinWizardsAndTimeIntelligence()
         {
             Ui.Run(() =>
             {
@@ -277,11 +277,11 @@ namespace JaldeRix.Tests
         }
 
         [Fact]
-        public void C9_C10_C11_CalculationsBuildTheCubeAndBrowseIt()
+        public void CalculationsBuildTheCubeAndBrowseIt()
         {
             Ui.Run(() =>
             {
-                string cubeFile = Path.Combine(SalesSource.Folder, "C10.cub");
+                string cubeFile = Path.Combine(SalesSource.Folder, "Built.cub");
                 using (Designer designer = new Designer())
                 {
                     NewProject(designer, "Built", SalesQuery);
@@ -354,7 +354,7 @@ namespace JaldeRix.Tests
         }
 
         [Fact]
-        public void C11_RebuildShowsTheNewCalculationAndMeasureInTheBrowser()
+        public void RebuildShowsTheNewCalculationAndMeasureInTheBrowser()
         {
             Ui.Run(() =>
             {
@@ -363,7 +363,7 @@ namespace JaldeRix.Tests
                     NewProject(designer, "Rebuilt", SalesQuery);
                     Designer.Answer<CubeForm>(form =>
                     {
-                        ((TextBox)Designer.Member(form, "textBoxCubeFile")).Text = Path.Combine(SalesSource.Folder, "C11.cub");
+                        ((TextBox)Designer.Member(form, "textBoxCubeFile")).Text = Path.Combine(SalesSource.Folder, "Rebuilt.cub");
                         Designer.Ok(form);
                     });
                     designer.Click("cubePropertiesToolStripMenuItem");
@@ -409,7 +409,7 @@ namespace JaldeRix.Tests
         }
 
         [Fact]
-        public void C12_OptionsCubePropertiesAndAbout()
+        public void OptionsCubePropertiesAndAbout()
         {
             Ui.Run(() =>
             {
