@@ -11,7 +11,7 @@ namespace OlapControls.Tests
 {
     // The chart dialogs and the micro-chart wizard (chart type, format chart, colours)
     // show their settings, and write the edits back on OK only.
-    public class ChartDialogTests2
+    public class ReportDialogTests
     {
         static T Field<T>(object form, string name)
         {
