@@ -627,14 +627,14 @@ namespace BraneTia.Drawing
                     {
                         if (projectionValue > XMax)
                         {
-                            g.FillRectangle(new SolidBrush(projectionColor), (float)0, barCenter, (float)PlotAreaWidth - 6 * width50 + (float)(0.2 * width50), lineCenter - barCenter);
+                            g.FillRectangle(new SolidBrush(projectionColor), 0, barCenter, (float)PlotAreaWidth - 6 * width50 + (float)(0.2 * width50), lineCenter - barCenter);
                             g.FillRectangle(new SolidBrush(projectionColor), (float)PlotAreaWidth - 5 * width50, barCenter, (float)(1.2 * width50), lineCenter - barCenter);
                             g.FillRectangle(new SolidBrush(projectionColor), (float)PlotAreaWidth - 3 * width50, barCenter, (float)(1.2 * width50), lineCenter - barCenter);
                             g.FillRectangle(new SolidBrush(projectionColor), (float)PlotAreaWidth - 1 * width50, barCenter, (float)(1.2 * width50), lineCenter - barCenter);
                         }
                         else
                         {
-                            g.FillRectangle(new SolidBrush(projectionColor), (float)0, barCenter, XToDevice(projectionValue), lineCenter - barCenter);
+                            g.FillRectangle(new SolidBrush(projectionColor), 0, barCenter, XToDevice(projectionValue), lineCenter - barCenter);
                         }
                     }
 
@@ -642,14 +642,14 @@ namespace BraneTia.Drawing
                     {
                         if (performanceValue > XMax)
                         {
-                            g.FillRectangle(new SolidBrush(performanceColor), (float)0, barCenter, (float)PlotAreaWidth - 6 * width50 + (float)(0.2 * width50), lineCenter - barCenter);
+                            g.FillRectangle(new SolidBrush(performanceColor), 0, barCenter, (float)PlotAreaWidth - 6 * width50 + (float)(0.2 * width50), lineCenter - barCenter);
                             g.FillRectangle(new SolidBrush(performanceColor), (float)PlotAreaWidth - 5 * width50, barCenter, (float)(1.2 * width50), lineCenter - barCenter);
                             g.FillRectangle(new SolidBrush(performanceColor), (float)PlotAreaWidth - 3 * width50, barCenter, (float)(1.2 * width50), lineCenter - barCenter);
                             g.FillRectangle(new SolidBrush(performanceColor), (float)PlotAreaWidth - 1 * width50, barCenter, (float)(1.2 * width50), lineCenter - barCenter);
                         }
                         else
                         {
-                            g.FillRectangle(new SolidBrush(performanceColor), (float)0, barCenter, XToDevice(performanceValue), lineCenter - barCenter);
+                            g.FillRectangle(new SolidBrush(performanceColor), 0, barCenter, XToDevice(performanceValue), lineCenter - barCenter);
                         }
                     }
                 }

@@ -97,7 +97,7 @@ namespace BraneTia.Drawing
             {
                 if (ReferenceFontSize > 0)
                 {
-                    CharWidth = (float)Math.Round(ReferenceFontSize / (float)10);
+                    CharWidth = (float)Math.Round(ReferenceFontSize / 10);
                 }
                 return charWidth_;
             }
@@ -134,7 +134,7 @@ namespace BraneTia.Drawing
         {
             if (FixedPlotAreaHeight > 0 && ReferenceFontSize > 0 && values_ != null)
             {
-                FixedPlotAreaWidth = (CharWidth * CharsPerColumnAndGap()) * (float)values_.Length;
+                FixedPlotAreaWidth = (CharWidth * CharsPerColumnAndGap()) * values_.Length;
             }
             return;
         }
@@ -153,7 +153,7 @@ namespace BraneTia.Drawing
 
             if (this.referencefontSize_ == 0)
             {
-                CharWidth = PlotAreaWidth / ((float)values_.Length * CharsPerColumnAndGap());
+                CharWidth = PlotAreaWidth / (values_.Length * CharsPerColumnAndGap());
                 g.InterpolationMode = InterpolationMode.Bicubic;
                 g.SmoothingMode = SmoothingMode.AntiAlias;
             }
@@ -334,7 +334,7 @@ namespace BraneTia.Drawing
             {
                 using (Pen referencePen = new Pen(referenceValueColor_, PlotAreaHeight / 50f))
                 {
-                    g.DrawLine(referencePen, 0f, YToDevice((float)referenceValue_[0]), ((float)Values.Length) * wColumnAndGap - CharWidth, YToDevice((float)referenceValue_[0]));
+                    g.DrawLine(referencePen, 0f, YToDevice((float)referenceValue_[0]), Values.Length * wColumnAndGap - CharWidth, YToDevice((float)referenceValue_[0]));
                 }
             }
         }

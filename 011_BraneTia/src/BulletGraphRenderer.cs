@@ -455,18 +455,18 @@ namespace BraneTia
 			if(min_==max_ || autoMinMax_ || Stacked100Percent)
 			{
 				autoMinMax_=true;
-				min_=(double)qualitativeRanges_[0];
-				max_=(double)qualitativeRanges_[0];
+				min_=qualitativeRanges_[0];
+				max_=qualitativeRanges_[0];
 				sum_=0;
 				for(int i=0;i!=qualitativeRanges_.GetUpperBound(0)+1;i++)
 					qualitativeRanges_[i]=(double)qualitativeRanges_[i];
 
 				for(int i=0;i!=qualitativeRanges_.GetUpperBound(0)+1;i++)
 				{
-					if((double)qualitativeRanges_[i]<min_)
-						min_=(double)qualitativeRanges_[i];
-					if((double)qualitativeRanges_[i]>max_)
-						max_=(double)qualitativeRanges_[i];
+					if(qualitativeRanges_[i]<min_)
+						min_=qualitativeRanges_[i];
+					if(qualitativeRanges_[i]>max_)
+						max_=qualitativeRanges_[i];
 				}
 			}
 			else 
@@ -504,7 +504,7 @@ namespace BraneTia
 
 			if(segment.value_>=min_ && segment.value_<=max_)
 			{
-				newSegmentWidth=(int)Math.Round(((double)segment.value_-min_)/(max_-min_)*(double)scaledWidth_);
+				newSegmentWidth=(int)Math.Round((segment.value_-min_)/(max_-min_)*scaledWidth_);
 				segment.segmentWidth_=newSegmentWidth;
 				newSegmentWidth-=currentSegmentOffset;
 

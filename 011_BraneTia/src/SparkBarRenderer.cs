@@ -205,12 +205,12 @@ namespace BraneTia
 
                     if (!(HasMin && !stacked100Percent_))
                     {
-                        min_ = (double)QualitativeRanges[0];
+                        min_ = QualitativeRanges[0];
                         sum_ = 0;
                     }
                     if (!(HasMax && !stacked100Percent_))
                     {
-                        max_ = (double)QualitativeRanges[QualitativeRanges.Length-1];
+                        max_ = QualitativeRanges[QualitativeRanges.Length-1];
                     }
 
                     double minBackup = -QualitativeRanges[0];
@@ -249,14 +249,14 @@ namespace BraneTia
                     low_ = min_;
                     high_ = max_;
 
-                    sum_ = (double)QualitativeRanges[QualitativeRanges.GetUpperBound(0)] - minOffset_;
+                    sum_ = QualitativeRanges[QualitativeRanges.GetUpperBound(0)] - minOffset_;
         }
 
         private void ScaleValues()
         {
             for (int i = 1; i != QualitativeRanges.GetUpperBound(0) + 1; i++)
             {
-                qualitativeRangesScaled_[i-1] = ((double)QualitativeRanges[i] - (double)QualitativeRanges[i-1]) / (max_ - min_);
+                qualitativeRangesScaled_[i-1] = (QualitativeRanges[i] - QualitativeRanges[i-1]) / (max_ - min_);
             }
         }
 
@@ -271,7 +271,7 @@ namespace BraneTia
 
             if (segment.value_ >= min_ && segment.value_ <= max_)
             {
-                dValue = (int)Math.Round(((double)segment.value_ - min_) / (max_ - min_) * scaledWidth_);
+                dValue = (int)Math.Round((segment.value_ - min_) / (max_ - min_) * scaledWidth_);
 
                 segment.segmentWidth_ = dValue;
 
@@ -327,7 +327,7 @@ namespace BraneTia
 
                     if (segment.codeOffset_ == Code_Qualitativerange && segment.value_ > QualitativeRanges[segment.index_ - 1] && dValue == maxSegmentWidth_)
                     {
-                        int currentScaledValue = (int)Math.Round(((double)QualitativeRanges[segment.index_ - 1] - min_) / (max_ - min_) * scaledWidth_);
+                        int currentScaledValue = (int)Math.Round((QualitativeRanges[segment.index_ - 1] - min_) / (max_ - min_) * scaledWidth_);
                         if(currentScaledValue - currentSegmentOffset >= maxSegmentWidth_)
                         {
                             return true;
@@ -354,7 +354,7 @@ namespace BraneTia
 
                                 if (segment.codeOffset_ == Code_Qualitativerange)
                                 {
-                                    int currentScaledValue = (int)Math.Round(((double)qualitativeRanges_[qualitativeRanges_.Length - 1] - min_) / (max_ - min_) * scaledWidth_);
+                                    int currentScaledValue = (int)Math.Round((qualitativeRanges_[qualitativeRanges_.Length - 1] - min_) / (max_ - min_) * scaledWidth_);
                                     currentScaledValue -= currentSegmentOffset;
 
                                     if (dValue == maxSegmentWidth_)
@@ -586,7 +586,7 @@ namespace BraneTia
                     CalculateSegment(ref segment, ref stringBuilder, ref formatterList, ref start, ref currentSegmentOffsetNext, ref remainder);
                     segments[i] = segment;
                 }
-                int dValue = (int)Math.Round(((double)QualitativeRanges[qualitativeRanges_.Length - 1] - min_) / (max_ - min_) * scaledWidth_);
+                int dValue = (int)Math.Round((QualitativeRanges[qualitativeRanges_.Length - 1] - min_) / (max_ - min_) * scaledWidth_);
 
                 if (dValue - currentSegmentOffset > 0)
                 {

@@ -481,7 +481,7 @@ namespace BraneTia
 				else if (this.valueRangeType_ == SparkFormattedRenderer.ValueRangeType.NegativeRange)
 					delta = -1 * this.max_;
 
-				int pixelPos = (int)Math.Round((this.values_[i] + delta) / this.span_ * (double)(Resolution - 1));
+				int pixelPos = (int)Math.Round((this.values_[i] + delta) / this.span_ * (Resolution - 1));
 
 				switch (this.valueRangeType_)
 				{
@@ -514,8 +514,8 @@ namespace BraneTia
 						}
 					case (SparkFormattedRenderer.ValueRangeType.PositiveAndNegativeRange):
 						{
-							double zero = Math.Abs(this.min_) / this.span_ * (double)(Resolution - 3) + 1;
-							pixelPos = (int)Math.Round(this.values_[i] / this.span_ * (double)(Resolution - 3));
+							double zero = Math.Abs(this.min_) / this.span_ * (Resolution - 3) + 1;
+							pixelPos = (int)Math.Round(this.values_[i] / this.span_ * (Resolution - 3));
 							// possible scenarios:
 							//
 							//  any column along this axis
@@ -563,7 +563,7 @@ namespace BraneTia
 					((this.valueRangeType_ != SparkFormattedRenderer.ValueRangeType.FlatRange) && (reference <= this.max_)) &&
 					((reference >= this.min_)))
 				{
-					pixelPos = (int)Math.Round((reference - this.min_) / this.span_ * (double)(Resolution - 1));
+					pixelPos = (int)Math.Round((reference - this.min_) / this.span_ * (Resolution - 1));
 
 					if (pixelPos >= 0 && pixelPos <= (Resolution + 1))
 					{

@@ -32,8 +32,8 @@ namespace BraneTia
 
         private void CalculateMetrics()
         {
-            min_ = (double)values_[0];
-            max_ = (double)values_[0];
+            min_ = values_[0];
+            max_ = values_[0];
             sum_ = 0;
             for (int i = 0; i <= values_.GetUpperBound(0); i++)
             {

@@ -1169,7 +1169,7 @@ namespace OlapControls
             {
                 int modulo = (dividend - 1) % 26;
                 columnName = Convert.ToChar(65 + modulo).ToString() + columnName;
-                dividend = (int)((dividend - modulo) / 26);
+                dividend = (dividend - modulo) / 26;
             }
             return columnName;
         }
@@ -2380,7 +2380,7 @@ namespace OlapControls
             else
                 if (GetExcelVersion() >= 12) // Excel 2007 and later
             {
-                param[0] = ((Excel.Workbook)(Excel.Workbook)(((Excel.Worksheet)m_worksheet).Parent)).get_Colors(colorIx);
+                param[0] = ((Excel.Workbook)m_worksheet.Parent).get_Colors(colorIx);
                 obj.GetType().InvokeMember("Color", System.Reflection.BindingFlags.Default | System.Reflection.BindingFlags.SetProperty, null, obj, param);
             }
             else
@@ -2396,7 +2396,7 @@ namespace OlapControls
             object[] param = new object[1];
             if (GetExcelVersion() >= 12) // Excel 2007 and later
             {
-                param[0] = ((Excel.Workbook)(Excel.Workbook)(((Excel.Worksheet)m_worksheet).Parent)).get_Colors(colorIx);
+                param[0] = ((Excel.Workbook)m_worksheet.Parent).get_Colors(colorIx);
                 obj.GetType().InvokeMember("MarkerForegroundColor", System.Reflection.BindingFlags.Default | System.Reflection.BindingFlags.SetProperty, null, obj, param);
             }
             else
@@ -2412,7 +2412,7 @@ namespace OlapControls
 
             if (GetExcelVersion() >= 12) // Excel 2007 and later
             {
-                param[0] = ((Excel.Workbook)(Excel.Workbook)(((Excel.Worksheet)m_worksheet).Parent)).get_Colors(colorIx);
+                param[0] = ((Excel.Workbook)m_worksheet.Parent).get_Colors(colorIx);
                 obj.GetType().InvokeMember("MarkerBackgroundColor", System.Reflection.BindingFlags.Default | System.Reflection.BindingFlags.SetProperty, null, obj, param);
             }
             else

@@ -436,17 +436,17 @@ namespace OlapControls
       int i;
       for (i = 0; i < 6; i++)
       {
-        UserSettings.Instance.PointFill[i] = (int)embeddedDataObjects.GetColorIndex(
+        UserSettings.Instance.PointFill[i] = embeddedDataObjects.GetColorIndex(
           DataObjects.PickerType.Point, i);
       }
       for (i = 0; i < 6; i++)
       {
-        UserSettings.Instance.Line[i] = (int)embeddedDataObjects.GetColorIndex(
+        UserSettings.Instance.Line[i] = embeddedDataObjects.GetColorIndex(
           DataObjects.PickerType.Line, i);
       }
       for (i = 0; i < 6; i++)
       {
-        UserSettings.Instance.BarFill[i] = (int)embeddedDataObjects.GetColorIndex(
+        UserSettings.Instance.BarFill[i] = embeddedDataObjects.GetColorIndex(
           DataObjects.PickerType.Bar, i);
       }
       try

@@ -721,7 +721,7 @@ namespace OlapControls
         }
         private int ToDpiInt(int i)
         {
-            return (int)(Math.Round((double)i * (double)Dpi / 96.0));
+            return (int)(Math.Round((double)i * Dpi / 96.0));
         }
 
         private void SetInitState(bool WithBorder, string Title, int x, int y)

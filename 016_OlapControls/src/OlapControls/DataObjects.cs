@@ -326,7 +326,7 @@ namespace OlapControls
         /// </summary>
         private int ToDpiInt(int i)
         {
-            return (int)(Math.Round((double)i * (double)Dpi / (double)96));
+            return (int)(Math.Round((double)i * Dpi / 96));
         }
 
         /// <summary>

@@ -197,7 +197,7 @@ namespace MeldeTra.Web.SpreadsheetFunctions.MicroChartFunctions
                 Bitmap graphImage = ri.RenderHandler.Invoke(cellInfo);
 
                 // bug 3475 pass in dimensions
-                SizeF size = new SizeF((float)graphImage.Width, (float)graphImage.Height);
+                SizeF size = new SizeF(graphImage.Width, graphImage.Height);
                 graphImage.Dispose();
 
                 this.FuncRuntime.SignalMicroChartAdded(cell.Worksheet, cell.Column, cell.Row, ri.FunctionInfo, (float)cell.Font.Size, this.FuncRuntime.WorkbookProvider.ClientDpi, size);
@@ -822,7 +822,7 @@ namespace MeldeTra.Web.SpreadsheetFunctions.MicroChartFunctions
 
                     Bitmap bm = BraneTia.Functions.Image.BulletGraph(val, ConvertFontSize(BraneTia.SparkRenderer.ChartType.BulletGraph, cellInfo.FontSize), (int)colourPerformance, qualRange, (int)colour1, (int)colour2, (int)colour3, (int)colour4, (int)colour5, (BraneTia.BulletGraphRenderer.BulletGraphTypeType)bulletGraphType, (float)(int)width, (int)colourReference, refVal, (int)colourProjection, projVal, (int)colourReference2, refVal2, rangeOrder, ExcelColours, cellInfo.BackgroundColor);
                     return BraneTia.Functions.Common.Rotate(bm, cellInfo.TextOrientation);
-                }, MicroChartsFunctionType.Bulletgraph, 0, (float)(int)width, 0));
+                }, MicroChartsFunctionType.Bulletgraph, 0, (int)width, 0));
             }
 
             m_FormulaOutputs.Add(output);
@@ -854,7 +854,7 @@ namespace MeldeTra.Web.SpreadsheetFunctions.MicroChartFunctions
                 {
                     Bitmap bm = BraneTia.Functions.Image.BulletGraph(val, ConvertFontSize(BraneTia.SparkRenderer.ChartType.BulletGraph, cellInfo.FontSize), (int)colourPerformance, qualRange, (int)colour1, (int)colour2, (int)colour3, (int)colour4, (int)colour5, (BraneTia.BulletGraphRenderer.BulletGraphTypeType)bulletGraphType, (float)(int)width, (int)colourReference, refVal, (int)colourProjection, projVal, (int)colourReference2, refVal2, rangeOrder, ExcelColours, cellInfo.BackgroundColor);
                     return BraneTia.Functions.Common.Rotate(bm, cellInfo.TextOrientation);
-                }, MicroChartsFunctionType.Bulletgraph, 0, (float)(int)width, 0));
+                }, MicroChartsFunctionType.Bulletgraph, 0, (int)width, 0));
             }
             m_ExternalOutputs.Add(output);    
         }
