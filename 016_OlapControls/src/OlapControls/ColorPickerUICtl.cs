@@ -1070,7 +1070,6 @@ namespace OlapControls
 
         private ColorPicker BuildFillsAndLinesPicker()
         {
-            int pickerNum = _colorPickerList.ColorPickers.Count;
             ColorPicker picker = new ColorPicker();
             this.ApplyDefaultsToPicker(ref picker);
 

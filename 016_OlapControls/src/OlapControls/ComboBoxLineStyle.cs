@@ -34,7 +34,6 @@ namespace OlapControls
             {   
                 ComboBoxLineStyleItem item = (ComboBoxLineStyleItem)Items[index1];
 		        Image img = item.Image;
-		        Size imageSize = item.Image.Size;
                 e.Graphics.DrawImage (item.Image, rct.X+(rct.Width-img.Width)/2, rct.Y+(rct.Height-img.Height)/2);
             }
             

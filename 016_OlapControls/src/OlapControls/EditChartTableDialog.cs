@@ -125,7 +125,6 @@ namespace OlapControls
 
             using (Graphics g = CreateGraphics()) { var dpiX = (int)g.DpiX; }
 
-            int requiredWidth = 129 - picker.Left;
             picker.CellMouseHoverColor = Color.Empty;
             picker.SetInterColour(Color.White);
             picker.CellMouseHoverColor = Color.Empty;

@@ -129,7 +129,6 @@ namespace OlapControls
             e.DrawFocusRectangle();
 
             Rectangle r = e.Bounds;
-            Size s = new Size(16, 16);
 
             if (comboBoxSeries.Items.Count > 0 && e.Index >= 0)
             {

@@ -376,13 +376,11 @@ namespace OlapControls
 
                 if (renderer is SparkPieRenderer)
                 {
-                    SparkPieRenderer pieRenderer = renderer as SparkPieRenderer;
                     newWidth = BraneTia.Functions.Info.PieChartWidth(fontSize).Width;
                 }
 
                 if (renderer is SparkIconRenderer)
                 {
-                    SparkIconRenderer iconRenderer = renderer as SparkIconRenderer;
                     newWidth = BraneTia.Functions.Info.IconChartSize(fontSize).Width;
                 }
 
@@ -1939,8 +1937,6 @@ namespace OlapControls
 
                 sfs = Settings.GetChartSeriesFormatSettings(iseries);
                 SpreadsheetGear.Charts.ISeries series = chart.SeriesCollection[iseries];
-
-                int i6 = iseries % 6;
 
                 // With a value legend, the border and fill of each point both take the legend
                 // colour of that point's value. The border weight still comes from the series

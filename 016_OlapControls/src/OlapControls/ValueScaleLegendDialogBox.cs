@@ -132,10 +132,6 @@ namespace OlapControls
 
             Rectangle BB = e.Bounds;
 
-            const int iconWidth = 16;
-
-            Size iconSize = new Size(iconWidth, 16);
-
             if (comboBoxPalette.Items.Count == 0) return;
             if (e.Index < 0) return;
 

@@ -120,8 +120,6 @@ namespace SpreadsheetGear
         public static void DeleteLongName(IWorkbook workbook, string name)
         {
             INames names = workbook.Names;
-            IName name_Count = names[GUID_LONG_NAMES + "_" + name + "_Count"];
-
             for (int i = names.Count - 1; i >= 0; i--)
             {
                 IName n = names[i];
