@@ -341,9 +341,9 @@ namespace OlapControls
                     break;
                 }
 
-                if (renderer is BraneTiaenderer)
+                if (renderer is SparkLineRenderer)
                 {
-                    BraneTiaenderer lineRenderer = renderer as BraneTiaenderer;
+                    SparkLineRenderer lineRenderer = renderer as SparkLineRenderer;
                     // A line needs at least two points. With one or zero values the column falls
                     // back to minSize.
                     if (lineRenderer.NullableValues.Length > 1)
@@ -376,13 +376,11 @@ namespace OlapControls
 
                 if (renderer is SparkPieRenderer)
                 {
-                    SparkPieRenderer pieRenderer = renderer as SparkPieRenderer;
                     newWidth = BraneTia.Functions.Info.PieChartWidth(fontSize).Width;
                 }
 
                 if (renderer is SparkIconRenderer)
                 {
-                    SparkIconRenderer iconRenderer = renderer as SparkIconRenderer;
                     newWidth = BraneTia.Functions.Info.IconChartSize(fontSize).Width;
                 }
 
@@ -572,9 +570,9 @@ namespace OlapControls
                 bar.DataLabelColor = FixMicroChartColor(bar.DataLabelColor);
             }
 
-            if (renderer is BraneTiaenderer)
+            if (renderer is SparkLineRenderer)
             {
-                BraneTiaenderer line = renderer as BraneTiaenderer;
+                SparkLineRenderer line = renderer as SparkLineRenderer;
                 line.AreaColor = FixMicroChartColor(line.AreaColor);
                 line.AxisColor = FixMicroChartColor(line.AxisColor);
                 line.CloseColor = FixMicroChartColor(line.CloseColor);
@@ -1939,8 +1937,6 @@ namespace OlapControls
 
                 sfs = Settings.GetChartSeriesFormatSettings(iseries);
                 SpreadsheetGear.Charts.ISeries series = chart.SeriesCollection[iseries];
-
-                int i6 = iseries % 6;
 
                 // With a value legend, the border and fill of each point both take the legend
                 // colour of that point's value. The border weight still comes from the series

@@ -49,74 +49,74 @@ namespace BraneTiaUI
 
     #region Static public methods to set properties of object from formula parameters
 
-    public static void WriteLineChart(BraneTiaenderer braneTiaenderer, string[] parameters, System.Globalization.NumberFormatInfo numberFormat)
+    public static void WriteLineChart(SparkLineRenderer sparkLineRenderer, string[] parameters, System.Globalization.NumberFormatInfo numberFormat)
     {
-      braneTiaenderer.LineColor = ColorIndexFromString(parameters[0]);
+      sparkLineRenderer.LineColor = ColorIndexFromString(parameters[0]);
 
-      braneTiaenderer.PointColor = ColorIndexFromString(parameters[1]);
-      braneTiaenderer.AxisColor = ColorIndexFromString(parameters[2]);
-      braneTiaenderer.AxisPeriod = GetLong(parameters[3], 1, numberFormat);
-      braneTiaenderer.LineType = (BraneTiaenderer.LineTypeValues)GetInt(parameters[4], 1, numberFormat);
+      sparkLineRenderer.PointColor = ColorIndexFromString(parameters[1]);
+      sparkLineRenderer.AxisColor = ColorIndexFromString(parameters[2]);
+      sparkLineRenderer.AxisPeriod = GetLong(parameters[3], 1, numberFormat);
+      sparkLineRenderer.LineType = (SparkLineRenderer.LineTypeValues)GetInt(parameters[4], 1, numberFormat);
 
-      braneTiaenderer.ScaleFactor = GetInt(parameters[5], 1, numberFormat);
-      braneTiaenderer.OpenColor = ColorIndexFromString(parameters[6]);
-      braneTiaenderer.CloseColor = ColorIndexFromString(parameters[7]);
-      braneTiaenderer.LowColor = ColorIndexFromString(parameters[8]);
-      braneTiaenderer.HighColor = ColorIndexFromString(parameters[9]);
-      braneTiaenderer.NormalBandRangeColor = ColorIndexFromString(parameters[10]);
+      sparkLineRenderer.ScaleFactor = GetInt(parameters[5], 1, numberFormat);
+      sparkLineRenderer.OpenColor = ColorIndexFromString(parameters[6]);
+      sparkLineRenderer.CloseColor = ColorIndexFromString(parameters[7]);
+      sparkLineRenderer.LowColor = ColorIndexFromString(parameters[8]);
+      sparkLineRenderer.HighColor = ColorIndexFromString(parameters[9]);
+      sparkLineRenderer.NormalBandRangeColor = ColorIndexFromString(parameters[10]);
 
       double[] lowerBound = new double[1];
       double[] upperBound = new double[1];
       if (HasStatFunction(StripQuotes(parameters[11])))
       {
-        braneTiaenderer.NormalBandType = BraneTiaenderer.NormalBandTypeValues.Stats;
+        sparkLineRenderer.NormalBandType = SparkLineRenderer.NormalBandTypeValues.Stats;
         lowerBound[0] = GetStatFunctionStdFactor(StripQuotes(parameters[12]), null); // last argument in @AVG(1,1)+0.5
         upperBound[0] = lowerBound[0];
       }
       else
       {
-        braneTiaenderer.NormalBandType = BraneTiaenderer.NormalBandTypeValues.Values;
+        sparkLineRenderer.NormalBandType = SparkLineRenderer.NormalBandTypeValues.Values;
         lowerBound[0] = GetDouble(parameters[11], 0.0, numberFormat);
         upperBound[0] = GetDouble(parameters[12], 0.0, numberFormat);
       }
 
-      braneTiaenderer.LowerBoundNormalBandRange = lowerBound;
-      braneTiaenderer.UpperBoundNormalBandRange = upperBound;
+      sparkLineRenderer.LowerBoundNormalBandRange = lowerBound;
+      sparkLineRenderer.UpperBoundNormalBandRange = upperBound;
 
-      braneTiaenderer.ReferenceValueColor = ColorIndexFromString(parameters[13]);
+      sparkLineRenderer.ReferenceValueColor = ColorIndexFromString(parameters[13]);
 
       double[] referenceValue = new double[1];
 
       if (HasStatFunction(StripQuotes(parameters[14])))
       {
-        braneTiaenderer.ReferenceLineType = BraneTiaenderer.ReferenceLineTypeValues.Stats;
+        sparkLineRenderer.ReferenceLineType = SparkLineRenderer.ReferenceLineTypeValues.Stats;
       }
       else
       {
-        braneTiaenderer.ReferenceLineType = BraneTiaenderer.ReferenceLineTypeValues.Values;
+        sparkLineRenderer.ReferenceLineType = SparkLineRenderer.ReferenceLineTypeValues.Values;
         referenceValue[0] = GetDouble(parameters[14], 0.0, numberFormat);
       }
 
-      braneTiaenderer.ReferenceValue = referenceValue;
+      sparkLineRenderer.ReferenceValue = referenceValue;
 
-      braneTiaenderer.Minimum = GetDoubleNullable(parameters[15], null, numberFormat);
-      braneTiaenderer.Maximum = GetDoubleNullable(parameters[16], null, numberFormat);
+      sparkLineRenderer.Minimum = GetDoubleNullable(parameters[15], null, numberFormat);
+      sparkLineRenderer.Maximum = GetDoubleNullable(parameters[16], null, numberFormat);
 
-      braneTiaenderer.AreaColor = ColorIndexFromString(parameters[17]);
+      sparkLineRenderer.AreaColor = ColorIndexFromString(parameters[17]);
 
-      braneTiaenderer.MissingValueHandling = (BraneTiaenderer.MissingValueHandlingType)GetInt(parameters[18], 1, numberFormat);
+      sparkLineRenderer.MissingValueHandling = (SparkLineRenderer.MissingValueHandlingType)GetInt(parameters[18], 1, numberFormat);
 
       if (parameters[18] == "0") // don't plot
       {
-        braneTiaenderer.MissingValueHandling = BraneTiaenderer.MissingValueHandlingType.DoNotPlot;
+        sparkLineRenderer.MissingValueHandling = SparkLineRenderer.MissingValueHandlingType.DoNotPlot;
       }
       else if (parameters[18] == "2") // interpret
       {
-        braneTiaenderer.MissingValueHandling = BraneTiaenderer.MissingValueHandlingType.InterpretValues;
+        sparkLineRenderer.MissingValueHandling = SparkLineRenderer.MissingValueHandlingType.InterpretValues;
       }
       else // "1" for zeros, or anything else
       {
-        braneTiaenderer.MissingValueHandling = BraneTiaenderer.MissingValueHandlingType.UseZeros;
+        sparkLineRenderer.MissingValueHandling = SparkLineRenderer.MissingValueHandlingType.UseZeros;
       }
     }
 
@@ -355,13 +355,13 @@ namespace BraneTiaUI
       {
         font_ = new System.Drawing.Font("Micro Line Charts 3.0", 12.0f);
 
-        BraneTiaenderer braneTiaenderer = new BraneTiaenderer();
-        WriteLineChart(braneTiaenderer, formulaParameters, numberFormat);
+        SparkLineRenderer sparkLineRenderer = new SparkLineRenderer();
+        WriteLineChart(sparkLineRenderer, formulaParameters, numberFormat);
         try
         {
-          chartString = braneTiaenderer.Calculate(vals);
-          colorFormatters = braneTiaenderer.Formatters;
-          LineChart lineChart = new LineChart(braneTiaenderer, excelColors);
+          chartString = sparkLineRenderer.Calculate(vals);
+          colorFormatters = sparkLineRenderer.Formatters;
+          LineChart lineChart = new LineChart(sparkLineRenderer, excelColors);
           image = Imager.CreateMetaFile(lineChart, font_.Size);
         }
         catch
@@ -500,13 +500,13 @@ namespace BraneTiaUI
       {
         font_ = new Font("Micro Line Charts 3.0", 12.0f);
 
-        var braneTiaenderer = new BraneTiaenderer();
-        WriteLineChart(braneTiaenderer, formulaParameters, numberFormat);
+        var sparkLineRenderer = new SparkLineRenderer();
+        WriteLineChart(sparkLineRenderer, formulaParameters, numberFormat);
         try
         {
-          chartString = braneTiaenderer.Calculate(vals);
-          colorFormatters = braneTiaenderer.Formatters;
-          image = ChartImager.GetInterpolatedBitmap(braneTiaenderer, font_.Size, 20f, excelColors);
+          chartString = sparkLineRenderer.Calculate(vals);
+          colorFormatters = sparkLineRenderer.Formatters;
+          image = ChartImager.GetInterpolatedBitmap(sparkLineRenderer, font_.Size, 20f, excelColors);
         }
         catch
         {
@@ -625,13 +625,13 @@ namespace BraneTiaUI
       {
         font_ = new Font("Micro Line Charts 3.0", 12.0f);
 
-        var braneTiaenderer = new BraneTiaenderer();
-        WriteLineChart(braneTiaenderer, formulaParameters, numberFormat);
+        var sparkLineRenderer = new SparkLineRenderer();
+        WriteLineChart(sparkLineRenderer, formulaParameters, numberFormat);
         try
         {
-          chartString = braneTiaenderer.Calculate(vals);
-          colorFormatters = braneTiaenderer.Formatters;
-          image = ChartImager.GetInterpolatedBitmap(braneTiaenderer, font_.Size, 20f, excelColors);
+          chartString = sparkLineRenderer.Calculate(vals);
+          colorFormatters = sparkLineRenderer.Formatters;
+          image = ChartImager.GetInterpolatedBitmap(sparkLineRenderer, font_.Size, 20f, excelColors);
         }
         catch
         {
@@ -642,23 +642,23 @@ namespace BraneTiaUI
     {
       if (sparkRenderer is SparkAxisRenderer)
       {
-        var sparkAxisRenderer____ = (SparkAxisRenderer)sparkRenderer;
+        var sparkAxisRenderer = (SparkAxisRenderer)sparkRenderer;
         try
         {
-          sparkAxisRenderer____.Color = colorFont;
+          sparkAxisRenderer.Color = colorFont;
 
-          bitmap = ChartImager.GetBitmap(sparkAxisRenderer____, fontSize, excelColors);
+          bitmap = ChartImager.GetBitmap(sparkAxisRenderer, fontSize, excelColors);
         }
         catch
         {
         }
       }
-      if (sparkRenderer is BraneTiaenderer)
+      if (sparkRenderer is SparkLineRenderer)
       {
-        var braneTiaenderer____ = (BraneTiaenderer)sparkRenderer;
+        var sparkLineRenderer = (SparkLineRenderer)sparkRenderer;
         try
         {
-          bitmap = ChartImager.GetBitmap(braneTiaenderer____, fontSize, excelColors);
+          bitmap = ChartImager.GetBitmap(sparkLineRenderer, fontSize, excelColors);
         }
         catch
         {
@@ -668,17 +668,17 @@ namespace BraneTiaUI
 
     public static void UpdateChartPreview(double[] values, ref Metafile image, SparkRenderer sparkRenderer, float fontSize, int[] excelColors, int colorFont)
     {
-      if (sparkRenderer is BraneTiaenderer)
+      if (sparkRenderer is SparkLineRenderer)
       {
-        var braneTiaenderer____ = (BraneTiaenderer)sparkRenderer;
+        var sparkLineRenderer = (SparkLineRenderer)sparkRenderer;
         try
         {
-          if (braneTiaenderer____.Monochrome)
+          if (sparkLineRenderer.Monochrome)
           {
             excelColors[0] = colorFont;
           }
 
-          image = ChartImager.GetMetafile(braneTiaenderer____, fontSize, excelColors);
+          image = ChartImager.GetMetafile(sparkLineRenderer, fontSize, excelColors);
         }
         catch
         {
@@ -686,15 +686,15 @@ namespace BraneTiaUI
       }
       else if (sparkRenderer is SparkColumnsRenderer)
       {
-        var sparkColumnsRenderer____ = (SparkColumnsRenderer)sparkRenderer;
+        var sparkColumnsRenderer = (SparkColumnsRenderer)sparkRenderer;
         try
         {
-          if (sparkColumnsRenderer____.Monochrome)
+          if (sparkColumnsRenderer.Monochrome)
           {
             excelColors[0] = colorFont;
           }
 
-          image = ChartImager.GetMetafile(sparkColumnsRenderer____, fontSize, excelColors);
+          image = ChartImager.GetMetafile(sparkColumnsRenderer, fontSize, excelColors);
         }
         catch
         {
@@ -702,15 +702,15 @@ namespace BraneTiaUI
       }
       else if (sparkRenderer is SparkWinLoseRenderer)
       {
-        var sparkWinLoseRenderer____ = (SparkWinLoseRenderer)sparkRenderer;
+        var sparkWinLoseRenderer = (SparkWinLoseRenderer)sparkRenderer;
         try
         {
-          if (sparkWinLoseRenderer____.Monochrome)
+          if (sparkWinLoseRenderer.Monochrome)
           {
             excelColors[0] = colorFont;
           }
 
-          image = ChartImager.GetMetafile(sparkWinLoseRenderer____, fontSize, excelColors);
+          image = ChartImager.GetMetafile(sparkWinLoseRenderer, fontSize, excelColors);
         }
         catch
         {
@@ -718,15 +718,15 @@ namespace BraneTiaUI
       }
       else if (sparkRenderer is SparkPieRenderer)
       {
-        var sparkPieRenderer____ = (SparkPieRenderer)sparkRenderer;
+        var sparkPieRenderer = (SparkPieRenderer)sparkRenderer;
         try
         {
-          if (sparkPieRenderer____.Monochrome)
+          if (sparkPieRenderer.Monochrome)
           {
             excelColors[0] = colorFont;
           }
 
-          image = ChartImager.GetMetafile(sparkPieRenderer____, fontSize, excelColors);
+          image = ChartImager.GetMetafile(sparkPieRenderer, fontSize, excelColors);
         }
         catch
         {
@@ -734,15 +734,15 @@ namespace BraneTiaUI
       }
       else if (sparkRenderer is BulletGraphRenderer)
       {
-        var sparkBulletGraphRenderer____ = (BulletGraphRenderer)sparkRenderer;
+        var sparkBulletGraphRenderer = (BulletGraphRenderer)sparkRenderer;
         try
         {
-          if (sparkBulletGraphRenderer____.Monochrome)
+          if (sparkBulletGraphRenderer.Monochrome)
           {
-            sparkBulletGraphRenderer____.Colors[0] = colorFont;
+            sparkBulletGraphRenderer.Colors[0] = colorFont;
           }
 
-          image = ChartImager.GetMetafile(sparkBulletGraphRenderer____, fontSize, excelColors);
+          image = ChartImager.GetMetafile(sparkBulletGraphRenderer, fontSize, excelColors);
         }
         catch
         {
@@ -750,15 +750,15 @@ namespace BraneTiaUI
       }
       else if (sparkRenderer is SparkBarRenderer)
       {
-        var sparkBarRenderer____ = (SparkBarRenderer)sparkRenderer;
+        var sparkBarRenderer = (SparkBarRenderer)sparkRenderer;
         try
         {
-          if (sparkBarRenderer____.Monochrome)
+          if (sparkBarRenderer.Monochrome)
           {
-            sparkBarRenderer____.Colors[0] = colorFont;
+            sparkBarRenderer.Colors[0] = colorFont;
           }
 
-          image = ChartImager.GetMetafile(sparkBarRenderer____, fontSize, excelColors);
+          image = ChartImager.GetMetafile(sparkBarRenderer, fontSize, excelColors);
         }
         catch
         {
@@ -766,10 +766,10 @@ namespace BraneTiaUI
       }
       else if (sparkRenderer is SparkAxisRenderer)
       {
-        var sparkAxisRenderer____ = (SparkAxisRenderer)sparkRenderer;
+        var sparkAxisRenderer = (SparkAxisRenderer)sparkRenderer;
         try
         {
-          image = ChartImager.GetMetafile(sparkAxisRenderer____, fontSize, excelColors);
+          image = ChartImager.GetMetafile(sparkAxisRenderer, fontSize, excelColors);
         }
         catch
         {
@@ -777,10 +777,10 @@ namespace BraneTiaUI
       }
       else if (sparkRenderer is SparkIconRenderer)
       {
-        var sparkIconRenderer____ = (SparkIconRenderer)sparkRenderer;
+        var sparkIconRenderer = (SparkIconRenderer)sparkRenderer;
         try
         {
-          image = ChartImager.GetMetafile(sparkIconRenderer____, fontSize, excelColors);
+          image = ChartImager.GetMetafile(sparkIconRenderer, fontSize, excelColors);
         }
         catch
         {
@@ -936,10 +936,10 @@ namespace BraneTiaUI
       }
       
       paramString = paramString.Substring(1, paramString.Length - 2);
-      string[] ranges__;
+      string[] ranges;
       try
       {
-        ranges__ = paramString.Split(listSeperator[0]);
+        ranges = paramString.Split(listSeperator[0]);
       }
       catch
       {
@@ -954,7 +954,7 @@ namespace BraneTiaUI
         return false;
       }
 
-      if (ranges__.Length <= 1)
+      if (ranges.Length <= 1)
       {
         count = 3;
         qualitativeRanges = new double[1 + count];
@@ -967,12 +967,12 @@ namespace BraneTiaUI
         return false;
       }
       
-      count = ranges__.Length - 1;
+      count = ranges.Length - 1;
       qualitativeRanges = new double[1 + count];
 
       for (int i = 0; i != count + 1; i++)
       {
-        qualitativeRanges[i] = GetDouble(ranges__[i], 0.0, numberFormat);
+        qualitativeRanges[i] = GetDouble(ranges[i], 0.0, numberFormat);
       }
 
       return true;
@@ -988,9 +988,9 @@ namespace BraneTiaUI
       {
         case SparkRenderer.ChartType.LineChart:
         case SparkRenderer.ChartType.LineChartWithDots:
-          var braneTiaenderer = new BraneTiaenderer();
-          WriteLineChart(braneTiaenderer, formulaParameters, null);
-          return braneTiaenderer;
+          var sparkLineRenderer = new SparkLineRenderer();
+          WriteLineChart(sparkLineRenderer, formulaParameters, null);
+          return sparkLineRenderer;
 
         case SparkRenderer.ChartType.ColumnsChart:
           SparkColumnsRenderer sparkColumnsRenderer = new SparkColumnsRenderer();
