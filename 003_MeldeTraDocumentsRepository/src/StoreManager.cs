@@ -583,7 +583,7 @@ namespace MeldeTra.Documents.Repository
 
         public void UpdateObject(RepositoryObject repObject)
         {
-            string insert = "Update Objects Set Name = @Name, Description = @Description,Type = @Type Where Id = @Id";
+            string insert = "Update Objects Set Name = @Name, Description = @Description,Type = @Type, Reference1 = @Reference1, Reference2 = @Reference2 Where Id = @Id";
 
             List<IDataParameter> parms = new List<IDataParameter>();
             parms.Add(_db.GetParameter("@Name", repObject.Name??""));

@@ -89,6 +89,16 @@ public class StoreTests : IDisposable
     }
 
     [Fact]
+    public void UpdateWritesChangedReferences()
+    {
+        var cube = Add(_rm.Root, new RepositoryObject(), "x.cub", ObjectType.CubeFile);
+        cube.Reference1 = "Book/x.cub"; cube.Reference2 = "Sales";
+        _rm.GetStoreManager().UpdateObject(cube);
+        RepositoryObject loaded = _rm.GetStoreManager().LoadObject(cube.Id);
+        Assert.Equal(new[] { "Book/x.cub", "Sales" }, new[] { loaded.Reference1, loaded.Reference2 });
+    }
+
+    [Fact]
     public void AccessRightsFilterTheTreeAndAreAppliedToAUser()
     {
         var open = (RepositoryContainer)Add(_rm.Root, new RepositoryContainer(), "Open", ObjectType.Folder);
