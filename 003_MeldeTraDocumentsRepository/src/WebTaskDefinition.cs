@@ -106,9 +106,10 @@ namespace MeldeTra.Documents.Repository
 
             td.RegistrationInfo.Author = "MeldeTra Systems";
             td.RegistrationInfo.Description = "MeldeTra Systems Cube Build Scheduler";
-            // Triggers are cleared so that re-saving a schedule replaces the old trigger instead
-            // of adding another.
+            // Triggers and actions are cleared so that re-saving a schedule replaces the old
+            // trigger and build action instead of adding others.
             td.Triggers.Clear();
+            td.Actions.Clear();
 
             Trigger trg = null;
 
