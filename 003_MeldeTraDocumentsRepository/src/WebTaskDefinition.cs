@@ -60,10 +60,11 @@ namespace MeldeTra.Documents.Repository
         public bool DeleteTask()
         {
             // User is split on the backslash: the part before it is passed as the account domain
-            // and the part after it as the user name; an empty server name targets the local
-            // machine. Without a user the local scheduler is used as the current account.
+            // and the part after it as the user name; a name without one has an empty domain. An
+            // empty server name targets the local machine. Without a user the local scheduler is
+            // used as the current account.
             TaskService ts = string.IsNullOrEmpty(User) ? new TaskService()
-                : new TaskService("", User.Split('\\')[1], User.Split('\\')[0], Password, false);
+                : new TaskService("", User.Split('\\')[User.Contains("\\") ? 1 : 0], User.Contains("\\") ? User.Split('\\')[0] : "", Password, false);
 
             TaskFolder tf = ts.RootFolder;
             tf.DeleteTask(TaskId);
@@ -75,7 +76,7 @@ namespace MeldeTra.Documents.Repository
             TaskService ts;
             if (!string.IsNullOrEmpty(User))
             {
-                ts = new TaskService("", User.Split('\\')[1], User.Split('\\')[0], Password, false);
+                ts = new TaskService("", User.Split('\\')[User.Contains("\\") ? 1 : 0], User.Contains("\\") ? User.Split('\\')[0] : "", Password, false);
             }
             else
             {

@@ -24,4 +24,13 @@ public class TaskDefinitionTests
         Assert.Single(td.Triggers);
         Assert.Equal("/site/bin\\BuildCube.exe", ((ExecAction)Assert.Single(td.Actions)).Path);
     }
+
+    [Fact]
+    public void ScheduleUnderAnAccountWithoutDomainIsRegisteredAndDeleted()
+    {
+        WebTaskDefinition task = Schedule("scheduler", WebTaskDefinition.UseCredentials.Credentials);
+        Assert.True(task.GenerateTask("/site/bin"));
+        Assert.NotNull(new TaskService().RootFolder.Tasks[task.TaskId]);
+        Assert.True(task.DeleteTask());
+    }
 }
