@@ -71,4 +71,14 @@ public class DocumentTests
         Assert.Equal(3, list.Count);
         Assert.Equal(new CellCoordinate(70000, 12), CellCoordinate.FromInt32(new CellCoordinate(70000, 12).ToInt32()));
     }
+
+    [Fact]
+    public void CellCoordinatesSortByRowThenColumn()
+    {
+        var list = new SortedList<CellCoordinate, string>();
+        list.Add(new CellCoordinate(2, 0), "c");
+        list.Add(new CellCoordinate(1, 5), "b");
+        list.Add(new CellCoordinate(1, 0), "a");
+        Assert.Equal("abc", string.Concat(list.Values));
+    }
 }

@@ -48,9 +48,9 @@ namespace MeldeTra.Documents.Spreadsheet
             long v2 = (long)other.Row * _factor + other.Column;
             
             if (!(v1 >= v2))
-                return 1;
-            if (!(v1 <= v2))
                 return -1;
+            if (!(v1 <= v2))
+                return 1;
 
             return 0;
         }
