@@ -46,6 +46,17 @@ public class DocumentTests
     }
 
     [Fact]
+    public void ClonedCubeFieldKeepsItsOwnVisibleItems()
+    {
+        var field = new CubeFieldSettings();
+        field.VisibleItemsList.Add("2024");
+        CubeFieldSettings copy = field.Clone();
+        copy.VisibleItemsList.Add("2025");
+        Assert.Equal(new[] { "2024" }, field.VisibleItemsList);
+        Assert.Equal(new[] { "2024", "2025" }, copy.VisibleItemsList);
+    }
+
+    [Fact]
     public void UndoRestoresEmptyCellsAndFormulas()
     {
         var book = SpreadsheetGear.Factory.GetWorkbook(System.Globalization.CultureInfo.InvariantCulture);

@@ -4,8 +4,8 @@
  * it has been published. Most members are plain get/set pairs over private fields. Id is generated
  * lazily on first read. Id, ControlType and FilterSettings are marked XmlIgnore, so XmlSerializer
  * leaves them out and they hold only in-memory state. Clone builds a new instance by assigning
- * every value one by one, so reference-typed values end up shared between the original and the
- * copy.
+ * every value one by one, so reference-typed values other than the visible-item list end up shared
+ * between the original and the copy.
  */
 using System;
 using System.Collections.Generic;
@@ -217,7 +217,7 @@ namespace MeldeTra.Documents.Publisher
         /// <returns></returns>
         public CubeFieldSettings Clone()
         {
-            // Each property is copied by plain assignment, so the copy is shallow.
+            // Each property but the visible items is copied by plain assignment, so the copy is shallow.
             CubeFieldSettings startColumnSettings = new CubeFieldSettings();
             startColumnSettings.Caption = this.Caption;
             startColumnSettings.ConnectionName = this.ConnectionName;
@@ -238,9 +238,7 @@ namespace MeldeTra.Documents.Publisher
             startColumnSettings.Name = this.Name;
             startColumnSettings.Type = this.Type;
             startColumnSettings.Value = this.Value;
-            // Both instances now hold the same list, so adding or removing an item through the
-            // clone also changes the original's visible items.
-            startColumnSettings.VisibleItemsList = this.VisibleItemsList;
+            startColumnSettings.VisibleItemsList = new List<string>(this.VisibleItemsList);
 
             return startColumnSettings;
         }
