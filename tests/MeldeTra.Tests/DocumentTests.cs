@@ -46,6 +46,17 @@ public class DocumentTests
     }
 
     [Fact]
+    public void ClonedCubeFieldKeepsItsOwnVisibleItems()
+    {
+        var field = new CubeFieldSettings();
+        field.VisibleItemsList.Add("2024");
+        CubeFieldSettings copy = field.Clone();
+        copy.VisibleItemsList.Add("2025");
+        Assert.Equal(new[] { "2024" }, field.VisibleItemsList);
+        Assert.Equal(new[] { "2024", "2025" }, copy.VisibleItemsList);
+    }
+
+    [Fact]
     public void UndoRestoresEmptyCellsAndFormulas()
     {
         var book = SpreadsheetGear.Factory.GetWorkbook(System.Globalization.CultureInfo.InvariantCulture);
@@ -70,5 +81,15 @@ public class DocumentTests
         list.Add(new CellCoordinate(100, 1), "c");
         Assert.Equal(3, list.Count);
         Assert.Equal(new CellCoordinate(70000, 12), CellCoordinate.FromInt32(new CellCoordinate(70000, 12).ToInt32()));
+    }
+
+    [Fact]
+    public void CellCoordinatesSortByRowThenColumn()
+    {
+        var list = new SortedList<CellCoordinate, string>();
+        list.Add(new CellCoordinate(2, 0), "c");
+        list.Add(new CellCoordinate(1, 5), "b");
+        list.Add(new CellCoordinate(1, 0), "a");
+        Assert.Equal("abc", string.Concat(list.Values));
     }
 }
