@@ -871,7 +871,6 @@ namespace EldaRex.Designer
             if (!string.IsNullOrEmpty(_webServiceClient.UserName))
             {
                 strURL = strURL + "?UID=" + _webServiceClient.UserName;
-                strURL = strURL + "&PWD=" + _webServiceClient.Password;
             }
             System.Diagnostics.Process.Start(strURL);
         }
