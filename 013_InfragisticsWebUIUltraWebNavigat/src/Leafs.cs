@@ -123,7 +123,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			return this.List.IndexOf(leaf);
 		}
 
-		public void CopyTo(LeafCollection[] leafs, int index)
+		public void CopyTo(Leaf[] leafs, int index)
 		{
 			this.List.CopyTo(leafs, index);
 		}
