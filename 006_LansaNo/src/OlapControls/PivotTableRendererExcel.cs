@@ -1107,6 +1107,7 @@ namespace OlapControls
                 }
                 catch (System.Exception ex)
                 {
+                    RaiseDisplayErrorEvent(ex.Message);
                 }
             }
         }
