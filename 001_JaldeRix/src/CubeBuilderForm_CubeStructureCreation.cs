@@ -432,14 +432,14 @@ namespace JaldeRix
             if (((int)timeLevels & (int)CreateTimeDimensionForm.eTimeLevels.tlWeekNameNoYear) == (int)CreateTimeDimensionForm.eTimeLevels.tlWeekNameNoYear)
             {
                 levelFieldName = "WeekName"; sortName = "WeekNameKey";
-                AddNewCalculatedColumn(ref levelFieldName, ref sortName, CalculatedColumn.eCalculatedColumnFieldType.Text, weekFormula, String.Format("WEEKNUM([{0}])", dateField));
+                AddNewCalculatedColumn(ref levelFieldName, ref sortName, CalculatedColumn.eCalculatedColumnFieldType.Text, weekFormula, String.Format("TEXT(WEEKNUM([{0}]){1}\"00\")", dateField, listSeparator));
                 AddNewLevel(treeNode, cubeDimension, dateTimeInfo.WeekLevelName, levelFieldName, sortName, CubeLevel.eLevelType.WEEK);
             }
 
             if (((int)timeLevels & (int)CreateTimeDimensionForm.eTimeLevels.tlWeekAndYearName) == (int)CreateTimeDimensionForm.eTimeLevels.tlWeekAndYearName)
             {
                 levelFieldName = "WeekName"; sortName = "WeekNameKey";
-                AddNewCalculatedColumn(ref levelFieldName, ref sortName, CalculatedColumn.eCalculatedColumnFieldType.Text, weekFormula + "&\" \"&" + yearFormula, String.Format("WEEKNUM([{0}])", dateField));
+                AddNewCalculatedColumn(ref levelFieldName, ref sortName, CalculatedColumn.eCalculatedColumnFieldType.Text, weekFormula + "&\" \"&" + yearFormula, String.Format("TEXT(WEEKNUM([{0}]){1}\"00\")", dateField, listSeparator));
                 AddNewLevel(treeNode, cubeDimension, dateTimeInfo.WeekLevelName, levelFieldName, sortName, CubeLevel.eLevelType.WEEK);
             }
 

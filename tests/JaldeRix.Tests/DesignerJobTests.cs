@@ -277,6 +277,27 @@ namespace JaldeRix.Tests
         }
 
         [Fact]
+        public void TimeWizardWeekKeysSortInWeekOrder()
+        {
+            Ui.Run(() =>
+            {
+                using (Designer designer = new Designer())
+                {
+                    Designer.Answer<CreateTimeDimensionForm>(form =>
+                    {
+                        form.TimeDimensionName = "Time";
+                        form.SelectedTimeLevels = CreateTimeDimensionForm.eTimeLevels.tlWeekNameNoYear;
+                        Designer.Ok(form);
+                    });
+                    NewProject(designer, "Weeks", "SELECT Region, SaleDate, Amount FROM Sales");
+                    Designer.Pump(() => Dimensions(designer).Contains("Time"));
+                    List<string> keys = designer.Get<DataTable>("m_QueryTable").Rows.Cast<DataRow>().Select(r => r["WeekNameKey"].ToString()).ToList();
+                    Assert.Equal(keys.OrderBy(k => int.Parse(k)), keys.OrderBy(k => k, StringComparer.Ordinal));
+                }
+            });
+        }
+
+        [Fact]
         public void CalculationsBuildTheCubeAndBrowseIt()
         {
             Ui.Run(() =>
