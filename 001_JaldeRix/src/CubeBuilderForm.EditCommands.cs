@@ -214,7 +214,8 @@ namespace JaldeRix
                 Cursor.Current = Cursors.WaitCursor;
                 CubeBuilder.DatasetTransformation.UpdateInterval = 200;
                 m_cubeProject.CurrentPath = this.CurrentPath;
-                CubeBuilder.DatasetTransformation.TransformSync( m_cubeProject, m_cubeProject.QueryTimeOut );
+                if ( !CubeBuilder.DatasetTransformation.TransformSync( m_cubeProject, m_cubeProject.QueryTimeOut ) )
+                    throw new Exception( CubeBuilder.DatasetTransformation.ErrorMessage );
                 transformWasOk = true;
             }
             catch ( Exception ex )
@@ -239,7 +240,8 @@ namespace JaldeRix
                 Cursor.Current = Cursors.WaitCursor;
                 CubeBuilder.DatasetTransformation.UpdateInterval = 200;
                 m_cubeProject.CurrentPath = this.CurrentPath;
-                CubeBuilder.DatasetTransformation.TransformSync( m_cubeProject, m_cubeProject.QueryTimeOut );
+                if ( !CubeBuilder.DatasetTransformation.TransformSync( m_cubeProject, m_cubeProject.QueryTimeOut ) )
+                    throw new Exception( CubeBuilder.DatasetTransformation.ErrorMessage );
                 transformWasOk = true;
             }
             catch ( Exception ex )

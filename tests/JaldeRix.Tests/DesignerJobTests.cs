@@ -162,6 +162,25 @@ namespace JaldeRix.Tests
         }
 
         [Fact]
+        public void BrowseOfAFailingQueryShowsTheErrorAndNoRows()
+        {
+            Ui.Run(() =>
+            {
+                using (Designer designer = new Designer())
+                {
+                    NewProject(designer, "Browse", SalesQuery);
+                    designer.Form.CubeProject.SQL = "SELECT Region FROM Missing";
+                    bool browsed = false;
+                    Designer.Answer<BrowseTableForm>(form => { browsed = true; form.Close(); });
+                    Func<bool> error = Designer.AnswerMessageBox("OK");
+                    designer.Click("toolStripButtonBrowseDatasourceView");
+                    Assert.True(error());
+                    Assert.False(browsed);
+                }
+            });
+        }
+
+        [Fact]
         public void CalculatedColumnIsComputedPerRowEditedAndDeleted()
         {
             Ui.Run(() =>
