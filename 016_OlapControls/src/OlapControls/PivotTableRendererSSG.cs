@@ -1304,7 +1304,7 @@ namespace OlapControls
         /// Writes one query cell at the offset of the first data cell. Strings are micro-chart
         /// data, chart data or text. Numbers are written as doubles. Nulls become an empty
         /// micro-chart or the empty-cell text. Cells outside the sheet's index range are skipped,
-        /// and any exception is swallowed so that one bad cell does not stop the render.
+        /// and any exception goes to the display error event without stopping the render.
         /// </summary>
         public override void SetCellValue(Microsoft.AnalysisServices.AdomdClient.Cell cell, int row, int col, ref double xAxisMin, ref double xAxisMax, ref double yAxisMin, ref double yAxisMax)
         {
@@ -1324,7 +1324,7 @@ namespace OlapControls
                     string text = (string)cell.Value;
 
                     // A text of 32766 characters or more raises the message below. The catch at
-                    // the end of this method catches it, so the cell is left unwritten.
+                    // the end of this method reports it, and the cell is left unwritten.
                     if (text.Length >= 32766)
                     {
                         throw new Exception("The chart has too many category members. Reduce the amount of members in the category data area.");
@@ -1412,8 +1412,9 @@ namespace OlapControls
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                RaiseDisplayErrorEvent(ex.Message);
             }
         }
 
