@@ -162,6 +162,25 @@ namespace JaldeRix.Tests
         }
 
         [Fact]
+        public void BrowseOfAFailingQueryShowsTheErrorAndNoRows()
+        {
+            Ui.Run(() =>
+            {
+                using (Designer designer = new Designer())
+                {
+                    NewProject(designer, "Browse", SalesQuery);
+                    designer.Form.CubeProject.SQL = "SELECT Region FROM Missing";
+                    bool browsed = false;
+                    Designer.Answer<BrowseTableForm>(form => { browsed = true; form.Close(); });
+                    Func<bool> error = Designer.AnswerMessageBox("OK");
+                    designer.Click("toolStripButtonBrowseDatasourceView");
+                    Assert.True(error());
+                    Assert.False(browsed);
+                }
+            });
+        }
+
+        [Fact]
         public void CalculatedColumnIsComputedPerRowEditedAndDeleted()
         {
             Ui.Run(() =>
@@ -272,6 +291,27 @@ namespace JaldeRix.Tests
                     CubeProject project = designer.Form.CubeProject;
                     Assert.Contains(project.CubeDimensionList, d => d.DimensionType == CubeDimension.eDimensionType.Calculation);
                     Assert.Equal(new[] { "Previous Year", "Year to Date" }, project.CubeCalculations.Select(c => c.Name));
+                }
+            });
+        }
+
+        [Fact]
+        public void TimeWizardWeekKeysSortInWeekOrder()
+        {
+            Ui.Run(() =>
+            {
+                using (Designer designer = new Designer())
+                {
+                    Designer.Answer<CreateTimeDimensionForm>(form =>
+                    {
+                        form.TimeDimensionName = "Time";
+                        form.SelectedTimeLevels = CreateTimeDimensionForm.eTimeLevels.tlWeekNameNoYear;
+                        Designer.Ok(form);
+                    });
+                    NewProject(designer, "Weeks", "SELECT Region, SaleDate, Amount FROM Sales");
+                    Designer.Pump(() => Dimensions(designer).Contains("Time"));
+                    List<string> keys = designer.Get<DataTable>("m_QueryTable").Rows.Cast<DataRow>().Select(r => r["WeekNameKey"].ToString()).ToList();
+                    Assert.Equal(keys.OrderBy(k => int.Parse(k)), keys.OrderBy(k => k, StringComparer.Ordinal));
                 }
             });
         }
