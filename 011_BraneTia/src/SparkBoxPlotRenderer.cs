@@ -345,8 +345,7 @@ namespace BraneTia
             while (barCount < barWidth)
             {
                 // get the adjusted change and max change
-                var segmentWidth = maxSegmentWidth;
-                segmentWidth += barWidth - barCount;
+                var segmentWidth = barWidth - barCount;
                 if (segmentWidth > maxSegmentWidth)
                 {
                     segmentWidth = maxSegmentWidth;

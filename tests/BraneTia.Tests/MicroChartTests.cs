@@ -169,6 +169,15 @@ public class MicroChartTests
     }
 
     [Fact]
+    public void BoxPlot_LastSegmentEndsAtTheChartWidth()
+    {
+        var renderer = new SparkBoxPlotRenderer { BottomOfLine = 0, BottomOfBox = 1, TopOfBox = 2, TopOfLine = 3, Width = 10 };
+        renderer.Calculate();
+        // of 115 steps: two segments of 50, the last step of 15
+        Assert.Equal((char)(0xF3EF + 14), renderer.ChartString.Last());
+    }
+
+    [Fact]
     public void Axis_RoundsTheScaleAndMarksEachUnit()
     {
         double min = 0, max = 97;
