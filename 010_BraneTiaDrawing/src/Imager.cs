@@ -260,7 +260,7 @@ namespace BraneTia.Drawing
 		/// </summary>
 		public static Bitmap CreateInterpolatedBitmap(Chart chart, float referencefontSize)
 		{
-			return CreateInterpolatedBitmap(chart, referencefontSize);
+			return CreateInterpolatedBitmap(chart, referencefontSize, referencefontSize);
 		}
 	}
 }

@@ -178,6 +178,13 @@ public class MicroChartTests
     }
 
     [Fact]
+    public void Imager_ObsoleteInterpolatedBitmapTakesTheFontSize()
+    {
+        var chart = new ColumnsChart { Values = new double[] { 1, 2, 3 } };
+        Assert.Equal(Imager.CreateAutoSizeBitmap(chart, 10).Size, Imager.CreateInterpolatedBitmap(chart, 10).Size);
+    }
+
+    [Fact]
     public void Axis_RoundsTheScaleAndMarksEachUnit()
     {
         double min = 0, max = 97;
