@@ -57,14 +57,21 @@ namespace MeldeTra.Documents.Repository
         public enum TriggerType { Daily = 0, Weekly = 1, Monthly = 2 }
         public enum UseCredentials { Default = 0, Credentials = 1, None = 2 }
 
+        /// <summary>
+        /// The local Task Scheduler (an empty server name), as User when one is set: "domain\name"
+        /// or a name with an empty domain. Without a user, as the current account.
+        /// </summary>
+        private TaskService ConnectTaskService()
+        {
+            if (string.IsNullOrEmpty(User))
+                return new TaskService();
+            Credentials account = new Credentials(User, Password);
+            return new TaskService("", account.Name, account.Domain, account.Password, false);
+        }
+
         public bool DeleteTask()
         {
-            // User is split on the backslash: the part before it is passed as the account domain
-            // and the part after it as the user name; a name without one has an empty domain. An
-            // empty server name targets the local machine. Without a user the local scheduler is
-            // used as the current account.
-            TaskService ts = string.IsNullOrEmpty(User) ? new TaskService()
-                : new TaskService("", User.Split('\\')[User.Contains("\\") ? 1 : 0], User.Contains("\\") ? User.Split('\\')[0] : "", Password, false);
+            TaskService ts = ConnectTaskService();
 
             TaskFolder tf = ts.RootFolder;
             tf.DeleteTask(TaskId);
@@ -73,15 +80,7 @@ namespace MeldeTra.Documents.Repository
         
         public bool GenerateTask(string execPath)
         {
-            TaskService ts;
-            if (!string.IsNullOrEmpty(User))
-            {
-                ts = new TaskService("", User.Split('\\')[User.Contains("\\") ? 1 : 0], User.Contains("\\") ? User.Split('\\')[0] : "", Password, false);
-            }
-            else
-            {
-                ts = new TaskService();
-            }
+            TaskService ts = ConnectTaskService();
 
             TaskFolder tf = ts.RootFolder;
 
