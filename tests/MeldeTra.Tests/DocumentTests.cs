@@ -73,6 +73,22 @@ public class DocumentTests
     }
 
     [Fact]
+    public void DataTableOfColumnsFromTheSecondOnKeepsTextInFormattedCells()
+    {
+        var book = SpreadsheetGear.Factory.GetWorkbook(System.Globalization.CultureInfo.InvariantCulture);
+        var sheet = new Sheet(book.Worksheets[0]);
+        sheet.Worksheet.Cells[0, 0].Value = "skip";
+        sheet.Worksheet.Cells[0, 1].NumberFormat = "@";
+        sheet.Worksheet.Cells[0, 1].Value = "North";
+        sheet.Worksheet.Cells[0, 2].NumberFormat = "0.00";
+        sheet.Worksheet.Cells[0, 2].Value = 1.5;
+
+        System.Data.DataTable dt = sheet.GetDataTable(false, 0, 1, 0, 2);
+
+        Assert.Equal(new object[] { "North", "1.50", "0" }, dt.Rows[0].ItemArray);
+    }
+
+    [Fact]
     public void CellCoordinatesFarDownStayDistinctAndRoundTrip()
     {
         var list = new SortedList<CellCoordinate, string>();

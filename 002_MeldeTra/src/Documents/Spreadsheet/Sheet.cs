@@ -364,22 +364,23 @@ namespace MeldeTra.Documents.Spreadsheet
                         {
                             if (Worksheet.Cells[j, i].NumberFormatDefined && Worksheet.Cells[j, i].NumberFormat != "General")
                             {
+                                itemArray[i - fromCol] = Worksheet.Cells[j, i].Text;
                                 if (Worksheet.Cells[j, i].ValueType == SpreadsheetGear.ValueType.Number)
                                 {
                                     double val = (double)Worksheet.Cells[j, i].Value;
-                                    itemArray[i] = val.ToString(Worksheet.Cells[j, i].NumberFormat);
+                                    itemArray[i - fromCol] = val.ToString(Worksheet.Cells[j, i].NumberFormat);
                                 }
 
                                 if ((Worksheet.Cells[j, i].ValueType == SpreadsheetGear.ValueType.Number) && (Worksheet.Cells[j, i].NumberFormatType == NumberFormatType.Date))
                                 {
                                     double val = (double)Worksheet.Cells[j, i].Value;
                                     DateTime t = Worksheet.Workbook.NumberToDateTime(val);
-                                    itemArray[i] = t.ToString(Worksheet.Cells[j, i].NumberFormat);
+                                    itemArray[i - fromCol] = t.ToString(Worksheet.Cells[j, i].NumberFormat);
                                 }
                             }
                             else
                             {
-                                itemArray[i] = Worksheet.Cells[j, i].Text;
+                                itemArray[i - fromCol] = Worksheet.Cells[j, i].Text;
 
                             }
                         }
@@ -387,7 +388,7 @@ namespace MeldeTra.Documents.Spreadsheet
 
                     if (constructTable == true)
                     {
-                        itemArray[toCol - 1] = j;
+                        itemArray[toCol - 1 - fromCol] = j;
                     }
                 }
 
