@@ -1052,6 +1052,8 @@ namespace MeldeTra.Web.Render
 
             fixX = (int)Math.Max(1, xwidth.Height + startX + 2);
             SizeF stringSize = tGfx.MeasureString(cell.Text, font);
+            tGfx.Dispose();
+            tBmp.Dispose();
 
             width = Math.Min(width, fixX);
             
@@ -1084,9 +1086,14 @@ namespace MeldeTra.Web.Render
                 g.RotateTransform(180);
             }
 
-            g.DrawString(cell.Text, font, new SolidBrush(cell.Font.Color), startX, startY, sf);
+            using (SolidBrush brush = new SolidBrush(cell.Font.Color))
+            {
+                g.DrawString(cell.Text, font, brush, startX, startY, sf);
+            }
 
             g.Dispose();
+            font.Dispose();
+            sf.Dispose();
             return bmp;
         }
 
@@ -1137,6 +1144,7 @@ namespace MeldeTra.Web.Render
                 
            
             }
+            bmp.Dispose();
             return result;
         }
  
