@@ -336,6 +336,7 @@ namespace BraneTia
             var lowerBarTo = (int)Math.Floor((bottomBox - min) * barWidth / (max - min));
             var upperBarTo = (int)Math.Floor((topBox - min) * barWidth / (max - min));
             var centerMarkPosition = (int)Math.Floor((centerMark - min) * barWidth / (max - min));
+            var centerMarkCode = _centerMarkType == CenterMarkType.High ? Code_MarkerUp : _centerMarkType == CenterMarkType.Low ? Code_MarkerDown : _centerMarkType == CenterMarkType.Dot ? Code_MarkerPoint : Code_MarkerCross;
 
             // get the colors for the plot style
             var boxColor = boxInverted ? _boxColorInverted : _boxColor;
@@ -407,13 +408,13 @@ namespace BraneTia
                     }
                 }
 
-                // center the cross in the segment
+                // center the mark in the segment
                 if (this.BoxPlotType != BoxPlotType.Value4Box)
                 {
                     if (centerMarkPosition >= barCount &&
                         centerMarkPosition <= barCount + segmentWidth)
                     {
-                        sb.Append(((char)(Code_MarkerPoint + centerMarkPosition - barCount)).ToString());
+                        sb.Append(((char)(centerMarkCode + centerMarkPosition - barCount)).ToString());
                         formatterList.Add(new StringFormatter(sb.Length, 1, _centerMarkColor, ChartFontName));
                     }
                 }

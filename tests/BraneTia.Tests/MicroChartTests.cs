@@ -169,6 +169,19 @@ public class MicroChartTests
     }
 
     [Fact]
+    public void BoxPlot_CentreMarkFollowsItsType()
+    {
+        // the centre mark is the one character of the mark's colour (3), at 5 of 11 steps: cross, up arrow, down arrow
+        Func<CenterMarkType, int> mark = type =>
+        {
+            var renderer = new SparkBoxPlotRenderer { BottomOfLine = 0, BottomOfBox = 1, TopOfBox = 3, TopOfLine = 4, CenterMark = 2, Width = 1, CenterMarkColor = 3, CenterMarkType = type };
+            renderer.Calculate();
+            return renderer.ChartString[renderer.Formatters.Cast<StringFormatter>().Single(f => f.ColorIndex == 3).From - 1];
+        };
+        Assert.Equal(new[] { 0xF42C + 5, 0xF468 + 5, 0xF4A4 + 5 }, new[] { CenterMarkType.Cross, CenterMarkType.High, CenterMarkType.Low }.Select(mark));
+    }
+
+    [Fact]
     public void BoxPlot_LastSegmentEndsAtTheChartWidth()
     {
         var renderer = new SparkBoxPlotRenderer { BottomOfLine = 0, BottomOfBox = 1, TopOfBox = 2, TopOfLine = 3, Width = 10 };
