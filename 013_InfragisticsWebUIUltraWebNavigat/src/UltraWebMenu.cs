@@ -1968,10 +1968,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			string fullPath = "";
 			string rootDir = this.Page.Request.ServerVariables["APPL_PHYSICAL_PATH"];
 
-			String currentDir = Directory.GetCurrentDirectory();
-			Directory.SetCurrentDirectory(rootDir);
-			
-			fullPath += filename;
+			fullPath += Path.Combine(rootDir, filename);
 
 			int count = -1;
 
@@ -1992,11 +1989,6 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			{
 				if (this.Page.Site == null || !this.Page.Site.DesignMode)
 					throw exp;
-			}
-			finally
-			{
-				if (currentDir.Length > 0)
-					Directory.SetCurrentDirectory(currentDir);
 			}
 
 			return count;
