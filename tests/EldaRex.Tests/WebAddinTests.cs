@@ -69,6 +69,47 @@ namespace EldaRex.Tests
             }
         }
 
+        // Ending a label edit unchanged (as Enter does) shows each node's own name: a workbook's full name after its
+        // label was edited without its extension, then a new folder's name after that
+        [Fact]
+        public void UnchangedLabelEditsKeepEachNodesName()
+        {
+            using (Form form = new Form())
+            {
+                RepositoryTree tree = new RepositoryTree() { AdminMode = true };
+                form.Controls.Add(tree);
+                form.Show();
+                Connect(tree);
+                UltraTree ultraTree = Field<UltraTree>(tree, "tree");
+                UltraTreeNode book = ultraTree.Nodes[0].Nodes.Add("book", "Sales.xlsx");
+                book.Tag = new EldaRex.Designer.WebService.RepositoryObject() { Id = "book", Name = "Sales.xlsx", Type = EldaRex.Designer.WebService.ObjectType.Workbook };
+                Action<UltraTreeNode> endEdit = node => Field<TreeNode>(node, "Inner").EndEdit(false);
+                ultraTree.ActiveNode = book;
+                book.BeginEdit();
+                endEdit(book);
+                Assert.Equal("Sales.xlsx", book.Text);
+
+                ultraTree.ActiveNode = ultraTree.Nodes[0];
+                typeof(RepositoryTree).GetMethod("AddFolder", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, null);
+                endEdit(tree.SelectedNode);
+                Assert.Equal(tree.SelectedObject.Name, tree.SelectedNode.Text);
+            }
+        }
+
+        // The plain tree (no address bar or tool strip) is laid out: the tree fills the control and follows its size
+        [Fact]
+        public void PlainTreeFillsTheControlAndFollowsItsSize()
+        {
+            using (Form form = new Form())
+            {
+                RepositoryTree tree = new RepositoryTree() { ShowPlainTree = true };
+                form.Controls.Add(tree);
+                form.Show();
+                tree.Size = new System.Drawing.Size(300, 200);
+                Assert.Equal(tree.ClientRectangle, Field<UltraTree>(tree, "tree").Bounds);
+            }
+        }
+
         // The active workbook goes up with its publish settings (002 Publisher) and appears in the tree; the site
         // renders it (with the native stand-in found beside the site's assemblies)
         [Fact]

@@ -358,10 +358,11 @@ namespace EldaRex.Designer
         {
             if (_showPlainTree)
             {
+                this.SuspendLayout();
                 panelApplicationPathURL.Visible = false;
                 toolStrip.Visible = false;
                 tree.Override.LabelEdit = DefaultableBoolean.False;
-                this.SuspendLayout();
+                this.ResumeLayout();
             }
                 // Build cube completed event handled
             _webServiceClient.RepositoryService.BuildCubeCompleted += new EldaRex.Designer.WebService.BuildCubeCompletedEventHandler(RepositoryService_BuildCubeCompleted);
@@ -754,6 +755,7 @@ namespace EldaRex.Designer
             WebService.RepositoryObject ro = GetActiveObject();
 
             _labelExtension = string.Empty;
+            _originalLabel = string.Empty;
 
             if (ro.Id == "0" || 
                 (ro.Type != EldaRex.Designer.WebService.ObjectType.Folder && 
