@@ -158,6 +158,7 @@ namespace CubeBuilder.Tests
                 CubeProject project = m_source.NewProject();
                 project.CubeCalculations.Add(new CubeCalculatedMember("Twice", "[Measures].[Amount]*2", "", "[Measures]", -1, "#,##0"));
                 project.CubeCalculations.Add(new CubeSet("East Only", "{[Region].[All].[East]}", ""));
+                project.CubeCalculations.Add(new CubeSet("Not West", "Filter([Region].[Region].Members, [Region].CurrentMember.Name <> 'West')", ""));
                 Assert.True(DatasetTransformation.TransformSync(project, 100, 30), DatasetTransformation.ErrorMessage);
                 var errorList = new ErrorList();
                 Assert.True(project.ValidateCubeProject(DatasetTransformation.DataTable, null, ref errorList));

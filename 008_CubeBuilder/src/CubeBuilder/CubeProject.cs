@@ -1322,11 +1322,11 @@ namespace CubeBuilder
                 CubeCalculatedMember calculatedMember = calculation as CubeCalculatedMember;
                 if (calculatedMember.ParentMember == "")
                 {
-                    mdxStatement += string.Format("CREATE MEMBER [{3}].{0}.[{1}] AS '{2}',", calculatedMember.ParentHierachy, calculatedMember.Name, calculatedMember.Expression, cubeName);
+                    mdxStatement += string.Format("CREATE MEMBER [{3}].{0}.[{1}] AS '{2}',", calculatedMember.ParentHierachy, calculatedMember.Name, QueryExecutor.QExp(calculatedMember.Expression), cubeName);
                 }
                 else
                 {
-                    mdxStatement += string.Format("CREATE MEMBER [{3}].{0}.[{1}] AS '{2}',", calculatedMember.ParentMember, calculatedMember.Name, calculatedMember.Expression, cubeName);
+                    mdxStatement += string.Format("CREATE MEMBER [{3}].{0}.[{1}] AS '{2}',", calculatedMember.ParentMember, calculatedMember.Name, QueryExecutor.QExp(calculatedMember.Expression), cubeName);
                 }
 
                 if (calculatedMember.ForeColorExpression != "")
@@ -1359,7 +1359,7 @@ namespace CubeBuilder
             else if (calculation is CubeSet)
             {
                 CubeSet set = calculation as CubeSet;
-                mdxStatement = string.Format("CREATE SET [{2}].[{0}] AS '{1}'", set.Name, set.Expression, cubeName);
+                mdxStatement = string.Format("CREATE SET [{2}].[{0}] AS '{1}'", set.Name, QueryExecutor.QExp(set.Expression), cubeName);
 
                 dropOldMdxStatementCom = new AdomdCommand(string.Format("DROP SET [{1}].[{0}]", set.Name, cubeName), connection);
             }
