@@ -181,6 +181,23 @@ namespace JaldeRix.Tests
         }
 
         [Fact]
+        public void BrowseOfAQueryWithNoRowsShowsAnEmptyView()
+        {
+            Ui.Run(() =>
+            {
+                using (Designer designer = new Designer())
+                {
+                    NewProject(designer, "Browse", SalesQuery);
+                    designer.Form.CubeProject.SQL = SalesQuery + " WHERE Qty > 100";
+                    int rows = -1;
+                    Designer.Answer<BrowseTableForm>(form => { rows = form.DataTable.Rows.Count; form.Close(); });
+                    designer.Click("toolStripButtonBrowseDatasourceView");
+                    Assert.Equal(0, rows);
+                }
+            });
+        }
+
+        [Fact]
         public void CalculatedColumnIsComputedPerRowEditedAndDeleted()
         {
             Ui.Run(() =>

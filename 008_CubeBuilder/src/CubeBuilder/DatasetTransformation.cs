@@ -631,7 +631,7 @@ namespace CubeBuilder
 
                 GetRecordCount();
                 if (m_toRecord == -1)
-                    m_performanceCounterTotalCount = m_totalCountOfRecords;
+                    m_performanceCounterTotalCount = Math.Max(m_totalCountOfRecords, 1);
                 else
                     m_performanceCounterTotalCount = m_toRecord;
 
