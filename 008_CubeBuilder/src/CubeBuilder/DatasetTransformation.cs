@@ -331,8 +331,9 @@ namespace CubeBuilder
                         j++;
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    m_errorMessage = ex.Message;
                     return false;
                 }
                 finally
@@ -365,8 +366,9 @@ namespace CubeBuilder
                     sdwfact.WriteLine(recordLine);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                m_errorMessage = ex.Message;
                 return false;
             }
             finally
@@ -783,7 +785,11 @@ namespace CubeBuilder
                             return;
                         }
 
-                        CreateTempDbFromDataSet(ref m_tempFolderPath, drop);
+                        if (!CreateTempDbFromDataSet(ref m_tempFolderPath, drop))
+                        {
+                            m_result = false;
+                            return;
+                        }
 
 
 
