@@ -179,5 +179,27 @@ namespace CubeBuilder.Tests
                 Assert.Equal(0, errorList.ErrorCount);
             });
         }
+
+        [Fact]
+        public void TextWithQuotesAndSemicolonsReachesTheCubeWhole()
+        {
+            UiThread.Run(() =>
+            {
+                CubeProject project = m_source.NewProject();
+                project.CubeFile = Path.Combine(m_source.Folder, "Quoted.cub");
+                project.SQL = "SELECT Region, Size, Amount FROM sales UNION ALL SELECT '12\" Pipes; Steel', 'M', 7";
+                string tempFolder = "", tempCube = "";
+                DataColumnCollection columns = null;
+                Assert.True(DatasetTransformation.TransformAnBuildCubeAsync(project, ref tempFolder, ref tempCube, ref columns, 30), DatasetTransformation.ErrorMessage);
+
+                using (var connection = new AdomdConnection("Provider=MSOLAP.2;Data Source=" + tempCube + ";ConnectTo=8.0"))
+                {
+                    connection.Open();
+                    CellSet cells = new AdomdCommand("SELECT [Measures].[Amount] ON 0, [Region].[Size].Members ON 1 FROM [Sales]", connection).ExecuteCellSet();
+                    Assert.Equal(new[] { "12\" Pipes; Steel M 7", "East L 11", "North L 5", "West L 20" },
+                        Enumerable.Range(0, 4).Select(r => cells.Axes[1].Positions[r].Members[0].Parent.Caption + " " + cells.Axes[1].Positions[r].Members[0].Caption + " " + cells[0, r].Value));
+                }
+            });
+        }
     }
 }

@@ -505,7 +505,7 @@ namespace CubeBuilder
                 case "single":
                     return ((float)dataRow[dataColumn]).ToString();
                 case "string":
-                    return "\"" + ((string)dataRow[dataColumn]).ToString() + "\"";
+                    return "\"" + ((string)dataRow[dataColumn]).Replace("\"", "\"\"") + "\"";
                 case "uint16":
                     return ((ushort)dataRow[dataColumn]).ToString();
                 case "uint32":
