@@ -404,7 +404,7 @@ namespace CubeBuilder
             switch (dataColumn.DataType.Name.ToLower())
             {
                 case "guid":
-                    return "Char Width 16";
+                    return "Char Width 36";
                 case "boolean":
                     return "Bit";
                 case "bool":
