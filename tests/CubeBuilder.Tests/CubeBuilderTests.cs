@@ -158,6 +158,7 @@ namespace CubeBuilder.Tests
                 CubeProject project = m_source.NewProject();
                 project.CubeCalculations.Add(new CubeCalculatedMember("Twice", "[Measures].[Amount]*2", "", "[Measures]", -1, "#,##0"));
                 project.CubeCalculations.Add(new CubeSet("East Only", "{[Region].[All].[East]}", ""));
+                project.CubeCalculations.Add(new CubeSet("Not West", "Filter([Region].[Region].Members, [Region].CurrentMember.Name <> 'West')", ""));
                 Assert.True(DatasetTransformation.TransformSync(project, 100, 30), DatasetTransformation.ErrorMessage);
                 var errorList = new ErrorList();
                 Assert.True(project.ValidateCubeProject(DatasetTransformation.DataTable, null, ref errorList));
@@ -176,6 +177,28 @@ namespace CubeBuilder.Tests
                 // Size has one member under each of the three regions: no more than its parent level.
                 Assert.Contains(errorList.Errors, e => e.ErrorType == ErrorItem.eErrorType.Warning && e.ErrorString.StartsWith("The level 'Size' has fewer members than the higher level 'Region'"));
                 Assert.Equal(0, errorList.ErrorCount);
+            });
+        }
+
+        [Fact]
+        public void TextWithQuotesAndSemicolonsReachesTheCubeWhole()
+        {
+            UiThread.Run(() =>
+            {
+                CubeProject project = m_source.NewProject();
+                project.CubeFile = Path.Combine(m_source.Folder, "Quoted.cub");
+                project.SQL = "SELECT Region, Size, Amount FROM sales UNION ALL SELECT '12\" Pipes; Steel', 'M', 7";
+                string tempFolder = "", tempCube = "";
+                DataColumnCollection columns = null;
+                Assert.True(DatasetTransformation.TransformAnBuildCubeAsync(project, ref tempFolder, ref tempCube, ref columns, 30), DatasetTransformation.ErrorMessage);
+
+                using (var connection = new AdomdConnection("Provider=MSOLAP.2;Data Source=" + tempCube + ";ConnectTo=8.0"))
+                {
+                    connection.Open();
+                    CellSet cells = new AdomdCommand("SELECT [Measures].[Amount] ON 0, [Region].[Size].Members ON 1 FROM [Sales]", connection).ExecuteCellSet();
+                    Assert.Equal(new[] { "12\" Pipes; Steel M 7", "East L 11", "North L 5", "West L 20" },
+                        Enumerable.Range(0, 4).Select(r => cells.Axes[1].Positions[r].Members[0].Parent.Caption + " " + cells.Axes[1].Positions[r].Members[0].Caption + " " + cells[0, r].Value));
+                }
             });
         }
     }

@@ -331,8 +331,9 @@ namespace CubeBuilder
                         j++;
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    m_errorMessage = ex.Message;
                     return false;
                 }
                 finally
@@ -365,8 +366,9 @@ namespace CubeBuilder
                     sdwfact.WriteLine(recordLine);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                m_errorMessage = ex.Message;
                 return false;
             }
             finally
@@ -402,7 +404,7 @@ namespace CubeBuilder
             switch (dataColumn.DataType.Name.ToLower())
             {
                 case "guid":
-                    return "Char Width 16";
+                    return "Char Width 36";
                 case "boolean":
                     return "Bit";
                 case "bool":
@@ -503,7 +505,7 @@ namespace CubeBuilder
                 case "single":
                     return ((float)dataRow[dataColumn]).ToString();
                 case "string":
-                    return "\"" + ((string)dataRow[dataColumn]).ToString() + "\"";
+                    return "\"" + ((string)dataRow[dataColumn]).Replace("\"", "\"\"") + "\"";
                 case "uint16":
                     return ((ushort)dataRow[dataColumn]).ToString();
                 case "uint32":
@@ -631,7 +633,7 @@ namespace CubeBuilder
 
                 GetRecordCount();
                 if (m_toRecord == -1)
-                    m_performanceCounterTotalCount = m_totalCountOfRecords;
+                    m_performanceCounterTotalCount = Math.Max(m_totalCountOfRecords, 1);
                 else
                     m_performanceCounterTotalCount = m_toRecord;
 
@@ -783,7 +785,11 @@ namespace CubeBuilder
                             return;
                         }
 
-                        CreateTempDbFromDataSet(ref m_tempFolderPath, drop);
+                        if (!CreateTempDbFromDataSet(ref m_tempFolderPath, drop))
+                        {
+                            m_result = false;
+                            return;
+                        }
 
 
 
