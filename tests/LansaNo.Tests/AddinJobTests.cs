@@ -760,6 +760,27 @@ namespace LansaNo.Tests
             });
         }
 
+        // VisualTable Options' "Fill down formulas" with "Preserve formatting" fills the formula beside the first data row
+        // down the report's rows; the cells left of the report keep their own formats.
+        [Fact]
+        public void FillDownFormulasLeavesTheCellsLeftOfTheReport()
+        {
+            WithSalesReport((host, cube) =>
+            {
+                ((Excel.Range)host.Sheet.Cells[4, 1]).Font.Bold = true;
+                ((Excel.Range)host.Sheet.get_Range("A4", "A5")).Value2 = "note";
+                ((Excel.Range)host.Sheet.Cells[4, 5]).Formula = "=C4+D4";
+                Select(host, 4, 3);
+                host.Dialogs.Then<PivotTableOptionsDialog>(d =>
+                {
+                    Field<CheckBox>(d, "checkBoxPreserveFormatting").Checked = true;
+                    Field<CheckBox>(d, "checkBoxFillDownFormulas").Checked = true;
+                });
+                host.Call("CmdPivotTableOptions");
+                Assert.Equal(new object[] { 12.0, false }, new[] { host.Cell(5, 5), ((Excel.Range)host.Sheet.Cells[5, 1]).Font.Bold });
+            });
+        }
+
         // A report with only Rows filled keeps them on the rows: the categories down column B, the default measure's
         // values beside them (the facts' sums).
         [Fact]

@@ -1414,8 +1414,8 @@ namespace OlapControls
 
             if (Settings.PreserveFormatting)
             {
-                Excel.Range rngColHeader = m_worksheet.get_Range(m_worksheet.Cells[m_rowCellset + 1, m_colReport], m_worksheet.Cells[m_rowCellset + 1, m_colReport + m_colCountRowHeaders]);
-                Excel.Range rngRowHeader = m_worksheet.get_Range(m_worksheet.Cells[m_rowCellset + 2, m_colReport], m_worksheet.Cells[m_rowCellset + m_rowCountCellset, m_colReport + m_colCountRowHeaders]);
+                Excel.Range rngColHeader = m_worksheet.get_Range(m_worksheet.Cells[m_rowCellset + 1, m_colReport + 1], m_worksheet.Cells[m_rowCellset + 1, m_colReport + m_colCountRowHeaders]);
+                Excel.Range rngRowHeader = m_worksheet.get_Range(m_worksheet.Cells[m_rowCellset + 2, m_colReport + 1], m_worksheet.Cells[m_rowCellset + m_rowCountCellset, m_colReport + m_colCountRowHeaders]);
 
                 rngColHeader.Copy(System.Reflection.Missing.Value);
                 rngRowHeader.PasteSpecial(Excel.XlPasteType.xlPasteFormats, Excel.XlPasteSpecialOperation.xlPasteSpecialOperationNone, true, false);

@@ -387,7 +387,7 @@ namespace Microsoft.Office.Interop.Excel
         {
             Range src = Sheet.Application.ClipboardRange;
             if (src == null) throw new InvalidOperationException("PasteSpecial method of Range class failed");
-            CopyTo(this, Paste, Opt.Bool(SkipBlanks, false));
+            src.CopyTo(this, Paste, Opt.Bool(SkipBlanks, false));
             return true;
         }
 
