@@ -293,6 +293,21 @@ namespace LansaNo.Tests
             });
         }
 
+        // A copied sheet (Excel gives it the report's name, scoped to the copy) gets its own copy of the report,
+        // on that sheet: a sheet name without quotes as well.
+        [Fact]
+        public void CopiedSheetTakesACopyOfTheReport()
+        {
+            WithSalesReport((host, cube) =>
+            {
+                var copy = (Excel.Worksheet)host.Excel.ActiveWorkbook.Worksheets.Add();
+                copy.Name = "Copy";
+                host.Excel.ActiveWorkbook.Names.Add("Copy!" + host.Reports.Single().TopLeftCellName, "=Copy!$B$2");
+                host.Call("ValidateAndUpdatePivotTablesList2");
+                Assert.Equal(new[] { "Sheet1", "Copy" }, host.Reports.Select(r => r.WorksheetName).ToArray());
+            });
+        }
+
         // Connection properties rename the report's connection (the cube file stays); the report follows.
         [Fact]
         public void ConnectionPropertiesRenameTheReportConnection()

@@ -285,7 +285,7 @@ namespace LansaNo
 							if (name.Name.Contains("!"))
 							{
 								string[] streetAddress = name.Name.Split('!');
-								string worksheetName = streetAddress[0].Substring(1, streetAddress[0].Length - 2);
+								string worksheetName = streetAddress[0].Trim('\'');
 								currentWorksheetName = CopyPivotTableSettingsForNewSheet(currentWorksheetName, setting, worksheetName, ref newSettings);
 								pivotTableNamesFound.Add(name);
 							}
