@@ -988,6 +988,19 @@ namespace LansaNo.Tests
             });
         }
 
+        // A Refresh All that fails while a report runs gives Excel back its events, screen updating and calculation mode.
+        [Fact]
+        public void FailedRefreshAllGivesExcelBackItsState()
+        {
+            WithSalesReport((host, cube) =>
+            {
+                Excel.XlCalculation calculation = host.Excel.Calculation;
+                host.Get<PivotTableRendererExcel>("m_pivotMultipleTableRenderer").QueryExecutor.StatusBarUpdateEvent += text => { throw new InvalidOperationException("The connection was lost."); };
+                Assert.Throws<InvalidOperationException>(() => host.Call("CmdRefreshAllReports"));
+                Assert.Equal(new object[] { true, true, calculation }, new object[] { host.Excel.EnableEvents, host.Excel.ScreenUpdating, host.Excel.Calculation });
+            });
+        }
+
         // The tutorial pane's sample link of a missing sample workbook shows the add-in's error box and adds no workbook.
         [Fact]
         public void TutorialSampleOfAMissingFileShowsTheError()

@@ -187,51 +187,56 @@ namespace LansaNo
 
 			ErrorList errorList = new ErrorList();
 
-			if (!RemoveCameraReferences(errorList))
+			try
 			{
-				ShowErrorList(errorList);
-			}
-
-			ExcelApp.ScreenUpdating = false;
-			ExcelApp.EnableEvents = false;
-			this.m_pivotMultipleTableRenderer.RemeberCellAddress();
-			ValidateAndUpdatePivotTablesList();
-
-			foreach(PivotTableControlSettings setting in updatetPivotTablesList)
-			{
-				AdomdConnection connection=null;
-				try
+				if (!RemoveCameraReferences(errorList))
 				{
-					connection = PivotTableRenderer.GetConnectionFromName(setting.ConnectionName, this.m_mdConnectionList);
-				}
-				catch (Exception ex)
-				{
-					this.HandleConnectionError(ex, errorList, setting);
+					ShowErrorList(errorList);
 				}
 
-				if (connection == null)
-						continue;
+				ExcelApp.ScreenUpdating = false;
+				ExcelApp.EnableEvents = false;
+				this.m_pivotMultipleTableRenderer.RemeberCellAddress();
+				ValidateAndUpdatePivotTablesList();
 
-				this.m_pivotMultipleTableRenderer.Settings = setting;
-				this.m_activePivotTableSettings = setting;
-				this.m_pivotMultipleTableRenderer.QueryExecutor.MDX = m_pivotMultipleTableRenderer.Settings.PivotTableVariables.SubstVariables(m_pivotMultipleTableRenderer.Settings.GenerateMDX());
-				this.m_pivotMultipleTableRenderer.QueryExecutor.Connection = MdSchemaBuilder.GetSaveConnection(connection);
-				this.m_pivotMultipleTableRenderer.Workbook = this.ExcelApp.ActiveWorkbook;
-				this.m_pivotMultipleTableRenderer.ResetInternalMetrics();
-				this.m_pivotMultipleTableRenderer.QueryExecutor.RunAndDisplay();
+				foreach(PivotTableControlSettings setting in updatetPivotTablesList)
+				{
+					AdomdConnection connection=null;
+					try
+					{
+						connection = PivotTableRenderer.GetConnectionFromName(setting.ConnectionName, this.m_mdConnectionList);
+					}
+					catch (Exception ex)
+					{
+						this.HandleConnectionError(ex, errorList, setting);
+					}
+
+					if (connection == null)
+							continue;
+
+					this.m_pivotMultipleTableRenderer.Settings = setting;
+					this.m_activePivotTableSettings = setting;
+					this.m_pivotMultipleTableRenderer.QueryExecutor.MDX = m_pivotMultipleTableRenderer.Settings.PivotTableVariables.SubstVariables(m_pivotMultipleTableRenderer.Settings.GenerateMDX());
+					this.m_pivotMultipleTableRenderer.QueryExecutor.Connection = MdSchemaBuilder.GetSaveConnection(connection);
+					this.m_pivotMultipleTableRenderer.Workbook = this.ExcelApp.ActiveWorkbook;
+					this.m_pivotMultipleTableRenderer.ResetInternalMetrics();
+					this.m_pivotMultipleTableRenderer.QueryExecutor.RunAndDisplay();
+				}
+			
+			
+
+				SaveWorkbookData();
 			}
-			
-			
-
-			SaveWorkbookData();
-
-			this.ResetCameraReferences();
+			finally
+			{
+				this.ResetCameraReferences();
 			
 
-			ExcelApp.ScreenUpdating = true;
-			ExcelApp.EnableEvents = true;
-			ExcelApp.Calculation = calculationMode;
-			this.m_workbookSettings.ShowReportPane = oldShowReportPane;
+				ExcelApp.ScreenUpdating = true;
+				ExcelApp.EnableEvents = true;
+				ExcelApp.Calculation = calculationMode;
+				this.m_workbookSettings.ShowReportPane = oldShowReportPane;
+			}
 
 			if (errorList.ErrorCount > 0)
 			{
