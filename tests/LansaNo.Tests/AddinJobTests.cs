@@ -293,6 +293,21 @@ namespace LansaNo.Tests
             });
         }
 
+        // A copied sheet (Excel gives it the report's name, scoped to the copy) gets its own copy of the report,
+        // on that sheet: a sheet name without quotes as well.
+        [Fact]
+        public void CopiedSheetTakesACopyOfTheReport()
+        {
+            WithSalesReport((host, cube) =>
+            {
+                var copy = (Excel.Worksheet)host.Excel.ActiveWorkbook.Worksheets.Add();
+                copy.Name = "Copy";
+                host.Excel.ActiveWorkbook.Names.Add("Copy!" + host.Reports.Single().TopLeftCellName, "=Copy!$B$2");
+                host.Call("ValidateAndUpdatePivotTablesList2");
+                Assert.Equal(new[] { "Sheet1", "Copy" }, host.Reports.Select(r => r.WorksheetName).ToArray());
+            });
+        }
+
         // Connection properties rename the report's connection (the cube file stays); the report follows.
         [Fact]
         public void ConnectionPropertiesRenameTheReportConnection()
@@ -760,6 +775,27 @@ namespace LansaNo.Tests
             });
         }
 
+        // VisualTable Options' "Fill down formulas" with "Preserve formatting" fills the formula beside the first data row
+        // down the report's rows; the cells left of the report keep their own formats.
+        [Fact]
+        public void FillDownFormulasLeavesTheCellsLeftOfTheReport()
+        {
+            WithSalesReport((host, cube) =>
+            {
+                ((Excel.Range)host.Sheet.Cells[4, 1]).Font.Bold = true;
+                ((Excel.Range)host.Sheet.get_Range("A4", "A5")).Value2 = "note";
+                ((Excel.Range)host.Sheet.Cells[4, 5]).Formula = "=C4+D4";
+                Select(host, 4, 3);
+                host.Dialogs.Then<PivotTableOptionsDialog>(d =>
+                {
+                    Field<CheckBox>(d, "checkBoxPreserveFormatting").Checked = true;
+                    Field<CheckBox>(d, "checkBoxFillDownFormulas").Checked = true;
+                });
+                host.Call("CmdPivotTableOptions");
+                Assert.Equal(new object[] { 12.0, false }, new[] { host.Cell(5, 5), ((Excel.Range)host.Sheet.Cells[5, 1]).Font.Bold });
+            });
+        }
+
         // A report with only Rows filled keeps them on the rows: the categories down column B, the default measure's
         // values beside them (the facts' sums).
         [Fact]
@@ -949,6 +985,19 @@ namespace LansaNo.Tests
                 ((Excel.Range)host.Sheet.Cells[1, 8]).Value2 = "[Product].[Veg]";
                 Assert.Equal(new[] { "Veg", "" }, RowCaptions(host, 2));
                 Assert.Equal(7.0, host.Cell(4, 3));
+            });
+        }
+
+        // A Refresh All that fails while a report runs gives Excel back its events, screen updating and calculation mode.
+        [Fact]
+        public void FailedRefreshAllGivesExcelBackItsState()
+        {
+            WithSalesReport((host, cube) =>
+            {
+                Excel.XlCalculation calculation = host.Excel.Calculation;
+                host.Get<PivotTableRendererExcel>("m_pivotMultipleTableRenderer").QueryExecutor.StatusBarUpdateEvent += text => { throw new InvalidOperationException("The connection was lost."); };
+                Assert.Throws<InvalidOperationException>(() => host.Call("CmdRefreshAllReports"));
+                Assert.Equal(new object[] { true, true, calculation }, new object[] { host.Excel.EnableEvents, host.Excel.ScreenUpdating, host.Excel.Calculation });
             });
         }
 
