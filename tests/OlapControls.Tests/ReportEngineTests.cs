@@ -43,12 +43,12 @@ namespace OlapControls.Tests
             return new TreeNode(d.Name) { Tag = builder.GetHierarchiesList(d)[0] };
         }
 
-        static TreeNode MeasureNode(AdomdConnection connection)
+        static TreeNode MeasureNode(AdomdConnection connection, string name = "Amount")
         {
             var builder = new ListBuilder { Connection = connection };
             MdDimension measures = builder.GetDimensionsList("Sales").First(x => x.UniqueName == "[Measures]");
             var parent = new TreeNode("Measures") { Tag = builder.GetHierarchiesList(measures)[0] };
-            var node = new TreeNode("Amount") { Tag = builder.GetMeasuresList("Sales").First(m => m.Name == "Amount") };
+            var node = new TreeNode(name) { Tag = builder.GetMeasuresList("Sales").First(m => m.Name == name) };
             parent.Nodes.Add(node);
             return node;
         }
@@ -69,11 +69,12 @@ namespace OlapControls.Tests
 
         sealed class Browser : System.IDisposable
         {
-            public readonly SalesCube Cube = new SalesCube();
+            public readonly SalesCube Cube;
             public readonly AdomdConnection Connection;
             public readonly CubeBrowserControl Control = new CubeBrowserControl();
-            public Browser()
+            public Browser(string command = null)
             {
+                Cube = new SalesCube(command);
                 Connection = Cube.Open();
                 Control.Connection = Connection;
                 Control.CubeName = "Sales";
@@ -234,6 +235,34 @@ namespace OlapControls.Tests
                 SpreadsheetGear.Charts.IAxis vegAxis = shapes[1].Chart.Axes[SpreadsheetGear.Charts.AxisType.Value];
                 Assert.Equal(0.0, vegAxis.MinimumScale);
                 Assert.Equal(30.0, vegAxis.MaximumScale);
+            }
+        }
+
+        // Under a comma-decimal culture a bubble chart's sizes and colours (Quarter = Amount / 4: 7.5, 7.5, 1.75, 1.25)
+        // keep their decimals: the value-scale legend's range and the shared largest bubble.
+        [Fact]
+        public void BubbleSizesAndColoursKeepTheirDecimalsUnderACommaCulture()
+        {
+            System.Globalization.CultureInfo saved = System.Threading.Thread.CurrentThread.CurrentCulture;
+            using (var b = new Browser("CREATE MEMBER CURRENTCUBE.[Measures].[Quarter] AS '[Measures].[Amount] / 4'"))
+            {
+                b.Layout.Settings.UpdateReportOnLayoutChange = false;
+                b.Layout.Settings.ChartType = ChartType.Bubble;
+                Drop(b.Layout, HierarchyNode(b.Connection, "[Product]"), b.Layout.buttonListBoxRows);
+                Drop(b.Layout, HierarchyNode(b.Connection, "[Time]"), b.Layout.buttonListBoxCategories);
+                Drop(b.Layout, MeasureNode(b.Connection), b.Layout.buttonListBoxXAxis);
+                Drop(b.Layout, MeasureNode(b.Connection), b.Layout.buttonListBoxYAxis);
+                Drop(b.Layout, MeasureNode(b.Connection, "Quarter"), b.Layout.buttonListBoxSize);
+                Drop(b.Layout, MeasureNode(b.Connection, "Quarter"), b.Layout.buttonListBoxColor);
+                try
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                    b.Control.RefreshReport();
+                }
+                finally { System.Threading.Thread.CurrentThread.CurrentCulture = saved; }
+                Assert.Equal(new[] { 1.25, 7.5 }, new[] { Field<double>(b.Renderer, "m_colorMin"), Field<double>(b.Renderer, "m_colorMax") });
+                SpreadsheetGear.Charts.ISeries largest = b.Sheet.Shapes[0].Chart.SeriesCollection[1];
+                Assert.Equal("{7.5}", largest.BubbleSizes.ToString().Replace(" ", ""));
             }
         }
 

@@ -1231,7 +1231,7 @@ namespace OlapControls
                             double dd;
                             // A value that fails to parse counts as 0 for both the colour range
                             // and the stored list.
-                            double.TryParse(point, out dd);
+                            double.TryParse(point, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dd);
                             if (dd < m_colorMin) m_colorMin = dd;
                             if (dd > m_colorMax) m_colorMax = dd;
                             m_colorValues.Add(dd);
@@ -1255,7 +1255,7 @@ namespace OlapControls
                         if (point != "")
                         {
                             double dd;
-                            double.TryParse(point, out dd);
+                            double.TryParse(point, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dd);
                             if (dd < m_sizeMin) m_sizeMin = dd;
                             if (dd > m_sizeMax) m_sizeMax = dd;
                         }
@@ -1996,7 +1996,7 @@ namespace OlapControls
             SpreadsheetGear.Charts.ISeries fakeSeries = chart.SeriesCollection.Add();
             fakeSeries.Values = "{0}";
             fakeSeries.XValues = "{0}";
-            fakeSeries.BubbleSizes = "{" + m_sizeMax.ToString() + "}";
+            fakeSeries.BubbleSizes = "{" + m_sizeMax.ToString(System.Globalization.CultureInfo.InvariantCulture) + "}";
             fakeSeries.Format.Line.Visible = false;
             fakeSeries.Format.Fill.Visible = false;
         }
@@ -2508,7 +2508,7 @@ namespace OlapControls
                     SpreadsheetGear.Charts.ISeries fakeSeries = chart.SeriesCollection.Add();
                     fakeSeries.Values = "{0}";
                     fakeSeries.XValues = "{0}";
-                    fakeSeries.BubbleSizes = "{" + m_sizeMax.ToString() + "}";
+                    fakeSeries.BubbleSizes = "{" + m_sizeMax.ToString(System.Globalization.CultureInfo.InvariantCulture) + "}";
                     fakeSeries.Format.Line.Visible = false;
                     fakeSeries.Format.Fill.Visible = false;
 
