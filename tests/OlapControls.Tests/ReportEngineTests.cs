@@ -266,6 +266,21 @@ namespace OlapControls.Tests
             }
         }
 
+        // Time on the categories, picked as all descendants of a member (a function with no level): the automatic chart type is a line.
+        [Fact]
+        public void AutomaticChartTypeOfAllTimeDescendantsIsALine()
+        {
+            var time = new MemberBrowserSettings { Hierarchy = new MdHierarchy { UniqueName = "[Time]", Type = MdDimension.eDimensionType.Time } };
+            time.SelectedMemberFunctions.Add(new MdMemberFunctionDescendants((MdLevel)null, MdMemberFunctionDescendants.eDescFlags.BEFORE_AND_AFTER, MdMemberFunctionDescendants.eDescendantsType.AllDescendants));
+            var settings = new PivotTableControlSettings { CubeName = "Sales", ChartType = ChartType.Unset };
+            settings.CategoriesSettings.Add(time);
+            using (var control = new PivotTableControl { Settings = settings })
+            {
+                control.SetAutomaticChartType();
+                Assert.Equal(ChartType.Line, control.Settings.ChartType);
+            }
+        }
+
         // A micro-chart member on the rows renders the chart string of its values in its cell.
         [Fact]
         public void MicroChartMemberRendersAChartString()

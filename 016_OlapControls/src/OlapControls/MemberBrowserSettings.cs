@@ -62,7 +62,7 @@ namespace OlapControls
                 if ((selectedLevels.Count == 0 && selectedMemberFunctions.Count == 0 && selectedMembers.Count > 0 && selectedMembers.Count < 12) ||
                     (selectedLevels.Count == 1 && selectedMemberFunctions.Count == 0 && selectedLevels[0].Cardinality < 12) ||
                     (selectedLevels.Count == 0 && selectedMemberFunctions.Count == 1 && 
-                   ((selectedMemberFunctions[0] is MdMemberFunctionDescendants && (selectedMemberFunctions[0] as MdMemberFunctionDescendants).Level.Cardinality < 12) ||
+                   ((selectedMemberFunctions[0] is MdMemberFunctionDescendants && (selectedMemberFunctions[0] as MdMemberFunctionDescendants).Level != null && (selectedMemberFunctions[0] as MdMemberFunctionDescendants).Level.Cardinality < 12) ||
                     (selectedMemberFunctions[0] is MdMemberFunctionLastPeriods && (selectedMemberFunctions[0] as MdMemberFunctionLastPeriods).PeriodsCount < 12))))
                     return true;
                 else
