@@ -795,7 +795,7 @@ namespace OlapControls
             }
         }
 
-        private static double ParseNumber(string s, out bool ok)
+        protected static double ParseNumber(string s, out bool ok)
         {
             double d;
             ok = double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out d);

@@ -1228,10 +1228,10 @@ namespace OlapControls
                     {
                         if (point != "")
                         {
-                            double dd;
+                            bool ok;
                             // A value that fails to parse counts as 0 for both the colour range
                             // and the stored list.
-                            double.TryParse(point, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dd);
+                            double dd = ParseNumber(point, out ok);
                             if (dd < m_colorMin) m_colorMin = dd;
                             if (dd > m_colorMax) m_colorMax = dd;
                             m_colorValues.Add(dd);
@@ -1254,8 +1254,8 @@ namespace OlapControls
                     {
                         if (point != "")
                         {
-                            double dd;
-                            double.TryParse(point, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dd);
+                            bool ok;
+                            double dd = ParseNumber(point, out ok);
                             if (dd < m_sizeMin) m_sizeMin = dd;
                             if (dd > m_sizeMax) m_sizeMax = dd;
                         }
